@@ -1,0 +1,9 @@
+namespace AlviTra
+{
+    /// <summary>
+    /// Empty type with no members.
+    /// </summary>
+    public class PlaceholderClass
+    {
+    }
+}

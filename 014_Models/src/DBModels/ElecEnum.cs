@@ -1,0 +1,9 @@
+namespace Models.DBModels
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    public class ElecEnum
+    {
+    }
+}

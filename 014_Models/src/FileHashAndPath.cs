@@ -1,0 +1,7 @@
+namespace Models
+{
+    /// <summary>
+    /// Parameterless callback raised for AI processing; handlers receive no result data.
+    /// </summary>
+    public delegate void AiProcessEventFunc();
+}

@@ -1,0 +1,52 @@
+using System;
+using System.Collections.ObjectModel;
+using Models.DBModels;
+
+namespace Models.SetModels
+{
+    /// <summary>
+    /// Tree node for suppliers. Each setter raises PropertyChanged, so a bound tree follows changes
+    /// to expansion, label and the child list.
+    /// </summary>
+    [Serializable]
+    public class ProductSupplierModels : t_supplier_info_Model
+    {
+        /// <summary>
+        /// 供应商信息显示属性
+        /// </summary>
+        private bool _IsExpanded;
+        /// <summary>
+        /// Starts empty, so a new node can take children at once. Replacing the collection notifies
+        /// through the setter, while adding items raises the collection's own events.
+        /// </summary>
+        private ObservableCollection<ProductSupplierModels> _Children = new ObservableCollection<ProductSupplierModels>();
+        public virtual bool IsExpanded
+        {
+            get { return _IsExpanded; }
+            set
+            {
+                _IsExpanded = value;
+                this.RaisePropertyChanged("IsExpanded");
+            }
+        }
+        public virtual ObservableCollection<ProductSupplierModels> Children
+        {
+            get { return _Children; }
+            set
+            {
+                _Children = value;
+                this.RaisePropertyChanged("Children");
+            }
+        }
+        private string _Showname;
+        public string Showname
+        {
+            get { return _Showname; }
+            set
+            {
+                _Showname = value;
+                this.RaisePropertyChanged("Showname");
+            }
+        }
+    }
+}
