@@ -431,7 +431,7 @@ namespace SOLTEZA
             if (!IOHelper.Exists(deleteFilesPath))
             {
                 ShowMessage("deleteFilesPath folder does not exist");
-                SysConfiger.WriteIniError(string.Format(@"{0}\DeleteFiles", exeaddress), "deleteFilesPath folder does not exist", 1);
+                SysConfiger.WriteIniError(string.Format(@"{0}\Sys.ini", exeaddress), "deleteFilesPath folder does not exist", 1);
             }
             else
             {

@@ -284,7 +284,6 @@ namespace DralaLio
             try
             {
                 string atoken = getToken();
-                atoken = "";
                 string url = ApiForAi.object_detect_api + atoken;
                 string imgdata = Convert.ToBase64String(imageData);
                 Dictionary<string, string> dict = new Dictionary<string, string>();

@@ -272,12 +272,12 @@ namespace Microsoft.WinControls.Base
 
         private Boolean GetShadowEnabledStatus()
         {
-            // Major version 6 and above is the first with DWM. On earlier systems dwmapi.dll is
-            // never called, because this check returns first.
+            // Major version 6 and above is the first with DWM. On earlier systems and off Windows
+            // dwmapi.dll is never called, because this check returns first.
             int vers = Environment.OSVersion.Version.Major;
 
             //如果操作系统版本是Vista之后的，启用效果.
-            if (vers >= 6)
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT && vers >= 6)
             {
                 int enbled = 0;
                 DwmIsCompositionEnabled(ref enbled);

@@ -124,7 +124,7 @@ namespace Microsoft.WinControls.Common
         public static string GetRunPath()
         {
             // Directory without a trailing backslash, e.g. C:\App\run.exe gives C:\App.
-            return Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\"));
+            return System.IO.Path.GetDirectoryName(Application.ExecutablePath);
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace Microsoft.WinControls.Common
         /// <returns>运行文件名称</returns>
         public static string GetRunFileName()
         {
-            return Application.ExecutablePath.Substring(Application.ExecutablePath.LastIndexOf("\\") + 1);
+            return System.IO.Path.GetFileName(Application.ExecutablePath);
         }
 
         /// <summary>

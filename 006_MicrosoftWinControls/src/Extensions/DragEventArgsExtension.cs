@@ -13,14 +13,9 @@ namespace Microsoft.WinControls.Extensions
         /// <returns></returns>
         public static object GetSource(this DragEventArgs _args)
         {
-            // Reaches into private fields of the data object by name; a data object with a
-            // different internal layout makes this fail.
-            var complexData = _args.Data.GetComplexProperty("innerData.data");
-            var hashData = complexData as System.Collections.Hashtable;
-            // Only the first entry of the format table is used, so one payload per drag is
+            // Only the first format of the data object is used, so one payload per drag is
             // assumed.
-            object innerData = hashData.GetFirst();
-            return innerData.GetProperty("data");
+            return _args.Data.GetData(_args.Data.GetFormats()[0]);
         }
 
 
@@ -32,10 +27,7 @@ namespace Microsoft.WinControls.Extensions
         /// <returns></returns>
         public static object GetData(this DragEventArgs _args)
         {
-            var complexData = _args.Data.GetComplexProperty("innerData.data");
-            var hashData = complexData as System.Collections.Hashtable;
-            object innerData = hashData.GetFirst();
-            return innerData.GetProperty("data.Tag");
+            return _args.GetSource().GetProperty("Tag");
         }
     }
 }

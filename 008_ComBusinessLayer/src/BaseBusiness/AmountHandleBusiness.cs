@@ -1,7 +1,5 @@
 using System;
 using Models;
-using Models.BaseModels;
-using SeviceLayer.DataSerive;
 using SeviceLayer.DbService;
 using ComBusinessLayer.BaseBusiness;
 using Models.DBModels;

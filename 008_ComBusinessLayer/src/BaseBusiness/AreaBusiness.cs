@@ -1,5 +1,4 @@
 using ComBusinessLayer.IBaseBusiness;
-using Models.BaseModels;
 using Models.DBModels;
 using SeviceLayer.DbService;
 using System.Collections.Generic;

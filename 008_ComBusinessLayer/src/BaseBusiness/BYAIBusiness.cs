@@ -1,4 +1,3 @@
-using hyjiacan.py4n;
 using Models;
 using Models.DBModels;
 using Newtonsoft.Json.Linq;

@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Models.BaseModels;
 using Models.DBModels;
 using ComBusinessLayer.IBaseBusiness;
 using System.Text.RegularExpressions;
 using SeviceLayer;
 using SeviceLayer.DbService;
-using SeviceLayer.DataSerive;
 using System.Data;
 
 namespace ComBusinessLayer.BaseBusiness
@@ -474,7 +472,7 @@ namespace ComBusinessLayer.BaseBusiness
                     {
                         if (ProductModel.sellflag != 1 || ProductModel.itemstatus == 2)//未过审的商品不能销售
                         {
-                            sRetMsg = Models.BaseModels.Constants.ProductStopWarning;
+                            sRetMsg = Constants.ProductStopWarning;
                             return null;
                         }
                     }

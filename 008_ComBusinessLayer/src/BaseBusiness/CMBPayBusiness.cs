@@ -5,7 +5,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SeviceLayer;
 using SeviceLayer.InterfaceService;
-using SeviceLayer.WindowService;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using ComBusinessLayer.IBaseBusiness;
 using Models.PrintModels;
-using SeviceLayer.IDataLayer;
 using Models.DBModels;
-using hyjiacan.py4n;
 using Models;
 using System.Windows;
 

@@ -428,7 +428,7 @@ public static int ProdWidth = 138;        //内嵌商品宽度
 		/// text exactly as is, or stored switches stop matching.
 		/// </summary>
 		public static string RenraBexCardNumRemark = "renrabex230608";//次数卡区分是代购还是预约，
-		public static string GardaTraMallOrderCancel = "gardatra20230703";//商城取消订单发起退款
+		public static string BeiJingKWNMallOrderCancel = "gardatra20230703";//商城取消订单发起退款
 		/// <summary>
 		/// The value is the exact switch key text. Per the inline comment, the amount handling
 		/// itself comes from configuration.
@@ -884,12 +884,12 @@ public static int ProdWidth = 138;        //内嵌商品宽度
         /// unchanged.
         /// </summary>
         public static string LQ20240614 = "LQ20240614";//使用自己的支付通道
-        public static string VELVELIN20240731 = "VELVELIN20240731";//使用胶囊一卡通支付
-        public static string valmemex20241105 = "valmemex20241105";//一卡通, 使用聚开的胶卷一卡通
-        public static string valmemex = "valmemex";      //  代销
+        public static string BJHSSHKJ20240731 = "VELVELIN20240731";//使用胶囊一卡通支付
+        public static string yunming20241105 = "valmemex20241105";//一卡通, 使用聚开的胶卷一卡通
+        public static string yunming = "valmemex";      //  代销
         public static string rljpay20241206 = "rljpay20241206";
-        public static string draroria = "draroria";           //大会员项目
-        public static string DRARORIA20241224 = "DRARORIA20241224";    //大会员项目使用乐付通
+        public static string cdvip = "draroria";           //大会员项目
+        public static string CDVIP20241224 = "DRARORIA20241224";    //大会员项目使用乐付通
         /// <summary>
         /// This is a decimal limit of 50,000 for one payway, separate from MaxPriceNumber, so an
         /// amount may pass the general cap yet exceed this one.
@@ -917,8 +917,8 @@ public static int ProdWidth = 138;        //内嵌商品宽度
         /// This is a switch key text with a date-like suffix. It is used exactly as written.
         /// </summary>
         public static string HSMallPS20250217 = "HSMallPS20250217";              //商城，小程序下完订单后，自动获取达达配送费 20250217
-        public static string GALBENIA20250226 = "GALBENIA20250226";              //定制项目（满赠特价成）
-        public static string PRITANIA20250317 = "PRITANIA20250317";        //买一送一与门店优惠，同时享受（类似于：整单类促销优惠叠加到商品行促销优惠）20250317
+        public static string WXYZDZXM20250226 = "GALBENIA20250226";              //定制项目（满赠特价成）
+        public static string GZZZ20250317 = "PRITANIA20250317";        //买一送一与门店优惠，同时享受（类似于：整单类促销优惠叠加到商品行促销优惠）20250317
         public static string JBPRINT20250228 = "JBPRINT20250228";        //小票隐藏快捷码20250228,条形码，二维码
     }
 }

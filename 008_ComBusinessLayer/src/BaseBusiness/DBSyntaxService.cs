@@ -1,4 +1,3 @@
-using DBBusiness;
 using Models.DBModels;
 using SeviceLayer;
 using SeviceLayer.DbService;
@@ -29,7 +28,7 @@ namespace ComBusinessLayer.BaseBusiness
         {
             // "2019-01-01" is the fallback when no version row exists. It is earlier than the
             // first step date, so a fresh database runs every step.
-            return ParamBusiness.GetParameter(0, Constants.DB_VERSION, "2019-01-01").value.ToString();
+            return DBBusiness.ParamBusiness.GetParameter(0, Constants.DB_VERSION, "2019-01-01").value.ToString();
         }
 
         /// <summary>
@@ -41,7 +40,7 @@ namespace ComBusinessLayer.BaseBusiness
             // The version row is keyed by the two zero ids, the Constants.DB_VERSION code and the
             // "SysParam" type. GetDBVersion reads the same code, so both must stay in step.
             t_bi_parameter_Model parModel = new t_bi_parameter_Model(0, 0, Constants.DB_VERSION, version, "SysParam");
-            ParamBusiness.UpdateParameter(parModel);
+            DBBusiness.ParamBusiness.UpdateParameter(parModel);
         }
 
         //同时只支持一种数字秤
@@ -50,7 +49,7 @@ namespace ComBusinessLayer.BaseBusiness
             // This reads the code "DigitalScaleName" under type "sysElecParam" and falls back to
             // "NONE" when it is absent. The 2021-02-21 step copies this value into every
             // t_bi_ElecDev row.
-            return ParamBusiness.GetParameterByName("DigitalScaleName", "sysElecParam", "NONE").value.ToString();
+            return DBBusiness.ParamBusiness.GetParameterByName("DigitalScaleName", "sysElecParam", "NONE").value.ToString();
         }
 
         /// <summary>

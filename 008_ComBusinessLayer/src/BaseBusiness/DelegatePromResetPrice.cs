@@ -1,5 +1,4 @@
 using Models;
-using Models.Business;
 using Models.DBModels;
 
 namespace ComBusinessLayer.BaseBusiness

@@ -2,9 +2,6 @@ using Models.DBModels;
 using System.Windows;
 using Models;
 using Newtonsoft.Json.Linq;
-using Models.Result;
-using Models.Param;
-using Models.Collections;
 
 namespace ComBusinessLayer.BaseBusiness
 {

@@ -713,7 +713,7 @@ namespace ComBusinessLayer.BaseBusiness
             // Only enabled rules (status 1) for this store, in isort order; callers rely on this
             // order.
             string sql = $"select * from t_mall_coupon_autouse_set where spid = {CommBusiness.GetSPID()} and sid = {CommBusiness.GetSID()} and status = 1 order by isort";
-            List<t_mall_coupon_autouse_set_Model> list = DbService.DbHelper.ExecuteList<t_mall_coupon_autouse_set_Model>(sql);
+            List<t_mall_coupon_autouse_set_Model> list = SeviceLayer.DbService.DbHelper.ExecuteList<t_mall_coupon_autouse_set_Model>(sql);
             return list;
         }
 

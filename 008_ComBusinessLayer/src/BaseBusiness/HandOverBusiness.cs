@@ -1,11 +1,8 @@
-using Aliyun.OSS;
 using ComBusinessLayer.IBaseBusiness;
 using Models.DBModels;
-using Models.SystemInfo;
 using Newtonsoft.Json.Linq;
 using SeviceLayer;
 using SeviceLayer.DbService;
-using SeviceLayer.PrinterService;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,5 +1,5 @@
+using static ComBusinessLayer.BaseBusiness.CommBusiness;
 using ComBusinessLayer.IBaseBusiness;
-using CommBusiness;
 using Models.DBModels;
 using SeviceLayer.DbService;
 using System;

@@ -639,11 +639,11 @@ namespace ComBusinessLayer.BaseBusiness
         //登录成功之后判断是否零售交接的第一个收银员, 为了触发档口在没有收银员登录的情况下打印组合商品
         public int CheckAfterHandOverFirstLoginTime(sys_store_Model loginStore, sys_user_Model loginUser)
         {
-            if (Convert.ToInt32(DbService.DbHelper.ExecuteScalar(string.Format("select count(1) from t_sale_login where sid = {0} and spid = {1} and operid='{2}' ",
+            if (Convert.ToInt32(SeviceLayer.DbService.DbHelper.ExecuteScalar(string.Format("select count(1) from t_sale_login where sid = {0} and spid = {1} and operid='{2}' ",
                     loginStore.id.ToString(), loginStore.spid.ToString(), EscapeSql(loginUser.userid)))) <= 0)
             {
                 //记录零售第一次登录时间
-                if (!DbService.DbHelper.ExecuteSql(string.Format("insert into t_sale_login (sid,spid,operid,opername,logintime,opercode) values({0},{1},'{2}','{3}',datetime('now','localtime'),'{4}')",
+                if (!SeviceLayer.DbService.DbHelper.ExecuteSql(string.Format("insert into t_sale_login (sid,spid,operid,opername,logintime,opercode) values({0},{1},'{2}','{3}',datetime('now','localtime'),'{4}')",
                     loginStore.id, loginStore.spid, EscapeSql(loginUser.userid), EscapeSql(loginUser.name), EscapeSql(loginUser.code))))
                 {
                     return -1;//插入操作失败
@@ -651,11 +651,11 @@ namespace ComBusinessLayer.BaseBusiness
             }
             if (CommBusiness.GetOpenDutyFunc(loginStore.id) == "1")
             {
-                if (Convert.ToInt32(DbService.DbHelper.ExecuteScalar(string.Format("select count(1) from t_sale_login where sid = {0} and spid = {1} and operid='{2}' and dutyflag == 1",
+                if (Convert.ToInt32(SeviceLayer.DbService.DbHelper.ExecuteScalar(string.Format("select count(1) from t_sale_login where sid = {0} and spid = {1} and operid='{2}' and dutyflag == 1",
                     loginStore.id.ToString(), loginStore.spid.ToString(), EscapeSql(loginUser.userid)))) <= 0)
                 {
                     //记录当班标识
-                    if (!DbService.DbHelper.ExecuteSql(string.Format("update t_sale_login set dutyflag = 1, opercode='{3}' where sid = {0} and spid = {1} and operid='{2}'",
+                    if (!SeviceLayer.DbService.DbHelper.ExecuteSql(string.Format("update t_sale_login set dutyflag = 1, opercode='{3}' where sid = {0} and spid = {1} and operid='{2}'",
                         loginStore.id.ToString(), loginStore.spid.ToString(), EscapeSql(loginUser.userid), EscapeSql(loginUser.code))))
                     {
                         return -1;//更新操作失败
@@ -756,7 +756,7 @@ namespace ComBusinessLayer.BaseBusiness
         /// <returns></returns>
         private List<t_sale_login_Model> GetDutyUser()
         {
-            return DbService.DbHelper.ExecuteList<t_sale_login_Model>("select * from t_sale_login where dutyflag = 1 ");
+            return SeviceLayer.DbService.DbHelper.ExecuteList<t_sale_login_Model>("select * from t_sale_login where dutyflag = 1 ");
         }
 
         /// <summary>
@@ -782,7 +782,7 @@ namespace ComBusinessLayer.BaseBusiness
         /// <param name="dutyamt"></param>
         public void UpdateDutyAmount(decimal dutyamt, string salesid)
         {
-            DbService.DbHelper.ExecuteSql(string.Format("update t_sale_login set dutyamt = {3}, salesid = '{4}' where sid = {0} and spid = {1} and operid='{2}'",
+            SeviceLayer.DbService.DbHelper.ExecuteSql(string.Format("update t_sale_login set dutyamt = {3}, salesid = '{4}' where sid = {0} and spid = {1} and operid='{2}'",
                 CommBusiness.systemParam.StoreInfo.id.ToString(),
                 CommBusiness.systemParam.StoreInfo.spid.ToString(),
                 EscapeSql(CommBusiness.systemParam.SysUserModel.userid),

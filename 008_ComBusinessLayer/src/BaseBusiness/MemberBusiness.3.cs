@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using ComBusinessLayer.IBaseBusiness;
 using Models.DBModels;
-using Models.NetClientModels;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SeviceLayer;

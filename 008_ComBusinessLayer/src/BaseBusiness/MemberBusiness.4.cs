@@ -12,21 +12,16 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using Models.ZMCarsParams;
 using Models.Member;
 using Models.PrintModels;
-using Models.WXResultModels;
 using System.Data.OleDb;
-using Models.MessageModels;
-using Models.AliOssModels;
-using Dto.LocalMemberModels;
 
 namespace ComBusinessLayer.BaseBusiness
 {
     /// <summary>
     /// 会员管理类实现类
     /// </summary>
-    public class MemberBusiness:IMemberBusiness
+    public partial class MemberBusiness:IMemberBusiness
     {
         #region 积分抵扣
 

@@ -1,5 +1,4 @@
 using ComBusinessLayer.IBaseBusiness;
-using hyjiacan.py4n;
 using Models.DBModels;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

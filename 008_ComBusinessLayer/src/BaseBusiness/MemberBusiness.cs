@@ -6,7 +6,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SeviceLayer;
 using SeviceLayer.DbService;
-using SeviceLayer.SynchroService;
 using System;
 using System.Collections.Generic;
 using System.Timers;

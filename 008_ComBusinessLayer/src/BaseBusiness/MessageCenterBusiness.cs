@@ -2,7 +2,6 @@ using ComBusinessLayer.IBaseBusiness;
 using ElecGetWeight;
 using Models.DBModels;
 using Models.DtoModels.APIResult;
-using Models.DtoModels.Inquiry;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SeviceLayer;

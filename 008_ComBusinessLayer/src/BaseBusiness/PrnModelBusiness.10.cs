@@ -5,11 +5,8 @@ using ComBusinessLayer.IBaseBusiness;
 using Models.DBModels;
 using Models.PrintModels;
 using System.Collections.ObjectModel;
-using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
 using System.Drawing.Imaging;
 using System.Threading;
-using COMHelper;
 using SeviceLayer;
 
 namespace ComBusinessLayer.BaseBusiness
@@ -203,7 +200,7 @@ namespace ComBusinessLayer.BaseBusiness
                 Log4NetService.NotesToFile("开始启动厨打流程...");
                 ObservableCollection<t_bi_print_info_Model> PrintInfoModelList = new ObservableCollection<t_bi_print_info_Model>();
                 PrinterParam PrnRecData = null;
-                PrintInfoModelList = DBBusiness.GetValidPrintInfoList();
+                PrintInfoModelList = DBBusiness.GetValidPrintInfoList(CommBusiness.GetSID());
 
                 //在这里CDD打印
                 if (PrintInfoModelList == null)

@@ -1,5 +1,4 @@
 using ComBusinessLayer.IBaseBusiness;
-using Models.BasePara;
 using Models.DBModels;
 using Models.PrintModels;
 using SeviceLayer;

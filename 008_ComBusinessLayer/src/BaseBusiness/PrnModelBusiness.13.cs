@@ -3,7 +3,6 @@ using Models;
 using SeviceLayer;
 using System;
 using Models.DBModels;
-using hyjiacan.py4n;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.IO.Ports;

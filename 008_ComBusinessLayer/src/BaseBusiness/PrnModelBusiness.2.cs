@@ -11,7 +11,7 @@ using System.Text;
 namespace ComBusinessLayer.BaseBusiness
 {
     //外部打印功能
-    public class PrnModelBusiness : IPrnModelBusiness
+    public partial class PrnModelBusiness : IPrnModelBusiness
     {
         /// <summary>
         /// 调用Delphi动态库进行杯贴打印，

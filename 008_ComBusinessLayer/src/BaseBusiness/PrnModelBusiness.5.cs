@@ -4,8 +4,6 @@ using System.Linq;
 using ComBusinessLayer.IBaseBusiness;
 using Models;
 using System.Reflection;
-using SeviceLayer.IBaseService;
-using SeviceLayer.BaseService;
 using Newtonsoft.Json;
 using Models.PrintModels;
 using ComBusinessLayer.BaseBusiness;

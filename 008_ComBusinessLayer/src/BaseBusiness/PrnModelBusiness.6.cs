@@ -4,11 +4,7 @@ using System.Linq;
 using ComBusinessLayer.IBaseBusiness;
 using System.Data;
 using Models.DBModels;
-using Models.SqliteService.DBModel;
-using Models.SqliteService.DBManager;
-using Models.SqliteService.DBHelper;
 using SeviceLayer;
-using Com.Framework.Utilities;
 
 using System.Drawing.Printing;
 using Models.PrintModels;

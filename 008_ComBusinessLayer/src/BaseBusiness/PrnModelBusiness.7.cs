@@ -1,6 +1,4 @@
 using ComBusinessLayer.IBaseBusiness;
-using Models.BaseModels;
-using Models.CommModels;
 using Models.DBModels;
 using Models.PrintModels;
 using Newtonsoft.Json;
@@ -12,7 +10,7 @@ using System.Xml.Serialization;
 
 namespace ComBusinessLayer.BaseBusiness
 {
-    public class PrnModelBusiness : IPrnModelBusiness
+    public partial class PrnModelBusiness : IPrnModelBusiness
     {
         /// <summary>
 		/// 生成会员统一小票格式

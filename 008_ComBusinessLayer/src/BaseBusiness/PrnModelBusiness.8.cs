@@ -6,29 +6,15 @@ using ElecGetWeight.BaseGetWeight;
 using SeviceLayer;
 using Models.PrintModels;
 using System.IO.Ports;
-using DBBusiness;
-using hyjiacan.py4n;
-using com.google.zxing;
-using com.google.zxing.common;
 using System.Windows;
-using ComClassLibrary.Business.Comclz;
 using System.Linq.Expressions;
 using System.Threading;
 using ComBusinessLayer.IBaseBusiness;
 using Models.DBModels;
-using CookContainer.Business.Business;
-using com.google.zxing.qrcode;
-using CookContainer.Business.Components;
-using Com.Alipay;
 using GalaSoft.MvvmLight.Messaging;
-using Models.WxClient;
-using CookContainer.Business.FileTransfer.ClientToServer;
-using Models.AlyClient;
 using System.Security.Cryptography;
-using ComOperation.Business;
 using System.Windows.Threading;
 using GalaSoft.MvvmLight.Ioc;
-using Models.SaleModels;
 
 namespace ComBusinessLayer.BaseBusiness
 {

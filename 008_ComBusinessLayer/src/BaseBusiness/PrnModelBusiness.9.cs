@@ -5,7 +5,6 @@ using System.Threading;
 using System.Text.RegularExpressions;
 using System.Collections.ObjectModel;
 using SeviceLayer;
-using SeviceLayer.Common;
 using Models;
 using Models.DBModels;
 using Models.PrintModels;

@@ -9,25 +9,16 @@ using System.Media;
 using System.IO;
 using ComBusinessLayer.IBaseBusiness;
 using ComBusinessLayer.BaseBusiness;
-using SeviceLayer.CommService;
 using Models;
-using Models.Parameters;
 using Newtonsoft.Json;
 using System.Windows;
 using SeviceLayer.InterfaceService;
-using Models.FrmModels;
 using Models.DBModels;
 using Models.PrintModels;
-using Models.KeyValue;
 using SeviceLayer;
 using SeviceLayer.DbService;
 using System.Data;
 using System.Data.SQLite;
-using SeviceLayer.HttpService;
-using hyjiacan.py4n;
-using SeviceLayer.WebService;
-using SeviceLayer.APIService;
-using Models.SocketModel;
 using Microsoft.Win32;
 using System.Drawing.Drawing2D;
 using GalaSoft.MvvmLight.Messaging;
@@ -206,7 +197,7 @@ namespace ComBusinessLayer.BaseBusiness
         /// <param name="str">要分割的字符串</param>
         /// <param name="iLen">多少个字符串截断</param>
         /// <param name="iAlign">截断后对齐方向</param>
-        public static List<string> SplitStrByLen(string str, int iLen, int iAlign)
+        public static List<string> SplitStrByLen(string str, int iLen, int iAlign = 0)
         {
             var txt = str;
             string strTmp1 = "";

@@ -1,7 +1,6 @@
 using ComBusinessLayer.IBaseBusiness;
 using Models;
 using Models.DBModels;
-using Models.JsonModels.ProductSeriesModels;
 using Newtonsoft.Json.Linq;
 using SeviceLayer;
 using System;
@@ -9,7 +8,6 @@ using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.Windows;
-using ThoughtWorks.QRCode.Codec;
 
 namespace ComBusinessLayer.BaseBusiness
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using Models.DBModels;
-using SeviceLayer.ServiceFactory;
-using Models.DbServices;
 using Models.DeviceModels;
 
 namespace ComBusinessLayer.BaseBusiness

@@ -1,5 +1,4 @@
 using ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness;
-using ComBusinessLayer.BaseBusiness.MagneticCardBusiness;
 using ComBusinessLayer.BaseBusiness.WechatPayBusiness;
 using ComBusinessLayer.IBaseBusiness;
 using Models;
@@ -292,7 +291,7 @@ namespace ComBusinessLayer.BaseBusiness
                     // and rramt 30 give 100 + 30 * -1 = 70. The same negated amount is passed to
                     // MemberOverMoney.
                     decimal newOverMoney = oldNowMoney + item.rramt * -1;
-                    BusunessResult result = memberbll.MemberOverMoney(item.vipid, item.vipno, item.payid, item.payname, item.rramt * -1, newOverMoney, "R" + billno);
+                    BusunessResult result = memberbll.MemberOverMoney(item.vipid, item.vipno, item.payid, item.payname, item.rramt * -1, newOverMoney, "R" + billno, item.saleid, null, "");
                     if (!result.Success)
                     {
                         flag = false;

@@ -10,14 +10,11 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using ComBusinessLayer.BaseBusiness;
-using ComBusinessLayer.DBBusiness;
-using ComBusinessLayer.DBBusiness.Business;
-using Models.Constant;
 using Models.DBModels;
+using DBModels = Models.DBModels;
 using Newtonsoft.Json;
 using SeviceLayer;
 using SeviceLayer.InterfaceService;
-using SeviceLayer.LoadBalance;
 
 namespace ComBusinessLayer.BaseBusiness
 {
@@ -106,7 +103,7 @@ namespace ComBusinessLayer.BaseBusiness
             // The parameter row is loaded once and reused. SaveCdKey changes this same instance
             // before writing it back.
             if (ShiFangCDKeyParam != null) return;
-            ShiFangCDKeyParam = ParamBusiness.GetParameter(CommBusiness.GetSID(), Constants.MACH_aibalcdkey2);
+            ShiFangCDKeyParam = DBBusiness.ParamBusiness.GetParameter(CommBusiness.GetSID(), Constants.MACH_aibalcdkey2);
         }
 
         public string GetCDKey()
@@ -119,7 +116,7 @@ namespace ComBusinessLayer.BaseBusiness
         {
             InitCdKeyPara();
             ShiFangCDKeyParam.value = cdKey;
-            ParamBusiness.UpdateParameter(ShiFangCDKeyParam);
+            DBBusiness.ParamBusiness.UpdateParameter(ShiFangCDKeyParam);
         }
 
         private void SocketConnect()

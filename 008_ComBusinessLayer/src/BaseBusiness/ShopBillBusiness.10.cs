@@ -8,7 +8,6 @@ using Models.DtoModels.APIResult;
 using System.Windows;
 using Models.DtoModels;
 using Models.DtoModels.Product;
-using Aliyun.OSS;
 using SeviceLayer;
 
 namespace ComBusinessLayer.BaseBusiness

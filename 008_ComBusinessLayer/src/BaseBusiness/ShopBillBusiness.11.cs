@@ -1,11 +1,9 @@
 using ComBusinessLayer.IBaseBusiness;
 using Models.DBModels;
 using Models.DtoModels.Product;
-using Models.RequestDto.BillEntry;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SeviceLayer;
-using SeviceLayer.SQLiteService.Repositories;
 using System;
 using System.Collections.Generic;
 
@@ -14,7 +12,7 @@ namespace ComBusinessLayer.BaseBusiness
     /// <summary>
     /// 销售单新增、修改和提交业务通用方法类
     /// </summary>
-    public class ShopBillBusiness : IShopBillBusiness
+    public partial class ShopBillBusiness : IShopBillBusiness
     {
         #region 数据请求API
         /// <summary>

@@ -6,8 +6,6 @@ using System.Data.SQLite;
 using Models.ReportCTModels;
 using Models.PrintModels;
 using Models.DBModels;
-using Models.ZMModels;
-using Models.ZMModels.OutputModels;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -1,5 +1,4 @@
 using ComBusinessLayer.IBaseBusiness;
-using Models.AjaxModels;
 using Models.DBModels;
 using Models.PrintModels;
 using System;

@@ -1,10 +1,6 @@
-using ComBusinessLayer.CommBusiness;
 using ComBusinessLayer.IBaseBusiness;
-using Models.BaseModels;
 using Models.DBModels;
-using Models.MessageModels;
 using Models.PrintModels;
-using Models.SaleModels;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,15 +26,15 @@ namespace ComBusinessLayer.BaseBusiness
             var width = 32;
             // The default of 32 is overwritten straight away. If PrnWordWidth is not a valid
             // integer, int.Parse throws and nothing is printed.
-            width = int.Parse(CommBusiness.CommBusiness.sysPrnParam.PrnWordWidth);
+            width = int.Parse(CommBusiness.sysPrnParam.PrnWordWidth);
             var lstInfo = new List<PrnTicketInfo>();
             // 小票标题，未设置时取门店名称
             var title = "";
             // If no ticket title is configured, the store name is used instead.
-            title = CommBusiness.CommBusiness.sysPrnParam.PMHTicketTitle;
+            title = CommBusiness.sysPrnParam.PMHTicketTitle;
             if (string.IsNullOrWhiteSpace(title))
             {
-                title = CommBusiness.CommBusiness.systemParam.StoreInfo.name;
+                title = CommBusiness.systemParam.StoreInfo.name;
             }
             var billtitle = new PrnTicketInfo
             {
@@ -94,22 +90,22 @@ namespace ComBusinessLayer.BaseBusiness
             switch (info.billtype)
             {
                 case 1:
-                    billstore.sPrnLineStr = "报损门店：" + CommBusiness.CommBusiness.systemParam.StoreInfo.name;
+                    billstore.sPrnLineStr = "报损门店：" + CommBusiness.systemParam.StoreInfo.name;
                     break;
                 case 2:
-                    billstore.sPrnLineStr = "领用门店：" + CommBusiness.CommBusiness.systemParam.StoreInfo.name;
+                    billstore.sPrnLineStr = "领用门店：" + CommBusiness.systemParam.StoreInfo.name;
                     break;
                 case 3:
-                    billstore.sPrnLineStr = "调整门店：" + CommBusiness.CommBusiness.systemParam.StoreInfo.name;
+                    billstore.sPrnLineStr = "调整门店：" + CommBusiness.systemParam.StoreInfo.name;
                     break;
                 case 4:
                     if (info.outtype == 1)
-                        billstore.sPrnLineStr = "出库门店：" + CommBusiness.CommBusiness.systemParam.StoreInfo.name;
+                        billstore.sPrnLineStr = "出库门店：" + CommBusiness.systemParam.StoreInfo.name;
                     else
-                        billstore.sPrnLineStr = "入库门店：" + CommBusiness.CommBusiness.systemParam.StoreInfo.name;
+                        billstore.sPrnLineStr = "入库门店：" + CommBusiness.systemParam.StoreInfo.name;
                     break;
                 default:
-                    billstore.sPrnLineStr = "报损门店：" + CommBusiness.CommBusiness.systemParam.StoreInfo.name;
+                    billstore.sPrnLineStr = "报损门店：" + CommBusiness.systemParam.StoreInfo.name;
                     break;
             }                                
             lstInfo.Add(billstore);
@@ -142,8 +138,8 @@ namespace ComBusinessLayer.BaseBusiness
                     // inpriceflag are 1. The item rows further down test only inpriceflag, so a
                     // user with inpriceflag 1 but newinpriceflag not 1 still gets amounts on each
                     // row but no amount header or total.
-                    if (CommBusiness.CommBusiness.systemParam.SysUserModel.newinpriceflag != 1 ||
-                        CommBusiness.CommBusiness.systemParam.SysUserModel.inpriceflag != 1)
+                    if (CommBusiness.systemParam.SysUserModel.newinpriceflag != 1 ||
+                        CommBusiness.systemParam.SysUserModel.inpriceflag != 1)
                         tital.sPrnLineStr = "品名/条码".SubStringByCharRight(width - 22, " ")
                                             + "库存数".SubStringByCharRight(8, " ")
                                             + "报损数".SubStringByCharCenter(14, " ");
@@ -164,7 +160,7 @@ namespace ComBusinessLayer.BaseBusiness
                 case 3:
                     // Stock adjustments hide the amount column only when inpriceflag is 0, which
                     // matches the test used for the item rows.
-                    if (CommBusiness.CommBusiness.systemParam.SysUserModel.inpriceflag == 0)
+                    if (CommBusiness.systemParam.SysUserModel.inpriceflag == 0)
                         tital.sPrnLineStr = "品名/条码".SubStringByCharRight(width - 22, " ")
                                             + "库存数".SubStringByCharRight(8, " ")
                                             + "变更数".SubStringByCharCenter(14, " ");
@@ -187,8 +183,8 @@ namespace ComBusinessLayer.BaseBusiness
                                             + "入库金额".SubStringByCharLeft(8, " ");
                     break;
                 default:
-                    if (CommBusiness.CommBusiness.systemParam.SysUserModel.newinpriceflag != 1 ||
-                        CommBusiness.CommBusiness.systemParam.SysUserModel.inpriceflag != 1)
+                    if (CommBusiness.systemParam.SysUserModel.newinpriceflag != 1 ||
+                        CommBusiness.systemParam.SysUserModel.inpriceflag != 1)
                         tital.sPrnLineStr = "品名/条码".SubStringByCharRight(width - 22, " ")
                                             + "库存数".SubStringByCharRight(8, " ")
                                             + "报损数".SubStringByCharCenter(14, " ");
@@ -275,7 +271,7 @@ namespace ComBusinessLayer.BaseBusiness
                 // next.
                 if (width >= 40)
                 {
-                    if (CommBusiness.CommBusiness.systemParam.SysUserModel.inpriceflag == 0)
+                    if (CommBusiness.systemParam.SysUserModel.inpriceflag == 0)
                     {
                         var ss = new PrnTicketInfo
                         {
@@ -311,7 +307,7 @@ namespace ComBusinessLayer.BaseBusiness
                         iPrnFontNo = 0x8
                     };
                     lstInfo.Add(ss);
-                    if (CommBusiness.CommBusiness.systemParam.SysUserModel.inpriceflag == 0)
+                    if (CommBusiness.systemParam.SysUserModel.inpriceflag == 0)
                     {
                         var ss1 = new PrnTicketInfo
                         {
@@ -338,7 +334,7 @@ namespace ComBusinessLayer.BaseBusiness
                 // The colour and size line is printed for every item whenever the colour/size
                 // feature is switched on, even if both values are blank, so the layout stays the
                 // same from item to item.
-                if (CommBusiness.CommBusiness.GetColorSizeFlag() == "1")
+                if (CommBusiness.GetColorSizeFlag() == "1")
                 {
                     var aa2 = new PrnTicketInfo();
                     var colorname = "";
@@ -371,8 +367,8 @@ namespace ComBusinessLayer.BaseBusiness
                     // Unlike the column header, the totals line picks its decimals from the price
                     // types of the lines: if any line has pricetype 2, 4 or 6 the summed quantity
                     // shows three decimals, otherwise two.
-                    if (CommBusiness.CommBusiness.systemParam.SysUserModel.newinpriceflag != 1 ||
-                        CommBusiness.CommBusiness.systemParam.SysUserModel.inpriceflag != 1)
+                    if (CommBusiness.systemParam.SysUserModel.newinpriceflag != 1 ||
+                        CommBusiness.systemParam.SysUserModel.inpriceflag != 1)
                         if (list.Any(i => (i.pricetype == 2 || i.pricetype == 4 || i.pricetype == 6)))
                         {
                             tl.sPrnLineStr = "报损数量：" + list.Sum(a => a.qty).ToString("0.000");
@@ -412,7 +408,7 @@ namespace ComBusinessLayer.BaseBusiness
                     }
                     break;
                 case 3:
-                    if (CommBusiness.CommBusiness.systemParam.SysUserModel.inpriceflag == 0)
+                    if (CommBusiness.systemParam.SysUserModel.inpriceflag == 0)
                         if (list.Any(i => (i.pricetype == 2 || i.pricetype == 4 || i.pricetype == 6)))
                         {
                             tl.sPrnLineStr = "调整数量：" + list.Sum(a => a.qty).ToString("0.000");
@@ -466,8 +462,8 @@ namespace ComBusinessLayer.BaseBusiness
                         }
                     break;
                 default:
-                    if (CommBusiness.CommBusiness.systemParam.SysUserModel.newinpriceflag != 1 ||
-                        CommBusiness.CommBusiness.systemParam.SysUserModel.inpriceflag != 1)
+                    if (CommBusiness.systemParam.SysUserModel.newinpriceflag != 1 ||
+                        CommBusiness.systemParam.SysUserModel.inpriceflag != 1)
                         if (list.Any(i => (i.pricetype == 2 || i.pricetype == 4 || i.pricetype == 6)))
                         {
                             tl.sPrnLineStr = "报损数量：" + list.Sum(a => a.qty).ToString("0.000");

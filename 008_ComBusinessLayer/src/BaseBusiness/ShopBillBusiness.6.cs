@@ -3,16 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Models.DBModels;
 using System.Data;
-using Services.ModelService.HttpService;
-using Models.WSModels;
-using Models.JsonModels;
 using Models.PrintModels;
-using Constants;
-using MyHelpers;
-using CommModels.Models;
-using Common;
 using System.Data.SQLite;
-using DBBusiness;
 using ComBusinessLayer.IBaseBusiness;
 
 
@@ -381,7 +373,7 @@ namespace ComBusinessLayer.BaseBusiness
             // then the stored value is increased by one, so each call to this method uses up one
             // count even if the slip is never printed. If the parameter row is missing, no count
             // line is printed.
-            t_bi_parameter_Model parameterrow = ParamBusiness.GetParameterByName(SystemParamEnum.StockInPrnCurrNums.ToString(), Constants.SYS_PARAMETER, "1");
+            t_bi_parameter_Model parameterrow = DBBusiness.ParamBusiness.GetParameterByName(SystemParamEnum.StockInPrnCurrNums.ToString(), Constants.SYS_PARAMETER, "1");
             if (parameterrow != null)
             {
                 PrnTicketInfo prnTimes = new PrnTicketInfo();
@@ -394,7 +386,7 @@ namespace ComBusinessLayer.BaseBusiness
                 // Convert.ToInt32 throws if the stored value is not an integer. The count then
                 // stays unchanged, and the method throws instead of returning the lines.
                 parameterrow.value = (Convert.ToInt32(parameterrow.value) + 1).ToString();
-                ParamBusiness.UpdateParameter(parameterrow);
+                DBBusiness.ParamBusiness.UpdateParameter(parameterrow);
             }
 
 

@@ -5,21 +5,14 @@ using System.Text;
 using ComBusinessLayer.IBaseBusiness;
 using SeviceLayer.DbService;
 using Models;
-using Models.CloudModels;
 using Models.DBModels;
 using Newtonsoft.Json;
-using Models.WriteOffModel;
-using ComBusinessLayer.HardWare;
-using SeviceLayer.HardWare;
 using Models.PrintModels;
 using Newtonsoft.Json.Linq;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.SQLite;
-using Models.SynDataModels;
 using System.IO.Ports;
-using Models.Enum;
-using hyjiacan.py4n;
 
 
 namespace ComBusinessLayer.BaseBusiness

@@ -1,9 +1,7 @@
 using Models;
 using Models.DBModels;
-using Models.JYCTLmodels;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using SeviceLayer.Common.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -12,7 +10,7 @@ using Models.ReportCTModels;
 
 namespace ComBusinessLayer.BaseBusiness
 {
-    public class ShopBillBusiness : ComBusinessLayer.IBaseBusiness.IShopBillBusiness
+    public partial class ShopBillBusiness : ComBusinessLayer.IBaseBusiness.IShopBillBusiness
     {
         /// <summary>
         /// 调货申请单查询
@@ -145,7 +143,7 @@ namespace ComBusinessLayer.BaseBusiness
             return new BusunessResult(Success, RetMsg);
         }
         //计算打印一行最多字符数
-        private static int GetItemLen(int iPageWidth, int iFontSizeNo, bool bPreviewFlag)
+        private int GetItemLen(int iPageWidth, int iFontSizeNo = 12, bool bPreviewFlag = false)
         {
             int iItemLen = 6;
             if (bPreviewFlag)

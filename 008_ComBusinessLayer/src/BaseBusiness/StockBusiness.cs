@@ -1,8 +1,6 @@
 using ComBusinessLayer.IBaseBusiness;
 using Models.DBModels;
 using Models;
-using ModelServices.DBServices;
-using ModelUtilities;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

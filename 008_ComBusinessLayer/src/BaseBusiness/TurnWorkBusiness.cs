@@ -5,10 +5,7 @@ using Models;
 using System.Data.SQLite;
 using Models.DBModels;
 using ComBusinessLayer.IBaseBusiness;
-using SeviceLayer.CommenService;
-using SeviceLayer.DBAccessService;
 using SeviceLayer.DbService;
-using Models.JsonModels.Request;
 
 
 namespace ComBusinessLayer.BaseBusiness

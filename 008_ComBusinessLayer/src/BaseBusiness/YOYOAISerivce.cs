@@ -9,7 +9,6 @@ using System.Text;
 using System.Threading;
 using Models.DBModels;
 using Models;
-using DBBusiness;
 using SeviceLayer;
 using Newtonsoft.Json;
  
@@ -281,19 +280,19 @@ namespace ComBusinessLayer.BaseBusiness
             {
                 // Loads the parameter, creating it with the default time if it is missing, when
                 // the sync loop has not loaded it yet.
-                paraSendPluTime = ParamBusiness.GetParameter(CommBusiness.GetSID(), Constants.EVDARENLastSendPLUTime, "2010-01-01 00:00:01");
+                paraSendPluTime = DBBusiness.ParamBusiness.GetParameter(CommBusiness.GetSID(), Constants.EVDARENLastSendPLUTime, "2010-01-01 00:00:01");
             }
             if (paraSendPluTime != null)
             {
                 // Setting the time back to the default start makes every product count as changed,
                 // so the next pass of the loop sends the full list again.
                 paraSendPluTime.value = "2010-01-01 00:00:01";
-                ParamBusiness.UpdateParameter(paraSendPluTime);
+                DBBusiness.ParamBusiness.UpdateParameter(paraSendPluTime);
             }
         }
         private DateTime getLastSendPluTime()
         {
-            paraSendPluTime = ParamBusiness.GetParameter(CommBusiness.GetSID(), Constants.EVDARENLastSendPLUTime, "2010-01-01 00:00:01");
+            paraSendPluTime = DBBusiness.ParamBusiness.GetParameter(CommBusiness.GetSID(), Constants.EVDARENLastSendPLUTime, "2010-01-01 00:00:01");
             return Convert.ToDateTime(paraSendPluTime.value);
         }
         private void AutoDownPLU()
@@ -314,14 +313,14 @@ namespace ComBusinessLayer.BaseBusiness
                 // The end time is taken before syncing, so products changed during the sync are
                 // newer than the stored time and are picked up on a later pass.
                 dtEnd = CommBusiness.GetDateTimeNow();
-                if (ProductBusiness.GetUpdatedElecProductCount(dtStart) > 0)
+                if (DBBusiness.ProductBusiness.GetUpdatedElecProductCount(dtStart) > 0)
                 {
                     // The stored time moves forward only after a successful sync; on failure the
                     // same window is retried after the 5-second sleep.
                     if (SyncPLUInfo() == (int)YOYOAIConstant.InitResultType.Success)
                     {
                         paraSendPluTime.value = dtEnd.ToString("yyyy-MM-dd HH:mm:ss");
-                        ParamBusiness.UpdateParameter(paraSendPluTime);
+                        DBBusiness.ParamBusiness.UpdateParameter(paraSendPluTime);
                     }
                 }
                 Thread.Sleep(5000);
@@ -348,7 +347,7 @@ namespace ComBusinessLayer.BaseBusiness
         }
         public int SyncPLUInfo()
         {
-            DataTable dtPLU = ProductBusiness.SearchALLElecProduct();
+            DataTable dtPLU = DBBusiness.ProductBusiness.SearchALLElecProduct();
             if (dtPLU == null)
             {
                 // No product table, or no product qualifying for the file, is reported as success,
@@ -507,7 +506,7 @@ namespace ComBusinessLayer.BaseBusiness
                 if (paraSendPluTime != null)
                 {
                     paraSendPluTime.value = "2010-01-01 00:00:01";
-                    ParamBusiness.UpdateParameter(paraSendPluTime);
+                    DBBusiness.ParamBusiness.UpdateParameter(paraSendPluTime);
                 }
                 Log4NetService.NotesToFile("YOYOAIService恢复演⽰模式 成功");
                 return new BusunessResult(true, "清除成功");

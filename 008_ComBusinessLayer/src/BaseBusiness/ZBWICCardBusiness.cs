@@ -24,7 +24,7 @@ namespace ComBusinessLayer.BaseBusiness
             //默认密钥
             byte[] buffer_4 = System.Text.Encoding.ASCII.GetBytes("836954");
 
-            var result = rfICCardBusiness.Read_Card(icdev, 9600, 1, buffer_4);
+            var result = rfICCardBusiness.Read_Card((short)icdev, 9600, 1, buffer_4);
             if (!result.Success)
             {
                 return result;

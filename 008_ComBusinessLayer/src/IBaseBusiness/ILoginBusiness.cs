@@ -1,5 +1,4 @@
 using Models.DBModels;
-using Models.SystemModels;
 using Newtonsoft.Json.Linq;
 
 namespace ComBusinessLayer.IBaseBusiness

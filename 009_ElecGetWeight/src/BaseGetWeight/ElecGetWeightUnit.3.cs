@@ -8,6 +8,7 @@ using System.Text;
 using ElecGetWeight.IBaseGetWeight;
 using Models.DeviceModels;
 using SeviceLayer;
+using InterfaceService = SeviceLayer.InterfaceService;
 
 namespace ElecGetWeight.BaseGetWeight
 {

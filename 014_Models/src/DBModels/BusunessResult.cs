@@ -34,7 +34,11 @@ namespace Models.DBModels
             Data = data;
             Data2 = data2;
         }
-        public BusunessResult(bool success, string message, object[] array)
+        public BusunessResult(bool success)
+        {
+            Success = success;
+        }
+        public BusunessResult(bool success, string message, params object[] array)
         {
             Success = success;
             Message = message;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Models;
-using Base_DALDataContext;
-using Models.StoreView;
 
 namespace Models.DBModels
 {
@@ -64,7 +62,7 @@ namespace Models.DBModels
             set
             {
                 _id=value;
-                RaisePropertyChanged(n9QODPVT6NZFTvEwxBg5.ArmLrTVTELSIOkGQbgV6.S1QVT3O1N3g(-1986731381 + 303202274) ^ -1683526641);
+                RaisePropertyChanged(n9QODPVT6NZFTvEwxBg5.ArmLrTVTELSIOkGQbgV6.S1QVT3O1N3g(-1986731381 + 303202274 ^ -1683526641));
             }
         }
 

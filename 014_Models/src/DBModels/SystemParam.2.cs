@@ -9,7 +9,6 @@ namespace Models.DBModels
     using Models;
     
     
-    [System.Serializable()]
     public partial class SystemParam : NotificationObject
     {
         /// <summary>

@@ -709,12 +709,6 @@ namespace Models.DBModels
         private string m_ExtParam110 = "";
         private string m_ExtParam111 = "";
         /// <summary>
-        /// This is a public field with no property wrapper. Assigning to it runs no code in this
-        /// class, so no change notice from NotificationObject can come from that assignment. It
-        /// holds a string and starts as "".
-        /// </summary>
-        public string m_MobileEndNumberQueryCount = "";
-        /// <summary>
         /// ExtParam112 to ExtParam206 finish the string extension slots. Each starts as "". The
         /// numbers skip none from 001 to 206, so a new slot should take 207.
         /// </summary>

@@ -135,5 +135,13 @@ namespace Models.DBModels
             this._value = value;
             this._type = type;
         }
+
+        public t_bi_parameter_Model(int sid, int spid, string code, string value)
+        {
+            this._sid = sid;
+            this._spid = spid;
+            this._code = code;
+            this._value = value;
+        }
 	}
 }

@@ -1,4 +1,3 @@
-using Models.Commons;
 using Newtonsoft.Json;
 using System;
 using System.Windows;

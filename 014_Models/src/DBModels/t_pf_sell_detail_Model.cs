@@ -1,7 +1,5 @@
 using System;
 using System.Collections.ObjectModel;
-using DbActionAssistant;
-using Config;
 using System.Windows;
 namespace Models.DBModels
 {

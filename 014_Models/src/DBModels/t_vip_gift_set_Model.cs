@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Models.Common;
 using System.Collections.ObjectModel;
 
 namespace Models.DBModels

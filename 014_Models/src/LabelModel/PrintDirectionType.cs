@@ -1,3 +1,5 @@
+using System.ComponentModel;
+
 namespace Models.LabelModel
 {
     /// <summary>
@@ -9,6 +11,11 @@ namespace Models.LabelModel
         /// Zero is landscape, which is also the default for an unset value.
         /// </summary>
         横向 = 0,
-        纵向 = 1
+        纵向 = 1,
+
+        // 调用方用的别名（属性表下拉里不列出）
+        [Browsable(false)] Horizontal = 0,
+        [Browsable(false)] Vertical = 1,
+        [Browsable(false)] Auto = 2
     }
 }

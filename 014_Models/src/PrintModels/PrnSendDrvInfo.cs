@@ -280,7 +280,7 @@ namespace Models.PrintModels
                 return -1;
             }
             string saveBasePath = AppDomain.CurrentDomain.BaseDirectory;
-            string srcSavePath = saveBasePath + @"Images\TicketImage\" + filename + ".png";
+            string srcSavePath = System.IO.Path.Combine(saveBasePath, "Images", "TicketImage", filename + ".png");
             string strOut = "";
             double y = 20; double x = 5;
             int iWidth = 400;
@@ -305,7 +305,7 @@ namespace Models.PrintModels
 
             // A full-size copy is saved first under a .jpg name, though its content is PNG, and
             // then cropped and deleted.
-            string srcPath = saveBasePath + @"Images\TicketImage\" + filename + ".jpg";
+            string srcPath = System.IO.Path.Combine(saveBasePath, "Images", "TicketImage", filename + ".jpg");
             if (System.IO.File.Exists(srcPath))
             {
                 System.IO.File.Delete(srcPath);

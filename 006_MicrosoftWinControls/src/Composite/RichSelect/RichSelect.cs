@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.WinControls.Composite.BaseBlock;
 using Microsoft.WinControls.Composite.Navigate;
-using Models.SoftModels;
 namespace Microsoft.WinControls.Composite.RichSelect
 {
     public partial class RichSelect : UserControl

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using Microsoft.WinControls.Common;
 using PresentType = Models.LabelModel.DesignerElementPresentType;
 using Microsoft.WinControls.Designers.Element;
-using Microsoft.WinControls.Designers.Element.Common;
 
 namespace Microsoft.WinControls.Designers.Common
 {

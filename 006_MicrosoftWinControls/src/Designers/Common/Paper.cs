@@ -1256,7 +1256,7 @@ namespace Microsoft.WinControls.Designers.Common
             // 9999 is the starting upper bound. Only a focused element whose ClickIndex is below
             // the best found so far replaces it, so the lowest ClickIndex wins and null is
             // returned when nothing is focused.
-            int pre = 9999;
+            long pre = 9999;
             foreach (object o in this.Controls)
             {
                 DesignerElementBase item = o as DesignerElementBase;

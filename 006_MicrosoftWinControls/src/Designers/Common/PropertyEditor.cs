@@ -9,9 +9,6 @@ using Microsoft.WinControls.Designers.Common;
 using Microsoft.WinControls.Designers.Element.PropertyEditor.DefaultFace;
 using Microsoft.WinControls.Designers.Element.PropertyEditor.FieldFace;
 using System.Drawing.Text;
-using Microsoft.WinControls.Designers.Logic;
-using Microsoft.WinControls.Designers.Element.GridView;
-using Microsoft.WinControls.Designers.DataControl;
 using RenraFen.Microsoft.WinControls.Designers.Element.PropertyEditor.FieldFace;
 using Models.LabelModel;
 using Microsoft.WinControls.Designers.CacheDao.Label;
@@ -175,13 +172,14 @@ namespace Microsoft.WinControls.Designers.Common
         /// <param name="readOnly"></param>
         private void SetPropertyReadOnly(object obj, string propertyName, bool readOnly)
         {
-            // Sets the private isReadOnly field of ReadOnlyAttribute through reflection so a field
+            // Sets the private isReadOnly field (Mono: the IsReadOnly backing field) of ReadOnlyAttribute through reflection so a field
             // can be locked at run time.
             Type t = typeof(ReadOnlyAttribute);
             // Throws if the property lacks a ReadOnlyAttribute or the name is not found, because
             // the indexer then returns null.
             AttributeCollection attrColection = System.ComponentModel.TypeDescriptor.GetProperties(obj)[propertyName].Attributes;
-            var isReadOnlyField = t.GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.CreateInstance);
+            var isReadOnlyField = t.GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.CreateInstance)
+                ?? t.GetField("<IsReadOnly>k__BackingField", BindingFlags.NonPublic | BindingFlags.Instance);
 
             // The attribute instance can be shared by every object of the type, so the flag holds
             // for all of them until it is set again.

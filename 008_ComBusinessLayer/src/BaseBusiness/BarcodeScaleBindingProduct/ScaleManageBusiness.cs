@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Models.DBModels;
-using ClientDBOperation;
 using System.Data.SQLite;
 using ComBusinessLayer.IBaseBusiness.BarcodeScaleBindingProduct;
 using Newtonsoft.Json.Linq;

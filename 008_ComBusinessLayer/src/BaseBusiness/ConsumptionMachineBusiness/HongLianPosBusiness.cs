@@ -4,11 +4,8 @@ using System.Linq;
 using System.Text;
 using System.IO.Ports;
 using System.Windows;
-using ComBusinessLayer.ComUtil;
-using SeviceLayer.Logs.LogsFactory;
 using SeviceLayer;
 using ComBusinessLayer.IBaseBusiness;
-using ComBusinessLayer.Business.DBBusiness;
 using Models.DBModels;
 using System.Threading;
 

@@ -6,7 +6,6 @@ using System.Globalization;
 using System.Text;
 using System.Threading;
 using ComBusinessLayer.IBaseBusiness;
-using DBBusiness;
 using GalaSoft.MvvmLight.Messaging;
 using Models.DBModels;
 using SeviceLayer;
@@ -148,7 +147,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                 Tmp[3] = byte.Parse("E9", System.Globalization.NumberStyles.HexNumber);  //E9
                 Tmp[4] = byte.Parse("0F", System.Globalization.NumberStyles.HexNumber);  //0F
                 ////流水号 6字节
-                int iBillNoCounter = MasterDBBusiness.GetMaxMasterBillNoCounter(CommBusiness.SID);
+                int iBillNoCounter = DBBusiness.MasterDBBusiness.GetMaxMasterBillNoCounter(CommBusiness.SID);
                 // The counter goes into three big-endian bytes. For example, 1000 becomes
                 // "0003E8", which gives 00 03 E8. This fits values up to 16777215.
                 strHex = iBillNoCounter.ToString("X6");

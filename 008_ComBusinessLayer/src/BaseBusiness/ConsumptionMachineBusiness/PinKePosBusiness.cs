@@ -6,7 +6,6 @@ using System.Globalization;
 using System.Text;
 using System.Threading;
 using ComBusinessLayer.IBaseBusiness;
-using DBBusiness;
 using GalaSoft.MvvmLight.Messaging;
 using Models.DBModels;
 using SeviceLayer;

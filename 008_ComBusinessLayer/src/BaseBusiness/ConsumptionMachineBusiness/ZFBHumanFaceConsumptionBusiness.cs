@@ -6,7 +6,6 @@ using System.Text;
 using ComBusinessLayer.IBaseBusiness;
 using ElecGetWeight;
 using Models.DBModels;
-using Models.WebSocketModels.ComDataModel;
 using Newtonsoft.Json.Linq;
 using SeviceLayer;
 

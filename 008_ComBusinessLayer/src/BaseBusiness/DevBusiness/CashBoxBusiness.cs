@@ -1,8 +1,6 @@
 using ComBusinessLayer.IBaseBusiness;
 using Models.DBModels;
 using SeviceLayer;
-using SeviceLayer.Code;
-using SeviceLayer.Code.OpenServer;
 using System;
 using System.Diagnostics;
 using System.IO.Ports;

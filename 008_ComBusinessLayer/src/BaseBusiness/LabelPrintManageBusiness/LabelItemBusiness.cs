@@ -1090,7 +1090,7 @@ namespace ComBusinessLayer.BaseBusiness.LabelPrintManageBusiness
         /// </summary>
         public int GetMaxId()
         {
-            return DbService.DbHelper.execSqlInt("select max(id) from t_label_item ");
+            return SeviceLayer.DbService.DbHelper.execSqlInt("select max(id) from t_label_item ");
         }
     }
 }

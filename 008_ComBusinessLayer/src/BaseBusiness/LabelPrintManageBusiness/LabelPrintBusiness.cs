@@ -1,6 +1,5 @@
 namespace ComBusinessLayer.BaseBusiness.LabelPrintManageBusiness
 {
-    using hyjiacan.py4n;
     using Models;
     using Models.DBModels;
     using Models.LabelModel;

@@ -3,23 +3,18 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.SQLite;
 using System.IO.Ports;
-using Common.Lib;
-using Common.Lib.HPrinter;
 using System.Windows.Forms;
 
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Models;
-using Models.UploadMode;
 using System.Windows;
 using Models.LabelModel;
-using SeviceLayer.ApiService.ApiHelper;
 using SeviceLayer;
 using ComBusinessLayer.IBaseBusiness.LabelPrintManageBusiness;
 using SeviceLayer.DbService;
 
-using Models.QualityManageModel;
 using static ComBusinessLayer.BaseBusiness.ClientSynBusiness;
 
 namespace ComBusinessLayer.BaseBusiness.LabelPrintManageBusiness

@@ -4,7 +4,6 @@ using Models.DtoModels.APIResult;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SeviceLayer.DbService;
-using SeviceLayer.FileService;
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;

@@ -1,4 +1,3 @@
-using ComBusinessLayer.V3VersionBusiness;
 using Models.DBModels;
 using Newtonsoft.Json;
 using SeviceLayer;

@@ -6,7 +6,6 @@ using System.Text;
 using System.Security.Cryptography;
 using Models.DBModels;
 using Models.DtoModels;
-using ComBusinessLayer.CommonBusiness;
 using SeviceLayer.InterfaceService;
 using SeviceLayer;
 using System.Data;

@@ -1,13 +1,9 @@
 using GalaSoft.MvvmLight.Ioc;
 using Models;
 using Models.DBModels;
-using Models.SelectModel;
-using Models.SelectModels;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SeviceLayer;
-using SeviceLayer.FTPUtils;
-using SeviceLayer.Printer;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -20,7 +16,6 @@ using System.Text;
 using System.Threading;
 using System.Timers;
 using System.Windows;
-using static ComBusinessLayer.UILayerService.WebSocketService;
 using SeviceLayer.InterfaceService;
 
 namespace ComBusinessLayer.BaseBusiness.WechatPayBusiness

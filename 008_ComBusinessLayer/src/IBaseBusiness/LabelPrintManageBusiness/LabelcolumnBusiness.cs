@@ -2,7 +2,6 @@ using ComBusinessLayer.IBaseBusiness.LabelPrintManageBusiness;
 using Models.LabelModel;
 using SeviceLayer;
 using SeviceLayer.DbService;
-using SeviceLayer.NewWSocket4NetService;
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;

@@ -31,8 +31,19 @@ namespace SeviceLayer.DbService
                 //打开连接
                 if (connection == null)
                 {
+                    //数据库文件不存在（首次运行）时，按基础表结构脚本建库，再由 DBSyntaxService 升级
+                    string dbFile = AppDomain.CurrentDomain.BaseDirectory + "Data/CGFS.db3";
+                    bool isNewDataBase = !File.Exists(dbFile) || new FileInfo(dbFile).Length == 0;
+                    if (isNewDataBase)
+                    {
+                        Directory.CreateDirectory(Path.GetDirectoryName(dbFile));
+                    }
                     connection = new SQLiteConnection(CONNECTION_REPORT);
                     connection.Open();
+                    if (isNewDataBase)
+                    {
+                        CreateBaseSchema(connection, "SeviceLayer.Data.CGFS.sql");
+                    }
                 }
                 // A connection closed through Close() is reopened here instead of being rebuilt.
                 if (connection.State == ConnectionState.Closed)
@@ -54,6 +65,26 @@ namespace SeviceLayer.DbService
                 // blocks. The next call builds a new connection because the field is null.
                 return null;
             }
+        }
+
+        /// <summary>
+        /// 执行随程序集发布的基础表结构脚本（Data/CGFS.sql、Data/ElecLBSystem.sql）
+        /// </summary>
+        internal static void CreateBaseSchema(SQLiteConnection conn, string resourceName)
+        {
+            string script;
+            using (Stream stream = typeof(DbHelper).Assembly.GetManifestResourceStream(resourceName))
+            using (StreamReader reader = new StreamReader(stream, Encoding.UTF8))
+            {
+                script = reader.ReadToEnd();
+            }
+            using (SQLiteTransaction transaction = conn.BeginTransaction())
+            using (SQLiteCommand cmd = new SQLiteCommand(script, conn, transaction))
+            {
+                cmd.ExecuteNonQuery();
+                transaction.Commit();
+            }
+            Log4NetService.NotesToFile("按基础表结构新建数据库：" + conn.FileName);
         }
 
         /// <summary>
@@ -545,13 +576,13 @@ namespace SeviceLayer.DbService
                     name = pi.Name;
                     if (!pi.CanWrite) continue;
                     // Each reader row is a name/value pair. A row applies only to the writable
-                    // property whose name exactly equals its paramValue text, and the comparison
+                    // property whose name exactly equals its code text, and the comparison
                     // is case-sensitive.
-                    if (reader["paramValue"]?.ToString() == name)
+                    if (reader["code"]?.ToString() == name)
                     {
                         try
                         {
-                            object v = reader["ParamValue"];
+                            object v = reader["value"];
                             if ((v != DBNull.Value) && v != null && v.ToString() != "")
                             {
                                 // Empty or NULL values leave the property untouched. Nullable

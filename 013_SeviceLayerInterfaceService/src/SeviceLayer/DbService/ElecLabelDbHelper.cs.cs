@@ -1,5 +1,4 @@
 using Dapper;
-using Models.DM;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -30,8 +29,15 @@ namespace SeviceLayer.DbService
                 // not open.
                 if (conn == null)
                 {
+                    //数据库文件不存在时按基础表结构脚本建库
+                    string dbFile = System.AppDomain.CurrentDomain.BaseDirectory + "ElecLBSystem.db";
+                    bool isNewDataBase = !System.IO.File.Exists(dbFile) || new System.IO.FileInfo(dbFile).Length == 0;
                     conn = new SQLiteConnection(sConnectionString);
                     conn.Open();
+                    if (isNewDataBase)
+                    {
+                        DbHelper.CreateBaseSchema(conn, "SeviceLayer.Data.ElecLBSystem.sql");
+                    }
                 }
 
                 if (conn.State == ConnectionState.Closed)

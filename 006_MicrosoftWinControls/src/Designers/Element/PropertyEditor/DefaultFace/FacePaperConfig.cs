@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using Microsoft.WinControls.Common;
-using Microsoft.WinControls.Controls.PropertyGrid;
-using Microsoft.WinControls.Designers.Element.PropertyGrid;
 using Microsoft.WinControls.Designers.PropertyGrid;
 using Models.LabelModel;
 

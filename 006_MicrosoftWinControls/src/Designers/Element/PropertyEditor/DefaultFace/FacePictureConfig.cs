@@ -1,12 +1,9 @@
 using System;
 using System.ComponentModel;
 using Microsoft.WinControls.Common;
-using Microsoft.WinControls.Controls.PropertyGrid;
-using Microsoft.WinControls.Designers.Element.PropertyGrid;
 using Microsoft.WinControls.Designers.PropertyGrid;
 using Models.LabelModel;
 using System.Windows.Forms.Design;
-using Microsoft.WinControls.Controls;
 using System.Drawing.Design;
 
 namespace Microsoft.WinControls.Designers.Element.PropertyEditor.DefaultFace

@@ -1,4 +1,3 @@
-using Microsoft.Framework.Base;
 using Microsoft.WinControls.Default.Buttons;
 using Microsoft.WinControls.Default.DataGrid;
 using System.Drawing;

@@ -1,14 +1,13 @@
 using Microsoft.WinControls.Designers.Element.PropertyEditor;
 using Microsoft.WinControls.Designers.Element.PropertyEditor.DefaultFace;
 using Microsoft.WinControls.Designers.PropertyGrid;
-using Microsoft.WinControls.Paint.Elements;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using static Models.LabelModel;
+using Models.LabelModel;
 
 namespace RenraFen.Microsoft.WinControls.Designers.Element.PropertyEditor.FieldFace
 {

@@ -1,0 +1,11 @@
+namespace Microsoft.WinControls.Composite.BaseBlock
+{
+    /// <summary>
+    /// 块类型
+    /// </summary>
+    public enum BlockType
+    {
+        MutilSelect,
+        Tree
+    }
+}

@@ -1,0 +1,399 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using Models.DBModels;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using SeviceLayer;
+
+namespace ComBusinessLayer.BaseBusiness
+{
+    /// <summary>
+    /// 云端同步客户端：以表单 POST 调用 Constants.SERVER_URL 下的接口，
+    /// 返回 {"retcode":"200","retmsg":"","data":...} 格式的 JSON 文本。
+    /// </summary>
+    public static class ClientSynBusiness
+    {
+        public static JsonSerializerSettings JsonSeriSetting = new JsonSerializerSettings
+        {
+            NullValueHandling = NullValueHandling.Ignore,
+            MissingMemberHandling = MissingMemberHandling.Ignore,
+            DateFormatString = "yyyy-MM-dd HH:mm:ss"
+        };
+
+        /// <summary>
+        /// 最后一次请求云端的时间
+        /// </summary>
+        public static DateTime LastZMHttpRequestTime = DateTime.Now;
+
+        /// <summary>
+        /// 默认超时（秒）
+        /// </summary>
+        private const int DefaultTimeout = 30;
+
+        /// <summary>
+        /// 云端每页下传的行数
+        /// </summary>
+        public const int PageSize = 5000;
+
+        #region 返回判断
+        public static bool isSuccess(JObject jo)
+        {
+            return jo != null && jo["retcode"] != null && jo["retcode"].ToString() == "200";
+        }
+
+        /// <summary>
+        /// 外卖中转（WmSvr）返回：retcode 为 "1" 表示成功
+        /// </summary>
+        public static bool isSuccessOne(JObject jo)
+        {
+            return jo != null && jo["retcode"] != null && jo["retcode"].ToString() == "1";
+        }
+        #endregion
+
+        #region HTTP
+        /// <summary>
+        /// 表单 POST，返回应答文本；网络异常时返回空串
+        /// </summary>
+        public static string ZMHttpRequest(string url, Dictionary<string, string> p)
+        {
+            return ZMHttpRequest(url, p, DefaultTimeout);
+        }
+
+        public static string ZMHttpRequest(string url, Dictionary<string, string> p, int timeout)
+        {
+            try
+            {
+                Dictionary<string, string> form = AddCommonParams(p);
+                string body = string.Join("&", form.Select(c => Uri.EscapeDataString(c.Key) + "=" + Uri.EscapeDataString(c.Value ?? "")));
+                byte[] data = Encoding.UTF8.GetBytes(body);
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+                request.Method = "POST";
+                request.ContentType = "application/x-www-form-urlencoded;charset=utf-8";
+                request.Timeout = (timeout <= 0 ? DefaultTimeout : timeout) * 1000;
+                request.ReadWriteTimeout = request.Timeout;
+                request.ContentLength = data.Length;
+                using (Stream stream = request.GetRequestStream())
+                {
+                    stream.Write(data, 0, data.Length);
+                }
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+                {
+                    LastZMHttpRequestTime = DateTime.Now;
+                    return reader.ReadToEnd();
+                }
+            }
+            catch (Exception ex)
+            {
+                Log4NetService.NotesToFile("请求[" + url + "]失败：" + ex.Message);
+                return "";
+            }
+        }
+
+        /// <summary>
+        /// 带等待提示的请求；提示文字只写入日志
+        /// </summary>
+        public static string ZMHttpRequestLoading(string url, Dictionary<string, string> p)
+        {
+            return ZMHttpRequest(url, p, DefaultTimeout);
+        }
+
+        public static string ZMHttpRequestLoading(string url, Dictionary<string, string> p, string text)
+        {
+            Log4NetService.NotesToFile(text);
+            return ZMHttpRequest(url, p, DefaultTimeout);
+        }
+
+        public static string ZMHttpRequestLoading(string url, Dictionary<string, string> p, string text, int timeout)
+        {
+            Log4NetService.NotesToFile(text);
+            return ZMHttpRequest(url, p, timeout);
+        }
+
+        public static string ZMHttpRequestLoading(string url, Dictionary<string, string> p, string text, SynCmdType cmdType)
+        {
+            Log4NetService.NotesToFile(text);
+            return ZMHttpRequest(url, p, DefaultTimeout);
+        }
+
+        /// <summary>
+        /// 上传文件（multipart/form-data），表单字段与文件一起提交
+        /// </summary>
+        public static string ZMUploadFileLoading(string url, string file, Dictionary<string, string> dict, string text)
+        {
+            try
+            {
+                Log4NetService.NotesToFile(text);
+                string boundary = "----" + DateTime.Now.Ticks.ToString("x");
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+                request.Method = "POST";
+                request.ContentType = "multipart/form-data; boundary=" + boundary;
+                request.Timeout = DefaultTimeout * 1000;
+                using (MemoryStream ms = new MemoryStream())
+                {
+                    foreach (var item in AddCommonParams(dict))
+                    {
+                        byte[] field = Encoding.UTF8.GetBytes("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + item.Key + "\"\r\n\r\n" + item.Value + "\r\n");
+                        ms.Write(field, 0, field.Length);
+                    }
+                    byte[] head = Encoding.UTF8.GetBytes("--" + boundary + "\r\nContent-Disposition: form-data; name=\"file\"; filename=\"" + Path.GetFileName(file) + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
+                    ms.Write(head, 0, head.Length);
+                    byte[] content = File.ReadAllBytes(file);
+                    ms.Write(content, 0, content.Length);
+                    byte[] tail = Encoding.UTF8.GetBytes("\r\n--" + boundary + "--\r\n");
+                    ms.Write(tail, 0, tail.Length);
+                    request.ContentLength = ms.Length;
+                    using (Stream stream = request.GetRequestStream())
+                    {
+                        ms.WriteTo(stream);
+                    }
+                }
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+                {
+                    LastZMHttpRequestTime = DateTime.Now;
+                    return reader.ReadToEnd();
+                }
+            }
+            catch (Exception ex)
+            {
+                Log4NetService.NotesToFile("上传[" + url + "]失败：" + ex.Message);
+                return "";
+            }
+        }
+
+        /// <summary>
+        /// 每个请求都带上门店、终端与令牌
+        /// </summary>
+        private static Dictionary<string, string> AddCommonParams(Dictionary<string, string> p)
+        {
+            Dictionary<string, string> form = p == null ? new Dictionary<string, string>() : new Dictionary<string, string>(p);
+            if (!form.ContainsKey("sid")) form.Add("sid", CommBusiness.GetSID().ToString());
+            if (!form.ContainsKey("spid")) form.Add("spid", CommBusiness.GetSPID().ToString());
+            if (!form.ContainsKey("machno")) form.Add("machno", CommBusiness.MachNo ?? "");
+            if (!form.ContainsKey("token")) form.Add("token", CommBusiness.stoken ?? "");
+            return form;
+        }
+
+        public static string GetSynQueryResultID()
+        {
+            return CommBusiness.GetVarcharPrimaryID();
+        }
+        #endregion
+
+        #region 登录
+        public static string LoginSystem(string account, string code, string pwd)
+        {
+            Dictionary<string, string> p = new Dictionary<string, string>();
+            p.Add("account", account);
+            p.Add("code", code);
+            p.Add("pwd", pwd);
+            p.Add("machcode", CommBusiness.GetHWUniqueIDNew());
+            return ZMHttpRequest(Constants.SERVER_URL + "/sys/login.do", p);
+        }
+
+        /// <summary>
+        /// 扫码登录
+        /// </summary>
+        public static string LoginSystem(string code)
+        {
+            Dictionary<string, string> p = new Dictionary<string, string>();
+            p.Add("logincode", code);
+            p.Add("machcode", CommBusiness.GetHWUniqueIDNew());
+            return ZMHttpRequest(Constants.SERVER_URL + "/sys/qrlogin.do", p);
+        }
+
+        /// <summary>
+        /// 扫码登录状态，Data 为返回的 data JSON（含 status）
+        /// </summary>
+        public static BusunessResult QueryLoginState(string code)
+        {
+            Dictionary<string, string> p = new Dictionary<string, string>();
+            p.Add("logincode", code);
+            return ToResult(ZMHttpRequest(Constants.SERVER_URL + "/sys/queryLoginState.do", p), false);
+        }
+
+        /// <summary>
+        /// 商户号查询，Data 为 sys_store_Model
+        /// </summary>
+        public static BusunessResult AccountQuery(string account)
+        {
+            Dictionary<string, string> p = new Dictionary<string, string>();
+            p.Add("account", account);
+            BusunessResult result = ToResult(ZMHttpRequest(Constants.SERVER_URL + "/sys/accountQuery.do", p), false);
+            if (result.Success && result.Data != null)
+            {
+                result.Data = JsonConvert.DeserializeObject<sys_store_Model>(result.Data.ToString(), JsonSeriSetting);
+                if (result.Data == null)
+                {
+                    result.Success = false;
+                    result.Message = "商户号[" + account + "]不存在";
+                }
+            }
+            return result;
+        }
+
+        private static BusunessResult ToResult(string ret, bool loading)
+        {
+            if (string.IsNullOrWhiteSpace(ret))
+            {
+                return new BusunessResult(false, "网络连接失败");
+            }
+            JObject jo = (JObject)JsonConvert.DeserializeObject(ret, JsonSeriSetting);
+            if (!isSuccess(jo))
+            {
+                return new BusunessResult(false, jo["retmsg"] == null ? "" : jo["retmsg"].ToString());
+            }
+            return new BusunessResult(true, "", jo["data"] == null ? null : jo["data"].ToString());
+        }
+        #endregion
+
+        #region 日志、版本、参数
+        public static void SynSysLog(string app, string msg)
+        {
+            Dictionary<string, string> p = new Dictionary<string, string>();
+            p.Add("app", app);
+            p.Add("msg", msg);
+            p.Add("createtime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+            ZMHttpRequest(Constants.SERVER_URL + "/sys/sysLog.do", p, 10);
+        }
+
+        /// <summary>
+        /// 版本列表，ArrayData = [正式版列表, 测试版列表]
+        /// </summary>
+        public static BusunessResult getAllVersion(string currentVersion, string type)
+        {
+            Dictionary<string, string> p = new Dictionary<string, string>();
+            p.Add("version", currentVersion);
+            p.Add("type", type);
+            return ToVersionResult(ZMHttpRequest(Constants.SERVER_URL + "/sys/getAllVersion.do", p));
+        }
+
+        /// <summary>
+        /// 最新版本，ArrayData = [正式版, 测试版]
+        /// </summary>
+        public static BusunessResult getLastestVersion(string type)
+        {
+            Dictionary<string, string> p = new Dictionary<string, string>();
+            p.Add("type", type);
+            return ToVersionResult(ZMHttpRequest(Constants.SERVER_URL + "/sys/getLastestVersion.do", p));
+        }
+
+        private static BusunessResult ToVersionResult(string ret)
+        {
+            BusunessResult result = ToResult(ret, false);
+            if (result.Success && result.Data != null)
+            {
+                JObject data = (JObject)JsonConvert.DeserializeObject(result.Data.ToString(), JsonSeriSetting);
+                result.ArrayData = new object[] { data["formal"] == null ? null : data["formal"].ToString(), data["test"] == null ? null : data["test"].ToString() };
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// 上传本地参数到云端
+        /// </summary>
+        public static void UpdateServerParam(List<t_bi_parameter_Model> list)
+        {
+            if (list == null || list.Count == 0)
+            {
+                return;
+            }
+            Dictionary<string, string> p = new Dictionary<string, string>();
+            p.Add("data", JsonConvert.SerializeObject(list, JsonSeriSetting));
+            string ret = ZMHttpRequest(Constants.SERVER_URL + "/sys/updateParam.do", p);
+            if (string.IsNullOrWhiteSpace(ret) || !isSuccess((JObject)JsonConvert.DeserializeObject(ret, JsonSeriSetting)))
+            {
+                Log4NetService.NotesToFile("上传参数失败：" + ret);
+            }
+        }
+        #endregion
+
+        #region 数据下传、查询
+        /// <summary>
+        /// 下传一页表数据（每页最多 5000 行）；失败返回 null
+        /// </summary>
+        public static List<T> CheckTableDown<T>(bool incrementUpdate, string table, int page, string where, string type)
+        {
+            Dictionary<string, string> p = new Dictionary<string, string>();
+            p.Add("table", table);
+            p.Add("increment", incrementUpdate ? "1" : "0");
+            p.Add("page", page.ToString());
+            p.Add("rows", PageSize.ToString());
+            p.Add("where", where ?? "");
+            p.Add("type", type ?? "");
+            string ret = ZMHttpRequest(Constants.SERVER_URL + "/data/download.do", p, 120);
+            if (string.IsNullOrWhiteSpace(ret))
+            {
+                return null;
+            }
+            JObject jo = (JObject)JsonConvert.DeserializeObject(ret, JsonSeriSetting);
+            if (!isSuccess(jo))
+            {
+                Log4NetService.NotesToFile("下传[" + table + "]失败：" + jo["retmsg"]);
+                return null;
+            }
+            if (jo["data"] == null || string.IsNullOrWhiteSpace(jo["data"].ToString()))
+            {
+                return new List<T>();
+            }
+            return JsonConvert.DeserializeObject<List<T>>(jo["data"].ToString(), JsonSeriSetting);
+        }
+
+        public static List<t_bi_product_Model> CheckProduct(bool incrementUpdate, int page)
+        {
+            return CheckTableDown<t_bi_product_Model>(incrementUpdate, "t_bi_product", page, "", "1");
+        }
+
+        public static List<t_label_queue_info_Model> CheckLabelInfo(bool incrementUpdate, int page)
+        {
+            return CheckTableDown<t_label_queue_info_Model>(incrementUpdate, "t_label_queue_info", page, "", "1");
+        }
+
+        public static List<t_label_queue_info_Model> ElecCheckLabelInfo(bool incrementUpdate, int page)
+        {
+            return CheckTableDown<t_label_queue_info_Model>(incrementUpdate, "t_label_queue_info", page, "", "2");
+        }
+
+        /// <summary>
+        /// 云端执行查询语句，返回应答 JSON 文本（行数据在 data 中）
+        /// </summary>
+        public static string Query(string sql)
+        {
+            return Query(sql, 0, 0);
+        }
+
+        public static string Query(string sql, int page, int rows)
+        {
+            Dictionary<string, string> p = new Dictionary<string, string>();
+            p.Add("sql", sql);
+            p.Add("page", page.ToString());
+            p.Add("rows", rows.ToString());
+            return ZMHttpRequest(Constants.SERVER_URL + "/data/query.do", p, 60);
+        }
+
+        /// <summary>
+        /// 标记安卓标签打印请求已打印
+        /// </summary>
+        public static void UpdateLabelPrnFlag(string id)
+        {
+            Dictionary<string, string> p = new Dictionary<string, string>();
+            p.Add("id", id);
+            ZMHttpRequest(Constants.SERVER_URL + "/label/updatePrnFlag.do", p);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// 云端请求方式
+    /// </summary>
+    public enum SynCmdType
+    {
+        OnLine = 0,
+        OffLine = 1
+    }
+}

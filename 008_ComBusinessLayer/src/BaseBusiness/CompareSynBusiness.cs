@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using ComBusinessLayer.IBaseBusiness;
+using Models.DBModels;
+using SeviceLayer;
+using SeviceLayer.DbService;
+
+namespace ComBusinessLayer.BaseBusiness
+{
+    /// <summary>
+    /// 云端下传的数据写入本地表（写法在 UpdateDataBusiness / ParamBusiness 中）
+    /// </summary>
+    public class CompareSynBusiness : ICompareSynBusiness
+    {
+        private UpdateDataBusiness updateDataBusiness = new UpdateDataBusiness();
+
+        public void UpdateParameter(List<t_bi_parameter_Model> list)
+        {
+            DBBusiness.ParamBusiness.UpdateParameter(list);
+        }
+
+        public void UpdateVip(List<t_vip_info_Model> list)
+        {
+            updateDataBusiness.ReplaceData<t_vip_info_Model>("t_vip_info", "", list);
+        }
+
+        /// <summary>
+        /// 全量更新：先清空本地表，再写入列表（列表中没有的行即被删除）
+        /// </summary>
+        public bool UpdateALL<T>(string table, List<T> updateList)
+        {
+            if (updateList == null)
+            {
+                return false;
+            }
+            if (!DbHelper.ExecuteSql("delete from " + table))
+            {
+                Log4NetService.NotesToFile("全量更新 " + table + " 清空失败");
+                return false;
+            }
+            return updateDataBusiness.ReplaceData<T>(table, "", updateList);
+        }
+
+        public void UpdateALLNotDelete<T>(string table, List<T> updateList)
+        {
+            updateDataBusiness.ReplaceData<T>(table, "", updateList);
+        }
+
+        public void UpdateDownLoadQueueInfo(List<t_download_queue_info_Model> list)
+        {
+            updateDataBusiness.UpdateDownLoadQueueInfo(list);
+        }
+
+        public void UpdateLabelQueueInfo(List<t_label_queue_info_Model> list)
+        {
+            updateDataBusiness.UpdateLabelQueueInfo(list);
+        }
+
+        public void XiaoFeiLabelUpdateALL<T>(string table, List<T> updateList)
+        {
+            updateDataBusiness.XiaoFeiReplaceData<T>(table, "", updateList);
+        }
+    }
+}
