@@ -45,5 +45,18 @@ namespace NordeTro
                 }
             }
         }
+
+        /// <summary>
+        /// 释放单实例锁（退出、重启前调用，须在界面线程）
+        /// </summary>
+        public void ReleaseMutex()
+        {
+            if (mut != null)
+            {
+                mut.ReleaseMutex();
+                mut.Close();
+                mut = null;
+            }
+        }
     }
 }

@@ -10,7 +10,7 @@ namespace Enterprise.Tests.AlviTra
     /// so Mono cannot lay the class out. This resolves PresentationFramework to empty types named like the
     /// window's base and fields, so the service class loads; the window itself is never shown here.
     /// </summary>
-    internal static class WpfTypesForMono
+    public static class WpfTypesForMono
     {
         private static readonly string[] WindowTypes =
         {

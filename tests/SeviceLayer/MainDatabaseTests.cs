@@ -1,6 +1,8 @@
 using System;
 using System.Data.SQLite;
 using System.IO;
+using System.Text;
+using global::ComBusinessLayer.BaseBusiness;
 using global::GalaSoft.MvvmLight.Messaging;
 using global::Models.DBModels;
 using global::SeviceLayer.DbService;
@@ -32,21 +34,37 @@ namespace Enterprise.Tests.SeviceLayer
 
         private static void WriteParameter(string code, string value, string type)
         {
-            Assert.True(DbHelper.ExecuteSql("replace into t_bi_parameter ( sid,spid,code,value,createtime,updatetime,type ) values ( @sid,@spid,@code,@value,@createtime,@updatetime,@type )",
+            // the statement ParamBusiness.UpdateParameter runs
+            Assert.True(DbHelper.ExecuteSql("replace into t_bi_parameter ( sid,spid,code,value,createtime,updatetime,operid,opername,type,baktype ) values ( @sid,@spid,@code,@value,@createtime,@updatetime,@operid,@opername,@type,@baktype )",
                 new[] {
                     new SQLiteParameter("@sid", 1), new SQLiteParameter("@spid", 1), new SQLiteParameter("@code", code),
                     new SQLiteParameter("@value", value), new SQLiteParameter("@createtime", DateTime.Now),
-                    new SQLiteParameter("@updatetime", DateTime.Now), new SQLiteParameter("@type", type) }));
+                    new SQLiteParameter("@updatetime", DateTime.Now), new SQLiteParameter("@operid", "U1"),
+                    new SQLiteParameter("@opername", "张三"), new SQLiteParameter("@type", type), new SQLiteParameter("@baktype", "") }));
+        }
+
+        private static string LogText()
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log", DateTime.Now.ToString("yyyy-MM-dd") + ".log");
+            return File.Exists(file) ? File.ReadAllText(file, Encoding.UTF8) : "";
         }
 
         [Fact]
-        public void CleanStart_CreatesBaseSchema_AndSettingsRoundTrip()
+        public void CleanStart_SchemaThenUpgrade_AndSettingsRoundTrip()
         {
             Assert.NotNull(DbHelper.getConnection());
             Assert.True(DbHelper.TableExist("t_sale_master"));
             Assert.True(DbHelper.FieldExist("t_bi_product", "itemstatus"));
             Assert.False(DbHelper.FieldExist("t_bi_product", "colorgroupid"));   // added later by DBSyntaxService
             Assert.Equal("2019-01-01", DbHelper.ExecuteScalar("select value from t_bi_parameter where sid=0 and code='DB_VERSION'"));
+
+            // every upgrade step runs on the base schema without a failed statement
+            int logLength = LogText().Length;
+            DBSyntaxService.CheckSyntax();
+            string upgradeLog = LogText().Substring(logLength);
+            Assert.DoesNotContain("发生异常", upgradeLog);
+            Assert.DoesNotContain("失败", upgradeLog);
+            Assert.Equal("2025-03-19", DbHelper.ExecuteScalar("select value from t_bi_parameter where sid=0 and code='DB_VERSION'"));
 
             WriteParameter("LeTianWaitTime", "45", "CustomMadeParam");
             WriteParameter("ZhengYuanPayURL", "http://127.0.0.1:8080", "CustomMadeParam");
@@ -73,6 +91,7 @@ namespace Enterprise.Tests.SeviceLayer
         public void DamagedFile_ReportsDataBaseError_AndQueriesFail()
         {
             Assert.NotNull(DbHelper.getConnection());
+            DBSyntaxService.CheckSyntax();
             for (int i = 0; i < 200; i++)
             {
                 WriteParameter("P" + i, new string('x', 150), "SysParam");

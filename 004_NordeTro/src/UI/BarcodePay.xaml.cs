@@ -7,12 +7,9 @@ using Models.DBModels;
 using Models;
 using NordeTro.ViewModels;
 using System.Media;
-using NordeTro.Http;
-using ComBusinessLayer.HttpBusiness;
 using SeviceLayer;
 using ComBusinessLayer.BaseBusiness;
 using Newtonsoft.Json;
-using NordeTro.HardwareService;
 
 namespace NordeTro.UI
 {

@@ -7,21 +7,16 @@ using Models.DBModels;
 using Models.PrintModels;
 
 using NordeTro.Commands;
-using NordeTro.CommFun;
-using NordeTro.EX;
-using NordeTro.CommClass;
 using NordeTro.CommControls;
 using NordeTro.ViewModels;
 
 using ComBusinessLayer.IBaseBusiness;
 using ComBusinessLayer.BaseBusiness;
 
-using CommUtil;
-
 using DralaLio.Entity;
 
-using AForge.Video.DirectShow;
-using AForge.Video;
+
+
 
 using System.Media;
 

@@ -11,8 +11,6 @@ using NordeTro.CommControls.CMessageBox;
 using NordeTro.ViewModels;
 using SeviceLayer;
 using SeviceLayer.InterfaceService;
-using ComInterface;
-using ZJJL;
 using Models.PrintModels;
 
 namespace NordeTro.UI

@@ -11,13 +11,13 @@ using ComBusinessLayer.IBaseBusiness;
 using ComBusinessLayer.BaseBusiness;
 
 using NordeTro.Commands;
-using NordeTro.EX;
 using NordeTro.CommControls.CMessageBox;
 
 using SeviceLayer;
 using SeviceLayer.InterfaceService;
 
 using DralaLio.Entity;
+
 
 using AForge.Video.DirectShow;
 using AForge.Video;

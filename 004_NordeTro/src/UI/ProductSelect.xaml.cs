@@ -3,7 +3,6 @@ using NordeTro.ViewModels;
 using ComBusinessLayer;
 using ComBusinessLayer.BaseBusiness;
 using Models.DBModels;
-using SeviceLayer.CommonService;
 using SeviceLayer.InterfaceService;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

@@ -1,14 +1,9 @@
 using ComBusinessLayer.BaseBusiness;
-using ComBusinessLayer.Business;
 using NordeTro.ViewModels;
 using log4net;
-using Models.APIParam;
-using Models.APIResult;
-using Models.BaseParam;
 using Models.DBModels;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using SeviceLayer.UploadData;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,16 +1,10 @@
 using ComBusinessLayer.BaseBusiness;
-using ComBusinessLayer.Business;
 using NordeTro.CommControls;
 using NordeTro.ViewModels;
 using log4net;
-using Models.APIParam;
-using Models.APIResult;
-using Models.BaseParam;
-using Models.BaseResult;
 using Models.DBModels;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using SeviceLayer.UploadData;
 using System.Windows;
 
 namespace NordeTro.UI

@@ -1,14 +1,8 @@
 using ComBusinessLayer.BaseBusiness;
-using ComBusinessLayer.Business;
-using NordeTro.FormBll;
 using NordeTro.ViewModels;
 using log4net;
-using Models.APIParam;
-using Models.APIResult;
-using Models.BaseResult;
 using Models.DBModels;
 using Newtonsoft.Json;
-using SeviceLayer.UploadData;
 using System.Windows;
 using System.Windows.Controls;
 

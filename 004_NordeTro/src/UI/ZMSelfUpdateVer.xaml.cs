@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using ComBusinessLayer.Business;
 using NordeTro.ViewModels;
 namespace NordeTro.UI
 {

@@ -1,4 +1,3 @@
-using NordeTro.ViewMessage;
 using ComBusinessLayer.BaseBusiness;
 using ComBusinessLayer.BaseBusiness.DevBusiness;
 using ComBusinessLayer.IBaseBusiness;
@@ -6,8 +5,6 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.CommandWpf;
 using Models;
 using Models.DeviceModels;
-using Models.EntityModels;
-using Models.ModelConfig;
 using SeviceLayer;
 using System;
 using System.ComponentModel;

@@ -1,9 +1,7 @@
 using ComBusinessLayer.BaseBusiness;
-using ComBusinessLayer.BaseBusiness.AliPayBusiness;
 using ComBusinessLayer.BaseBusiness.WechatPayBusiness;
 using NordeTro.Commands;
 using NordeTro.CommControls.CMessageBox;
-using NordeTro.CommMethods;
 using NordeTro.UI;
 using Models;
 using SeviceLayer;
@@ -17,11 +15,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using Models.DBModels;
-using AForge.Video;
-using AForge.Video.DirectShow;
 using System.Drawing.Imaging;
 using System.ComponentModel;
-using NordeTro.Update.Models;
 using Newtonsoft.Json.Linq;
 
 namespace NordeTro.ViewModels

@@ -1,9 +1,7 @@
 using ComBusinessLayer;
 using ComBusinessLayer.BaseBusiness;
-using ComBusinessLayer.Handler;
 using ComBusinessLayer.IBaseBusiness;
 using log4net;
-using Models.BaseModel;
 using Models.DBModels;
 using SeviceLayer;
 using System;
@@ -16,7 +14,6 @@ using System.Windows;
 using System.Windows.Threading;
 using NordeTro.CommControls.CMessageBox;
 using Models;
-using ComBusinessLayer.BaseBusiness.DBBusiness;
 using NordeTro.Commands;
 
 namespace NordeTro.ViewModels

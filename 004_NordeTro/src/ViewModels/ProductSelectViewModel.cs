@@ -5,8 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using ComBusinessLayer.BaseBusiness;
 using NordeTro.Commands;
-using Models.CustomerModels;
-using Models.CommModels;
 using System.Windows.Threading;
 using Models.DBModels;
 using NordeTro.CommControls.CMessageBox;

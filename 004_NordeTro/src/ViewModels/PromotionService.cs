@@ -4,20 +4,13 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SeviceLayer;
 using SeviceLayer.DbService;
-using SeviceLayer.HLTService;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Collections;
-using SeviceLayer.LocalService;
 using System.Collections.ObjectModel;
 using ComBusinessLayer.IBaseBusiness;
-using Models.Interface;
-using NordeTro.Reports.Views;
-using ComBusinessLayer.BaseBusiness.DBBusiness;
-using NordeTro.Views.MsgView;
-using NordeTro.Views;
 
 namespace NordeTro.ViewModels
 {

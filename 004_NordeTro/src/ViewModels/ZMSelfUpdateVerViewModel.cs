@@ -6,12 +6,9 @@ using NordeTro.UI;
 using Models;
 using ComBusinessLayer.BaseBusiness;
 using Models.DBModels;
-using NordeTro.ViewModels.ViewModelLocator;
-using NordeTro.LocalDatabase;
 using SeviceLayer;
 using System.Windows.Controls;
 using System.Windows;
-using UpdateZMSelf;
 using System.Reflection;
 
 namespace NordeTro.ViewModels

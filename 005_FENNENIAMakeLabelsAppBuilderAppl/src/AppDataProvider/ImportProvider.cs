@@ -351,13 +351,13 @@ namespace FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.AppDataProvider
                     break;
                 }
             }
-            string _Data = "{arg},{_pageIndex},{_pageSize}";
+            string _Data = $"{_Number},{_pageIndex},{_pageSize}";
 
             UserSendMessage userSendMessage = new UserSendMessage();
             // The main program is asked to write the data, and it is read back from Purchase.txt
             // only after it reports success. If the message fails, or the file is empty or
             // missing, the page is empty with RecNum 0.
-            MessageResult messageResult = userSendMessage.SendMessage(_MainWindowName, UserSendMessage.SendMessageType.Order_Purchase, _Data);
+            var messageResult = userSendMessage.SendMessage(_MainWindowName, UserSendMessage.SendMessageType.Order_Purchase, _Data);
             if (messageResult.Success)
             {
                 string content = ReadLocalTxt("Purchase.txt");
@@ -440,10 +440,10 @@ namespace FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.AppDataProvider
                     break;
                 }
             }
-            string _Data = "{arg},{_pageIndex},{_pageSize}";
+            string _Data = $"{_Number},{_pageIndex},{_pageSize}";
 
             UserSendMessage userSendMessage = new UserSendMessage();
-            MessageResult messageResult = userSendMessage.SendMessage(_MainWindowName, UserSendMessage.SendMessageType.AdjustPrice, _Data);
+            var messageResult = userSendMessage.SendMessage(_MainWindowName, UserSendMessage.SendMessageType.AdjustPrice, _Data);
             if (messageResult.Success)
             {
                 string content = ReadLocalTxt("AdjustPrice.txt");
@@ -525,10 +525,10 @@ namespace FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.AppDataProvider
                     break;
                 }
             }
-            string _Data = "{arg},{_pageIndex},{_pageSize}";
+            string _Data = $"{_Number},{_pageIndex},{_pageSize}";
 
             UserSendMessage userSendMessage = new UserSendMessage();
-            MessageResult messageResult = userSendMessage.SendMessage(_MainWindowName, UserSendMessage.SendMessageType.Gather, _Data);
+            var messageResult = userSendMessage.SendMessage(_MainWindowName, UserSendMessage.SendMessageType.Gather, _Data);
             if (messageResult.Success)
             {
                 string content = ReadLocalTxt("Gather.txt");
@@ -615,10 +615,10 @@ namespace FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.AppDataProvider
                     break;
                 }
             }
-            string _Data = "{arg},{_pageIndex},{_pageSize}";
+            string _Data = $"{_Number},{_pageIndex},{_pageSize}";
 
             UserSendMessage userSendMessage = new UserSendMessage();
-            MessageResult messageResult = userSendMessage.SendMessage(_MainWindowName, UserSendMessage.SendMessageType.Promotion, _Data);
+            var messageResult = userSendMessage.SendMessage(_MainWindowName, UserSendMessage.SendMessageType.Promotion, _Data);
             if (messageResult.Success)
             {
                 string content = ReadLocalTxt("Promotion.txt");

@@ -2,6 +2,9 @@ using System.Collections.Generic;
 using Microsoft.Common;
 using Models.LabelModel;
 using Microsoft.WinControls.Designers.CacheDao.Label;
+using ComBusinessLayer.BaseBusiness.LabelPrintManageBusiness;
+using ComBusinessLayer.IBaseBusiness.LabelPrintManageBusiness;
+using SeviceLayer.InterfaceService;
 
 namespace FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.AppProxy
 {
@@ -30,6 +33,44 @@ namespace FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.AppProxy
                     new FieldElementConfigData() { DesignerType=DesignerElementType.Field, DisplayName="零售价", FieldName="sellprice",AutoSize=true, IsDefault=true}
                 }
             };
+        }
+
+        IPrintLabelBusiness printLabelBusiness = new PrintLabelBusiness();
+
+        /// <summary>
+        /// 新增标签（名称重复时返回 validate 提示）
+        /// </summary>
+        public override SQLResult<LabelData> Insert(LabelData _data)
+        {
+            if (!printLabelBusiness.CheckPrintName(_data.LabelName))
+            {
+                return new SQLResult<LabelData>() { Data = _data, ErrKey = "validate", ErrMessage = "标签名称已存在！" };
+            }
+            var model = printLabelBusiness.Insert(DtoMapper.Convert<LabelData, t_label_print_label_Model>(_data));
+            if (model == null)
+            {
+                return new SQLResult<LabelData>() { Data = _data, ErrMessage = "标签保存失败！" };
+            }
+            return new SQLResult<LabelData>() { Data = DtoMapper.Convert<t_label_print_label_Model, LabelData>(model) };
+        }
+
+        public override SQLResult<LabelData> Update(LabelData _data)
+        {
+            var model = printLabelBusiness.Update(DtoMapper.Convert<LabelData, t_label_print_label_Model>(_data));
+            if (model == null)
+            {
+                return new SQLResult<LabelData>() { Data = _data, ErrMessage = "标签保存失败！" };
+            }
+            return new SQLResult<LabelData>() { Data = DtoMapper.Convert<t_label_print_label_Model, LabelData>(model) };
+        }
+
+        public override SQLResult<LabelData> Delete(LabelData _data)
+        {
+            if (!printLabelBusiness.Delete(_data.LabelId))
+            {
+                return new SQLResult<LabelData>() { Data = _data, ErrMessage = "标签删除失败！" };
+            }
+            return new SQLResult<LabelData>() { Data = _data };
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Collections.Generic;
 
 namespace FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.Common
 {
@@ -18,8 +19,63 @@ namespace FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.Common
         /// <param name="strVal" >值</param>
         /// <param name="strFilePath" >文件路径</param>
         /// <returns>1写入成功</returns>
-        [DllImport("kernel32")]
-        private static extern long WritePrivateProfileString(string strSection, string strKey, string strVal, string strFilePath);
+        private static long WritePrivateProfileString(string strSection, string strKey, string strVal, string strFilePath)
+        {
+            // 托管实现：与 Win32 相同，键值为 null 删除该键，键名为 null 删除整节，文件不存在则新建
+            if (strSection == null)
+                return 0;
+            List<string> lines = File.Exists(strFilePath) ? new List<string>(File.ReadAllLines(strFilePath, Encoding.UTF8)) : new List<string>();
+            int start = -1, end = lines.Count;
+            for (int i = 0; i < lines.Count; i++)
+            {
+                string name = GetSectionName(lines[i]);
+                if (name == null)
+                    continue;
+                if (start >= 0)
+                {
+                    end = i;
+                    break;
+                }
+                if (string.Equals(name, strSection, StringComparison.OrdinalIgnoreCase))
+                    start = i;
+            }
+            if (strKey == null)
+            {
+                if (start >= 0)
+                    lines.RemoveRange(start, end - start);
+            }
+            else
+            {
+                if (start < 0)
+                {
+                    if (strVal == null)
+                        return 1;
+                    lines.Add("[" + strSection + "]");
+                    start = lines.Count - 1;
+                    end = lines.Count;
+                }
+                int keyLine = FindKey(lines, start + 1, end, strKey);
+                if (strVal == null)
+                {
+                    if (keyLine >= 0)
+                        lines.RemoveAt(keyLine);
+                }
+                else if (keyLine >= 0)
+                {
+                    lines[keyLine] = strKey + "=" + strVal;
+                }
+                else
+                {
+                    // 插在本节最后一个非空行之后
+                    int at = end;
+                    while (at > start + 1 && string.IsNullOrWhiteSpace(lines[at - 1]))
+                        at--;
+                    lines.Insert(at, strKey + "=" + strVal);
+                }
+            }
+            File.WriteAllLines(strFilePath, lines.ToArray(), new UTF8Encoding(false));
+            return 1;
+        }
 
         /// <summary>
         /// 读出INI文件 
@@ -31,8 +87,57 @@ namespace FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.Common
         /// <param name="strSize" >大小255</param>
         /// <param name="strFilePath" >文件路径</param>
         /// <returns>0读取失败</returns>
-        [DllImport("kernel32")]
-        private static extern int GetPrivateProfileString(string strSection, string strKey, string strDef, StringBuilder retVal, int intSize, string strfilePath);
+        private static int GetPrivateProfileString(string strSection, string strKey, string strDef, StringBuilder retVal, int intSize, string strfilePath)
+        {
+            // 托管实现：按 [节] 键=值 读取，找不到时取默认值；结果最多 intSize-1 个字符
+            string value = strDef ?? string.Empty;
+            if (File.Exists(strfilePath))
+            {
+                string[] lines = File.ReadAllLines(strfilePath, Encoding.UTF8);
+                bool inSection = false;
+                foreach (string line in lines)
+                {
+                    string name = GetSectionName(line);
+                    if (name != null)
+                    {
+                        inSection = string.Equals(name, strSection, StringComparison.OrdinalIgnoreCase);
+                        continue;
+                    }
+                    int eq = line.IndexOf('=');
+                    if (inSection && eq > 0 && string.Equals(line.Substring(0, eq).Trim(), strKey, StringComparison.OrdinalIgnoreCase))
+                    {
+                        value = line.Substring(eq + 1).Trim();
+                        if (value.Length >= 2 && (value[0] == '"' || value[0] == '\'') && value[value.Length - 1] == value[0])
+                            value = value.Substring(1, value.Length - 2);
+                        break;
+                    }
+                }
+            }
+            if (value.Length > intSize - 1)
+                value = value.Substring(0, Math.Max(0, intSize - 1));
+            retVal.Clear();
+            retVal.Append(value);
+            return value.Length;
+        }
+
+        private static string GetSectionName(string line)
+        {
+            string text = line.Trim();
+            if (text.Length >= 2 && text[0] == '[' && text[text.Length - 1] == ']')
+                return text.Substring(1, text.Length - 2).Trim();
+            return null;
+        }
+
+        private static int FindKey(List<string> lines, int from, int to, string key)
+        {
+            for (int i = from; i < to; i++)
+            {
+                int eq = lines[i].IndexOf('=');
+                if (eq > 0 && string.Equals(lines[i].Substring(0, eq).Trim(), key, StringComparison.OrdinalIgnoreCase))
+                    return i;
+            }
+            return -1;
+        }
 
         /// <summary>
         /// 将string类型的值输入到INI文件里面
@@ -42,8 +147,8 @@ namespace FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.Common
         /// <param name="strValue"> 值</param>
         public static long SetLocalSysParam(string section, string key, string value, string filePath)
         {
-            // Returns the Win32 result unchanged; a nonzero value means the write succeeded, and
-            // the file is created if it does not exist.
+            // A nonzero value means the write succeeded, and the file is created if it does not
+            // exist.
             return WritePrivateProfileString(section, key, value, filePath);
         }
 

@@ -58,16 +58,19 @@ namespace ComBusinessLayer.BaseBusiness
         /// <summary>
         /// 表单 POST，返回应答文本；网络异常时返回空串
         /// </summary>
-        public static string ZMHttpRequest(string url, Dictionary<string, string> p)
+        public static string ZMHttpRequest(string url, Dictionary<string, string> p, SynCmdType cmdType)
         {
             return ZMHttpRequest(url, p, DefaultTimeout);
         }
 
-        public static string ZMHttpRequest(string url, Dictionary<string, string> p, int timeout)
+        /// <summary>
+        /// callingApi 为 0 时是调用云端接口，带上门店、终端与令牌；非 0 时按原样提交
+        /// </summary>
+        public static string ZMHttpRequest(string url, Dictionary<string, string> p, int timeout = DefaultTimeout, int callingApi = 0)
         {
             try
             {
-                Dictionary<string, string> form = AddCommonParams(p);
+                Dictionary<string, string> form = callingApi == 0 ? AddCommonParams(p) : (p ?? new Dictionary<string, string>());
                 string body = string.Join("&", form.Select(c => Uri.EscapeDataString(c.Key) + "=" + Uri.EscapeDataString(c.Value ?? "")));
                 byte[] data = Encoding.UTF8.GetBytes(body);
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);

@@ -74,7 +74,7 @@ namespace ComBusinessLayer.BaseBusiness
         public static string ClearAllTime = "";
         public static string CloudVersionName = "";
         public static string DRANELIXOrderVerificationFlag = "0";
-        public static string InviteCode = "";
+        public static int InviteCode = 0;
         public static bool JudgeCustomVerFlag = false;
         public static string MemberRechargeLTFPay = "";
         public static string OpenDutyFunc = "";
@@ -565,10 +565,11 @@ namespace ComBusinessLayer.BaseBusiness
 
         public static int GetInviteCode()
         {
-            string code = string.IsNullOrWhiteSpace(InviteCode) ? GetParamValue(GetSID(), Constants.InviteCode, "0") : InviteCode;
-            int value;
-            int.TryParse(code, out value);
-            return value;
+            if (InviteCode == 0)
+            {
+                int.TryParse(GetParamValue(GetSID(), Constants.InviteCode, "0"), out InviteCode);
+            }
+            return InviteCode;
         }
 
         public static string GetMallOrderAutoFlag() { return GetParamValue(GetSID(), Constants.MallOrderAutoGetFlag, "0"); }

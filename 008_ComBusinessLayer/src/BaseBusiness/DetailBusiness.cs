@@ -65,7 +65,7 @@ namespace ComBusinessLayer.BaseBusiness
 
         /// <summary>
         /// 重算：金额 = 数量 × 售价（2 位）；折扣 = 售价 / 零售价 × 100。
-        /// 条码带金额的行（iscanproductflag 1）保留条码金额。
+        /// 条码带金额的行（iscanproductflag 1）金额取条码金额 prnbarcodeamt。
         /// </summary>
         public t_sale_detail_Model DetailCalc(t_sale_detail_Model Model)
         {
@@ -73,7 +73,11 @@ namespace ComBusinessLayer.BaseBusiness
             {
                 return null;
             }
-            if (Model.iscanproductflag != 1)
+            if (Model.iscanproductflag == 1 && Model.prnbarcodeamt != 0)
+            {
+                Model.rramt = Model.prnbarcodeamt;
+            }
+            else
             {
                 Model.rramt = Math.Round(Model.qty * Model.rrprice, 2, MidpointRounding.AwayFromZero);
             }

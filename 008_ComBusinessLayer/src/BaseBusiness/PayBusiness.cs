@@ -152,7 +152,7 @@ namespace ComBusinessLayer.BaseBusiness
         /// <summary>
         /// 加一行支付：Payamt 不为 0 时按 Payamt 收，否则取支付方式上的 payamt
         /// </summary>
-        public ObservableCollection<t_sale_payway_Model> InsertSalePaywayList(ObservableCollection<t_sale_payway_Model> salePaywaylist, PaywayinfoModel model, string saleid, decimal changeamt, decimal Payamt = 0)
+        public ObservableCollection<t_sale_payway_Model> InsertSalePaywayList(ObservableCollection<t_sale_payway_Model> salePaywaylist, PaywayinfoModel model, string saleid, decimal changeamt = 0, decimal Payamt = 0)
         {
             salePaywaylist = salePaywaylist ?? new ObservableCollection<t_sale_payway_Model>();
             if (model == null)

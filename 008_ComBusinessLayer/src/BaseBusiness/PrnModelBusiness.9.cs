@@ -5,6 +5,7 @@ using System.Threading;
 using System.Text.RegularExpressions;
 using System.Collections.ObjectModel;
 using SeviceLayer;
+using SeviceLayer.DbService;
 using Models;
 using Models.DBModels;
 using Models.PrintModels;
@@ -90,7 +91,7 @@ namespace ComBusinessLayer.BaseBusiness
             string ConsigneeMobile = "";    //收货人电话
 
             string sendTimeText = TmpMallOrder.sendTimeText;     //送货状态(立即送达、指定时间送达)
-            sendTime = TmpMallOrder.sendtime.ToString("yyyy-MM-dd HH:mm");
+            sendTime = Convert.ToDateTime(TmpMallOrder.sendtime).ToString("yyyy-MM-dd HH:mm");
             //配送地址 收货人 电话
             if (TmpMallOrder.consigneeaddress != null)
             {
@@ -599,7 +600,7 @@ namespace ComBusinessLayer.BaseBusiness
             string ConsigneeMobile = "";    //收货人电话
 
             string sendTimeText = TmpMallOrder.sendTimeText;     //送货状态(立即送达、指定时间送达)
-            sendTime = TmpMallOrder.sendtime.ToString("yyyy-MM-dd HH:mm");
+            sendTime = Convert.ToDateTime(TmpMallOrder.sendtime).ToString("yyyy-MM-dd HH:mm");
             //配送地址 收货人 电话
             if (TmpMallOrder.consigneeaddress != null)
             {

@@ -661,7 +661,7 @@ namespace ComBusinessLayer.BaseBusiness
             delphiPrnData.remark = PrnMallOrder.remark;
             delphiPrnData.consigneename = PrnMallOrder.consigneename;
             delphiPrnData.consigneemobile = PrnMallOrder.consigneemobile;
-            delphiPrnData.sendtime = PrnMallOrder.sendtime.ToString("yyyy-MM-dd HH:mm:ss");
+            delphiPrnData.sendtime = Convert.ToDateTime(PrnMallOrder.sendtime).ToString("yyyy-MM-dd HH:mm:ss");
             delphiPrnData.consigneeaddress = PrnMallOrder.addressNew;
 
             var prnDataJson = JsonConvert.SerializeObject(delphiPrnData);

@@ -64,7 +64,7 @@ namespace ComBusinessLayer.IBaseBusiness
         /// the returned collection; change amount and pay amount are kept apart so change is not
         /// counted as takings.
         /// </summary>
-        ObservableCollection<t_sale_payway_Model> InsertSalePaywayList(ObservableCollection<t_sale_payway_Model> salePaywaylist, PaywayinfoModel model, string saleid, decimal changeamt, decimal Payamt = 0);
+        ObservableCollection<t_sale_payway_Model> InsertSalePaywayList(ObservableCollection<t_sale_payway_Model> salePaywaylist, PaywayinfoModel model, string saleid, decimal changeamt = 0, decimal Payamt = 0);
 
         /// <summary>
         /// 在线支付

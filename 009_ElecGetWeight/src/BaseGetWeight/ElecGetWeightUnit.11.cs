@@ -1,5 +1,4 @@
 using ElecGetWeight.IBaseGetWeight;
-using Mdll;
 using Models.DBModels;
 using Models.DeviceModels;
 using Newtonsoft.Json;
@@ -33,6 +32,7 @@ namespace ElecGetWeight.BaseGetWeight
             var subelecformat = "";
             string tmpstr = sTranDevItem.subelecformat;
             subelecformat = tmpstr;
+            DownProductsList = ProductList;
 
 
 

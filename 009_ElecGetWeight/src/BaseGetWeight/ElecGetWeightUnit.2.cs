@@ -374,7 +374,7 @@ namespace ElecGetWeight.BaseGetWeight
                                     // Any name containing this text takes 7 data bits and odd
                                     // parity. Every other name uses 8 data bits with no parity and
                                     // a threshold chosen by the switch below.
-                                    serialPort = new SerialPort(U3Inax7q6T9.ElecPort, int.Parse(U3Inax7q6T9.ElecBaud), Parity.Odd, 7);
+                                    serialPort = new ElecSerialPort(U3Inax7q6T9.ElecPort, int.Parse(U3Inax7q6T9.ElecBaud), Parity.Odd, 7);
                                     // DataReceived is raised once at least this many bytes are
                                     // buffered, so the value should match the length of one frame
                                     // from that scale.
@@ -382,7 +382,7 @@ namespace ElecGetWeight.BaseGetWeight
                                 }
                                 else
                                 {
-                                    serialPort = new SerialPort(U3Inax7q6T9.ElecPort, int.Parse(U3Inax7q6T9.ElecBaud), Parity.None, 8);
+                                    serialPort = new ElecSerialPort(U3Inax7q6T9.ElecPort, int.Parse(U3Inax7q6T9.ElecBaud), Parity.None, 8);
                                     switch (U3Inax7q6T9.ElecName)
                                     {
                                         case "道拓":

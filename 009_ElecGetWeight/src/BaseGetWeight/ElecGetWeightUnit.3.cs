@@ -111,8 +111,8 @@ namespace ElecGetWeight.BaseGetWeight
 				foreach (byte b2 in array)
 				{
 					// Builds the hex dump that pack-format parsers use, e.g. bytes 0x02 0x0D
-					// become "02 0D ".
-					text2 = text2 + b2.ToString(string.Format("X{0}", 2)) + " ";
+					// become "020D".
+					text2 = text2 + b2.ToString(string.Format("X{0}", 2));
 				}
 				if (U3Inax7q6T9.ElecComLog == "是")
 				{

@@ -1,11 +1,9 @@
 using ElecGetWeight.IBaseGetWeight;
 using Models.DBModels;
 using Models.DeviceModels;
-using Models.PublicModels;
 using Newtonsoft.Json;
 using SeviceLayer;
 using SeviceLayer.InterfaceService;
-using SeviceLayer.PublicService;
 using System;
 using System.Collections.ObjectModel;
 using System.IO.Ports;

@@ -6,6 +6,7 @@ using Models.DBModels;
 
 namespace ElecGetWeight.BaseGetWeight
 {
+    using StringDecoder = global::StringDecoder.StringDecoder;
     /// <summary>
     /// 称重计量秤基础类（电子秤）
     /// </summary>

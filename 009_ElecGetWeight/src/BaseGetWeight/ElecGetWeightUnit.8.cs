@@ -8,11 +8,8 @@ using System.Text;
 using System.Windows;
 
 using Models;
-using Models.DGateModels;
 using Models.DBModels;
 using Models.DeviceModels;
-using Models.DataModels;
-using Models.CommonModels;
 using SeviceLayer;
 using SeviceLayer.InterfaceService;
 

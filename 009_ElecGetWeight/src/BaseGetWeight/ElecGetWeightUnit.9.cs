@@ -1,9 +1,6 @@
 using SeviceLayer;
-using SeviceLayer.Extentions.ExtClass;
 using ElecGetWeight.IBaseGetWeight;
 using Models.DeviceModels;
-using Models.GlobalClasss.GlobalClass;
-using Mdll.DeviceDll.CsonRun;
 using SeviceLayer.InterfaceService;
 using System;
 using System.Collections.ObjectModel;

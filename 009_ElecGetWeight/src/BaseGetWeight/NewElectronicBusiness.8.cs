@@ -13,7 +13,7 @@ using System.Windows;
 
 namespace ElecGetWeight.BaseGetWeight
 {
-    public partial class NewElectronicBusiness : INewElectronicBusiness
+    public partial class ElecGetWeightUnit : IElecGetWeightUnit
     {
         #region 计量标签首次下发
 
@@ -407,20 +407,20 @@ namespace ElecGetWeight.BaseGetWeight
         /// A blank name, or the literal button text "确定", is treated as no name given. The returned
         /// object then keeps DownloadSuccess at its default value.
         /// </summary>
-        public ElecDownloadRet ElecExportProc(string sTranElecName, ObservableCollection<t_bi_product_Model> ProductList, string sTranEleclogpath)
+        public ElecDownloadRet ElecExportProc(ElecDevItem sTranDevItem, ObservableCollection<t_bi_product_Model> ProductList, string sTranEleclogpath, bool isCustomPath = false)
         {
             var aElecDownloadRet = new ElecDownloadRet();
 
             string sGNElecName = "";
 
-            sGNElecName = sTranElecName;
+            sGNElecName = sTranDevItem.subelecformat;
             if (string.IsNullOrWhiteSpace(sGNElecName) || sGNElecName == "确定")
             {
                 aElecDownloadRet.DownloadRetStr = "没有输入电表名称";
                 return aElecDownloadRet;
             }
 
-            aElecDownloadRet = ElecExportFile(sTranElecName, ProductList, sTranEleclogpath);
+            aElecDownloadRet = ElecExportFile(sTranDevItem, ProductList, sTranEleclogpath, isCustomPath);
 
             return aElecDownloadRet;
         }

@@ -261,5 +261,53 @@ namespace Models.LabelModel
         {
             return ObjectCopierExtensions.DeepClone(this);
         }
+
+        /// <summary>
+        /// 手机端标签打印请求（打印流水 + 商品档案）转为打印行；ProductData 不能为空
+        /// </summary>
+        public static explicit operator DataGridProdutList(t_label_Product_Model info)
+        {
+            t_bi_product_Model p = info.ProductData;
+            t_label_print_flow_Model flow = info.LabelData;
+            return new DataGridProdutList()
+            {
+                Id = p.productid,
+                productid = p.productid,
+                productcode = p.barcode,
+                printProductcode = p.barcode,
+                code = p.code,
+                productname = p.name,
+                productunit = p.unit,
+                productsize = p.size,
+                colorname = p.colorname,
+                sizename = p.sizename,
+                colorid = flow == null ? null : flow.colorid,
+                sizeid = flow == null ? null : flow.sizeid,
+                sellprice = p.sellprice.ToString("0.00"),
+                mprice1 = (p.mprice1 ?? 0).ToString("0.00"),
+                mprice2 = (p.mprice2 ?? 0).ToString("0.00"),
+                mprice3 = (p.mprice3 ?? 0).ToString("0.00"),
+                promotionprice = (p.promotionprice ?? 0).ToString("0.00"),
+                promotionbegintime = p.promotionbegintime == null ? "" : p.promotionbegintime.Value.ToString("yyyy-MM-dd HH:mm:ss"),
+                promotionendtime = p.promotionendtime == null ? "" : p.promotionendtime.Value.ToString("yyyy-MM-dd HH:mm:ss"),
+                validday = p.validday == null ? "" : p.validday.ToString(),
+                vendorid = p.vendorid,
+                vendorname = p.vendorname,
+                brandname = p.brandname,
+                home = p.home,
+                typename = p.typename,
+                fabric = p.fabric,
+                lining = p.lining,
+                component = p.component,
+                comment = p.comment,
+                executetag = p.executetag,
+                safetystandards = p.safetystandards,
+                washingmethod = p.washingmethod,
+                qualitygrade = p.qualitygrade,
+                shelves = p.shelves,
+                Checked = "1",
+                PrintCount = flow == null ? 1 : (int)flow.qty
+            };
+        }
     }
 }

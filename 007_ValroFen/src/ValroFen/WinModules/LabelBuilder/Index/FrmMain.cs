@@ -3,7 +3,6 @@ using Microsoft.Common;
 using Microsoft.WinControls;
 using Microsoft.WinControls.Base;
 using Microsoft.WinControls.Common;
-using Microsoft.WinControls.Designers.Builder;
 using Microsoft.WinControls.Designers.CacheDao.Print;
 using Microsoft.WinControls.Designers.CacheDao.Label;
 using System;

@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using Microsoft.WinControls.Designers.CacheDao.Print;
 using ComBusinessLayer.IBaseBusiness.LabelPrintManageBusiness;
-using ComBusinessLayer.BaseBusiness.CommonSettingBusiness;
 using Microsoft.WinControls.Designers.CacheDao.Label;
 using Microsoft.WinControls.Designers.Common;
 using Microsoft.Common;

@@ -1,15 +1,7 @@
 using ComBusinessLayer.BaseBusiness;
-using ComBusinessLayer.products;
-using Microsoft.Common.Enum;
-using Microsoft.Common.Utilities;
 using Microsoft.WinControls.Base;
-using Microsoft.WinControls.Default.Core;
 using Newtonsoft.Json;
-using Models.ApiResult.LabelPrint;
-using Models.connect;
-using Models.Interface;
 using Models.LabelModel;
-using SeviceLayer.connect;
 using System;
 using System.Collections.Generic;
 using System.Configuration;

@@ -1,9 +1,6 @@
-using ValroFen.Properties;
 
 using Microsoft.WinControls.Base;
-using Microsoft.WinControls.ComponentModel;
 
-using PackingFile;
 
 using System;
 using System.Windows.Forms;

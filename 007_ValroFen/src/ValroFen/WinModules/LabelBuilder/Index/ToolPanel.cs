@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using Microsoft.WinControls.Default.Toolbar;
 using Models;
-using ComModels.Enumerations;
 
 using ValroFen.WinModules.LabelBuilder.IndexHelper;
 
