@@ -1,5 +1,8 @@
 using System;
+using System.IO;
+using System.Text;
 using System.Windows.Forms;
+using FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.Common;
 using BraneLin.BY.MakeLabels.AppBuilder;
 using ComBusinessLayer.BaseBusiness;
 using ComBusinessLayer.BaseBusiness.LabelPrintManageBusiness;
@@ -23,6 +26,8 @@ namespace FENNENIA.MakeLabels
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Label_UserInfo.ini 中的相对路径按程序目录解析
+            Environment.CurrentDirectory = Application.StartupPath;
 
             string error = Start();
             if (!string.IsNullOrEmpty(error))
@@ -44,7 +49,40 @@ namespace FENNENIA.MakeLabels
             }
             DBSyntaxService.CheckSyntax();
             MapperProfile.InitMapperConfig();
+            EnsureLocalDatabase();
             return LoadLogin();
+        }
+
+        /// <summary>
+        /// FENNENIA 本地库（ini 的 DbUrl）不存在时按表结构建库；主程序写单据文件的目录（TxtPath）不存在时建目录
+        /// </summary>
+        public static void EnsureLocalDatabase()
+        {
+            string ini = Application.StartupPath + "\\Label_UserInfo.ini";
+            string dbFile = SIIniFile.GetLocalSysParam("UserInfo", "DbUrl", string.Empty, ini);
+            string txtPath = SIIniFile.GetLocalSysParam("UserInfo", "TxtPath", string.Empty, ini);
+            if (!string.IsNullOrEmpty(txtPath))
+            {
+                Directory.CreateDirectory(txtPath);
+            }
+            if (string.IsNullOrEmpty(dbFile) || File.Exists(dbFile))
+            {
+                return;
+            }
+            string dir = Path.GetDirectoryName(Path.GetFullPath(dbFile));
+            Directory.CreateDirectory(dir);
+            string script;
+            using (Stream stream = typeof(Program).Assembly.GetManifestResourceStream("FENNENIA.MakeLabels.Data.FENNENIA.sql"))
+            using (StreamReader reader = new StreamReader(stream, Encoding.UTF8))
+            {
+                script = reader.ReadToEnd();
+            }
+            using (var conn = SystemConnection.GetSQLiteConnectionSQL())
+            using (var cmd = conn.CreateCommand())
+            {
+                cmd.CommandText = script;
+                cmd.ExecuteNonQuery();
+            }
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace SeviceLayer.InterfaceService
         /// <summary>
         /// Curve and domain parameters are built once per process and shared by every key.
         /// </summary>
-        private static X9ECParameters ecParams = GMNamedCurves.GetByName("sm2p256v1");
+        private static X9ECParameters ecParams = GMNamedCurves.GetByName("UNREADABLE_CURVE_NAME");
 
         private static ECDomainParameters ecDomainParameters = new ECDomainParameters(ecParams.Curve, ecParams.G, ecParams.N);
 
@@ -71,7 +71,7 @@ namespace SeviceLayer.InterfaceService
                 var keyBytes = Encoding.UTF8.GetBytes(key);
                 var encryptBytes = Convert.FromBase64String(base64Content);
                 //获取SM4的ECB模式、PKCS7Padding填充解密引擎
-                var cipher = CipherUtilities.GetCipher("SM4/ECB/PKCS7Padding");
+                var cipher = CipherUtilities.GetCipher("UNREADABLE_CIPHER_NAME");
                 var param = new KeyParameter(keyBytes);
                 cipher.Init(false, param);
                 // GetOutputSize is an upper bound. DoFinal strips the padding, so only outLen

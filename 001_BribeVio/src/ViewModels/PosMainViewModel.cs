@@ -6,7 +6,6 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using BribeVio.Commands;
-using BribeVio.CommClass;
 using ComBusinessLayer.BaseBusiness;
 using SeviceLayer;
 using Models.DBModels;

@@ -1,4 +1,3 @@
-using ComModel;
 
 namespace BribeVio.ViewModels
 {

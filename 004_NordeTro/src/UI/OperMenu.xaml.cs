@@ -191,7 +191,7 @@ namespace NordeTro.UI
             int iNeedUp = masterDB.GetNeedUpLoadCount();
             if (iNeedUp > 0)
             {
-                CMessageBox.Show("还有" + iNeedUp.ToString() + "笔单据未上传", PopType.Sucess);
+                CMessageBox.Show("还有" + iNeedUp.ToString() + "笔单据未上传");
                 return;
             }
 

@@ -27,7 +27,7 @@ namespace NordeTro.UI
             {
                 if (!string.IsNullOrWhiteSpace(CommBusiness.systemParam.SelfPaywayPlayVoiceText))
                 {
-                    PlayVoice.SelfSpeak(EnumSelfPlayVoiceType.Balance); 
+                    PlayVoice.SelfSpeak(EnumSelfPlayVoiceType.SelectPayay); 
                 }
             }
         }

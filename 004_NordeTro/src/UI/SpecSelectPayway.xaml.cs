@@ -32,7 +32,7 @@ namespace NordeTro.UI
                   && !string.IsNullOrWhiteSpace(CommBusiness.systemParam.SelfPaywayPlayVoiceText))
             {
                 // This runs on Loaded, so the prompt plays each time the window is shown.
-                PlayVoice.SelfSpeak(EnumSelfPlayVoiceType.SELFPAYWAY);
+                PlayVoice.SelfSpeak(EnumSelfPlayVoiceType.SelectPayay);
             }
         }
     }

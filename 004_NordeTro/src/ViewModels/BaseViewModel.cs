@@ -40,7 +40,7 @@ namespace NordeTro.ViewModels
         /// <summary>
         /// 语音类型
         /// </summary>
-        private EnumSelfPlayVoiceType baseVoiceType = EnumSelfPlayVoiceType.无;
+        private EnumSelfPlayVoiceType baseVoiceType = EnumSelfPlayVoiceType.None;
 
         /// <summary>
         /// The m_ color size flag visibility
@@ -327,7 +327,7 @@ namespace NordeTro.ViewModels
             // check above ignores timerPauseFlag.
             if (baseOverTimeSpeak > 0)
             {
-                if (baseVoiceType != EnumSelfPlayVoiceType.无)
+                if (baseVoiceType != EnumSelfPlayVoiceType.None)
                 {
                     if (!timerPauseFlag)
                     {
@@ -373,7 +373,7 @@ namespace NordeTro.ViewModels
         /// The same parsing rules as baseRunOverTime apply, but the voice type is always replaced.
         /// Passing 无 silences the prompt and leaves the close check active.
         /// </summary>
-        public void baseRunOverTimeSpeak(string overtimespeak = "", EnumSelfPlayVoiceType voiceType = EnumSelfPlayVoiceType.无)
+        public void baseRunOverTimeSpeak(string overtimespeak = "", EnumSelfPlayVoiceType voiceType = EnumSelfPlayVoiceType.None)
         {
             if (!string.IsNullOrWhiteSpace(overtimespeak))
             {

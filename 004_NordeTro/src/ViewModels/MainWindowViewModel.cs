@@ -1249,14 +1249,14 @@ namespace NordeTro.ViewModels
                 }
                 else if (memberType.viptype == 2)
                 {
-                    PayIssueMember win = new PayIssueMember(memberType, CommBusiness.GlobalSelfMobile);
-                    winresult = win.ShowDialog();
+                    PayIssueMember winPay = new PayIssueMember(memberType, CommBusiness.GlobalSelfMobile);
+                    winresult = winPay.ShowDialog();
                     if (winresult == false)
                     {
                         CMessageBox.Show("新增付费会员失败！",0);
                         return;
                     }
-                    newVipInfo = ((PayIssueMemberViewModel)win.DataContext).Member;
+                    newVipInfo = ((PayIssueMemberViewModel)winPay.DataContext).Member;
                     SMSCheckSuccess winSMSCheckSuccess = new SMSCheckSuccess(newVipInfo);
                     winSMSCheckSuccess.ShowDialog();
                 }

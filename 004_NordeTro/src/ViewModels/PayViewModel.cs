@@ -337,7 +337,7 @@ namespace NordeTro.ViewModels
                 // ignored, with no message shown to the customer.
                 if (payModel.payid.Equals(Constants.PAY_WECHAT) || payModel.payid.Equals(Constants.PAY_ALIPAY))
                 {
-                    if (barCodeBusiness.GetCodeType(PayCode) != EnumBarcode.WEIXINPAY)
+                    if (barCodeBusiness.GetCodeType(PayCode) != EnumBarcode.PayCode)
                     {
                         Log4NetService.NotesToFile("检测到条码" + PayCode + "，非支付条码，返回不处理");
                         return;
@@ -488,12 +488,12 @@ namespace NordeTro.ViewModels
                     {
                         //打印小票
                         barcodeSaveBill(result);
-                        PlayVoice.PlayWavFile(PlayVoice.WeiZhiFuBillStatus.Success);
+                        PlayVoice.PlayWavFile(PlayVoice.WeiZhiFuBillStatus.PayOK);
                         BaseOkClose();
                     }
                     else
                     {
-                        PlayVoice.PlayWavFile(PlayVoice.WeiZhiFuBillStatus.Fail);
+                        PlayVoice.PlayWavFile(PlayVoice.WeiZhiFuBillStatus.PayFail);
                         CMessageBox.ShowError(buyResult.Message);
                         BaseClose();
                     }
@@ -521,12 +521,12 @@ namespace NordeTro.ViewModels
                 {
                     //打印小票
                     barcodeSaveBill(result);
-                    PlayVoice.PlayWavFile(PlayVoice.WeiZhiFuBillStatus.Success);
+                    PlayVoice.PlayWavFile(PlayVoice.WeiZhiFuBillStatus.PayOK);
                     BaseOkClose();
                 }
                 else
                 {
-                    PlayVoice.PlayWavFile(PlayVoice.WeiZhiFuBillStatus.Fail);
+                    PlayVoice.PlayWavFile(PlayVoice.WeiZhiFuBillStatus.PayFail);
                     CMessageBox.ShowError(buyResult.Message);
                     BaseClose();
                 }
@@ -547,18 +547,18 @@ namespace NordeTro.ViewModels
                         //支付成功保存
                         object[] saveresult = payBusiness.ECanTongPay(result, Master.DeepClone());
                         barcodeSaveBill(saveresult);
-                        PlayVoice.PlayWavFile(PlayVoice.WeiZhiFuBillStatus.Success);
+                        PlayVoice.PlayWavFile(PlayVoice.WeiZhiFuBillStatus.PayOK);
                     }
                     else
                     {
-                        PlayVoice.PlayWavFile(PlayVoice.WeiZhiFuBillStatus.Fail);
+                        PlayVoice.PlayWavFile(PlayVoice.WeiZhiFuBillStatus.PayFail);
                         CMessageBox.ShowError(buyResult.Message);
                         BaseClose();
                     }
                 }
                 else
                 {
-                    PlayVoice.PlayWavFile(PlayVoice.WeiZhiFuBillStatus.Fail);
+                    PlayVoice.PlayWavFile(PlayVoice.WeiZhiFuBillStatus.PayFail);
                     CMessageBox.ShowError(buyResult.Message);
                     BaseClose();
                 }
@@ -571,13 +571,13 @@ namespace NordeTro.ViewModels
             LeshuaOrderNo = "";
             BySoftOrderNo = "";
 
-            if (CommBusiness.PaymentPlat == EnumPaymentPlatForm.None)
+            if (CommBusiness.PaymentPlat == EnumPaymentPlatForm.Nothing)
             {
                 CMessageBox.Show(Constants.SelfPayFlatError, 0);
                 return;
             }
 
-            if (barCodeBusiness.GetCodeType(code) != EnumBarcode.WEIXINPAY)
+            if (barCodeBusiness.GetCodeType(code) != EnumBarcode.PayCode)
             {
                 CMessageBox.Show("无效条码", 0);
                 return;
@@ -622,7 +622,7 @@ namespace NordeTro.ViewModels
                 else if (paymentBusiness.GetEnumPaymentPlatForm() == EnumPaymentPlatForm.JinHuimindZhongHangWeXin || paymentBusiness.GetEnumPaymentPlatForm() == EnumPaymentPlatForm.UnionPayREO
                     || paymentBusiness.GetEnumPaymentPlatForm() == EnumPaymentPlatForm.JinHuimindUnionPay)
                 {
-                    if (paymentResult.LeShuaOrderStatus == (int)OrderStatus.Paied)
+                    if (paymentResult.LeShuaOrderStatus == (int)EnumLeShuaQStatus.PayOK)
                     {
                         barcodeSaveBill(results);
                     }
@@ -672,7 +672,7 @@ namespace NordeTro.ViewModels
                // nothing to announce.
                if (salepaywaylist.Count() == 0)
                 {
-                    PlayVoice.SelfPlayPayWavFile(PlayVoice.WeiZhiFuBillStatus.Success); //修复自助机结账一直TTS播报
+                    PlayVoice.SelfPlayPayWavFile(PlayVoice.WeiZhiFuBillStatus.PayOK); //修复自助机结账一直TTS播报
                 }
             }
             foreach (var itemPayModel in salepaywaylist)
@@ -734,9 +734,9 @@ namespace NordeTro.ViewModels
                     PaymentResult queryResult = paymentBusiness.Query(null, e.Argument.ToString());
                     if (queryResult.Success)
                     {
-                        if (queryResult.LeShuaOrderStatus != (int)OrderStatus.WaitPay)
+                        if (queryResult.LeShuaOrderStatus != (int)EnumLeShuaQStatus.Paying)
                         {
-                            if (queryResult.LeShuaOrderStatus == (int)OrderStatus.PayOut)
+                            if (queryResult.LeShuaOrderStatus == (int)EnumLeShuaQStatus.PayFail)
                             {
                                 e.Cancel = true;
                                 // Clearing LeshuaPaying on a failed payment keeps the completion
@@ -746,7 +746,7 @@ namespace NordeTro.ViewModels
                                 break;
                             }
 
-                            if (queryResult.LeShuaOrderStatus == (int)OrderStatus.Paied)
+                            if (queryResult.LeShuaOrderStatus == (int)EnumLeShuaQStatus.PayOK)
                             {
                                 e.Result = queryResult;
                                 break;
@@ -785,10 +785,10 @@ namespace NordeTro.ViewModels
                     PaymentResult queryResult = paymentBusiness.Query(null, e.Argument.ToString());
                     if (queryResult.Success)
                     {
-                        if (queryResult.LeShuaOrderStatus != (int)OrderStatus.WaitPay)
+                        if (queryResult.LeShuaOrderStatus != (int)EnumLeShuaQStatus.Paying)
                         {
 
-                            if (queryResult.LeShuaOrderStatus == (int)OrderStatus.PayOut)
+                            if (queryResult.LeShuaOrderStatus == (int)EnumLeShuaQStatus.PayFail)
                             {
                                 e.Cancel = true;
                                 LeshuaPaying = false;
@@ -796,7 +796,7 @@ namespace NordeTro.ViewModels
                                 break;
                             }
 
-                            if (queryResult.LeShuaOrderStatus == (int)OrderStatus.Paied)
+                            if (queryResult.LeShuaOrderStatus == (int)EnumLeShuaQStatus.PayOK)
                             {
                                 e.Result = queryResult;
                                 break;
@@ -1226,9 +1226,9 @@ namespace NordeTro.ViewModels
                             }
                         }
                     }
-                    else if (queryResult.LeShuaOrderStatus != (int)OrderStatus.WaitPay)
+                    else if (queryResult.LeShuaOrderStatus != (int)EnumLeShuaQStatus.Paying)
                     {
-                        if (queryResult.LeShuaOrderStatus == (int)OrderStatus.PayOut)
+                        if (queryResult.LeShuaOrderStatus == (int)EnumLeShuaQStatus.PayFail)
                         {
                             CMessageBox.Show(queryResult.Message);
                             Log4NetService.NotesToFile("手动查询，支付失败，取消结算 " + queryResult.Message);
@@ -1236,7 +1236,7 @@ namespace NordeTro.ViewModels
                             BaseClose();
                             return;
                         }
-                        else if (queryResult.LeShuaOrderStatus == (int)OrderStatus.Paied)
+                        else if (queryResult.LeShuaOrderStatus == (int)EnumLeShuaQStatus.PayOK)
                         {
                             isSaveBill = true;
                         }

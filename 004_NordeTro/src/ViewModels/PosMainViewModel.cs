@@ -253,16 +253,16 @@ namespace NordeTro.ViewModels
             ComBusinessLayer.IBaseBusiness.IShortCutKeyBusiness md = new ComBusinessLayer.BaseBusiness.ShortCutKeyBusiness();
             // Shortcut keys for this store are tried first, and the store-0 list is the fallback
             // when that returns none.
-            CommBusiness.CommshortCutList = md.GetShortCutKeyList<t_shortcutkey_Model>(ShortCutKeyType.主菜单, Program.systemParam.sid, false);
+            CommBusiness.CommshortCutList = md.GetShortCutKeyList<t_shortcutkey_Model>(ShortCutKeyType.ZMmain, Program.systemParam.sid, false);
             if (CommBusiness.CommshortCutList == null || CommBusiness.CommshortCutList.Count <= 0)
             {
-                CommBusiness.CommshortCutList = md.GetShortCutKeyList<t_shortcutkey_Model>(ShortCutKeyType.主菜单, 0, false);
+                CommBusiness.CommshortCutList = md.GetShortCutKeyList<t_shortcutkey_Model>(ShortCutKeyType.ZMmain, 0, false);
             }
             base.baseRunOverTime(Program.systemParam.SelfOverTimeByShopping);
             if (Program.systemParam.SelfShoppingPlayVoice == "1")
             {
                 //自动播报
-                baseRunOverTimeSpeak(Program.systemParam.SelfShoppingPlayVoiceTimes, EnumSelfPlayVoiceType.入口3);
+                baseRunOverTimeSpeak(Program.systemParam.SelfShoppingPlayVoiceTimes, EnumSelfPlayVoiceType.ScannBarcode);
             }
 
             // The display worker is created only for a configured device.
@@ -704,7 +704,7 @@ namespace NordeTro.ViewModels
                             }
                             else
                             {
-                                PlayVoice.PlayWavFile(PlayVoice.WeiZhiFuBillStatus.支付犹豫状态等待输密码, "");
+                                PlayVoice.PlayWavFile(PlayVoice.WeiZhiFuBillStatus.WechatPayPwd, "");
 
                                 CMessageBox.Show(redMsg);
                                 return;
@@ -759,12 +759,12 @@ namespace NordeTro.ViewModels
                         detailList = viewmodel.detailList;
                         SalePaywaylist = viewmodel.SalePaywaylist;
 
-                        PlayVoice.PlayWavFile(PlayVoice.WeiZhiFuBillStatus.准备打印单据, "");//支持成功播报
+                        PlayVoice.PlayWavFile(PlayVoice.WeiZhiFuBillStatus.VipPayOK, "");//支持成功播报
                         PayOK();
                     }
                     else
                     {
-                        PlayVoice.PlayWavFile(PlayVoice.WeiZhiFuBillStatus.支付犹豫状态等待输密码, "");
+                        PlayVoice.PlayWavFile(PlayVoice.WeiZhiFuBillStatus.WechatPayPwd, "");
                     }
                     payMaster.rate = 1;
                     #endregion
@@ -1085,7 +1085,7 @@ namespace NordeTro.ViewModels
         /// </summary>
         public void PayCodepay(string PayCode)
         {
-            if (CommBusiness.PaymentPlat == EnumPaymentPlatForm.无)
+            if (CommBusiness.PaymentPlat == EnumPaymentPlatForm.Nothing)
             {
                 CMessageBox.Show(Constants.SelfPayFlatError);
                 return;
@@ -1117,7 +1117,7 @@ namespace NordeTro.ViewModels
             EnumBarcode codetype = this.barCodeBusiness.GetCodeType(Code);
             switch (codetype)
             {
-                case EnumBarcode.会员卡号:
+                case EnumBarcode.PayCode:
                     //调用扫码支付
                     if (ComBusinessLayer.BaseBusiness.CommBusiness.SelfFastPay == "1")
                     {
@@ -1144,7 +1144,7 @@ namespace NordeTro.ViewModels
                     }
 
                     break;
-                case EnumBarcode.电子秤条码:
+                case EnumBarcode.BarCode:
                     string sMessage = "";
                     t_sale_detail_Model ModelBarCode = this.barCodeBusiness.JudgeElecProduct(null, Code, out sMessage);
                     if (ModelBarCode != null)
@@ -1176,7 +1176,7 @@ namespace NordeTro.ViewModels
                         CMessageBox.Show(Constants.JudgeBarcodeFail);
                     }
                     break;
-                case EnumBarcode.标准条码:
+                case EnumBarcode.ProductCode:
                     // Lookup order: the barcode itself, then a product code with exactly one
                     // match, then the multi-barcode table. LmAproduct is the last fallback and may
                     // ask the customer to choose.

@@ -76,7 +76,7 @@ namespace NordeTro.ViewModels
 
             #endregion
             #region productTypes
-            productTypes = ProductBusiness.GetData<t_bi_type_Model>("t_bi_type", null, null);
+            productTypes = DBBusiness.ProductBusiness.GetData<t_bi_type_Model>("t_bi_type", null, null);
             #endregion
             #region promRules
             promRules = null;
@@ -267,7 +267,7 @@ namespace NordeTro.ViewModels
                                     localList = detailList.ToList().FindAll(c => c.productid == updateProductID);
                                     break;
                                 case 1://类别
-                                    List<t_bi_type_Model> typeList = ProductBusiness.GetData<t_bi_type_Model>("t_bi_type", null, null);
+                                    List<t_bi_type_Model> typeList = DBBusiness.ProductBusiness.GetData<t_bi_type_Model>("t_bi_type", null, null);
                                     // Matching by code prefix means lines in sub-types under
                                     // promProductCode also share the promotion. This reads the
                                     // snapshot taken before pricing, not the live list.

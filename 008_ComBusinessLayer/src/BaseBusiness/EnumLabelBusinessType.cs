@@ -57,5 +57,15 @@ namespace ComBusinessLayer.BaseBusiness
         /// </summary>
         [Description("礼券销售单")]
         FavourableSheet=9,
+        /// <summary>
+        /// 蛋糕单（打印列表的列标记：该业务不显示此列）
+        /// </summary>
+        [Description("蛋糕单")]
+        checkCake=10,
+        /// <summary>
+        /// 全部业务（打印列表的列标记：所有业务都显示此列）
+        /// </summary>
+        [Description("全部")]
+        checkAll=11,
     }
 }

@@ -151,9 +151,12 @@ namespace ComBusinessLayer.BaseBusiness
         #endregion
 
         #region 结果
+        /// <summary>
+        /// 单行取价：未重写时按五参数形式取价（不限定类型、不重算）
+        /// </summary>
         public virtual object[] GetResult(t_sale_detail_Model detail)
         {
-            return new object[] { 0, detail == null ? 0 : detail.rrprice };
+            return GetResult(detail, 0, false, null, null);
         }
 
         public virtual object GetResult(decimal amount)
@@ -166,9 +169,12 @@ namespace ComBusinessLayer.BaseBusiness
             return null;
         }
 
+        /// <summary>
+        /// 无促销时：{ 0, 原价 }
+        /// </summary>
         public virtual object[] GetResult(t_sale_detail_Model detail, int checkOnlyBillType = 0, bool recalulate = false, ObservableCollection<t_sale_detail_Model> ReDetailList = null, DelegatePromResetPrice resetPriceHandler = null)
         {
-            return GetResult(detail);
+            return new object[] { 0, detail == null ? 0 : detail.rrprice };
         }
         #endregion
 

@@ -39,7 +39,7 @@ namespace ComBusinessLayer.BaseBusiness
                 return false;
             }
             PropertyInfo[] propers = typeof(T).GetProperties().Where(p => columns.Contains(p.Name) && p.CanRead && p.GetIndexParameters().Length == 0).ToArray();
-            string colStr = string.Join(",", propers.Select(p => p.Name));
+            string colStr = string.Join(",", propers.Select(p => "[" + p.Name + "]"));
             string values = string.Join(",", propers.Select(p => "@" + p.Name));
             List<SQLiteParameter[]> paraList = new List<SQLiteParameter[]>();
             foreach (T row in rows)

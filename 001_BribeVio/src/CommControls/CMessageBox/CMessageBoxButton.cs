@@ -1,4 +1,3 @@
-using BribeVio.Properties;
 
 namespace BribeVio.CommControls.CMessageBox
 {

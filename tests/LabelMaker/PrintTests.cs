@@ -1,0 +1,92 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using global::ComBusinessLayer.BaseBusiness;
+using global::FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.AppProxy;
+using global::Microsoft.WinControls.Designers.CacheDao.Label;
+using global::Models.LabelModel;
+using global::SeviceLayer.InterfaceService;
+using global::ValroFen.WinModules.LabelBuilder.Index;
+using Xunit;
+
+namespace Enterprise.Tests.LabelMaker
+{
+    /// <summary>
+    /// The print window (Index.FrmMain): template, paper and layout from the label, preview, printing to the CUPS "PDF" queue.
+    /// </summary>
+    public class PrintTests : LabelMakerDb
+    {
+        private static readonly string PdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
+
+        private FrmMain OpenPrintWindow()
+        {
+            AddTemplate(TemplateId, "价签40x30", CreatePaper());
+            CommBusiness.CacheLabelData = DtoMapper.Convert<t_label_print_label_Model, LabelData>(new global::ComBusinessLayer.BaseBusiness.LabelPrintManageBusiness.PrintLabelBusiness().SelectById(TemplateId));
+            var frm = new FrmMain() { PrintList = TwoProducts(), LabelProxy = new LabelProxy() };
+            frm.Show();
+            Pump(600);
+            return frm;
+        }
+
+        [Fact]
+        public void PrintWindow_TakesTheTemplateLayout_AndPreviewsOnePage()
+        {
+            using (FrmMain frm = OpenPrintWindow())
+            {
+                // two 40 mm labels side by side with a 2 mm gap
+                Assert.Equal(82m, frm.setup.GetData().PaperSetupData.Width);
+                Assert.Equal(30m, frm.setup.GetData().PaperSetupData.Height);
+                Assert.Equal(2, frm.setup.GetData().LabelSetupData.ColCount);
+                Assert.Equal("PDF", frm.setup.PrintPrinter);
+
+                frm.setup.Preview();
+                Assert.NotNull(frm.browser.Document);
+                Assert.Equal(2, frm.browser.Document.Data.Count);
+                Assert.Equal("", frm.browser.Document.ValidateData(frm.browser.Document.Config));
+                frm.Close();
+            }
+        }
+
+        [Fact]
+        public void Print_WritesOneSheetWithBothProductsToThePdfQueue()
+        {
+            if (!System.Drawing.Printing.PrinterSettings.InstalledPrinters.Cast<string>().Contains("PDF"))
+            {
+                throw new InvalidOperationException("CUPS queue \"PDF\" is missing (.ci/run sets it up)");
+            }
+            Directory.CreateDirectory(PdfDir);
+            var before = Directory.GetFiles(PdfDir, "*.pdf").ToList();
+            using (FrmMain frm = OpenPrintWindow())
+            {
+                frm.setup.Preview();
+                frm.setup.Print();
+                frm.Close();
+            }
+            string pdf = null;
+            for (int i = 0; i < 150 && pdf == null; i++)
+            {
+                System.Threading.Thread.Sleep(200);
+                pdf = Directory.GetFiles(PdfDir, "*.pdf").Except(before).FirstOrDefault(f => new FileInfo(f).Length > 0);
+            }
+            Assert.NotNull(pdf);
+            System.Threading.Thread.Sleep(500);
+            string info = Run("pdfinfo", "\"" + pdf + "\"");
+            Assert.Contains("Pages:          1", info);
+            // 82 × 30 mm = 232 × 85 pt
+            Assert.Matches(@"Page size:\s+23[12](\.\d+)? x 8[45]", info);
+        }
+
+        private static string Run(string file, string args)
+        {
+            var psi = new ProcessStartInfo(file, args) { RedirectStandardOutput = true, UseShellExecute = false };
+            using (var p = Process.Start(psi))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return output;
+            }
+        }
+    }
+}
