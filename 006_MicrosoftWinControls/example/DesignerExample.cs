@@ -17,9 +17,9 @@ static class DesignerExample
         PropertyEditor editor = new PropertyEditor() { Dock = DockStyle.Right, Width = 320 };
         form.Controls.Add(designer);
         form.Controls.Add(editor);
-        designer.InitFace();
-        // 选中或改动元素后刷新属性表，属性表改动后刷新画面
+        // 选中或改动元素后刷新属性表，属性表改动后刷新画面（在 InitFace 前挂上，画板才会转发）
         designer.AfterDataChanged = (s, e) => editor.RefreshData(designer.GetSelectedObjects());
+        designer.InitFace();
         editor.PropertyChanged = (s, e) => designer.RefreshFace();
 
         Bitmap picture = new Bitmap(60, 60);

@@ -6,7 +6,9 @@ the dish realtime_search / object_detect image API (ByDishDetectService) and the
 by-ingredient route (ByDishDetectService.byingredient, base address from AIWeightPrintInit).
 It keeps the groups, users, faces and dishes it is sent (in memory) and answers searches from them:
 images are compared by a small colour thumbnail (8x8) of the picture's subject (PNG is decoded; other bytes are
-compared by their byte histogram). Listens on 127.0.0.1; `--port 0` picks a free port, printed as
+compared by their byte histogram). person/verify compares with the faces kept under the user id equal to
+the ID-card number (the stand-in has no ID photo register); faceverify cannot tell liveness from a still picture
+and gives 0. Listens on 127.0.0.1; `--port 0` picks a free port, printed as
 "PORT <n>" on the first line of stdout. `--client AK:SK` (repeatable) limits the accepted key pairs.
 Run: python3 aip_server.py --port 0
 """

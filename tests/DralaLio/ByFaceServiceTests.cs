@@ -8,11 +8,16 @@ namespace Enterprise.Tests.DralaLio
 {
     /// <summary>
     /// ByFaceService opens the WPF face window (MainWindow), which does not run under Mono: these run the request
-    /// check and the window's register / search (FaceRecognize, called from its OK button) against the stand-in.
+    /// checks and the window's register / search (FaceRecognize, called from its OK button) against the stand-in.
     /// </summary>
     [Collection("DralaLio Baidu AIP")]
     public class ByFaceServiceTests
     {
+        public ByFaceServiceTests()
+        {
+            WpfWindowForMono.Register();
+        }
+
         private const string Request = "{\"appkey\":\"app-012\",\"apikey\":\"ak-012\",\"secretkey\":\"sk-012\",\"token\":\"member_7\",\"licenseInfo\":\"shop_7\"}";
 
         [Fact]
@@ -40,6 +45,23 @@ namespace Enterprise.Tests.DralaLio
         {
             var reply = JsonConvert.DeserializeObject<Dictionary<string, object>>(ByFaceService.CheckData(request));
             Assert.Equal(code, reply["errorCode"]);
+        }
+
+        [Theory]
+        [InlineData("{\"appkey\":\"a\",\"apikey\":\"k\",\"secretkey\":\"s\",\"token\":\"t\"}", "85")]
+        [InlineData("{\"appkey\":\"a\",\"apikey\":\"k\",\"secretkey\":\"s\",\"token\":\"t\",\"licenseInfo\":\"  \"}", "85")]
+        [InlineData("null", "82")]
+        public void FaceRegister_RefusesARequestWithoutLicence_BeforeOpeningTheWindow(string request, string code)
+        {
+            var reply = JsonConvert.DeserializeObject<Dictionary<string, object>>(ByFaceService.FaceRegister(request));
+            Assert.Equal(code, reply["errorCode"]);
+        }
+
+        [Fact]
+        public void FaceSearch_RefusesAnEmptyRequest()
+        {
+            var reply = JsonConvert.DeserializeObject<Dictionary<string, object>>(ByFaceService.FaceSearch("null"));
+            Assert.Equal("84", reply["errorCode"]);
         }
 
         [Fact]

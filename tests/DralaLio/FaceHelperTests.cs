@@ -45,6 +45,9 @@ namespace Enterprise.Tests.DralaLio
             Assert.DoesNotContain("fh_vip", groups);
 
             Assert.Equal(100.0, (double)((JObject)face.Match(new[] { Convert.ToBase64String(Anna), Convert.ToBase64String(Anna) }))["result"]["score"]);
+            Assert.Equal(0, Code(face.UserAdd(Anna, "fh_shop", "110101199001011234", "")));
+            Assert.Equal(100.0, (double)((JObject)face.PersonVerify(Convert.ToBase64String(Anna), "BASE64", "110101199001011234", "安娜"))["result"]["score"]);
+            Assert.Equal(0, Code(face.Faceverify(new[] { Convert.ToBase64String(Anna), Convert.ToBase64String(Ben) })));
             Assert.Equal(0, Code(face.VideoSessioncode()));
         }
 

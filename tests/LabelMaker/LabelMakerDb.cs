@@ -29,6 +29,8 @@ namespace Enterprise.Tests.LabelMaker
             CommBusiness.PrintInfo = null;
             CommBusiness.CacheLabelData = null;
             SetParam(0, Constants.LAST_LOGIN_USERID, "U1", "");
+            // the mapper is set up once per process by the program's start; each test starts the program anew
+            global::AutoMapper.Mapper.Reset();
             Assert.Null(Program.Start());
         }
 

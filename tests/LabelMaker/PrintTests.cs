@@ -73,7 +73,7 @@ namespace Enterprise.Tests.LabelMaker
             Assert.NotNull(pdf);
             System.Threading.Thread.Sleep(500);
             string info = Run("pdfinfo", "\"" + pdf + "\"");
-            Assert.Contains("Pages:          1", info);
+            Assert.Matches(@"Pages:\s+1\n", info);
             // 82 × 30 mm = 232 × 85 pt
             Assert.Matches(@"Page size:\s+23[12](\.\d+)? x 8[45]", info);
         }

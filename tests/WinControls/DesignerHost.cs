@@ -15,12 +15,15 @@ namespace Enterprise.Tests.WinControls
     {
         public Form Form { get; }
         public LabelDesigner Designer { get; }
+        public int Changes { get; private set; }
 
         public DesignerHost(PaperData _data = null)
         {
             Form = new Form() { Size = new Size(800, 600), ShowInTaskbar = false };
             Designer = new LabelDesigner() { Dock = DockStyle.Fill };
             Form.Controls.Add(Designer);
+            // A host listens for changes before the paper is made, as the label maker's form does.
+            Designer.AfterDataChanged = (s, e) => Changes++;
             Designer.InitFace();
             Form.Show();
             Designer.ShowData(_data ?? CreateData());
@@ -49,6 +52,20 @@ namespace Enterprise.Tests.WinControls
         public DesignerElementConfig Saved(DesignerElementType _type)
         {
             return Designer.GetData().ElementList.First(c => c.ElementType == _type);
+        }
+
+        /// <summary>
+        /// Runs the message loop until the designer reports a change (its timers need it).
+        /// </summary>
+        public bool WaitForChange(int _before)
+        {
+            System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+            while (Changes == _before && watch.ElapsedMilliseconds < 5000)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            return Changes > _before;
         }
 
         public void Dispose()

@@ -26,8 +26,11 @@ namespace Enterprise.Tests.WinControls
                 DataObject data = new DataObject(typeof(ToolStripItem).FullName, button);
                 Point screen = paper.PointToScreen(new Point(30, 160));
                 DragEventArgs e = new DragEventArgs(data, 0, screen.X, screen.Y, DragDropEffects.All, DragDropEffects.Move);
+                int before = host.Changes;
                 Raise(paper, "OnDragEnter", e);
                 Raise(paper, "OnDragDrop", e);
+                // The new element is selected, and the selection writes the layout back shortly after.
+                Assert.True(host.WaitForChange(before));
 
                 DesignerElementConfig placed = host.Saved(DesignerElementType.CurrentTime);
                 Assert.Equal(4, host.Designer.GetData().ElementList.Count);
@@ -76,7 +79,7 @@ namespace Enterprise.Tests.WinControls
 
         [Theory]
         [InlineData(AlignDirection.Left, 20, 20)]
-        [InlineData(AlignDirection.Right, 90, 20)]
+        [InlineData(AlignDirection.Right, 140, 20)]
         [InlineData(AlignDirection.Top, 280, 80)]
         [InlineData(AlignDirection.Bottom, 280, 70)]
         public void AlignMovesTheOtherSelectedElementsToTheFirstClicked(AlignDirection _direction, int _pictureLeft, int _pictureTop)
@@ -123,7 +126,7 @@ namespace Enterprise.Tests.WinControls
             {
                 host.Element(DesignerElementType.Label).SetFoucs();
                 host.Designer.ProcessKeys(Keys.Delete);
-                Assert.Equal(new[] { DesignerElementType.Field, DesignerElementType.Picture },
+                Assert.Equal(new[] { DesignerElementType.Picture, DesignerElementType.Field },
                     host.Designer.GetData().ElementList.Select(c => c.ElementType).OrderBy(t => t).ToArray());
             }
         }

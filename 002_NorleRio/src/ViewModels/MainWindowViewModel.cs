@@ -10,7 +10,6 @@ using NorleRio.CommControls;
 using NorleRio.CommControls.CMessageBox;
 using ComBusinessLayer;
 using ComBusinessLayer.BaseBusiness;
-using ComBusinessLayer.BaseBusiness.DBBusiness;
 using ComBusinessLayer.IBaseBusiness;
 using GalaSoft.MvvmLight.Command;
 using Models.DBModels;

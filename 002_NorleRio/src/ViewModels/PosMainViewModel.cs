@@ -1,6 +1,5 @@
 using Models.DeviceModels;
 using NorleRio.CommControls.CMessageBox;
-using NorleRio.CommControls.CommWindow;
 using NorleRio.Commands;
 using NorleRio.UI;
 using Models.DBModels;

@@ -4,13 +4,8 @@ using System.Collections.Generic;
 using Models.DBModels;
 using System;
 using System.Linq;
-using NorleRio.MyStrDictionary;
 using NorleRio.Commands;
-using NorleRio.CommControls.BarCode;
-using NorleRio.Events;
-using NorleRio.Service;
 using System.Windows;
-using ZaldeVo.Dialogs;
 
 namespace NorleRio.ViewModels
 {

@@ -132,6 +132,8 @@ namespace NordeTro.ViewModels
             PrintDrvName = CommBusiness.GetPrinterName();              //获取指定打印机
             PrintsType = CommBusiness.GetPaperWidth();                 //获取指定条码宽度
             PrnByUSB = CommBusiness.GetPrnByUSB();                     //获取指定数据传输方式
+            //关闭时整表写回打印参数，先读出已保存的参数
+            paraBusiness.LoadPrnParameter(CommBusiness.GetSID(), CurrPrnParam);
             _closeAction = closeAction;
             _OkcloseAction = OkcloseAction;
             thisWin = win;

@@ -1,5 +1,6 @@
 using System;
 using ComBusinessLayer.BaseBusiness;
+using Models.DBModels;
 using NordeTro.CommControls.CMessageBox;
 using NordeTro.Commands;
 using SeviceLayer;

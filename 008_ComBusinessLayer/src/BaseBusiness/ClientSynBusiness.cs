@@ -389,6 +389,71 @@ namespace ComBusinessLayer.BaseBusiness
             ZMHttpRequest(Constants.SERVER_URL + "/label/updatePrnFlag.do", p);
         }
         #endregion
+
+        #region 电子价签
+        /// <summary>
+        /// 向电子价签平台 POST JSON（url + "/" + path）；certPass 不为空时带上程序目录下 hanshuo.pfx 客户端证书
+        /// </summary>
+        public static string SendLabelHttpRequest(string url, string path, object labelInfo, string certPass)
+        {
+            return PostJson(url.TrimEnd('/') + "/" + path, JsonConvert.SerializeObject(labelInfo, JsonSeriSetting), certPass);
+        }
+
+        public static string SendLabelHttpRequestSmart(string url, string path, object labelInfo)
+        {
+            return PostJson(url.TrimEnd('/') + "/" + path, JsonConvert.SerializeObject(labelInfo, JsonSeriSetting), "");
+        }
+
+        /// <summary>
+        /// 思飞价签：签名 = MD5(账号 + 门店 + 时间戳 + appKey)
+        /// </summary>
+        public static string SendSiFeiLabelHttpRequest(string url, int account, int storeCode, string appKey, SiFeiLabelInfo info, List<SiFeiLabelDetailInfo> items)
+        {
+            string timestamp = CommBusiness.GetTenTimestamp();
+            JObject body = new JObject
+            {
+                ["account"] = account,
+                ["storeCode"] = storeCode,
+                ["timestamp"] = timestamp,
+                ["sign"] = SeviceLayer.InterfaceService.EncryptionUtils.Md5(account.ToString() + storeCode + timestamp + appKey),
+                ["info"] = info == null ? null : JObject.FromObject(info),
+                ["items"] = JArray.FromObject(items ?? new List<SiFeiLabelDetailInfo>())
+            };
+            return PostJson(url, body.ToString(Formatting.None), "");
+        }
+
+        private static string PostJson(string url, string json, string certPass)
+        {
+            try
+            {
+                byte[] data = Encoding.UTF8.GetBytes(json);
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+                request.Method = "POST";
+                request.ContentType = "application/json;charset=utf-8";
+                request.Timeout = DefaultTimeout * 1000;
+                string certFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "hanshuo.pfx");
+                if (!string.IsNullOrEmpty(certPass) && File.Exists(certFile))
+                {
+                    request.ClientCertificates.Add(new System.Security.Cryptography.X509Certificates.X509Certificate2(certFile, certPass));
+                }
+                request.ContentLength = data.Length;
+                using (Stream stream = request.GetRequestStream())
+                {
+                    stream.Write(data, 0, data.Length);
+                }
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+                {
+                    return reader.ReadToEnd();
+                }
+            }
+            catch (Exception ex)
+            {
+                Log4NetService.NotesToFile("价签请求[" + url + "]失败：" + ex.Message);
+                return "";
+            }
+        }
+        #endregion
     }
 
     /// <summary>

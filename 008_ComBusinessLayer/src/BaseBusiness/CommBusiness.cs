@@ -620,6 +620,83 @@ namespace ComBusinessLayer.BaseBusiness
         }
         #endregion
 
+        #region 开机自动运行、版本、客显
+        private const string RunKey = @"Software\Microsoft\Windows\CurrentVersion\Run";
+
+        /// <summary>
+        /// 当前程序登记为开机自动运行（当前用户 Run 项）；成功 1，失败 -2
+        /// </summary>
+        public static int AutoInitStartLabelSendExe()
+        {
+            try
+            {
+                string exe = System.Reflection.Assembly.GetEntryAssembly() != null ? System.Reflection.Assembly.GetEntryAssembly().Location : Process.GetCurrentProcess().MainModule.FileName;
+                using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(RunKey))
+                {
+                    key.SetValue(GetApplicationName(), "\"" + exe + "\"");
+                }
+                return 1;
+            }
+            catch (Exception ex)
+            {
+                Log4NetService.NotesToFile("登记开机自动运行失败：" + ex.Message);
+                return -2;
+            }
+        }
+
+        /// <summary>
+        /// 撤销开机自动运行；成功 1，失败 -2
+        /// </summary>
+        public static int CancelAutoInitStartLabelSendExe()
+        {
+            try
+            {
+                using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(RunKey))
+                {
+                    key.DeleteValue(GetApplicationName(), false);
+                }
+                return 1;
+            }
+            catch (Exception ex)
+            {
+                Log4NetService.NotesToFile("撤销开机自动运行失败：" + ex.Message);
+                return -2;
+            }
+        }
+
+        /// <summary>
+        /// 云端正式版比当前版本（去掉点的版本号）新时返回该版本，否则 null
+        /// </summary>
+        public static versioninfo CheckUpdate(string currentVersion)
+        {
+            try
+            {
+                BusunessResult result = ClientSynBusiness.getLastestVersion("10000");
+                if (!result.Success || result.ArrayData == null || result.ArrayData.Length == 0 || result.ArrayData[0] == null)
+                {
+                    return null;
+                }
+                versioninfo latest = Newtonsoft.Json.JsonConvert.DeserializeObject<versioninfo>(result.ArrayData[0].ToString());
+                long current;
+                long.TryParse(currentVersion, out current);
+                return latest != null && latest.vcode > current ? latest : null;
+            }
+            catch (Exception ex)
+            {
+                Log4NetService.NotesToFile("检查更新失败：" + ex.Message);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// 收银过程记录（VDM 指引）：写入日志，title 为空时只记内容
+        /// </summary>
+        public static void VDMUtilSendInfo(string title, string info)
+        {
+            Log4NetService.NotesToFile("[VDM]" + (string.IsNullOrWhiteSpace(title) ? "" : title + "：") + info);
+        }
+        #endregion
+
         #region 电子秤条码
         public static ObservableCollection<string> GetNewBarCodeElecList()
         {

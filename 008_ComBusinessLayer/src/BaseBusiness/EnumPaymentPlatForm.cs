@@ -16,5 +16,15 @@ namespace ComBusinessLayer.BaseBusiness
         LTFPay = 6,
         YMPay = 7,
         CDVIPPay = 8,
+        UnionPayREO = 9,
+        JinHuimindUnionPay = 10,
+        JinHuimindWeXinAndAliPay = 11,
+        JinHuimindZhongHangWeXin = 12,
+        WxAndAliPay = 13,
+        YINSHANHTLPAY = 14,
+
+        // 收银界面使用的名称
+        None = Nothing,
+        无 = Nothing,
     }
 }

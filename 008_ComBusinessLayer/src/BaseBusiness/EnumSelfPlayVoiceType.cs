@@ -17,5 +17,11 @@ namespace ComBusinessLayer.BaseBusiness
         /// 请选择支付方式
         /// </summary>
         SelectPayay = 102,
+
+        // 自助收银界面使用的名称
+        无 = None,
+        入口3 = ScannBarcode,
+        Balance = SelectPayay,
+        SELFPAYWAY = SelectPayay,
     }
 }

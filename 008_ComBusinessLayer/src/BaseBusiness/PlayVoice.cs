@@ -1664,6 +1664,12 @@ namespace ComBusinessLayer.BaseBusiness
             /// 商品数量超过库存量
             /// </summary>
             SaleDetailNotExists = 22,
+
+            // 收银界面使用的名称
+            Success = PayOK,
+            Fail = PayFail,
+            支付犹豫状态等待输密码 = WechatPayPwd,
+            准备打印单据 = VipPayOK,
         }
         #endregion 枚举
     }

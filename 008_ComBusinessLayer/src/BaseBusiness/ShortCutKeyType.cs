@@ -14,6 +14,10 @@ namespace ComBusinessLayer.BaseBusiness
         /// </summary>
         ZMmain,
         /// <summary>
+        /// 主界面快捷键（收银界面使用的名称）
+        /// </summary>
+        主菜单 = ZMmain,
+        /// <summary>
         /// 付款界面快捷键
         /// </summary>
         Pay

@@ -1,4 +1,7 @@
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using Newtonsoft.Json;
 
 namespace Microsoft.AjaxJsonEx
@@ -8,19 +11,57 @@ namespace Microsoft.AjaxJsonEx
     /// </summary>
     public static class JsonTool
     {
+        /// <summary>
+        /// 图片按PNG的base64文本存取（标签背景、图片元素）
+        /// </summary>
+        private static readonly JsonSerializerSettings m_settings = new JsonSerializerSettings()
+        {
+            Converters = { new ImageJsonConverter() }
+        };
+
         public static string Serialize(object _obj)
         {
-            return JsonConvert.SerializeObject(_obj);
+            return JsonConvert.SerializeObject(_obj, m_settings);
         }
 
         public static T Deserialize<T>(string _json)
         {
-            return JsonConvert.DeserializeObject<T>(_json);
+            return JsonConvert.DeserializeObject<T>(_json, m_settings);
         }
 
         public static object Deserialize(string _json, Type _type)
         {
-            return JsonConvert.DeserializeObject(_json, _type);
+            return JsonConvert.DeserializeObject(_json, _type, m_settings);
+        }
+    }
+
+    /// <summary>
+    /// 图片与PNG base64文本互转
+    /// </summary>
+    public class ImageJsonConverter : JsonConverter
+    {
+        public override bool CanConvert(Type objectType)
+        {
+            return typeof(Image).IsAssignableFrom(objectType);
+        }
+
+        public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
+        {
+            using (MemoryStream ms = new MemoryStream())
+            {
+                ((Image)value).Save(ms, ImageFormat.Png);
+                writer.WriteValue(Convert.ToBase64String(ms.ToArray()));
+            }
+        }
+
+        public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+        {
+            string text = reader.Value as string;
+            if (string.IsNullOrEmpty(text))
+            {
+                return null;
+            }
+            return new Bitmap(new MemoryStream(Convert.FromBase64String(text)));
         }
     }
 

@@ -18,27 +18,27 @@ namespace ComBusinessLayer.BaseBusiness.LabelPrintManageBusiness
         /// <summary>
         /// 预设标签1
         /// </summary>
-        static string content1;
+        static string content1 = "{'Width':160,'Height':120,'PageRowCount':1,'PageColCount':1,'ElementList':[{'ElementType':3,'PresentType':0,'FieldName':'productname','Text':'商品名称','Left':8,'Top':8,'Width':144,'Height':24,'Font':'宋体, 10pt','Bold':true},{'ElementType':3,'PresentType':0,'FieldName':'sellprice','Text':'价格','Left':8,'Top':36,'Width':144,'Height':24,'Font':'宋体, 12pt','Bold':true},{'ElementType':3,'PresentType':1,'FieldName':'productcode','Text':'商品条形码','Left':8,'Top':64,'Width':144,'Height':48,'Font':'宋体, 8pt','Bold':false}]}";
         /// <summary>
         /// 预设标签2
         /// </summary>
-        static string content2;
+        static string content2 = "{'Width':240,'Height':160,'PageRowCount':1,'PageColCount':1,'ElementList':[{'ElementType':3,'PresentType':0,'FieldName':'productname','Text':'商品名称','Left':8,'Top':8,'Width':224,'Height':24,'Font':'宋体, 11pt','Bold':true},{'ElementType':3,'PresentType':0,'FieldName':'productsize','Text':'规格','Left':8,'Top':36,'Width':108,'Height':20,'Font':'宋体, 9pt','Bold':false},{'ElementType':3,'PresentType':0,'FieldName':'productunit','Text':'单位','Left':124,'Top':36,'Width':100,'Height':20,'Font':'宋体, 9pt','Bold':false},{'ElementType':3,'PresentType':0,'FieldName':'home','Text':'产地','Left':8,'Top':60,'Width':216,'Height':20,'Font':'宋体, 9pt','Bold':false},{'ElementType':3,'PresentType':0,'FieldName':'sellprice','Text':'价格','Left':8,'Top':84,'Width':108,'Height':28,'Font':'宋体, 14pt','Bold':true},{'ElementType':3,'PresentType':1,'FieldName':'productcode','Text':'商品条形码','Left':124,'Top':84,'Width':100,'Height':64,'Font':'宋体, 8pt','Bold':false}]}";
         /// <summary>
         /// 预设标签3
         /// </summary>
-        static string content3;
+        static string content3 = "{'Width':200,'Height':120,'PageRowCount':1,'PageColCount':1,'ElementList':[{'ElementType':3,'PresentType':0,'FieldName':'productname','Text':'商品名称','Left':8,'Top':6,'Width':184,'Height':22,'Font':'宋体, 10pt','Bold':true},{'ElementType':3,'PresentType':0,'FieldName':'mprice1','Text':'会员价1','Left':8,'Top':32,'Width':90,'Height':22,'Font':'宋体, 10pt','Bold':false},{'ElementType':3,'PresentType':0,'FieldName':'sellprice','Text':'价格','Left':104,'Top':32,'Width':88,'Height':22,'Font':'宋体, 10pt','Bold':false},{'ElementType':3,'PresentType':1,'FieldName':'productcode','Text':'商品条形码','Left':8,'Top':58,'Width':184,'Height':54,'Font':'宋体, 8pt','Bold':false}]}";
         /// <summary>
         /// 预设标签4
         /// </summary>
-        static string content4;
+        static string content4 = "{'Width':160,'Height':120,'PageRowCount':1,'PageColCount':1,'ElementList':[{'ElementType':3,'PresentType':0,'FieldName':'productname','Text':'商品名称','Left':8,'Top':6,'Width':144,'Height':20,'Font':'宋体, 9pt','Bold':true},{'ElementType':3,'PresentType':0,'FieldName':'sellprice','Text':'价格','Left':8,'Top':28,'Width':70,'Height':20,'Font':'宋体, 9pt','Bold':false},{'ElementType':3,'PresentType':0,'FieldName':'productweight','Text':'重量','Left':82,'Top':28,'Width':70,'Height':20,'Font':'宋体, 9pt','Bold':false},{'ElementType':2,'PresentType':0,'FieldName':'','Text':'','Left':8,'Top':50,'Width':144,'Height':18,'Font':'宋体, 8pt','Bold':false,'TimeFormat':'yyyy-MM-dd'},{'ElementType':3,'PresentType':1,'FieldName':'baractvalue','Text':'商品条码','Left':8,'Top':70,'Width':144,'Height':44,'Font':'宋体, 8pt','Bold':false}]}";
         /// <summary>
         /// 预设标签5
         /// </summary>
-        static string content5;
+        static string content5 = "{'Width':160,'Height':120,'PageRowCount':1,'PageColCount':1,'ElementList':[{'ElementType':3,'PresentType':0,'FieldName':'productname','Text':'商品名称','Left':8,'Top':8,'Width':144,'Height':26,'Font':'宋体, 11pt','Bold':true},{'ElementType':3,'PresentType':0,'FieldName':'comment','Text':'备注','Left':8,'Top':38,'Width':144,'Height':40,'Font':'宋体, 9pt','Bold':false},{'ElementType':2,'PresentType':0,'FieldName':'','Text':'','Left':8,'Top':86,'Width':144,'Height':22,'Font':'宋体, 8pt','Bold':false,'TimeFormat':'MM-dd HH:mm'}]}";
         /// <summary>
         /// 预设标签6
         /// </summary>
-        static string content6;
+        static string content6 = "{'Width':128,'Height':76,'PageRowCount':1,'PageColCount':1,'ElementList':[{'ElementType':3,'PresentType':0,'FieldName':'productname','Text':'商品名称','Left':4,'Top':4,'Width':120,'Height':22,'Font':'宋体, 9pt','Bold':true},{'ElementType':3,'PresentType':0,'FieldName':'comment','Text':'备注','Left':4,'Top':28,'Width':120,'Height':22,'Font':'宋体, 8pt','Bold':false},{'ElementType':2,'PresentType':0,'FieldName':'','Text':'','Left':4,'Top':54,'Width':120,'Height':18,'Font':'宋体, 7pt','Bold':false,'TimeFormat':'MM-dd HH:mm'}]}";
 
         /// <summary>
         /// When systemParam is null the fields keep their defaults (0 and null), and later inserts

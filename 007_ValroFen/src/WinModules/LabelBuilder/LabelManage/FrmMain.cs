@@ -53,7 +53,9 @@ namespace WinModules.LabelBuilder.LabelManage
         public void InitFace()
         {
             labelEditor = new LabelEditor() { Dock = DockStyle.Fill };
+            // 画板在 InitFace 时取走数据变化的处理，所以先设处理再初始化
             labelEditor.designer.AfterDataChanged = designer_afterDataChanged;
+            labelEditor.designer.InitFace();
 
             propertyEditor = new PropertyEditor(this) { Dock = DockStyle.Right, Width = 260 };
 

@@ -5,7 +5,7 @@ using Microsoft.WinControls.Designers.CacheDao.Label;
 namespace WinModules.LabelBuilder.LabelManage
 {
     /// <summary>
-    /// 标签编辑区：承载标签设计器，按 LabelData 读写版面
+    /// 标签编辑区：承载标签设计器，按 LabelData 读写版面（设计器由宿主 InitFace）
     /// </summary>
     public class LabelEditor : UserControl
     {
@@ -31,7 +31,6 @@ namespace WinModules.LabelBuilder.LabelManage
             if (_labelData == null)
             {
                 designer.ClearData();
-                designer.ShowData(null);
                 return;
             }
             if (_labelData.PaperData == null)

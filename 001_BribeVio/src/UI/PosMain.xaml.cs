@@ -1,0 +1,29 @@
+using System.Windows;
+using System.Windows.Controls;
+using BribeVio.ViewModels;
+
+namespace BribeVio.UI
+{
+    /// <summary>
+    /// PosMain.xaml 的交互逻辑：监控主界面与设置页
+    /// </summary>
+    public partial class PosMain : Window
+    {
+        private PosMainViewModel vm;
+
+        public PosMain()
+        {
+            InitializeComponent();
+            vm = new PosMainViewModel();
+            this.DataContext = vm;
+        }
+
+        private void cbLabelType_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (vm != null)
+            {
+                vm.LabelSelectionChangedCommand.Execute(null);
+            }
+        }
+    }
+}

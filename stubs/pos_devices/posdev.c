@@ -1,0 +1,265 @@
+/* Stand-in for the till's devices (receipt and kitchen printers, cash drawer, customer display, card terminal),
+ * which 008 PrnModelBusiness / DevBusiness reach over TCP (network printer, port 9100 style) or a serial/parallel
+ * port. What the program sends is written to a transcript file as readable lines:
+ *   text lines (GB2312 decoded to UTF-8), prefixed "[2x]" when printed double size and "[b]" when bold;
+ *   "[INIT]" ESC @, "[CUT]" GS V, "[FEED n]" ESC d n, "[DRAWER m]" ESC p m t1 t2,
+ *   customer display: "[SHOW text]" ESC Q A text CR, "[LAMP n]" ESC s n; other ESC/GS commands as "[ESC xx]"/"[GS xx]".
+ *   posdev net <portfile> <transcript>            listens on 127.0.0.1 (free port written to <portfile>), every
+ *                                                 connection appended to the transcript
+ *   posdev tty <link> <transcript>                a pseudo-terminal linked at <link> (COMn / LPTn path)
+ *   posdev tty <link> <transcript> lannedex <fen> a canteen card terminal (consumption machine) holding one card
+ *                                                 with <fen> balance: answers the charge (FA 50 12 0A), cancel (0C)
+ *                                                 and refund (0D) frames with the FA 50 16 .. reply frames; frames
+ *                                                 are logged as "<< hex" and ">> hex".
+ * Runs until terminated. */
+#include <arpa/inet.h>
+#include <fcntl.h>
+#include <iconv.h>
+#include <netinet/in.h>
+#include <poll.h>
+#include <pty.h>
+#include <signal.h>
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <sys/socket.h>
+#include <termios.h>
+#include <unistd.h>
+
+static volatile sig_atomic_t stop;
+static void on_term(int sig) { (void)sig; stop = 1; }
+
+static FILE *out;
+
+/* ---- ESC/POS and display decoding ---- */
+static unsigned char line[8192];
+static int line_len, big, bold;
+static unsigned char pend[300];
+static int pend_len;
+
+static void put_text(const unsigned char *s, int n)
+{
+    char buf[32768];
+    char *in = (char *)s, *o = buf;
+    size_t inleft = n, outleft = sizeof buf - 1;
+    iconv_t cd = iconv_open("UTF-8", "GB18030");
+    if (cd == (iconv_t)-1 || iconv(cd, &in, &inleft, &o, &outleft) == (size_t)-1) {
+        fwrite(s, 1, n, out);
+    } else {
+        fwrite(buf, 1, o - buf, out);
+    }
+    if (cd != (iconv_t)-1) iconv_close(cd);
+}
+
+static void end_line(void)
+{
+    if (big) fputs("[2x]", out);
+    if (bold) fputs("[b]", out);
+    put_text(line, line_len);
+    fputc('\n', out);
+    line_len = 0;
+}
+
+static void tag(const char *t)
+{
+    if (line_len > 0) end_line();
+    fputs(t, out);
+    fputc('\n', out);
+}
+
+/* returns the length of a complete command at p (n bytes available), 0 if more bytes are needed */
+static int command(const unsigned char *p, int n)
+{
+    char t[300];
+    if (n < 2) return 0;
+    if (p[0] == 0x1B) {
+        switch (p[1]) {
+        case '@': tag("[INIT]"); return 2;
+        case 'E': if (n < 3) return 0; bold = p[2] & 1; return 3;
+        case '-': case 'a': case 'M': case 't': case '!': case 'J':
+            if (n < 3) return 0;
+            if (p[1] == '!') big = (p[2] & 0x30) != 0;
+            return 3;
+        case 'd': if (n < 3) return 0; snprintf(t, sizeof t, "[FEED %d]", p[2]); tag(t); return 3;
+        case 'p': if (n < 5) return 0; snprintf(t, sizeof t, "[DRAWER %d]", p[2]); tag(t); return 5;
+        case 's': if (n < 3) return 0; snprintf(t, sizeof t, "[LAMP %c]", p[2]); tag(t); return 3;
+        case 'Q': {
+            int i;
+            if (n < 3) return 0;
+            for (i = 3; i < n && p[i] != 0x0D; i++) {}
+            if (i >= n) return i > 260 ? n : 0;
+            snprintf(t, sizeof t, "[SHOW %.*s]", i - 3, (const char *)p + 3);
+            tag(t);
+            return i + 1;
+        }
+        default: snprintf(t, sizeof t, "[ESC %02X]", p[1]); tag(t); return 2;
+        }
+    }
+    /* GS */
+    switch (p[1]) {
+    case '!': if (n < 3) return 0; big = p[2] != 0; return 3;
+    case 'V':
+        if (n < 3) return 0;
+        if (p[2] == 'A' || p[2] == 'B' || p[2] == 65 || p[2] == 66) { if (n < 4) return 0; tag("[CUT]"); return 4; }
+        tag("[CUT]");
+        return 3;
+    default: snprintf(t, sizeof t, "[GS %02X]", p[1]); tag(t); return 2;
+    }
+}
+
+static void decode(const unsigned char *buf, int n)
+{
+    int i = 0;
+    while (i < n) {
+        if (pend_len > 0 || buf[i] == 0x1B || buf[i] == 0x1D) {
+            int used;
+            if (pend_len < (int)sizeof pend) pend[pend_len++] = buf[i];
+            i++;
+            used = command(pend, pend_len);
+            if (used > 0 || pend_len >= (int)sizeof pend) pend_len = 0;
+            continue;
+        }
+        if (buf[i] == 0x0A) end_line();
+        else if (buf[i] != 0x0D && line_len < (int)sizeof line) line[line_len++] = buf[i];
+        i++;
+    }
+    fflush(out);
+}
+
+/* ---- card terminal (lannedex) ---- */
+static long balance, seqno = 100;
+static unsigned char frame[64];
+static int frame_len;
+
+static void hexlog(const char *dir, const unsigned char *p, int n)
+{
+    fputs(dir, out);
+    for (int i = 0; i < n; i++) fprintf(out, "%02X", p[i]);
+    fputc('\n', out);
+    fflush(out);
+}
+
+static void put_le(unsigned char *p, unsigned long v)
+{
+    p[0] = v & 0xFF; p[1] = (v >> 8) & 0xFF; p[2] = (v >> 16) & 0xFF; p[3] = (v >> 24) & 0xFF;
+}
+
+static void answer(int fd, const unsigned char *req)
+{
+    unsigned char r[27];
+    unsigned char sum = 0;
+    unsigned long amount = req[17] | (req[18] << 8) | (req[19] << 16) | ((unsigned long)req[20] << 24);
+    memset(r, 0, sizeof r);
+    r[0] = 0xFA; r[1] = 0x50; r[2] = 0x16; r[3] = req[3]; r[26] = 0xEB;
+    if (req[3] == 0x0A) {            /* charge */
+        if ((long)amount > balance) {
+            r[4] = 0x0E;             /* 余额不足 */
+        } else {
+            balance -= amount;
+            r[4] = 0x00;
+        }
+    } else if (req[3] == 0x0D) {     /* refund */
+        balance += amount;
+        r[4] = 0x00;
+    }
+    put_le(r + 13, amount);
+    put_le(r + 17, (unsigned long)balance);
+    put_le(r + 21, (unsigned long)++seqno);
+    for (int i = 3; i < 25; i++) sum += r[i];
+    r[25] = req[3] == 0x0C ? 0x0C : sum;
+    hexlog(">> ", r, 27);
+    /* header first, the rest after a pause, as the terminal sends it */
+    write(fd, r, 5);
+    usleep(30000);
+    write(fd, r + 5, 22);
+}
+
+static void terminal(int fd, const unsigned char *buf, int n)
+{
+    for (int i = 0; i < n; i++) {
+        if (frame_len == 0 && buf[i] != 0xFA) continue;
+        frame[frame_len++] = buf[i];
+        if (frame_len == 23) {
+            hexlog("<< ", frame, 23);
+            if (frame[1] == 0x50 && frame[2] == 0x12 && frame[22] == 0xEB) answer(fd, frame);
+            frame_len = 0;
+        }
+    }
+}
+
+static int listen_loopback(int *port)
+{
+    struct sockaddr_in a;
+    socklen_t len = sizeof a;
+    int s = socket(AF_INET, SOCK_STREAM, 0), one = 1;
+    setsockopt(s, SOL_SOCKET, SO_REUSEADDR, &one, sizeof one);
+    memset(&a, 0, sizeof a);
+    a.sin_family = AF_INET;
+    a.sin_addr.s_addr = htonl(INADDR_LOOPBACK);
+    if (bind(s, (struct sockaddr *)&a, sizeof a) < 0 || listen(s, 8) < 0) { perror("listen"); exit(1); }
+    getsockname(s, (struct sockaddr *)&a, &len);
+    *port = ntohs(a.sin_port);
+    return s;
+}
+
+int main(int argc, char **argv)
+{
+    unsigned char buf[4096];
+    int lannedex;
+    if (argc < 4 || (strcmp(argv[1], "net") && strcmp(argv[1], "tty"))) {
+        fprintf(stderr, "usage: posdev net <portfile> <transcript> | posdev tty <link> <transcript> [lannedex <fen>]\n");
+        return 2;
+    }
+    lannedex = argc > 5 && strcmp(argv[4], "lannedex") == 0;
+    if (lannedex) balance = atol(argv[5]);
+    out = fopen(argv[3], "a");
+    if (!out) { perror(argv[3]); return 1; }
+    signal(SIGTERM, on_term);
+    signal(SIGINT, on_term);
+    signal(SIGPIPE, SIG_IGN);
+
+    if (strcmp(argv[1], "net") == 0) {
+        int port, s = listen_loopback(&port);
+        FILE *pf;
+        char tmp[4096];
+        snprintf(tmp, sizeof tmp, "%s.tmp", argv[2]);
+        pf = fopen(tmp, "w");
+        fprintf(pf, "%d\n", port);
+        fclose(pf);
+        rename(tmp, argv[2]);
+        while (!stop) {
+            struct pollfd p = { s, POLLIN, 0 };
+            if (poll(&p, 1, 200) <= 0) continue;
+            int c = accept(s, NULL, NULL);
+            if (c < 0) continue;
+            int r;
+            while ((r = read(c, buf, sizeof buf)) > 0) decode(buf, r);
+            if (line_len > 0) end_line();
+            pend_len = 0;
+            fflush(out);
+            close(c);
+        }
+        return 0;
+    }
+
+    int master, slave;
+    char name[128];
+    struct termios raw;
+    if (openpty(&master, &slave, name, NULL, NULL) < 0) { perror("openpty"); return 1; }
+    cfmakeraw(&raw);
+    tcsetattr(slave, TCSANOW, &raw);
+    unlink(argv[2]);
+    if (symlink(name, argv[2]) < 0) { perror("symlink"); return 1; }
+    while (!stop) {
+        struct pollfd p = { master, POLLIN, 0 };
+        if (poll(&p, 1, 200) <= 0) continue;
+        int r = read(master, buf, sizeof buf);
+        if (r <= 0) { usleep(20000); continue; }
+        if (lannedex) terminal(master, buf, r);
+        else decode(buf, r);
+    }
+    if (line_len > 0) end_line();
+    fclose(out);
+    unlink(argv[2]);
+    return 0;
+}

@@ -1,0 +1,66 @@
+using System.Collections.Generic;
+using System.Linq;
+using global::ComBusinessLayer.BaseBusiness;
+using global::ComBusinessLayer.BaseBusiness.LabelPrintManageBusiness;
+using global::Models.DBModels;
+using global::Models.LabelModel;
+using global::SeviceLayer.DbService;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Enterprise.Tests.ComBusiness
+{
+    public class LabelTests : ComBusinessDb
+    {
+        public LabelTests()
+        {
+            AddProduct("P2", "200001", "6901234567892", "矿泉水", 2m, 0, "T1");
+            AddProduct("P3", "200002", "6901234567908", "面包", 5.5m, 0, "T2");
+            AddProduct("P4", "200003", "6901234567915", "矿泉水大瓶", 4m, 0, "T1");
+            LoginAndLoadSettings();
+            // the label tool makes and loads its print settings at start (005 Program)
+            LabelSettingInfoBusiness settings = new LabelSettingInfoBusiness();
+            Assert.Null(settings.GetLabelSettingInfo(Sid, Spid));
+            Assert.True(settings.UpdateLabelSettingInfo(new t_label_setting_info_Model { sid = Sid, spid = Spid, DefaultCopies = 1 }));
+            CommBusiness.PrintInfo = settings.GetLabelSettingInfo(Sid, Spid);
+            Assert.Equal(1, CommBusiness.PrintInfo.DefaultCopies);
+        }
+
+        public override void Dispose()
+        {
+            CommBusiness.PrintInfo = null;
+            base.Dispose();
+        }
+
+        [Fact]
+        public void PresetTemplates_AreInsertedOnce_AsDesignerLayouts()
+        {
+            PrintLabelBusiness labels = new PrintLabelBusiness();
+            Assert.True(labels.InitLabelTemplate());
+            Assert.True(labels.InitLabelTemplate());
+
+            List<t_label_print_label_Model> list = labels.Select();
+            Assert.Equal(new[] { "预设标签1", "预设标签2", "预设标签3", "称重标签（40*30）", "杯贴标签（40*30）", "杯贴标签（32*19）" },
+                list.OrderBy(c => c.LabelId).Select(c => c.LabelName).ToArray());
+            foreach (t_label_print_label_Model label in list)
+            {
+                JObject paper = JObject.Parse(label.Content);
+                Assert.True((int)paper["Width"] > 0);
+                Assert.NotEmpty((JArray)paper["ElementList"]);
+                Assert.Contains(paper["ElementList"], e => (string)e["FieldName"] == "productname");
+            }
+        }
+
+        [Fact]
+        public void ProductList_FiltersByTypeAndSearch_AndPages()
+        {
+            LabelPrintBusiness business = new LabelPrintBusiness();
+            Assert.Equal(2, business.GetLabelProductListCount(new[] { "T1" }, new string[0], new string[0], "", Sid, 1));
+            List<DataGridProdutList> water = business.GetLabelProductList(new string[0], new string[0], new string[0], "矿泉水", Sid, 1);
+            Assert.Equal(new[] { "P2", "P4" }, water.Select(c => c.productid).OrderBy(c => c).ToArray());
+            List<DataGridProdutList> page = business.GetLabelProductPagingList(new string[0], new string[0], new string[0], "", Sid, 1, "productcode", "asc", 1, 2);
+            Assert.Equal(2, page.Count);
+            Assert.Null(business.GetLabelProductByBarCode("0000000000000", Sid));
+        }
+    }
+}
