@@ -11,13 +11,20 @@
  *                                                 with <fen> balance: answers the charge (FA 50 12 0A), cancel (0C)
  *                                                 and refund (0D) frames with the FA 50 16 .. reply frames; frames
  *                                                 are logged as "<< hex" and ">> hex".
- * Runs until terminated. */
+ *   posdev tty <link> <transcript> juyun <fen>    the same for the JuYun keypad terminal: charge frame 02 02 02 01 06
+ *                                                 <amount BCD> 00 00 XOR, answered 01 04 <balance BCD> 00 XOR when
+ *                                                 paid, 02 04 ... when the balance is short.
+ *   posdev tty <link> <transcript> haiputian <fen> the HaiPuTian T12 face consumption machine: charge frame AA 5A 00 0F
+ *                                                 00 02 <packet BCD> <amount BCD> <timeout> XOR, answered with
+ *                                                 result 01 (paid) or 02 (balance short).
+ * Runs until terminated, or until the process that started it ends. */
 #include <arpa/inet.h>
 #include <fcntl.h>
 #include <iconv.h>
 #include <netinet/in.h>
 #include <poll.h>
 #include <pty.h>
+#include <sys/prctl.h>
 #include <signal.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -187,6 +194,74 @@ static void terminal(int fd, const unsigned char *buf, int n)
     }
 }
 
+/* ---- card terminal (juyun): 02 02 02 01 06 <amount BCD 4> 00 00 XOR; answers 01 04 (paid) or 02 04 (balance short) ---- */
+static unsigned long from_bcd(const unsigned char *p, int n)
+{
+    unsigned long v = 0;
+    for (int i = 0; i < n; i++) v = v * 100 + (p[i] >> 4) * 10 + (p[i] & 0x0F);
+    return v;
+}
+
+static void to_bcd(unsigned char *p, int n, unsigned long v)
+{
+    for (int i = n - 1; i >= 0; i--, v /= 100) p[i] = (unsigned char)(((v % 100) / 10) << 4 | (v % 10));
+}
+
+static void juyun(int fd, const unsigned char *buf, int n)
+{
+    for (int i = 0; i < n; i++) {
+        if (frame_len < 3 && buf[i] != 0x02) { frame_len = 0; continue; }
+        frame[frame_len++] = buf[i];
+        int need = frame_len > 3 && frame[3] == 0x02 ? 6 : 12;
+        if (frame_len < need) continue;
+        hexlog("<< ", frame, need);
+        if (frame[3] == 0x01) {
+            unsigned char r[8];
+            unsigned long amount = from_bcd(frame + 5, 4);
+            r[0] = (long)amount > balance ? 0x02 : 0x01;
+            r[1] = 0x04;
+            if (r[0] == 0x01) balance -= amount;
+            to_bcd(r + 2, 4, (unsigned long)balance);
+            r[6] = 0x00;
+            r[7] = 0;
+            for (int k = 0; k < 7; k++) r[7] ^= r[k];
+            hexlog(">> ", r, 8);
+            write(fd, r, 8);
+        }
+        frame_len = 0;
+    }
+}
+
+/* ---- face consumption machine (HaiPuTian T12): AA 5A <len 2> <ctrl 2> ... XOR(from byte 2); charge ctrl 00 02 carries
+ * the packet number and the amount in BCD; answered AA 5A 00 10 00 02 <01 paid | 02 refused> <packet> <amount> <balance> XOR ---- */
+static void haiputian(int fd, const unsigned char *buf, int n)
+{
+    for (int i = 0; i < n; i++) {
+        if ((frame_len == 0 && buf[i] != 0xAA) || (frame_len == 1 && buf[i] != 0x5A)) { frame_len = 0; continue; }
+        frame[frame_len++] = buf[i];
+        if (frame_len < 4) continue;
+        int need = 4 + (frame[2] << 8 | frame[3]);
+        if (need > (int)sizeof frame) { frame_len = 0; continue; }
+        if (frame_len < need) continue;
+        hexlog("<< ", frame, need);
+        if (frame[4] == 0x00 && frame[5] == 0x02 && need >= 14) {
+            unsigned char r[20];
+            unsigned long amount = from_bcd(frame + 10, 4);
+            r[0] = 0xAA; r[1] = 0x5A; r[2] = 0x00; r[3] = 0x10; r[4] = 0x00; r[5] = 0x02;
+            r[6] = (long)amount > balance ? 0x02 : 0x01;
+            if (r[6] == 0x01) balance -= amount;
+            memcpy(r + 7, frame + 6, 4);
+            to_bcd(r + 11, 4, amount);
+            to_bcd(r + 15, 4, (unsigned long)balance);
+            r[19] = 0;
+            for (int k = 2; k < 19; k++) r[19] ^= r[k];
+            hexlog(">> ", r, 20);
+            write(fd, r, 20);
+        }
+        frame_len = 0;
+    }
+}
+
 static int listen_loopback(int *port)
 {
     struct sockaddr_in a;
@@ -205,18 +280,21 @@ static int listen_loopback(int *port)
 int main(int argc, char **argv)
 {
     unsigned char buf[4096];
-    int lannedex;
+    int lannedex, juyun_mode, haiputian_mode;
     if (argc < 4 || (strcmp(argv[1], "net") && strcmp(argv[1], "tty"))) {
-        fprintf(stderr, "usage: posdev net <portfile> <transcript> | posdev tty <link> <transcript> [lannedex <fen>]\n");
+        fprintf(stderr, "usage: posdev net <portfile> <transcript> | posdev tty <link> <transcript> [lannedex|juyun|haiputian <fen>]\n");
         return 2;
     }
     lannedex = argc > 5 && strcmp(argv[4], "lannedex") == 0;
-    if (lannedex) balance = atol(argv[5]);
+    juyun_mode = argc > 5 && strcmp(argv[4], "juyun") == 0;
+    haiputian_mode = argc > 5 && strcmp(argv[4], "haiputian") == 0;
+    if (lannedex || juyun_mode || haiputian_mode) balance = atol(argv[5]);
     out = fopen(argv[3], "a");
     if (!out) { perror(argv[3]); return 1; }
     signal(SIGTERM, on_term);
     signal(SIGINT, on_term);
     signal(SIGPIPE, SIG_IGN);
+    prctl(PR_SET_PDEATHSIG, SIGTERM);   /* ends with the program that started it */
 
     if (strcmp(argv[1], "net") == 0) {
         int port, s = listen_loopback(&port);
@@ -256,6 +334,8 @@ int main(int argc, char **argv)
         int r = read(master, buf, sizeof buf);
         if (r <= 0) { usleep(20000); continue; }
         if (lannedex) terminal(master, buf, r);
+        else if (juyun_mode) juyun(master, buf, r);
+        else if (haiputian_mode) haiputian(master, buf, r);
         else decode(buf, r);
     }
     if (line_len > 0) end_line();

@@ -36,7 +36,7 @@ namespace Enterprise.Tests.ComBusiness
                 P("@sid", Sid), P("@spid", Spid));
             SetParam(0, Constants.LAST_LOGIN_STORE_ID, Sid.ToString(), "");
             SetParam(0, Constants.LAST_LOGIN_ACCOUNT, "A001", "");
-            SetParam(0, Constants.MACH_NO, "01", "");
+            SetParam(Sid, Constants.MACH_NO, "01", "");
         }
 
         public virtual void Dispose()
@@ -57,6 +57,7 @@ namespace Enterprise.Tests.ComBusiness
             CommBusiness.OpenDutyFunc = "";
             CommBusiness.ColorSizeFlag = "";
             CommBusiness.BatchFlag = "";
+            CommBusiness.RabbitDelDateTime = "";
             CommBusiness.promMaster = new List<t_mp_pt_master_Model>();
             CommBusiness.promDetail = new List<t_mp_pt_detail_Model>();
             CommBusiness.promFree = new List<t_mp_pt_free_Model>();

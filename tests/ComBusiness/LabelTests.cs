@@ -62,5 +62,24 @@ namespace Enterprise.Tests.ComBusiness
             Assert.Equal(2, page.Count);
             Assert.Null(business.GetLabelProductByBarCode("0000000000000", Sid));
         }
+
+        [Fact]
+        public void ProductGroup_KeepsItsProducts_AndListsThem()
+        {
+            LabelProductGroupBusiness groups = new LabelProductGroupBusiness();
+            t_label_product_group_Model group = groups.NewGroup();
+            group.groupname = "饮料";
+            Assert.True(groups.Insert(group));
+            Assert.Equal(1, groups.GetGroupCountByName("饮料"));
+
+            List<DataGridProdutList> picked = new LabelPrintBusiness().GetLabelProductList(new[] { "T1" }, new string[0], new string[0], "", Sid, 1);
+            Assert.True(groups.InsertDetail(group, picked));
+            List<DataGridProdutList> inGroup = groups.QueryProductListByGroup(group, 1);
+            Assert.Equal(new[] { "P2", "P4" }, inGroup.Select(c => c.productid).OrderBy(c => c).ToArray());
+            Assert.Equal("饮料", Assert.Single(groups.GetProductGroupList()).groupname);
+
+            Assert.True(groups.DeleteDetail(group));
+            Assert.Empty(groups.QueryProductListByGroup(group, 1));
+        }
     }
 }

@@ -18,6 +18,7 @@ namespace Enterprise.Tests.ComBusiness
             AddProduct("P2", "200001", "6901234567892", "矿泉水", 2m);
             AddProduct("P3", "200002", "6901234567908", "面包", 5.5m);
             SetParam(Sid, "AmountHandle", "4", Constants.SYS_PARAMETER);    // 抹角
+            SetParam(Sid, "PrnWordWidth", "32", Constants.SYS_PRNPARAM);
             LoginAndLoadSettings();
         }
 
@@ -40,7 +41,6 @@ namespace Enterprise.Tests.ComBusiness
             lines[0].qty = 3;
             lines[0] = detailBusiness.DetailCalc(lines[0]);
             Assert.True(detailBusiness.InsertDetail(lines));
-            Assert.Equal(master.saleid, masterDB.CheckMaster().saleid);
 
             master = masterDB.RefreshMasterAmount(master, lines.ToList());
             pays = new ObservableCollection<t_sale_payway_Model>();
@@ -118,6 +118,69 @@ namespace Enterprise.Tests.ComBusiness
             Assert.Equal(0m, new PayBusiness().GetDueinamt(master, Constants.PAY_CASH));
             Assert.Null(new MasterDBBusiness().CheckMaster());
             Assert.False(new PayBusiness().SavePayInfo(null, null, null));
+        }
+
+        [Fact]
+        public void HandOver_SumsTheShiftByPayway_SavesIt_AndGivesPrintLines()
+        {
+            Assert.Equal(1, new LoginBusiness().CheckAfterHandOverFirstLoginTime(CommBusiness.systemParam.StoreInfo, CommBusiness.systemParam.SysUserModel));
+            ObservableCollection<t_sale_detail_Model> lines;
+            ObservableCollection<t_sale_payway_Model> pays;
+            MakeSale(out lines, out pays);
+            MakeSale(out lines, out pays);
+
+            t_sale_jkd_Model info = HandOverBusiness.InitJKD();
+            var flows = new ObservableCollection<t_sale_jkd_detail_Model>();
+            HandOverBusiness.SetJKDData(info, flows);
+            Assert.Equal(2, info.salecnt);
+            t_sale_jkd_detail_Model cash = Assert.Single(flows);
+            Assert.Equal(Constants.PAY_CASH, cash.paywayid);
+            Assert.Equal(22m, cash.saleamt);                  // 11 cash on each bill, the cut-off halves are not money taken
+            Assert.Equal(22m, info.saleamt);
+            Assert.StartsWith("CC0001" + "01", info.flowno);
+
+            List<string> print = HandOverBusiness.GetPrintInfo(info, flows.ToList());
+            Assert.Contains(print, l => l.Contains("现金") && l.Contains("22"));
+
+            Assert.True(HandOverBusiness.SaveJKDInfo(info, flows).Success);
+            Assert.Single(HandOverBusiness.QueryJKDListByUser("U1"));
+            Assert.Single(HandOverBusiness.QueryJKDDetailList(info.flowid));
+            Assert.Null(HandOverBusiness.GetSaleLogin());      // the shift is closed
+        }
+
+        [Fact]
+        public void ClearingTodaysSales_RemovesTheBills_AndRestartsTheBillNumbers()
+        {
+            ObservableCollection<t_sale_detail_Model> lines;
+            ObservableCollection<t_sale_payway_Model> pays;
+            MakeSale(out lines, out pays);
+            MakeSale(out lines, out pays);
+            Assert.Equal(2, CommBusiness.GetBillNoCounter());
+
+            CommBusiness.RabbitDelDateTime = DateTime.Now.AddSeconds(1).ToString("yyyy-MM-dd HH:mm:ss");
+            DBBusiness.DeleteSalesData();
+            foreach (string table in new[] { "t_sale_master", "t_sale_detail", "t_sale_payway" })
+            {
+                Assert.Equal(0L, Convert.ToInt64(DbHelper.ExecuteScalar("select count(1) from " + table)));
+            }
+            Assert.Equal(0, CommBusiness.GetBillNoCounter());
+            Assert.EndsWith("000001", new MasterDBBusiness().RefreshMaster().billno);
+        }
+
+        [Fact]
+        public void ScannedButUnpaidLines_AreResumedAsTheOpenBill()
+        {
+            MasterDBBusiness masterDB = new MasterDBBusiness();
+            DetailBusiness detailBusiness = new DetailBusiness();
+            t_sale_master_Model master = masterDB.RefreshMaster();
+            t_sale_detail_Model line = detailBusiness.ProductModelChangeDetail(new BarCodeBusiness().GetProductModel("6901234567892"));
+            line.saleid = master.saleid;
+            Assert.True(detailBusiness.InsertDetail(line));
+
+            t_sale_master_Model resumed = masterDB.CheckMaster();
+            Assert.Equal(master.saleid, resumed.saleid);
+            Assert.NotEqual(master.billno, resumed.billno);     // the resumed bill takes the next number
+            Assert.Single(detailBusiness.GetdetaillistBysaleid<t_sale_detail_Model>(resumed.saleid));
         }
     }
 }

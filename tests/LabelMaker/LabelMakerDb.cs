@@ -38,6 +38,7 @@ namespace Enterprise.Tests.LabelMaker
         {
             CommBusiness.PrintInfo = null;
             CommBusiness.CacheLabelData = null;
+            global::AutoMapper.Mapper.Reset();
             base.Dispose();
         }
 

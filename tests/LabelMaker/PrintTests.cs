@@ -78,6 +78,50 @@ namespace Enterprise.Tests.LabelMaker
             Assert.Matches(@"Page size:\s+23[12](\.\d+)? x 8[45]", info);
         }
 
+        private static T Control<T>(PrintSetup setup, string name) where T : System.Windows.Forms.Control
+        {
+            return (T)setup.Controls.Find(name, true).Single();
+        }
+
+        [Fact]
+        public void PickingAnotherTemplate_TakesItsLayout()
+        {
+            var other = CreatePaper();
+            other.PageColCount = 3;
+            other.Printer = "PDF";
+            AddTemplate(TemplateId + 1, "三列价签", other);
+            using (FrmMain frm = OpenPrintWindow())
+            {
+                Dialogs.Answer<global::WinModules.LabelBuilder.LabelManage.FrmList_SelectDialog>(d =>
+                {
+                    var list = d.Controls.OfType<ListBox>().Single();
+                    list.SelectedItem = list.Items.Cast<LabelData>().Single(l => l.LabelName == "三列价签");
+                    d.AcceptButton.PerformClick();
+                });
+                var button = Control<Button>(frm.setup, "btnSetCurrentLabel");
+                typeof(PrintSetup).GetMethod("buttons_click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(frm.setup, new object[] { button, EventArgs.Empty });
+                Assert.Equal("三列价签", Control<TextBox>(frm.setup, "txtCurrentLabel").Text);
+                Assert.Equal(3, frm.setup.GetData().LabelSetupData.ColCount);
+                Assert.Equal(TemplateId + 1, frm.setup.GetData().LabelSetupData.LabelId);
+                frm.Close();
+            }
+        }
+
+        [Fact]
+        public void ClosingThePrintWindow_KeepsTheEditedMarginsInTheTemplate()
+        {
+            using (FrmMain frm = OpenPrintWindow())
+            {
+                Control<NumericUpDown>(frm.setup, "txtPaperMarginLeft").Value = 3;
+                Control<NumericUpDown>(frm.setup, "txtLabelOffsetY").Value = 2;
+                frm.Close();
+            }
+            var saved = DtoMapper.Convert<t_label_print_label_Model, LabelData>(new global::ComBusinessLayer.BaseBusiness.LabelPrintManageBusiness.PrintLabelBusiness().SelectById(TemplateId));
+            Assert.Equal(3, saved.PaperData.PageMarginLeft);
+            Assert.Equal(2, saved.PaperData.OffsetY);
+            Assert.Equal(2, saved.PaperData.PageColCount);
+        }
+
         private static string Run(string file, string args)
         {
             var psi = new ProcessStartInfo(file, args) { RedirectStandardOutput = true, UseShellExecute = false };

@@ -1701,6 +1701,8 @@ namespace BribeVio.ViewModels
             tbpModelList.Add(new t_bi_parameter_Model(CurrSystemParam.sid, CurrSystemParam.spid, "OnlyCtrlElecProduct", CurrSystemParam.OnlyCtrlElecProduct, ""));
             tbpModelList.Add(new t_bi_parameter_Model(CurrSystemParam.sid, CurrSystemParam.spid, "HanShuoLabelSendURL", CurrSystemParam.HanShuoLabelSendURL, ""));
             tbpModelList.Add(new t_bi_parameter_Model(CurrSystemParam.sid, CurrSystemParam.spid, "UploadElecProductLog", CurrSystemParam.UploadElecProductLog, "0"));
+            // 启动时只读取系统参数类型的行
+            tbpModelList.ForEach(c => c.type = Constants.SYS_PARAMETER);
             CompareSynBusiness cb = new CompareSynBusiness();
             cb.UpdateParameter(tbpModelList);
 

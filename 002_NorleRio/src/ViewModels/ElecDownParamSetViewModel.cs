@@ -589,7 +589,7 @@ namespace NorleRio.ViewModels
 					// Member price falls back to the sell price only when it is zero or negative
 					// and the print setting asks for it. For example, mprice1 0 with sellprice
 					// 12.5 gives 12.5.
-					if (itemdetail.mprice1 <= 0 && CommBusiness.SpecPrintInfo != null && CommBusiness.SpecPrintInfo.MemberPriceZeroDisplay == 1)
+					if (itemdetail.mprice1 <= 0 && CommBusiness.PrintInfo != null && CommBusiness.PrintInfo.MemberPriceZeroDisplay == 1)
 						itemdetail.mprice1 = itemdetail.sellprice;
 					AllProdDownList.Add(itemdetail);
 				}

@@ -1458,6 +1458,8 @@ namespace NorleRio.ViewModels
             
             // Parameters are saved before validation, so incomplete settings are still stored;
             // only monitoring stays off.
+            // 启动时只读取系统参数类型的行
+            sysParaList.ForEach(c => c.type = Constants.SYS_PARAMETER);
             new CompareSynBusiness().UpdateParameter( sysParaList);
 
             string s = "";

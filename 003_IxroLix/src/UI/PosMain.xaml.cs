@@ -14,6 +14,8 @@ namespace IxroLix.UI
         public PosMain()
         {
             InitializeComponent();
+            //登录窗口关闭后，主界面作为其它窗口的所有者
+            Application.Current.MainWindow = this;
             vm = new PosMainViewModel();
             this.DataContext = vm;
         }

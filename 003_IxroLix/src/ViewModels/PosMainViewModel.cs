@@ -2825,6 +2825,7 @@ namespace IxroLix.ViewModels
                 List<t_bi_product_Model> arrProduct = new List<t_bi_product_Model>();
                 List<t_bi_product_Model> arrUpdateProduct = new List<t_bi_product_Model>();
                 List<t_label_queue_info_Model> arrLabelQueue = new List<t_label_queue_info_Model>();
+                List<t_label_queue_info_Model> arrUpdateLabelQueue = new List<t_label_queue_info_Model>();
                 do
                 {
                     pageindex++;
@@ -2842,6 +2843,7 @@ namespace IxroLix.ViewModels
                         itemlabelmodel.operatetime = DateTime.Now;
                         aftautoid++;
                     }
+                    arrUpdateLabelQueue.AddRange(arrLabelQueue);
                     if (arrProduct == null)
                     {
                         moreThen5000 = false;
@@ -2870,7 +2872,7 @@ namespace IxroLix.ViewModels
                         dtEndTime.ToString("yyyy-MM-dd HH:mm:ss"), Constants.SYS_PARAMETER));
                     //批量更新档案资料
                     DBBusiness.UpdateDataBusiness.ReplaceDataAuto<t_bi_product_Model>("t_bi_product", "", arrUpdateProduct, "");
-                    DBBusiness.UpdateDataBusiness.UpdateLabelQueueInfo(arrLabelQueue);
+                    DBBusiness.UpdateDataBusiness.UpdateLabelQueueInfo(arrUpdateLabelQueue);
                 }
             }
             catch (Exception ex)
@@ -2916,6 +2918,7 @@ namespace IxroLix.ViewModels
                 long aftautoid = 1;
                 long wxtimestamp = long.Parse(CommBusiness.GetTenTimestamp());
                 List<t_label_queue_info_Model> arrLabelQueue = new List<t_label_queue_info_Model>();
+                List<t_label_queue_info_Model> arrUpdateLabelQueue = new List<t_label_queue_info_Model>();
                 do
                 {
                     pageindex++;
@@ -2932,6 +2935,7 @@ namespace IxroLix.ViewModels
                         itemlabelmodel.operatetime = DateTime.Now;
                         aftautoid++;
                     }
+                    arrUpdateLabelQueue.AddRange(arrLabelQueue);
 
                     if (arrLabelQueue == null)
                     {
@@ -2947,9 +2951,9 @@ namespace IxroLix.ViewModels
                     }
                 } while (moreThen5000);
 
-                if (arrLabelQueue.Count() > 0)
+                if (arrUpdateLabelQueue.Count() > 0)
                 {
-                    DBBusiness.UpdateDataBusiness.UpdateLabelQueueInfo(arrLabelQueue);
+                    DBBusiness.UpdateDataBusiness.UpdateLabelQueueInfo(arrUpdateLabelQueue);
                 }
             }
             catch (Exception ex)
@@ -3550,6 +3554,8 @@ namespace IxroLix.ViewModels
             arrParamList.Add(new t_bi_parameter_Model(CurrSystemParam.sid, CurrSystemParam.spid, "ElecZhiKongProPriceHalf", CurrSystemParam.ElecZhiKongProPriceHalf, "0"));
             //汉朔价签半称重的判定
             arrParamList.Add(new t_bi_parameter_Model(CurrSystemParam.sid, CurrSystemParam.spid, "WeightPriceHalf", CurrSystemParam.WeightPriceHalf, "0"));
+            // 启动时只读取系统参数类型的行
+            arrParamList.ForEach(c => c.type = Constants.SYS_PARAMETER);
             CompareSynBusiness ActSyncBus = new CompareSynBusiness();
             ActSyncBus.UpdateParameter(arrParamList);
 

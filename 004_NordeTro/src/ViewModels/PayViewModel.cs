@@ -204,7 +204,7 @@ namespace NordeTro.ViewModels
             AutoPayCode = "";
             if (pay.payid == "03" || pay.payid == "04" || pay.payid == Constants.PAY_UNIONPAY)  //支付宝 微信
             {
-                if (paymentBusiness.GetEnumPaymentPlatForm() == EnumPaymentPlatForm.UnionPayREO || paymentBusiness.GetEnumPaymentPlatForm() == EnumPaymentPlatForm.JinHuimindUnionPay)
+                if (!(paymentBusiness.GetEnumPaymentPlatForm() == EnumPaymentPlatForm.JinHuimindWeXinAndAliPay || paymentBusiness.GetEnumPaymentPlatForm() == EnumPaymentPlatForm.WxAndAliPay))
                 {
                     BWLeshuaQuery = new BackgroundWorker();
                     BWLeshuaQuery.WorkerSupportsCancellation = true;
@@ -293,7 +293,7 @@ namespace NordeTro.ViewModels
             // Only this worker is wired here, so BWLeshuaQuery stays null for this dialog.
             if (pay.payid == "03" || pay.payid == "04")  //支付宝 微信
             {
-                if (paymentBusiness.GetEnumPaymentPlatForm() == EnumPaymentPlatForm.UnionPayREO || paymentBusiness.GetEnumPaymentPlatForm() == EnumPaymentPlatForm.JinHuimindUnionPay)
+                if (!(paymentBusiness.GetEnumPaymentPlatForm() == EnumPaymentPlatForm.JinHuimindWeXinAndAliPay || paymentBusiness.GetEnumPaymentPlatForm() == EnumPaymentPlatForm.WxAndAliPay))
                 {
                     BWIssueLeshuaQuery = new BackgroundWorker();
                     BWIssueLeshuaQuery.WorkerSupportsCancellation = true;
@@ -619,8 +619,7 @@ namespace NordeTro.ViewModels
                 {
                     barcodeSaveBill(results);
                 }
-                else if (paymentBusiness.GetEnumPaymentPlatForm() == EnumPaymentPlatForm.JinHuimindZhongHangWeXin || paymentBusiness.GetEnumPaymentPlatForm() == EnumPaymentPlatForm.UnionPayREO
-                    || paymentBusiness.GetEnumPaymentPlatForm() == EnumPaymentPlatForm.JinHuimindUnionPay)
+                else
                 {
                     if (paymentResult.LeShuaOrderStatus == (int)EnumLeShuaQStatus.PayOK)
                     {
@@ -635,9 +634,8 @@ namespace NordeTro.ViewModels
                         LeshuaPayingSecondVisibility = System.Windows.Visibility.Visible;
                         LeshuaQueryCounter = 30;
                         LeshuaQueryTimer.Start();
-                        // The worker exists only when the first constructor wired it for
-                        // UnionPayREO or JinHuimindUnionPay. On other platforms no background
-                        // polling starts.
+                        // The worker exists only when the first constructor wired it (payways
+                        // 03/04/13); for other payways no background polling starts.
                         if (BWLeshuaQuery != null)
                         {
                             BWLeshuaQuery.RunWorkerAsync(paymentResult.PaymentNo);

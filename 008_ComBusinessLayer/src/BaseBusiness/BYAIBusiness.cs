@@ -831,7 +831,7 @@ namespace ComBusinessLayer.BaseBusiness
             string key = Constants.LastAIAutoSyncDate;
             // The argument is not used. The stored date is always today's date in yyyy-MM-dd
             // format, which Convert.ToDateTime reads back as midnight.
-            t_bi_parameter_Model paramInfo = new t_bi_parameter_Model(spid, sid, key, DateTime.Now.Date.ToString("yyyy-MM-dd"), "");
+            t_bi_parameter_Model paramInfo = new t_bi_parameter_Model(sid, spid, key, DateTime.Now.Date.ToString("yyyy-MM-dd"), "");
             DBBusiness.ParamBusiness.UpdateParameter(paramInfo);
         }
     }
@@ -883,6 +883,10 @@ namespace ComBusinessLayer.BaseBusiness
         /// </summary>
         public void Start()
         {
+            // 服务地址取参数 BZAIAddress（ip:端口），未设置时为 127.0.0.1:9999
+            string[] address = DBBusiness.ParamBusiness.GetParameter(0, "BZAIAddress", ip + ":" + port).value.Split(':');
+            ip = address[0];
+            port = Convert.ToInt32(address[1]);
 
             // The loop runs on its own background thread, so it never blocks the UI and does not
             // keep the process alive at exit.
@@ -898,7 +902,8 @@ namespace ComBusinessLayer.BaseBusiness
         /// </summary>
         private void SocketRun()
         {
-            while (true)
+            // 未连上时重连分支直接 continue，所以在循环条件上判断停止
+            while (!stopService)
             {
                 try
                 {

@@ -17,8 +17,13 @@ namespace ComBusinessLayer.BaseBusiness
     /// </summary> 
     public class BYPayBusiness
     {
-        //请求地址
-        public static string BYPayURI = "http://pay.gateway.example/pay-gateway";
+        //请求地址（参数 BYPayPayURL 有值时取参数）
+        private static string byPayURI = "http://pay.gateway.example/pay-gateway";
+        public static string BYPayURI
+        {
+            get { return PayGatewayHelper.GetGatewayURL("BYPay", byPayURI); }
+            set { byPayURI = value; }
+        }
         //回调地址
         public static string notify_url = "http://pay.gateway.example/notify.do";
 

@@ -14,10 +14,10 @@ namespace ComBusinessLayer.BaseBusiness
     public class CCBWebSocketBusiness:ICCBWebSocketBusiness
     {
         /// <summary>
-        /// Every POS request opens its own connection to this local endpoint; the terminal service
-        /// must already be listening on this port or Open raises Closed/Error without a reply.
+        /// Every POS request opens its own connection to this local endpoint (parameter CCBPayURL when set);
+        /// the terminal service must already be listening on this port or Open raises Closed/Error without a reply.
         /// </summary>
-        public  string url = "ws://127.0.0.1:30035";
+        public  string url = PayGatewayHelper.GetGatewayURL("CCB", "ws://127.0.0.1:30035");
 
         /// <summary>
         /// 发送支付POS指令
@@ -98,7 +98,7 @@ namespace ComBusinessLayer.BaseBusiness
         public  void Sign()
         {
             //创建WebSocket对象
-            var ws = new WebSocket("ws://127.0.0.1:30035");
+            var ws = new WebSocket(url);
             ws.Opened += (sender, e) =>
             {
                 Console.WriteLine("POS开始签到");

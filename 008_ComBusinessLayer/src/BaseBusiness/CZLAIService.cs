@@ -14,7 +14,13 @@ namespace ComBusinessLayer.BaseBusiness
 {
     public class CZLAIService
     {
-        private string URL = "http://127.0.0.1:17339";
+        /// <summary>
+        /// 服务地址取参数 CZLAIURL，未设置时为 http://127.0.0.1:17339
+        /// </summary>
+        private string URL
+        {
+            get { return DBBusiness.ParamBusiness.GetParameter(0, "CZLAIURL", "http://127.0.0.1:17339").value.TrimEnd('/'); }
+        }
         private string UserAgentWXFacePay = "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2;.NET CLR 1.0.3705;";
 
         private string AI_EXE_FilePath = AppDomain.CurrentDomain.BaseDirectory + @"CZLAI\CraftCata.exe";

@@ -182,6 +182,41 @@ namespace ComBusinessLayer.BaseBusiness
             return form;
         }
 
+        /// <summary>
+        /// 云地址切换：参数 LastDomainName（sid 0）有值时，云端各地址的域名换成它，否则用 Constants.DefaultDomainName
+        /// </summary>
+        public static void SwitchDomainName()
+        {
+            try
+            {
+                object obj = SeviceLayer.DbService.DbHelper.ExecuteScalar("select value from t_bi_parameter where sid = 0 and code = @code",
+                    new { code = Constants.LastDomainName });
+                string domain = obj == null || string.IsNullOrWhiteSpace(obj.ToString()) ? Constants.DefaultDomainName : obj.ToString().Trim().TrimEnd('/');
+                if (domain == currentDomainName)
+                {
+                    return;
+                }
+                Constants.SERVER_URL = SwitchDomain(Constants.SERVER_URL, domain);
+                Constants.SERVER_DOMAIN_NAME = SwitchDomain(Constants.SERVER_DOMAIN_NAME, domain);
+                Constants.PosZMURI = SwitchDomain(Constants.PosZMURI, domain);
+                Constants.PrintSourceURI = SwitchDomain(Constants.PrintSourceURI, domain);
+                Constants.TakeOutURI = SwitchDomain(Constants.TakeOutURI, domain);
+                currentDomainName = domain;
+                Log4NetService.NotesToFile("云地址切换为：" + domain);
+            }
+            catch (Exception ex)
+            {
+                Log4NetService.NotesToFile("云地址切换失败：" + ex.Message);
+            }
+        }
+
+        private static string currentDomainName = Constants.DefaultDomainName;
+
+        private static string SwitchDomain(string url, string domain)
+        {
+            return url.StartsWith(currentDomainName) ? domain + url.Substring(currentDomainName.Length) : url;
+        }
+
         public static string GetSynQueryResultID()
         {
             return CommBusiness.GetVarcharPrimaryID();

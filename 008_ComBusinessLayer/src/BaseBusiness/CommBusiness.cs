@@ -96,7 +96,7 @@ namespace ComBusinessLayer.BaseBusiness
         #endregion
 
         #region 设备、支付状态
-        public static SerialPort LANNEDEXPosserialPort = new SerialPort();
+        public static SerialPort LANNEDEXPosserialPort;
         public static SerialPort ZFBYSLPosserialPort = new SerialPort();
         public static BusunessResult LANNEDEXPayRet = new BusunessResult();
         public static bool IsPay = false;
@@ -237,11 +237,18 @@ namespace ComBusinessLayer.BaseBusiness
             return "0";
         }
 
+        /// <summary>
+        /// 终端号：登录时按门店写入（sid），未登录过门店时取公共（sid 0）设置
+        /// </summary>
         public static string GetMachNo()
         {
             if (string.IsNullOrWhiteSpace(MachNo))
             {
-                MachNo = GetParamValue(0, Constants.MACH_NO, "");
+                MachNo = GetParamValue(GetSID(), Constants.MACH_NO, "");
+                if (string.IsNullOrWhiteSpace(MachNo))
+                {
+                    MachNo = GetParamValue(0, Constants.MACH_NO, "");
+                }
             }
             return MachNo;
         }

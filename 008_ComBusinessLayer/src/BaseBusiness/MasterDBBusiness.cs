@@ -132,6 +132,10 @@ namespace ComBusinessLayer.BaseBusiness
             master.vipname = orderMaster.vipname;
             master.deliveryfee = orderMaster.deliveryfee;
             master.memo = orderMaster.remark;
+            //金额取订单明细与付款记录（退单由调用方取负）
+            master.retailamt = (orderMaster.detailList == null ? 0 : orderMaster.detailList.Sum(c => c.sellprice * c.qty)) + orderMaster.deliveryfee;
+            master.amt = (orderMaster.detailList == null ? 0 : orderMaster.detailList.Sum(c => c.price * c.qty)) + orderMaster.deliveryfee;
+            master.payment = orderMaster.payList == null ? 0 : orderMaster.payList.Sum(c => c.payamt);
             return master;
         }
 
@@ -143,6 +147,10 @@ namespace ComBusinessLayer.BaseBusiness
             master.deliveryfee = orderMaster.deliverfee;
             master.takeouttype = orderMaster.takeout;
             master.memo = orderMaster.memo;
+            //金额取订单明细（退单由调用方取负）
+            master.retailamt = (orderMaster.detail == null ? 0 : orderMaster.detail.Sum(c => c.price * c.qty)) + orderMaster.deliverfee;
+            master.amt = master.retailamt;
+            master.payment = master.amt;
             return master;
         }
 

@@ -14,7 +14,7 @@ namespace ComBusinessLayer.BaseBusiness
     /// <summary>
     /// 支付方式（t_bi_payway）与单据支付行（t_sale_payway）、结账保存、单据上传
     /// </summary>
-    public class PayBusiness : IPayBusiness
+    public partial class PayBusiness : IPayBusiness
     {
         private const string PayTable = "t_sale_payway";
 

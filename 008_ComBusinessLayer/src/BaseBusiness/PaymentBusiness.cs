@@ -644,7 +644,7 @@ namespace ComBusinessLayer.BaseBusiness
             // number as the platform id.
             return ccbBuss.ReturnOrder(new CCBReturnOrderParm
                     {
-                        amount = amount,
+                        amount = Convert.ToDecimal(amount).ToString("0.00"),//两位小数，终端按分计
                         merord = client_sn,
                         trantp = "94",
                     platid = CommBusiness.MachNo

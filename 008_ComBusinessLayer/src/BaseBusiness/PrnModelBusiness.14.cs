@@ -41,27 +41,42 @@ namespace ComBusinessLayer.BaseBusiness
     {
         #region 销售小票
         /// <summary>
-        /// 生成并发送一张销售小票；bUpLoadWechatFlag 为 1 时同时生成微信电子小票
+        /// 生成并发送一张销售小票；bUpLoadWechatFlag 为 1 时同时生成并上传微信电子小票（微信支付的单）
         /// </summary>
         public static EnumPrinterStatus PrnTickInfoThread(t_sale_master_Model PrnMaster, List<t_sale_detail_Model> PrnDetailList,
             List<t_sale_payway_Model> PrnPayList, t_vip_info_Model VipMasterInfo, PrinterParam PrnReceipt, PrnSendModel PrnSendParam, int bUpLoadWechatFlag)
         {
             try
             {
-                List<PrnItemSet> head = GetParamItemSetList(PrnReceipt, 1, false, PrnSendParam);
-                List<PrnItemSet> run = GetParamItemSetList(PrnReceipt, 2, false, PrnSendParam);
-                List<PrnItemSet> ditch = GetParamItemSetList(PrnReceipt, 3, false, PrnSendParam);
+                List<PrnItemSet> head, run, ditch;
+                if (PrnSendParam != null && PrnSendParam.PrnByUserRep && !string.IsNullOrWhiteSpace(PrnSendParam.PrnByUserRepName))
+                {
+                    //自定义格式：打印格式设定里的结账单项目（t_print_item_set，iRepType 3）
+                    head = GetRepAreaDBItemSetList(PrnSendParam.PrnByUserRepName, 3, 1);
+                    run = GetRepAreaDBItemSetList(PrnSendParam.PrnByUserRepName, 3, 2);
+                    ditch = GetRepAreaDBItemSetList(PrnSendParam.PrnByUserRepName, 3, 3);
+                }
+                else
+                {
+                    head = GetParamItemSetList(PrnReceipt, 1, false, PrnSendParam);
+                    run = GetParamItemSetList(PrnReceipt, 2, false, PrnSendParam);
+                    ditch = GetParamItemSetList(PrnReceipt, 3, false, PrnSendParam);
+                }
                 List<PrnVipInfo> vipPayInfos = GetPrintVipInfo(PrnPayList);
                 List<PrnTicketInfo> lines = MakeTickInfo(head, run, ditch, PrnMaster, PrnDetailList, PrnPayList, VipMasterInfo, vipPayInfos, PrnSendParam, bUpLoadWechatFlag);
                 if (lines == null || lines.Count == 0)
                 {
                     return EnumPrinterStatus.PrnRepError;
                 }
+                if (bUpLoadWechatFlag == 1)
+                {
+                    UpLoadWechatTicketInfo(PrnReceipt, lines, PrnPayList);
+                }
                 return AllPrnContent(lines, PrnReceipt, PrnSendParam);
             }
             catch (Exception ex)
             {
-                Log4NetService.NotesToFile("打印小票异常：" + ex.Message);
+                Log4NetService.NotesToFile("打印小票异常：" + ex);
                 return EnumPrinterStatus.Exception;
             }
         }
@@ -80,56 +95,93 @@ namespace ComBusinessLayer.BaseBusiness
             {
                 result.Add(NewLine("此单为重打单".SubStringByCharCenter(LineWidth(), "-", 1), 8, 0));
             }
-            foreach (PrnItemSet item in (PrnHeadList ?? new List<PrnItemSet>()).OrderBy(c => c.iPrnSortNo))
+            //票头
+            AddItemRows(result, (PrnHeadList ?? new List<PrnItemSet>()).OrderBy(c => c.iPrnSortNo),
+                c => GetSaleItemValue(c, PrnMaster, PrnDetailList, PrnPayList, VipMasterInfo, VipPayInfos, PrnSendParam));
+
+            //票身：每条明细按列拼行，iAutoWordrap 为 1 的列结束一行
+            List<PrnItemSet> columns = (PrnRunList ?? new List<PrnItemSet>()).Where(c => c.iItemWidth != null && c.iItemWidth.Value > 0).OrderBy(c => c.iPrnSortNo).ToList();
+            int index = 1;
+            foreach (t_sale_detail_Model detail in PrnDetailList)
             {
-                AddItemLines(result, item, GetSaleItemValue(item, PrnMaster, PrnDetailList, PrnPayList, VipMasterInfo, VipPayInfos, PrnSendParam));
+                if (columns.Count == 0)
+                {
+                    break;
+                }
+                int row = index;
+                AddItemRows(result, columns, c => GetDetailValue(c, detail, row), false);
+                //优惠明细
+                if (CommBusiness.sysPrnParam != null && CommBusiness.sysPrnParam.PrnYhDetail == "1" && detail.sellamt != detail.rramt && detail.presentflag != 1)
+                {
+                    int font = columns[0].iPrnFontNo ?? 8;
+                    result.Add(NewLine(("  原价:" + detail.sellamt.ToString("0.00")).SubStringByCharRight(LineWidth() / 2, " ")
+                        + ("优惠:" + (detail.sellamt - detail.rramt).ToString("0.00")).SubStringByCharLeft(LineWidth() - LineWidth() / 2, " "), font, 0));
+                }
+                index++;
             }
 
-            // 明细：列按 iPrnItemRow 分行，每行各列按宽度拼接
-            List<PrnItemSet> columns = (PrnRunList ?? new List<PrnItemSet>()).Where(c => c.iItemWidth != null && c.iItemWidth.Value > 0).ToList();
-            if (columns.Count > 0)
-            {
-                var rows = columns.GroupBy(c => c.iPrnItemRow ?? 1).OrderBy(g => g.Key).ToList();
-                int font = columns[0].iPrnFontNo ?? 8;
-                foreach (var row in rows)
-                {
-                    result.Add(NewLine(string.Concat(row.OrderBy(c => c.iPrnSortNo).Select(c => FitText(c.sItemName, c.iItemWidth.Value, c.iPrnAlign ?? 1))), font, 0));
-                }
-                result.Add(NewLine(string.Empty.SubStringByCharRight(LineWidth(), "-"), font, 0));
-                int index = 1;
-                foreach (t_sale_detail_Model detail in PrnDetailList)
-                {
-                    foreach (var row in rows)
-                    {
-                        string text = string.Concat(row.OrderBy(c => c.iPrnSortNo).Select(c => FitText(GetDetailValue(c, detail, index), c.iItemWidth.Value, c.iPrnAlign ?? 1)));
-                        if (!string.IsNullOrWhiteSpace(text))
-                        {
-                            result.Add(NewLine(text, font, 0));
-                        }
-                    }
-                    index++;
-                }
-            }
-
+            //票尾：付款方式、会员付款信息逐条成行，其余项目按行拼接
+            Func<PrnItemSet, string> ditchValue = c => GetSaleItemValue(c, PrnMaster, PrnDetailList, PrnPayList, VipMasterInfo, VipPayInfos, PrnSendParam);
+            List<PrnItemSet> pending = new List<PrnItemSet>();
             foreach (PrnItemSet item in (PrnDitchList ?? new List<PrnItemSet>()).OrderBy(c => c.iPrnSortNo))
             {
+                if (item.sMemo != "PayTypeInfo" && item.sMemo != "VipPayInfo")
+                {
+                    pending.Add(item);
+                    continue;
+                }
+                AddItemRows(result, pending, ditchValue);
+                pending.Clear();
+                int width = item.iItemWidth ?? LineWidth();
                 if (item.sMemo == "PayTypeInfo")
                 {
                     foreach (t_sale_payway_Model pay in PrnPayList.Where(c => c.rramt != 0 || c.payamt != 0))
                     {
-                        AddItemLines(result, item, pay.payname + "：" + pay.payamt.ToString("0.00"));
+                        result.Add(NewLine((pay.payname ?? "").SubStringByCharRight(width - 12, " ") + pay.payamt.ToString("0.00").SubStringByCharLeft(12, " "),
+                            item.iPrnFontNo ?? 8, item.iSolid ?? 0));
                     }
-                    continue;
                 }
-                if (item.sMemo == "VipPayInfo")
+                else
                 {
                     foreach (PrnVipInfo vip in VipPayInfos ?? new List<PrnVipInfo>())
                     {
-                        AddItemLines(result, item, vip.VipCardNo + " 余额：" + vip.VipCardYe.ToString("0.00"));
+                        AddItemRows(result, new[] { item }, c => "卡号:" + vip.VipCardNo + " 余额:" + vip.VipCardYe.ToString("0.00"));
                     }
-                    continue;
                 }
-                AddItemLines(result, item, GetSaleItemValue(item, PrnMaster, PrnDetailList, PrnPayList, VipMasterInfo, VipPayInfos, PrnSendParam));
+            }
+            AddItemRows(result, pending, ditchValue);
+
+            //外卖、商城订单：配送信息、配送费、打包费、备注
+            if (PrnMaster != null && PrnSendParam != null && (PrnSendParam.PrnTakeOutOrderFlag || PrnSendParam.PrnMallOrderFlag))
+            {
+                List<string> order = new List<string>();
+                if (PrnSendParam.PrnTakeOutOrderFlag && !string.IsNullOrWhiteSpace(PrnMaster.address))
+                {
+                    order.Add("配送地址：" + PrnMaster.address);
+                }
+                foreach (string info in new[] { PrnMaster.deliveryinfo, PrnMaster.mallExpressInfo })
+                {
+                    order.AddRange((info ?? "").Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries));
+                }
+                if (PrnMaster.deliveryfee != 0)
+                {
+                    order.Add("配送费：" + PrnMaster.deliveryfee.ToString("0.00"));
+                }
+                if (PrnMaster.packageamt != 0)
+                {
+                    order.Add("打包费：" + PrnMaster.packageamt.ToString("0.00"));
+                }
+                if (!string.IsNullOrWhiteSpace(PrnMaster.memo))
+                {
+                    order.Add("备注：" + PrnMaster.memo);
+                }
+                foreach (string line in order)
+                {
+                    foreach (string part in SplitStrByLen(line, LineWidth(), 0))
+                    {
+                        result.Add(NewLine(part, 8, 0));
+                    }
+                }
             }
             return result;
         }
@@ -149,39 +201,67 @@ namespace ComBusinessLayer.BaseBusiness
             return new PrnTicketInfo { sPrnLineStr = text, iPrnFontNo = font, iSolid = solid, iUnderLine = 0, iHeigtTimes = 0 };
         }
 
-        private static string FitText(string text, int width, int align)
-        {
-            List<string> parts = SplitStrByLen(text ?? "", width, align);
-            return parts.Count > 0 ? parts[0] : string.Empty.SubStringByCharRight(width, " ");
-        }
-
         /// <summary>
-        /// 一个票头/票尾项目：可带项目名，超宽时按宽度折行
+        /// 按项目拼行（同 MakeVipTickInfo）：项目按宽度截断或折行成若干段，iAutoWordrap 不为 1 的项目与其后的项目同行，
+        /// iAutoWordrap 为 1 的项目结束一行；一行的高度取最高的一列，较矮的列补空白。单独成行且无值的项目不打印。
         /// </summary>
-        private static void AddItemLines(List<PrnTicketInfo> result, PrnItemSet item, string value)
+        private static void AddItemRows(List<PrnTicketInfo> result, IEnumerable<PrnItemSet> items, Func<PrnItemSet, string> valueOf, bool skipEmpty = true)
         {
-            if (string.IsNullOrWhiteSpace(value) && item.sMemo != "HeadLine" && item.sMemo != "EndLine")
+            List<List<string>> cols = new List<List<string>>();
+            List<int> widths = new List<int>();
+            int font = 0;
+            int solid = 0;
+            int heigt = 0;
+            bool under = false;
+            Action flush = () =>
             {
-                return;
-            }
-            if (item.iItemValueType == 1 && item.iItemDigits != null)
-            {
-                value = NumsFormatStr(item.iItemDigits.Value, value);
-            }
-            string name = string.IsNullOrWhiteSpace(item.sUserDefStr) ? item.sItemName : item.sUserDefStr;
-            string text = item.iItemNamePrnYN == 1 ? name + "：" + value : value;
-            int width = item.iItemWidth ?? LineWidth();
-            foreach (string part in SplitStrByLen(text ?? "", width, item.iPrnAlign ?? 1))
-            {
-                result.Add(new PrnTicketInfo
+                int rows = cols.Count == 0 ? 0 : cols.Max(c => c.Count);
+                for (int m = 0; m < rows; m++)
                 {
-                    sPrnLineStr = part,
-                    iPrnFontNo = item.iPrnFontNo ?? 8,
-                    iSolid = item.iSolid ?? 0,
-                    iUnderLine = 0,
-                    iHeigtTimes = item.iHeigtTimes ?? 0
-                });
+                    string text = "";
+                    for (int n = 0; n < cols.Count; n++)
+                    {
+                        text += m < cols[n].Count ? cols[n][m] : string.Empty.SubStringByCharRight(widths[n], " ");
+                    }
+                    result.Add(new PrnTicketInfo { sPrnLineStr = text, iPrnFontNo = font, iSolid = solid, iUnderLine = under ? 1 : 0, iHeigtTimes = heigt });
+                }
+                cols.Clear();
+                widths.Clear();
+                font = 0;
+                solid = 0;
+                heigt = 0;
+                under = false;
+            };
+            foreach (PrnItemSet item in items)
+            {
+                string value = valueOf(item) ?? "";
+                bool endRow = item.iAutoWordrap == 1;
+                if (cols.Count == 0 && endRow && skipEmpty && string.IsNullOrWhiteSpace(value))
+                {
+                    continue;
+                }
+                if (item.iItemValueType == 1 && item.iItemDigits != null && !string.IsNullOrWhiteSpace(value))
+                {
+                    value = NumsFormatStr(item.iItemDigits.Value, value);
+                }
+                string name = string.IsNullOrWhiteSpace(item.sUserDefStr) ? item.sItemName : item.sUserDefStr;
+                string str = item.iItemNamePrnYN == 1 ? name + ":" + value : value;
+                int width = item.iItemWidth ?? LineWidth();
+                string cut = "";
+                int lines = 1;
+                PrnItemWordCutAndLine(str, width, item.iOverWidth ?? 2, ref cut, ref lines);
+                cols.Add(SplitStrByLen(cut ?? "", width, item.iPrnAlign ?? 0));
+                widths.Add(width);
+                font = Math.Max(font, item.iPrnFontNo ?? 8);
+                solid = Math.Max(solid, item.iSolid ?? 0);
+                heigt = Math.Max(heigt, item.iHeigtTimes ?? 0);
+                under = under || item.sItemName == "列表头";
+                if (endRow)
+                {
+                    flush();
+                }
             }
+            flush();
         }
 
         /// <summary>
@@ -191,13 +271,19 @@ namespace ComBusinessLayer.BaseBusiness
             t_vip_info_Model vip, List<PrnVipInfo> vipPays, PrnSendModel send)
         {
             decimal change = pays.Sum(c => c.changeamt);
+            //外卖、商城订单的票头项目（与店名同为 StoreName，按项目名区分）
+            switch (item.sItemName)
+            {
+                case "外卖抬头": return m == null ? "" : (m.takeoutText + (m.sort > 0 ? " #" + m.sort : "")).Trim();
+                case "商城订单流水号": return m == null ? "" : (string.IsNullOrWhiteSpace(m.InputCode) ? m.sortno : m.InputCode);
+                case "预订送达时间": return m == null || send == null || !send.PrnTakeOutOrderFlag || m.sendTimeText == DateTime.MinValue ? ""
+                        : (m.sendTimeLabel + " " + m.sendTimeText.ToString("yyyy-MM-dd HH:mm")).Trim();
+            }
             switch (item.sMemo)
             {
                 case "MachineNo": return m == null ? "" : m.machno;
                 case "CashierNo": return m == null ? "" : (string.IsNullOrWhiteSpace(m.cashcode) ? m.cashname : m.cashcode + " " + m.cashname);
                 case "BillNo": return m == null ? "" : m.billno;
-                case "HeadLine":
-                case "EndLine": return string.Empty.SubStringByCharRight(item.iItemWidth ?? LineWidth(), "-");
                 case "TradeAssistant": return send == null ? "" : send.TradeAssistant;
                 case "VipCardNo": return vip == null ? "" : vip.vipno;
                 case "IdentityNo": return vip == null ? "" : vip.idcardno;
@@ -301,29 +387,31 @@ namespace ComBusinessLayer.BaseBusiness
             if (iAreaSort == 1)
             {
                 string store = CommBusiness.systemParam != null && CommBusiness.systemParam.StoreInfo != null ? CommBusiness.systemParam.StoreInfo.name : "";
-                list.Add(make("标题", "TicketTitle", store, 2, 0));
+                PrnItemSet title = make("标题", "TicketTitle", store, 2, 0);
+                title.sUserDefStr = "";
+                list.Add(title);
                 list.Add(make("业务", "VipOperType", VipOperInfo.VipAddMemo, 2, 0));
-                list.Add(make("会员卡号", "VipCardNo", VipInfo == null ? "" : VipInfo.vipno, 1, 1));
-                list.Add(make("会员姓名", "VipName", VipInfo == null ? "" : VipInfo.vipname, 1, 1));
-                list.Add(make("付款方式", "VipOperPayType", VipOperInfo.VipOperPayType, 1, 1));
-                list.Add(make("付款金额", "VipOperPayMoney", VipOperInfo.VipOperPayMoney.ToString("0.00"), 1, 1));
-                list.Add(make("充值金额", "VipOperAddMoney", VipOperInfo.VipOperAddMoney.ToString("0.00"), 1, 1));
-                list.Add(make("赠送金额", "VipOperSendMoney", VipOperInfo.VipOperSendMoney.ToString("0.00"), 1, 1));
-                list.Add(make("储卡余额", "VipCardYe", (VipOperInfo.VipOperChangeYe != 0 ? VipOperInfo.VipOperChangeYe : (VipInfo == null ? 0 : VipInfo.nowmoney)).ToString("0.00"), 1, 1));
-                list.Add(make("当前积分", "VipPoint", VipInfo == null ? "" : VipInfo.nowpoint.ToString("0.##"), 1, 1));
-                list.Add(make("操作员", "VipOperUser", VipOperInfo.VipOperUser, 1, 1));
-                list.Add(make("时间", "VipOperTime", string.IsNullOrWhiteSpace(VipOperInfo.VipOperTime) ? DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") : VipOperInfo.VipOperTime, 1, 1));
+                list.Add(make("会员卡号", "VipCardNo", VipInfo == null ? "" : VipInfo.vipno, 0, 1));
+                list.Add(make("会员姓名", "VipName", VipInfo == null ? "" : VipInfo.vipname, 0, 1));
+                list.Add(make("付款方式", "VipOperPayType", VipOperInfo.VipOperPayType, 0, 1));
+                list.Add(make("付款金额", "VipOperPayMoney", VipOperInfo.VipOperPayMoney.ToString("0.00"), 0, 1));
+                list.Add(make("充值金额", "VipOperAddMoney", VipOperInfo.VipOperAddMoney.ToString("0.00"), 0, 1));
+                list.Add(make("赠送金额", "VipOperSendMoney", VipOperInfo.VipOperSendMoney.ToString("0.00"), 0, 1));
+                list.Add(make("储卡余额", "VipCardYe", (VipOperInfo.VipOperChangeYe != 0 ? VipOperInfo.VipOperChangeYe : (VipInfo == null ? 0 : VipInfo.nowmoney)).ToString("0.00"), 0, 1));
+                list.Add(make("当前积分", "VipPoint", VipInfo == null ? "" : VipInfo.nowpoint.ToString("0.##"), 0, 1));
+                list.Add(make("操作员", "VipOperUser", VipOperInfo.VipOperUser, 0, 1));
+                list.Add(make("时间", "VipOperTime", string.IsNullOrWhiteSpace(VipOperInfo.VipOperTime) ? DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") : VipOperInfo.VipOperTime, 0, 1));
             }
             else if (iAreaSort == 2)
             {
                 int col = width / 3;
-                PrnItemSet name = make("项目名称", "CardItemName", "", 1, 0);
+                PrnItemSet name = make("项目名称", "CardItemName", "", 0, 0);
                 name.iItemWidth = width - col * 2;
                 name.iAutoWordrap = 0;
-                PrnItemSet used = make("本次消费", "CardItemUsed", "", 0, 0);
+                PrnItemSet used = make("本次消费", "CardItemUsed", "", 1, 0);
                 used.iItemWidth = col;
                 used.iAutoWordrap = 0;
-                PrnItemSet left = make("剩余次数", "CardItemLeft", "", 0, 0);
+                PrnItemSet left = make("剩余次数", "CardItemLeft", "", 1, 0);
                 left.iItemWidth = col;
                 list.Add(name);
                 list.Add(used);
@@ -331,7 +419,7 @@ namespace ComBusinessLayer.BaseBusiness
             }
             else if (iAreaSort == 3)
             {
-                list.Add(make("签名", "VipSign", "顾客签名：", 1, 0));
+                list.Add(make("签名", "VipSign", "顾客签名：", 0, 0));
             }
             return list;
         }
@@ -339,7 +427,7 @@ namespace ComBusinessLayer.BaseBusiness
 
         #region 发送
         /// <summary>
-        /// ESC/POS 字节：每行按字号（iPrnFontNo ≥ 10 倍高倍宽）、加粗、下划线，GB2312 编码；末尾走纸并切纸
+        /// ESC/POS 字节：每行按字号、加粗、下划线，GB2312 编码；末尾走纸并切纸
         /// </summary>
         public static byte[] GetEscPosBytes(List<PrnTicketInfo> lines, PrinterParam param)
         {
@@ -355,8 +443,10 @@ namespace ComBusinessLayer.BaseBusiness
             List<byte> bytes = new List<byte> { 0x1B, 0x40 };
             foreach (PrnTicketInfo line in lines ?? new List<PrnTicketInfo>())
             {
-                bool big = (line.iPrnFontNo ?? 8) >= 10 || (line.iHeigtTimes ?? 0) > 0;
-                bytes.AddRange(new byte[] { 0x1D, 0x21, (byte)(big ? 0x11 : 0x00) });
+                //字号大于 15 倍宽倍高（同 GetItemLen 的半宽），iHeigtTimes 倍高
+                bool wide = (line.iPrnFontNo ?? 8) > 15;
+                bool high = wide || (line.iHeigtTimes ?? 0) > 0;
+                bytes.AddRange(new byte[] { 0x1D, 0x21, (byte)((wide ? 0x10 : 0x00) | (high ? 0x01 : 0x00)) });
                 bytes.AddRange(new byte[] { 0x1B, 0x45, (byte)((line.iSolid ?? 0) == 1 ? 1 : 0) });
                 bytes.AddRange(new byte[] { 0x1B, 0x2D, (byte)((line.iUnderLine ?? 0) == 1 ? 1 : 0) });
                 bytes.AddRange(gbk.GetBytes((line.sPrnLineStr ?? "").TrimEnd()));
@@ -469,7 +559,7 @@ namespace ComBusinessLayer.BaseBusiness
 
         /// <summary>
         /// 开钱箱：cmd 为逗号分隔的十进制字节（如 27,112,0,60,255）；
-        /// 端口为 COM 时写串口，其它端口写设备，端口为空或 None 时经打印机发送
+        /// 端口为 NONE 时不开，为 COM 时写串口，LPT 等端口写设备，端口为驱动或空时经打印机发送
         /// </summary>
         public static void OpenDrawerCmd(string port, string printerName, string cmd)
         {
@@ -480,11 +570,15 @@ namespace ComBusinessLayer.BaseBusiness
                 {
                     data = new byte[] { 27, 112, 0, 60, 255 };
                 }
-                if (!string.IsNullOrWhiteSpace(port) && port.ToUpper().StartsWith("COM"))
+                if ("none".Equals((port ?? "").ToLower()))
+                {
+                    return;
+                }
+                if (!string.IsNullOrWhiteSpace(port) && port.Contains("COM"))
                 {
                     WriteToSerial(port, "9600", data);
                 }
-                else if (!string.IsNullOrWhiteSpace(port) && !"none".Equals(port.ToLower()))
+                else if (!string.IsNullOrWhiteSpace(port) && !port.Contains("驱动"))
                 {
                     WriteToDevice(port, data);
                 }
@@ -604,7 +698,7 @@ namespace ComBusinessLayer.BaseBusiness
                         ClosePrinter(h);
                     }
                 }
-                ProcessStartInfo psi = new ProcessStartInfo("lp", "-d \"" + printerName + "\" -o raw") { UseShellExecute = false, RedirectStandardInput = true };
+                ProcessStartInfo psi = new ProcessStartInfo("lp", "-s -d \"" + printerName + "\" -o raw") { UseShellExecute = false, RedirectStandardInput = true };
                 using (Process p = Process.Start(psi))
                 {
                     p.StandardInput.BaseStream.Write(data, 0, data.Length);

@@ -53,6 +53,14 @@ namespace ComBusinessLayer.BaseBusiness
         private int CameraID = -1;
 
         /// <summary>
+        /// 学习数据 FTP 地址取参数 ShiFangFTPServer（主机:端口），未设置时为 ftp.posvendor.example:15671
+        /// </summary>
+        private string FtpServer
+        {
+            get { return DBBusiness.ParamBusiness.GetParameter(0, "ShiFangFTPServer", "ftp.posvendor.example:15671").value; }
+        }
+
+        /// <summary>
         /// 启动食方AI线程
         /// </summary>
         public DBModels.BusunessResult Start()
@@ -127,6 +135,10 @@ namespace ComBusinessLayer.BaseBusiness
             // UpLoadStudyData depend on, and GetVersion fills the version shown in the status.
             if (mySocket == null)
             {
+                // 服务地址取参数 ShiFangAIAddress（ip:端口），未设置时为 127.0.0.1:5566
+                string[] address = DBBusiness.ParamBusiness.GetParameter(0, "ShiFangAIAddress", ip + ":" + port).value.Split(':');
+                ipaddress = IPAddress.Parse(address[0]);
+                port = Convert.ToInt32(address[1]);
                 socketStartFlag = true;
                 mySocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 mySocket.ReceiveTimeout = 15000;
@@ -184,7 +196,8 @@ namespace ComBusinessLayer.BaseBusiness
         private void SocketRun()
         {
             bool uploadFlag = false;
-            while (true)
+            // 同步出错时本轮走不到下面的停止判断，所以在循环条件上判断
+            while (!stopService)
             {
                 try
                 {
@@ -764,7 +777,7 @@ namespace ComBusinessLayer.BaseBusiness
         {
             FileInfo fileinfo = new FileInfo(uploadFilePath);
             string ftpPath = "YunPosDB/ZMAI_SF/" + CommBusiness.systemParam.StoreInfo.account.Trim();
-            FTPService ftp = new FTPService("ftp.posvendor.example:15671", Constants.UpLoadUser, Constants.UpLoadPwd);
+            FTPService ftp = new FTPService(FtpServer, Constants.UpLoadUser, Constants.UpLoadPwd);
             try
             {
                 // MakeDir failures are ignored so an existing store folder does not stop the
@@ -857,7 +870,7 @@ namespace ComBusinessLayer.BaseBusiness
             }
             string likeFileName = CommBusiness.systemParam.StoreInfo.account.Trim() + "_" + storeCode + "_";
             string ftpPath = "YunPosDB/ZMAI_SF/" + CommBusiness.systemParam.StoreInfo.account.Trim();
-            FTPService ftp = new FTPService("ftp.posvendor.example:15671", Constants.UpLoadUser, Constants.UpLoadPwd);
+            FTPService ftp = new FTPService(FtpServer, Constants.UpLoadUser, Constants.UpLoadPwd);
             string[] fileArr = ftp.GetFileList(ftpPath);
             if (fileArr != null)
             {

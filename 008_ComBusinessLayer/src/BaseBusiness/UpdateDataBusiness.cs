@@ -24,6 +24,14 @@ namespace ComBusinessLayer.BaseBusiness
     /// </summary>
     public class UpdateDataBusiness : IBaseBusiness.IUpdateDataBusiness
     {
+        /// <summary>
+        /// 程序启动时创建：按设置切换云地址
+        /// </summary>
+        public UpdateDataBusiness()
+        {
+            ClientSynBusiness.SwitchDomainName();
+        }
+
         public string GetRabbitUpdateFlag()
         {
             object obj = DbHelper.ExecuteScalar("select value from t_bi_parameter where code = 'RabbitUpdateFlag'");

@@ -6,12 +6,12 @@ namespace ComBusinessLayer.BaseBusiness
     public static class YOYOAIConstant
     {
         /// <summary>
-        /// 初始化、同步、重置等调用的返回值
+        /// 初始化、同步、重置等调用的返回值（AIInit 以 Init 返回 1 为成功）
         /// </summary>
         public enum InitResultType
         {
-            Success = 0,
-            Already = 1
+            Success = 1,
+            Already = 2
         }
 
         /// <summary>
@@ -40,11 +40,11 @@ namespace ComBusinessLayer.BaseBusiness
         }
 
         /// <summary>
-        /// 查询类调用的返回码
+        /// 查询类调用的返回码（与 SetVersion、SetSDKInfo 判断的 code 1 相同）
         /// </summary>
         public enum ReturnResultType
         {
-            Success = 0
+            Success = 1
         }
 
         /// <summary>

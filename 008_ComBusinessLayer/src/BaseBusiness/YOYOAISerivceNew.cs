@@ -33,8 +33,14 @@ namespace ComBusinessLayer.BaseBusiness
         /// </summary>
         public BusunessResult AIInit()
         {
+            // RunProcess 等到通讯管道就绪才返回，识别程序不存在时不启动
+            if (!File.Exists(GetAIEXEFilePath()))
+            {
+                Log4NetService.NotesToFile("识别程序不存在：" + GetAIEXEFilePath());
+                return new BusunessResult(false, "识别程序不存在：" + GetAIEXEFilePath());
+            }
             YOYOAIDelegateFunc delegateFunc = new YOYOAIDelegateFunc();
-            grpcService.RunProcess(vendorCode, vendorKey, Path.GetDirectoryName(GetAIEXEFilePath()), delegateFunc);
+            grpcService.RunProcess(vendorCode, vendorKey, Path.GetDirectoryName(GetAIEXEFilePath()) + Path.DirectorySeparatorChar, delegateFunc);
             BusunessResult result = grpcService.Init();
             initFlag = result.Success;
             if (initFlag)
@@ -78,13 +84,19 @@ namespace ComBusinessLayer.BaseBusiness
             initFlag = false;
         }
 
+        /// <summary>
+        /// 与 YOYOAISerivce 相同：DATA1 为 "V"+SDK版本，DATA2 为是否已激活（"1"/"0"）
+        /// </summary>
         public BZAIStatusResult GetOnlineStatusInfo()
         {
             BusunessResult version = grpcService.GetVersion();
+            YOYOAISDKVersionInfo versionInfo = version.Data as YOYOAISDKVersionInfo;
+            YOYOAISDKInfo sdkInfo = initFlag ? grpcService.GetDeviceInfo().Data as YOYOAISDKInfo : null;
             return new BZAIStatusResult
             {
                 OnlineStatus = initFlag && version.Success ? (int)BZAIConstant.ConnectionStatusType.Success : (int)BZAIConstant.ConnectionStatusType.Fail,
-                DATA1 = version.Data == null ? "" : version.Data.ToString(),
+                DATA1 = "V" + (versionInfo == null ? "" : versionInfo.SDKVersion),
+                DATA2 = sdkInfo != null && !string.IsNullOrWhiteSpace(sdkInfo.CDKey) ? "1" : "0",
                 RecvTime = DateTime.Now
             };
         }

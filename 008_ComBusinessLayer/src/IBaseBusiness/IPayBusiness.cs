@@ -75,6 +75,11 @@ namespace ComBusinessLayer.IBaseBusiness
         /// <returns></returns>
         object[] OnlinePay(string PayWayCode, string PayCode, t_sale_master_Model Master,decimal ApDueinamt=0,string billno="",ObservableCollection<t_sale_detail_Model> detailList =null);
 
+        /// <summary>
+        /// The terminal business object is handed in by the caller, not made here.
+        /// </summary>
+        object[] LANNEDEXConsumerMachinePay(IYSLPosBusiness lanneDexPosBusiness, string PayWayID, t_sale_master_Model Master, decimal ApDueinamt = 0, string billno = "", ObservableCollection<t_sale_detail_Model> detailList = null);
+
        /// <summary>
        /// A sid of zero is the default when no sid is given.
        /// </summary>

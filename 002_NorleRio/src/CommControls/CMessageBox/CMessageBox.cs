@@ -170,6 +170,17 @@ namespace NorleRio.CommControls.CMessageBox
             }));
             return CMessageBoxWindow1.Result;
         }
+        /// <summary>
+        /// 按钮组加警告文字：只有确定按钮时带警告文字显示，其余按钮组同 Show(text, button)
+        /// </summary>
+        static public CMessageBoxResult Show(string cmessageBoxText, CMessageBoxButton CMessageBoxButton, string warningText)
+        {
+            if (CMessageBoxButton == CMessageBoxButton.OK)
+            {
+                return Show(cmessageBoxText, 0, warningText);
+            }
+            return Show(cmessageBoxText, CMessageBoxButton);
+        }
         /*
         *增加的方法，为原来文件添加的方法
         */

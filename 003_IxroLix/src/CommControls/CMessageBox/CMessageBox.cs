@@ -143,7 +143,7 @@ namespace IxroLix.CommControls.CMessageBox
             if (IsPaySuccess)
             {
                 CMessageBoxWindow1.IsPayMessageOKBoxText = "订单支付成功";
-                // This is a relative pack URI, so the png must be built into the NorleRio assembly
+                // This is a relative pack URI, so the png must be built into the IxroLix assembly
                 // as a resource for the path to resolve.
                 img.Source = new System.Windows.Media.Imaging.BitmapImage(new Uri("/IxroLix;component/resource/Img/CommImg/paySuccess.png", UriKind.Relative));
             }

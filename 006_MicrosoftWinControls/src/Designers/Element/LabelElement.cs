@@ -123,7 +123,7 @@ namespace Microsoft.WinControls.Designers.Element
                     }
                     if (m_picture != null)
                     {
-                        g.DrawImage(m_picture, rect);
+                        g.DrawImage(m_picture, new Rectangle(0, 0, this.Width, this.Height));
                     }
                     break;
                 default:
@@ -155,33 +155,38 @@ namespace Microsoft.WinControls.Designers.Element
                 return BarCodeTool.CreateQRCode(options, BarcodeFormat.QR_CODE, string.IsNullOrEmpty(content) ? SampleCode : content);
             }
             bool vertical = (int)Angle == 90 || (int)Angle == 270;
-            Bitmap bmp = new Bitmap(this.Width, this.Height);
-            using (Graphics g = Graphics.FromImage(bmp))
+            int width = vertical ? this.Height : this.Width;
+            int height = vertical ? this.Width : this.Height;
+            BarcodeFormat format = (BarcodeFormat)Config.DefaultBarCodeFormat;
+            bool isDisplay = Config.IsDisplayText == IsDisplayText.是;
+            foreach (string value in new string[] { content, SampleCode })
             {
-                g.Clear(Color.White);
-                Rectangle rect = new Rectangle(0, 0, this.Width, this.Height);
-                BarcodeFormat format = (BarcodeFormat)Config.DefaultBarCodeFormat;
-                bool isDisplay = Config.IsDisplayText == IsDisplayText.是;
-                foreach (string value in new string[] { content, SampleCode })
+                try
                 {
-                    try
+                    // 显示文本时按元素尺寸直接生成（条宽为整像素），否则生成纯条码再拉伸
+                    Image image = isDisplay
+                        ? BarCodeTool.CreateBarCode_Image(new EncodingOptions(), format, value, this.Font, width, height)
+                        : BarCodeTool.CreateBarCode_Image1(new EncodingOptions() { Height = height * 2 }, format, value, this.Font, false);
+                    switch ((int)Angle)
                     {
-                        EncodingOptions options = new EncodingOptions()
-                        {
-                            Width = vertical ? this.Height : this.Width,
-                            Height = vertical ? this.Width : this.Height,
-                            Margin = 0
-                        };
-                        BarCodeTool.CreateBarCode1(g, rect, value, this.Font, options, format, rect, false, isDisplay, (int)Angle);
-                        break;
+                        case 90:
+                            image.RotateFlip(RotateFlipType.Rotate90FlipNone);
+                            break;
+                        case 180:
+                            image.RotateFlip(RotateFlipType.Rotate180FlipNone);
+                            break;
+                        case 270:
+                            image.RotateFlip(RotateFlipType.Rotate270FlipNone);
+                            break;
                     }
-                    catch (Exception)
-                    {
-                        // 内容不符合条码格式时改用示例内容
-                    }
+                    return image;
+                }
+                catch (Exception)
+                {
+                    // 内容不符合条码格式时改用示例内容
                 }
             }
-            return bmp;
+            return null;
         }
 
         /// <summary>

@@ -378,7 +378,8 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
             {
                 if (CommBusiness.LANNEDEXPosserialPort == null)
                 {
-                    CommBusiness.LANNEDEXPosserialPort = new SerialPort(sDevPort, int.Parse(sDevBaud), Parity.None, 8);
+                    // ElecSerialPort (009) raises DataReceived under Mono too
+                    CommBusiness.LANNEDEXPosserialPort = new ElecGetWeight.BaseGetWeight.ElecSerialPort(sDevPort, int.Parse(sDevBaud), Parity.None, 8);
 
                 }
                 if (!CommBusiness.LANNEDEXPosserialPort.IsOpen)
@@ -388,7 +389,9 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                 if (CommBusiness.LANNEDEXPosserialPort.IsOpen)
                 {
                     Log4NetService.NotesToFile("打开消费机串口:" + sDevPort + "，波特率:" + sDevBaud + " 操作成功");
-                    CommBusiness.LANNEDEXPosserialPort.DataReceived += new SerialDataReceivedEventHandler(SerialPort_DataReceived);
+                    ElecGetWeight.BaseGetWeight.ElecSerialPort elecPort = CommBusiness.LANNEDEXPosserialPort as ElecGetWeight.BaseGetWeight.ElecSerialPort;
+                    if (elecPort != null) { elecPort.DataReceived += new SerialDataReceivedEventHandler(SerialPort_DataReceived); }
+                    else { CommBusiness.LANNEDEXPosserialPort.DataReceived += new SerialDataReceivedEventHandler(SerialPort_DataReceived); }
                     return true;
                 }
                 else

@@ -31,7 +31,8 @@ namespace ComBusinessLayer.BaseBusiness.DevBusiness
 
                 if (CommBusiness.LANNEDEXPosserialPort == null)
                 {
-                    CommBusiness.LANNEDEXPosserialPort = new System.IO.Ports.SerialPort(sLANNEDEXPosPort,
+                    // ElecSerialPort (009) raises DataReceived under Mono too
+                    CommBusiness.LANNEDEXPosserialPort = new ElecGetWeight.BaseGetWeight.ElecSerialPort(sLANNEDEXPosPort,
                             int.Parse(sLANNEDEXPosBaud),
                             System.IO.Ports.Parity.None,
                             8
@@ -48,7 +49,9 @@ namespace ComBusinessLayer.BaseBusiness.DevBusiness
                                                         + "，波特率:" + sLANNEDEXPosBaud
                                                         + " 操作成功");
                     //订阅数据到达事件
-                    CommBusiness.LANNEDEXPosserialPort.DataReceived += this.LANNEDEXPosserialPort_DataReceived;
+                    ElecGetWeight.BaseGetWeight.ElecSerialPort elecPort = CommBusiness.LANNEDEXPosserialPort as ElecGetWeight.BaseGetWeight.ElecSerialPort;
+                    if (elecPort != null) { elecPort.DataReceived += this.LANNEDEXPosserialPort_DataReceived; }
+                    else { CommBusiness.LANNEDEXPosserialPort.DataReceived += this.LANNEDEXPosserialPort_DataReceived; }
                     return true;
                 }
                 else

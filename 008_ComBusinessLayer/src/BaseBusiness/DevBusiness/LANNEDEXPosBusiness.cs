@@ -41,7 +41,8 @@ namespace ComBusinessLayer.BaseBusiness.DevBusiness
                 {
                     // int.Parse throws on a baud rate that is not a number. The exception is
                     // caught below and the method returns false.
-                    CommBusiness.LANNEDEXPosserialPort = new SerialPort(this.sLANNEDEXPosPort, int.Parse(this.sLANNEDEXPosBaud));
+                    // ElecSerialPort (009) raises DataReceived under Mono too
+                    CommBusiness.LANNEDEXPosserialPort = new ElecGetWeight.BaseGetWeight.ElecSerialPort(this.sLANNEDEXPosPort, int.Parse(this.sLANNEDEXPosBaud), Parity.None, 8);
                     CommBusiness.LANNEDEXPosserialPort.Parity = Parity.None;
                     CommBusiness.LANNEDEXPosserialPort.DataBits = 8;
                 }
@@ -53,7 +54,9 @@ namespace ComBusinessLayer.BaseBusiness.DevBusiness
                 {
                     Log4NetService.NotesToFile("打开消费机串口:" + this.sLANNEDEXPosPort + "，波特率:" + this.sLANNEDEXPosBaud + " " + "操作成功");
                     //注册消费机的数据接收事件
-                    CommBusiness.LANNEDEXPosserialPort.DataReceived += new SerialDataReceivedEventHandler(LANNEDEXPosserialPort_DataReceived);// 为串口的data received注册事件.
+                    ElecGetWeight.BaseGetWeight.ElecSerialPort elecPort = CommBusiness.LANNEDEXPosserialPort as ElecGetWeight.BaseGetWeight.ElecSerialPort;
+                    if (elecPort != null) { elecPort.DataReceived += new SerialDataReceivedEventHandler(LANNEDEXPosserialPort_DataReceived); }
+                    else { CommBusiness.LANNEDEXPosserialPort.DataReceived += new SerialDataReceivedEventHandler(LANNEDEXPosserialPort_DataReceived); }// 为串口的data received注册事件.
                     return true;
                 }
                 return false;

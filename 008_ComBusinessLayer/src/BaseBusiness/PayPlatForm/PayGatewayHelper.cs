@@ -11,15 +11,16 @@ using SeviceLayer;
 namespace ComBusinessLayer.BaseBusiness
 {
     /// <summary>
-    /// 聚合支付网关的 JSON 调用：地址取参数表（code = 平台名 + "PayURL"），
+    /// 聚合支付网关的 JSON 调用：地址取参数表（sid 0，code = 平台名 + "PayURL"，优支付、建行终端等也按此取地址），
     /// 请求 {"method":…,"merchant_id":…,"terminal_sn":…,…}，应答 {"code":"0","msg":"","data":{…}}。
     /// data 中 status：0 支付中，2 成功，8 失败（同 EnumLeShuaQStatus）。
     /// </summary>
     internal static class PayGatewayHelper
     {
-        public static string GetGatewayURL(string platform)
+        public static string GetGatewayURL(string platform, string defaultURL = "")
         {
-            return DBBusiness.ParamBusiness.GetParameter(0, platform + "PayURL", "").value;
+            string url = DBBusiness.ParamBusiness.GetParameter(0, platform + "PayURL", "").value;
+            return string.IsNullOrWhiteSpace(url) ? defaultURL : url;
         }
 
         public static PaymentResult Post(string platform, string method, JObject body, int timeoutSeconds = 30)

@@ -39,7 +39,7 @@ namespace ComBusinessLayer.BaseBusiness.WechatPayBusiness
         /// <returns></returns>
         private static string GetYunGuanGJYZPayURI()
         {
-            return FormalChangDaPayURI;
+            return PayGatewayHelper.GetGatewayURL("CDVIP", FormalChangDaPayURI);//参数 CDVIPPayURL 有值时取参数
         }
 
         /// <summary>

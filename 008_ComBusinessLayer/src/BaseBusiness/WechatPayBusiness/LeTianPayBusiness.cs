@@ -520,9 +520,7 @@ namespace ComBusinessLayer.BaseBusiness.WechatPayBusiness
 
                 JObject Datajo = new JObject();
                 Datajo["TradeCode"] = "ReverseLst";
-                // Reverses the last id stored by Pay or ConsumeApply, not the billno argument.
-                // Before either has run, this sends an empty string.
-                Datajo["TradeId"] = ClientTradeId;
+                Datajo["TradeId"] = string.IsNullOrWhiteSpace(billno) ? ClientTradeId : billno;//撤销传入的交易流水
 
                 sDataInfo = Datajo.ToString();
                 Log4NetService.NotesToFile("交易撤销提交：" + sDataInfo);

@@ -19,6 +19,12 @@ namespace ComBusinessLayer.BaseBusiness.WechatPayBusiness
 
         private static string GetUrl()
         {
+            //参数 YMPayURL 有值时取参数
+            string url = PayGatewayHelper.GetGatewayURL("YM");
+            if (!string.IsNullOrWhiteSpace(url))
+            {
+                return url;
+            }
             if (CommBusiness.IsTestVersion)
             {
                 return TestYMPayURI;

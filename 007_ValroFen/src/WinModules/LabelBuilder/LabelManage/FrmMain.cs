@@ -28,6 +28,7 @@ namespace WinModules.LabelBuilder.LabelManage
         public ToolPanel toolpanel;
         public PropertyEditor propertyEditor;
         public ToolStrip toolbox;
+        private readonly Dictionary<ToolStripItem, FieldElementConfigData> m_toolboxFields = new Dictionary<ToolStripItem, FieldElementConfigData>();
 
         /// <summary>
         /// 修改标签字段名称的处理（设计器双击字段时调用）
@@ -86,8 +87,8 @@ namespace WinModules.LabelBuilder.LabelManage
         {
             var items = new List<FieldElementConfigData>()
             {
-                new FieldElementConfigData() { DesignerType = DesignerElementType.Label, DisplayName = "文本", AutoSize = true },
-                new FieldElementConfigData() { DesignerType = DesignerElementType.CurrentTime, DisplayName = "当前时间", AutoSize = true },
+                new FieldElementConfigData() { DesignerType = DesignerElementType.Label, DisplayName = "文本" },
+                new FieldElementConfigData() { DesignerType = DesignerElementType.CurrentTime, DisplayName = "当前时间" },
                 new FieldElementConfigData() { DesignerType = DesignerElementType.Label, DisplayName = "条码", PresentType = DesignerElementPresentType.条码 },
                 new FieldElementConfigData() { DesignerType = DesignerElementType.Label, DisplayName = "二维码", PresentType = DesignerElementPresentType.二维码 },
                 new FieldElementConfigData() { DesignerType = DesignerElementType.Picture, DisplayName = "图片" }
@@ -107,6 +108,7 @@ namespace WinModules.LabelBuilder.LabelManage
                     DisplayStyle = ToolStripItemDisplayStyle.Text,
                     Tag = CreateElementConfig(field)
                 };
+                m_toolboxFields[button] = field;
                 button.MouseDown += toolboxButton_mouseDown;
                 toolbox.Items.Add(button);
             }
@@ -131,7 +133,8 @@ namespace WinModules.LabelBuilder.LabelManage
         private void toolboxButton_mouseDown(object sender, MouseEventArgs e)
         {
             var button = sender as ToolStripButton;
-            // 设计器按 ToolStripItem 类型取拖放数据，按钮的 Tag 为元素配置
+            // 设计器按 ToolStripItem 类型取拖放数据，按钮的 Tag 为元素配置；每次拖放用新的配置，放下的元素各有一份
+            button.Tag = CreateElementConfig(m_toolboxFields[button]);
             toolbox.DoDragDrop(new DataObject(typeof(ToolStripItem).FullName, button), DragDropEffects.Copy | DragDropEffects.Move);
         }
 

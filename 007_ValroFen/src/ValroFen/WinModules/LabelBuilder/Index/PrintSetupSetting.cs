@@ -58,7 +58,7 @@ namespace ValroFen.WinModules.LabelBuilder.Index
             cmbBarCodeTip = new ComboBox() { Name = "cmbBarCodeTip", DropDownStyle = ComboBoxStyle.DropDownList, Width = 300 };
             cmbBarCodeTip.Items.AddRange(new object[] { "提示是否添加", "打印份数加1", "份数恢复为默认份数", "直接追加一行" });
             cmbBarcodeKey = new ComboBox() { Name = "cmbBarcodeKey", DropDownStyle = ComboBoxStyle.DropDownList, Width = 300 };
-            cmbBarcodeKey.Items.AddRange(new object[] { "商品条码", "款号", "商品条码", "款号+颜色+尺码" });
+            cmbBarcodeKey.Items.AddRange(new object[] { "商品条码", "款号", "一品多码", "款号+颜色+尺码", "色码辅助条码", "尺码编码" });
             chkStockCount = new CheckBox() { Name = "chkStockCount", Text = "打印份数取商品库存", AutoSize = true };
             chkDisplayStock = new CheckBox() { Name = "chkDisplayStock", Text = "打印列表显示库存", AutoSize = true };
             btnSave = new Button() { Name = "btnSave", Text = "保存设置", Width = 120, Height = 34 };

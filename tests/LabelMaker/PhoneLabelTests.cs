@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using global::BraneLin.BY.MakeLabels.AppBuilder;
+using global::ComBusinessLayer.BaseBusiness;
+using global::FENNENIA.MakeLabels;
+using global::SeviceLayer.DbService;
+using Xunit;
+
+namespace Enterprise.Tests.LabelMaker
+{
+    /// <summary>
+    /// Label requests from the phone app (t_label_print_flow), printed by the main window's worker through the phone template.
+    /// </summary>
+    public class PhoneLabelTests : LabelMakerDb
+    {
+        [Fact]
+        public void PendingRequests_ArePrintedOnThePhoneTemplate_AndMarkedPrinted()
+        {
+            const int phoneTemplate = 901;
+            AddTemplate(phoneTemplate, "手机价签", CreatePaper());
+            AddProduct("P1", "001", "6901234567892", "可口可乐500ml", 3.5m);
+            AddProduct("P2", "002", "6920202888883", "康师傅红烧牛肉面", 4.8m);
+            Exec("update t_label_setting_info set DefaultPhonePackageId=@id, DefaultPhonePrinter='PDF'", P("@id", phoneTemplate));
+            Program.LoadPrintInfo();
+            foreach (var p in new[] { new object[] { "P1", 2 }, new object[] { "P2", 1 } })
+            {
+                Exec("insert into t_label_print_flow (spid, sid, productid, qty, printflag, createtime) values (@spid, @sid, @pid, @qty, 0, @t)",
+                    P("@spid", Spid), P("@sid", Sid), P("@pid", p[0]), P("@qty", p[1]), P("@t", DateTime.Now));
+            }
+            string pdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
+            Directory.CreateDirectory(pdfDir);
+            var before = Directory.GetFiles(pdfDir, "*.pdf").ToList();
+
+            LabelManage win = Program.CreateMainWindow();
+            CommBusiness.LabelPprintflowState = true;
+            try
+            {
+                // one pass of the worker timer2 starts every 3 s
+                var done = new System.Threading.ManualResetEvent(false);
+                Exception error = null;
+                win.PrnAppLabelBWorker.RunWorkerCompleted += (s, e) => { error = e.Error; done.Set(); };
+                win.PrnAppLabelBWorker.RunWorkerAsync();
+                for (int i = 0; i < 300 && !done.WaitOne(0); i++)
+                {
+                    Pump(100);
+                }
+                Assert.True(done.WaitOne(0), "the print pass did not finish");
+                Assert.Null(error);
+            }
+            finally
+            {
+                CommBusiness.LabelPprintflowState = false;
+                win.Dispose();
+            }
+
+            Assert.Equal(0L, Convert.ToInt64(DbHelper.ExecuteScalar("select count(1) from t_label_print_flow where ifnull(localprintflag,0) = 0")));
+            string pdf = null;
+            for (int i = 0; i < 150 && pdf == null; i++)
+            {
+                System.Threading.Thread.Sleep(200);
+                pdf = Directory.GetFiles(pdfDir, "*.pdf").Except(before).FirstOrDefault(f => new FileInfo(f).Length > 0);
+            }
+            Assert.NotNull(pdf);
+        }
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using global::ComBusinessLayer.BaseBusiness;
+using global::Models.PrintModels;
+using Xunit;
+
+namespace Enterprise.Tests.Receipts
+{
+    /// <summary>
+    /// Job 3: the summary-only receipt (JustPrintSaleReport) goes through the Delphi print DLL (ZMPrnSaleBillDLL
+    /// PrintSaleBill, stand-in stubs/zmprnsale writing each job to $ZMPRN_SPOOL) with the sale as JSON and the
+    /// report template of PrnRepModelName.
+    /// </summary>
+    public class DllPrintTests : ReceiptDb
+    {
+        private readonly string workDir = Path.Combine(Path.GetTempPath(), "zmdll-" + Guid.NewGuid().ToString("N"));
+        private readonly string savedDir = Environment.CurrentDirectory;
+
+        public DllPrintTests()
+        {
+            Directory.CreateDirectory(Path.Combine(workDir, "LabelPrint", "LabelSign"));
+            Directory.CreateDirectory(Path.Combine(workDir, "spool"));
+            Environment.CurrentDirectory = workDir;
+            Environment.SetEnvironmentVariable("ZMPRN_SPOOL", Path.Combine(workDir, "spool"));
+        }
+
+        public override void Dispose()
+        {
+            Environment.CurrentDirectory = savedDir;
+            Environment.SetEnvironmentVariable("ZMPRN_SPOOL", null);
+            base.Dispose();
+            Directory.Delete(workDir, true);
+        }
+
+        [Theory]
+        [InlineData(true, 1)]
+        [InlineData(false, 0)]     // the report template is missing: nothing is printed
+        public void SummaryOnlyReceipt_PrintsThroughDelphiDll(bool templateThere, int jobs)
+        {
+            PrintSettings("JustPrintSaleReport", "1", "PrnName", "PDF", "PrnRepModelName", "小票样式1.fr3");
+            if (templateThere)
+            {
+                File.WriteAllText(Path.Combine(workDir, "LabelPrint", "LabelSign", "小票样式1.fr3"), "report");
+            }
+
+            PrnModelBusiness.PrnTickInfo(Master(), Details(), Pays(), null, CommBusiness.sysPrnParam, new PrnSendModel(), 1);
+
+            string[] spooled = Directory.GetFiles(Path.Combine(workDir, "spool"));
+            Assert.Equal(jobs, spooled.Length);
+            if (jobs > 0)
+            {
+                string job = File.ReadAllText(spooled[0], Encoding.UTF8);
+                Assert.StartsWith("printer=PDF\njob=salebill\n", job);
+                Assert.Contains("billtype=1\n{\"delphidata\":{", job);
+                Assert.Contains("\"billno\":\"0101202612130001\"", job);
+                Assert.Contains("\"productname\":\"进口有机特级初榨橄榄油礼盒装\"", job);
+                Assert.Contains("\"payname\":\"现金\"", job);
+            }
+        }
+    }
+}
