@@ -33,6 +33,12 @@ Two protocols, each keeping its orders in memory per URL prefix (one prefix per 
   Consume (PayQRCode or CardSN, Amt in fen, ReqSeqNo) | ConsumeQuery (TradeId) | ReverseLst (TradeId); reply
   {"RetCode": "0000" | other, "RetMsg", "TradeSts": "1" paid / "2" reversed}; a reversal already done answers 0000
   again (the till sends it twice); a code ending in 9 has no balance.
+- the ZhengYuan campus-card server (ZhengYuanPayBusiness, URL from the custom setting ZhengYuanPayURL): GET
+  <prefix>/api/token?appid=&appsecret= (secret checked against --key when given) answers {access_token, expires_in};
+  POST <prefix>/api/common/payservice/preorder | orderhandle | correct ?access_token= (form, or JSON when bPostJson is
+  "1"), sign = MD5 of the non-empty fields sorted by name as "k=v&..." + "&key=<appid>" (upper case for a form,
+  lower for JSON); reply {"code": "0" | "40004" (token unknown) | other, "msg", "data": {"recId", ...}}; an account
+  (uniqueId) ending in 9 has no balance.
 The answer is chosen by the order it is sent: a pay code ending in 9 is refused (insufficient balance), one ending in
 8 stays paying until it is queried twice (the customer enters a password), any other is paid at once; a QR
 pre-order stays paying until it is queried twice. Refunds must not exceed what was paid; a paying order can be
@@ -336,6 +342,46 @@ def letian(body):
     return {"RetCode": "1005", "RetMsg": "不支持的交易" + str(code)}
 
 
+ZY_TOKENS = {}
+
+
+def zhengyuan_token(query):
+    if KEY[0] is not None and query.get("appsecret") != KEY[0]:
+        return {"errcode": "40001", "errmsg": "appsecret错误"}
+    token = uuid.uuid4().hex
+    ZY_TOKENS[token] = query.get("appid", "")
+    return {"access_token": token, "expires_in": "7200"}
+
+
+def zhengyuan(action, query, para, is_json):
+    appid = ZY_TOKENS.get(query.get("access_token", ""))
+    if appid is None:
+        return {"code": "40004", "msg": "access_token无效"}
+    text = "&".join("%s=%s" % (k, para[k]) for k in sorted(para) if k != "sign" and str(para[k]).strip()) + "&key=" + appid
+    sign = md5(text).lower() if is_json else md5(text).upper()
+    if sign != para.get("sign"):
+        return {"code": "1", "msg": "签名错误"}
+    recs = ORDERS.setdefault("/zhengyuan", {})
+    if action == "preorder":
+        if str(para.get("uniqueId", "")).endswith("9"):
+            return {"code": "1", "msg": "账户余额不足"}
+        rec = "ZY%06d" % (len(recs) + 1)
+        recs[rec] = {"account": para.get("uniqueId"), "amount": para.get("monTrans"), "status": "pre"}
+        return {"code": "0", "msg": "", "data": {"recId": rec}}
+    r = recs.get(para.get("transRecId") or para.get("correctTradeSerial") or "")
+    if r is None:
+        return {"code": "1", "msg": "交易记录不存在"}
+    if action == "orderhandle":
+        r.update(status="paid", proof=para.get("proofNum"))
+        return {"code": "0", "msg": "", "data": {"recId": para.get("transRecId"), "status": "1"}}
+    if action == "correct":
+        if r["status"] != "paid":
+            return {"code": "1", "msg": "交易未完成或已冲正"}
+        r["status"] = "corrected"
+        return {"code": "0", "msg": "", "data": {"recId": para.get("correctTradeSerial"), "status": "2"}}
+    return {"code": "1", "msg": "不支持的接口"}
+
+
 RAW = [""]
 
 
@@ -356,6 +402,8 @@ class Handler(BaseHTTPRequestHandler):
         with LOCK:
             if path.endswith(("/scanCodeResult", "/scanCodeRefund")):
                 return self.reply(yunming(path.rsplit("/", 1)[-1], {}, self.headers))
+            if path.endswith("/api/token"):
+                return self.reply(zhengyuan_token({k: v[0] for k, v in parse_qs(query).items()}))
             if path.endswith("/user"):
                 return self.reply(dingding_user(parse_qs(query).get("card", [""])[0]))
             self.reply(ORDERS)
@@ -363,6 +411,12 @@ class Handler(BaseHTTPRequestHandler):
     def do_POST(self):
         raw = self.rfile.read(int(self.headers.get("Content-Length", "0") or 0)).decode("utf-8")
         path = self.path.split("?", 1)[0]
+        if "/api/common/payservice/" in path:
+            query = {k: v[0] for k, v in parse_qs(self.path.partition("?")[2]).items()}
+            is_json = "json" in (self.headers.get("Content-Type") or "")
+            para = json.loads(raw or "{}") if is_json else {k: v[0] for k, v in parse_qs(raw, keep_blank_values=True).items()}
+            with LOCK:
+                return self.reply(zhengyuan(path.rsplit("/", 1)[-1], query, para, is_json))
         if "/ability/cashierNotice/" in path:
             with LOCK:
                 return self.reply(changda(path.rsplit("/", 1)[-1], raw))

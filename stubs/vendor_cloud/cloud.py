@@ -5,17 +5,20 @@
 Every request is a form POST; every reply is {"retcode": "200" | other, "retmsg": ..., "data": ...}
 (the takeout bridge answers retcode "1" for success, as ClientSynBusiness.isSuccessOne reads it).
 It keeps what it is sent, in memory, and answers from it:
-  stores / users / machines / parameters (login), tables (paged download), sale bills and logs (uploads),
+  stores / users / machines / parameters (login), tables (paged download, and the remote query /data/query.do run
+  over them in an in-memory SQLite), sale bills and logs (uploads),
   parameter backups, versions, coupons (query / verify / unverify), mall and takeout orders.
 What it serves is loaded with POST /_stub/load (a JSON object merged into the state: "stores", "users",
-"tables": {name: [rows]}, "coupons", "versions": {"formal": [...], "test": [...]}, "mall", "takeout");
+"tables": {name: [rows]}, "coupons", "versions": {"formal": [...], "test": [...]}, "mall", "takeout",
+"takeoutaccounts", "vips", "qddvips", "jkvips", "groupbuys", "bookings", "messages", "stock", "scales",
+"labelgroups", "cloudprinters", "ecantong", "verifyorders");
 GET /_stub/state returns the whole state (what was uploaded, coupons' use, orders' status);
 POST /_stub/delay {"path": "...", "seconds": n} makes that path answer late (a time-out on the client side);
 POST /_stub/drop {"path": "...", "times": n} closes the next n requests to that path without an answer.
 Listens on 127.0.0.1; --port 0 picks a free port, printed as "PORT <n>" on the first line of stdout.
 Run: python3 cloud.py --port 0
 """
-import argparse, json, sys, threading, time, uuid
+import argparse, json, re, sqlite3, sys, threading, time, uuid
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import urlparse, parse_qs
 
@@ -452,6 +455,31 @@ def vip(name, f):
     return fail("接口[/vip/" + name + "]不存在", "404")
 
 
+def query(f):
+    """Runs the query the client sends over the tables the cloud holds (in-memory SQLite; SQL Server table hints
+    such as with(nolock) are dropped and isnull() is read as ifnull()); page/rows > 0 pages the result."""
+    sql = re.sub(r"with\s*\(\s*nolock\s*\)", "", f.get("sql", ""), flags=re.I).strip().rstrip(";")
+    sql = re.sub(r"\bisnull\s*\(", "ifnull(", sql, flags=re.I)
+    if not re.match(r"(?is)^\s*select\b", sql):
+        return fail("只允许查询语句")
+    db = sqlite3.connect(":memory:")
+    db.row_factory = sqlite3.Row
+    for table, rows in STATE["tables"].items():
+        cols = sorted({k for r in rows for k in r}) or ["id"]
+        db.execute("create table %s (%s)" % (table, ",".join('"%s"' % c for c in cols)))
+        db.executemany("insert into %s values (%s)" % (table, ",".join("?" * len(cols))),
+                       [[r.get(c) if not isinstance(r.get(c), (dict, list)) else json.dumps(r.get(c)) for c in cols] for r in rows])
+    page, rows = int(f.get("page", "0") or 0), int(f.get("rows", "0") or 0)
+    if rows > 0:
+        sql = "select * from (%s) limit %d offset %d" % (sql, rows, max(page - 1, 0) * rows)
+    try:
+        return ok([dict(r) for r in db.execute(sql).fetchall()])
+    except sqlite3.Error as e:
+        return fail("查询失败：" + str(e))
+    finally:
+        db.close()
+
+
 TAKEOUT_STATUS = {"orderConfirm.do": 12, "orderDeliver.do": 4, "orderCancel.do": 2, "orderRefundAgree.do": 2, "orderRefundDisAgree.do": 12}
 
 
@@ -532,6 +560,8 @@ def handle(path, f):
         return login(f)
     if p == "/sys/heartbeat":
         return ok(None, requesttime=now())
+    if p == "/data/query.do":
+        return query(f)
     if p == "/data/download.do":
         return download(f)
     if p == "/sale/uploadSaleBill.do":
@@ -546,8 +576,8 @@ def handle(path, f):
         cur = f.get("version", "0")
         v = STATE["versions"]
         if p == "/sys/getLastestVersion.do":
-            return ok({k: json.dumps(v[k][-1:], ensure_ascii=False) for k in ("formal", "test")})
-        return ok({k: json.dumps([x for x in v[k] if vkey(x["version"]) > vkey(cur)], ensure_ascii=False) for k in ("formal", "test")})
+            return ok({k: json.dumps(v[k][-1] if v[k] else None, ensure_ascii=False) for k in ("formal", "test")})
+        return ok({k: json.dumps([x for x in v[k] if vkey(x["vcode"]) > vkey(cur)], ensure_ascii=False) for k in ("formal", "test")})
     if p == "/sys/newcopySysParams.do":
         return backup(f)
     if p == "/sys/newsysParamList.do":

@@ -60,6 +60,24 @@ namespace Enterprise.Tests.CloudSync
             Assert.Equal("订单[2601010001]状态已变更，请刷新", result.Message);
         }
 
+        [Fact]
+        public void MallOrder_AcceptedButDadaDispatchFailed_Retcode999_StillAccepted()
+        {
+            SetParam(Sid, "WXMALL_IsOtherPS", "1", Constants.SYS_PARAMETER);
+            SetParam(Sid, "WXMALL_IsDaDaPS", "1", Constants.SYS_PARAMETER);
+            SetParam(Sid, "WXMALL_IsDaDaPSDefault", "1", Constants.SYS_PARAMETER);
+            LoginAndLoadSettings();
+            Load(new { mall = new[] { MallOrder("M1", "2601010001", 1) } });
+            MallOrderBusiness mall = new MallOrderBusiness();
+            mall.Syn();
+
+            BusunessResult result = mall.UpdateStatus(mall.GetOrderList().Single(), (int)MallOrderStatus.WaitSure);
+            Assert.True(result.Success, result.Message);
+            Assert.Equal("达达下单失败：未设置城市编码", result.Data2);
+            Assert.Equal((int)MallOrderStatus.WaitSure, ((t_mall_order_master_Model)result.Data).orderstatus);
+            Assert.Equal("DADA", (string)State()["requests"].Last()["form"]["deliverycode"]);
+        }
+
         private TakeOutBusiness TakeOutAccount(string pwd)
         {
             LoginAndLoadSettings();

@@ -369,11 +369,55 @@ namespace Enterprise.Tests.CloudSync
             Assert.False(global::ComBusinessLayer.BaseBusiness.WechatPayBusiness.LeTianPayBusiness.PayQuery(paid.ClientSNCheck).Success);
         }
 
-        private Newtonsoft.Json.Linq.JToken gatewayOrder(string clientSn)
+        [Fact]
+        public void ZhengYuanCampusCard_StaleTokenRefetched_Pay_Refused_CorrectedByReturnMoney()
+        {
+            foreach (var setting in new Dictionary<string, string> { { "ZhengYuanPayURL", gateway.Url + "/zy" }, { "ZhengYuanAppID", "ZYAPP" },
+                { "ZhengYuanAppSecret", Key }, { "ZhengYuanDealerNum", "D1" }, { "ZhengYuanDeviceNum", "DV1" } })
+            {
+                SetParam(Sid, setting.Key, setting.Value, Constants.SYS_CustomMadeParam);
+            }
+            LoginAndLoadSettings();
+            CommBusiness.ZhengYuanToken = "stale";
+            PaymentResult busy = global::ComBusinessLayer.BaseBusiness.WechatPayBusiness.ZhengYuanPayBusiness.Pay("0126010100001", "1250", "ZY1001", 0);
+            Assert.False(busy.Success);
+            Assert.Equal("网络繁忙，请等1秒后再操作", busy.Message);
+            Assert.NotEqual("stale", CommBusiness.ZhengYuanToken);
+
+            PaymentResult paid = global::ComBusinessLayer.BaseBusiness.WechatPayBusiness.ZhengYuanPayBusiness.Pay("0126010100001", "1250", "ZY1001", 0);
+            Assert.True(paid.Success, paid.Message);
+            PaymentResult refused = global::ComBusinessLayer.BaseBusiness.WechatPayBusiness.ZhengYuanPayBusiness.Pay("0126010100002", "100", "ZY1009", 0);
+            Assert.False(refused.Success);
+            Assert.Contains("账户余额不足", refused.Message);
+
+            Exec("insert into t_bi_payway (payid, spid, code, name, status) values (@id, @spid, '22', '校园卡', 1)", P("@id", Constants.PAY_ZHENGYUANPAY), P("@spid", Spid));
+            ObservableCollection<t_sale_payway_Model> pays = new ObservableCollection<t_sale_payway_Model>
+            {
+                new t_sale_payway_Model { sid = Sid, spid = Spid, saleid = "S1", payid = Constants.PAY_ZHENGYUANPAY, payname = "校园卡", payamt = 12.5m, rramt = 12.5m, wxtrade = paid.transRecId }
+            };
+            object[] back = new ReturnBusiness().ReturnMoney(pays, "0126010100001");
+            Assert.True((bool)back[0], (string)back[1]);
+            Assert.False((bool)new ReturnBusiness().ReturnMoney(pays, "0126010100001")[0]);
+        }
+
+        [Fact]
+        public void ShiXinTongCard_PaidGivesThePlatformBillNo_NoBalanceRefused()
+        {
+            UsePlatform(EnumPaymentPlatForm.Nothing, "ShiXinTong");
+            BusunessResult paid = ShiXinTongPayBusiness.Pay("SX30001", "0126010100001", "12.50");
+            Assert.True(paid.Success, paid.Message);
+            Assert.Equal("1250", (string)gatewayOrder("0126010100001", "/ShiXinTong")["amount"]);
+            Assert.Equal(gatewayOrder("0126010100001", "/ShiXinTong")["sn"].ToString(), paid.Data);
+            BusunessResult refused = ShiXinTongPayBusiness.Pay("SX30009", "0126010100002", "3.00");
+            Assert.False(refused.Success);
+            Assert.Equal("余额不足", refused.Message);
+        }
+
+        private Newtonsoft.Json.Linq.JToken gatewayOrder(string clientSn, string prefix = "/MLY")
         {
             using (System.Net.WebClient client = new System.Net.WebClient())
             {
-                return Newtonsoft.Json.Linq.JObject.Parse(client.DownloadString(gateway.Url + "/_stub/orders"))["/MLY"][clientSn];
+                return Newtonsoft.Json.Linq.JObject.Parse(client.DownloadString(gateway.Url + "/_stub/orders"))[prefix][clientSn];
             }
         }
     }

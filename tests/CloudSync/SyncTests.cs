@@ -113,15 +113,16 @@ namespace Enterprise.Tests.CloudSync
         {
             Load(new { versions = new
             {
-                formal = new[] { new { version = "2.0.9", url = "a" }, new { version = "2.0.10", url = "b" } },
-                test = new[] { new { version = "2.1.0", url = "c" } }
+                formal = new[] { new { vcode = "209", vurl = "a" }, new { vcode = "210", vurl = "b" } },
+                test = new[] { new { vcode = "300", vurl = "c" } }
             } });
-            BusunessResult all = ClientSynBusiness.getAllVersion("2.0.9", "10000");
+            BusunessResult all = ClientSynBusiness.getAllVersion("209", "10000");
             Assert.True(all.Success, all.Message);
-            Assert.Equal("2.0.10", (string)JArray.Parse((string)all.ArrayData[0]).Single()["version"]);
-            Assert.Equal("2.1.0", (string)JArray.Parse((string)all.ArrayData[1]).Single()["version"]);
+            Assert.Equal("210", ((List<sys_version_Model>)all.ArrayData[0]).Single().vcode);
+            Assert.Equal("300", ((List<sys_version_Model>)all.ArrayData[1]).Single().vcode);
             BusunessResult latest = ClientSynBusiness.getLastestVersion("10000");
-            Assert.Equal("2.0.10", (string)JArray.Parse((string)latest.ArrayData[0]).Single()["version"]);
+            Assert.Equal("b", ((sys_version_Model)latest.ArrayData[0]).vurl);
+            Assert.Equal(210, CommBusiness.CheckUpdate("209").vcode);
         }
 
         [Fact]
@@ -162,6 +163,28 @@ namespace Enterprise.Tests.CloudSync
             Assert.Equal("充值异常：会员[V001]，金额[20]，币种[现金]", log.GetExceptionList("MemberAddMoney").Single().remark);
             log.DeleteException("MemberAddMoney", "Q1");
             Assert.False(log.CheckException("MemberAddMoney"));
+        }
+
+        [Fact]
+        public void RemoteQuery_OpenStockTakePlansOfTheStore()
+        {
+            LoginAndLoadSettings();
+            Load(new { tables = new Dictionary<string, object>
+            {
+                { "t_kc_check_plan", new[]
+                {
+                    new { billid = "K1", spid = Spid, bsid = Sid, status = 0, planname = "月底盘点" },
+                    new { billid = "K2", spid = Spid, bsid = Sid, status = 1, planname = "已结束" },
+                    new { billid = "K3", spid = Spid, bsid = 102, status = 0, planname = "别的门店" }
+                } }
+            } });
+
+            BusunessResult plans = new ShopBillBusiness().GetKCCheckPlanList();
+            Assert.True(plans.Success, plans.Message);
+            Assert.Equal("K1", ((List<t_kc_check_plan_Model>)plans.Data).Single().billid);
+
+            JObject refused = JObject.Parse(ClientSynBusiness.Query("delete from t_kc_check_plan"));
+            Assert.False(ClientSynBusiness.isSuccess(refused));
         }
     }
 }

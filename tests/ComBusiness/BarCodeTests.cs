@@ -69,5 +69,13 @@ namespace Enterprise.Tests.ComBusiness
             string msg;
             Assert.Null(new BarCodeBusiness().JudgeElecProduct(null, "2299999001505", out msg));
         }
+
+        [Fact]
+        public void UnknownBarcode_FindsNoProduct()
+        {
+            LoadScaleSettings("0");
+            Assert.Equal("P2", new BarCodeBusiness().GetProductModel("6901234567892").productid);
+            Assert.Null(new BarCodeBusiness().GetProductModel("6909999999999"));
+        }
     }
 }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using global::ComBusinessLayer.BaseBusiness;
 using global::ComBusinessLayer.BaseBusiness.LabelPrintManageBusiness;
+using global::ComBusinessLayer.IBaseBusiness.LabelPrintManageBusiness;
 using global::Models.DBModels;
 using global::Models.LabelModel;
 using global::SeviceLayer.DbService;
@@ -80,6 +81,37 @@ namespace Enterprise.Tests.ComBusiness
 
             Assert.True(groups.DeleteDetail(group));
             Assert.Empty(groups.QueryProductListByGroup(group, 1));
+        }
+
+        [Fact]
+        public void LabelFields_CustomOnesAreKept_AndWholesalePricesOfferedOnlyToWholesaleStores()
+        {
+            LabelItemBusiness items = new LabelItemBusiness();
+            Assert.True(items.AddLabelItem(new t_label_item_Model { sid = Sid, spid = Spid, ProjectName = "产地", DisplayName = "产地", FieldName = "origin", DesignerType = DesignerElementType.FieldValue, CreateTime = System.DateTime.Now, UpdateTime = System.DateTime.Now }));
+            Assert.True(items.AddLabelItem(new t_label_item_Model { sid = Sid, spid = Spid, ProjectName = "等级", DisplayName = "等级", FieldName = "grade", DesignerType = DesignerElementType.FieldValue, CreateTime = System.DateTime.Now, UpdateTime = System.DateTime.Now }));
+            int last = items.GetMaxId();
+            Assert.True(items.UpdateLabelItem(last, "品级", "grade", "品级"));
+            Assert.True(items.DeleteLabelItemById(last - 1));
+            Assert.Equal("品级", Assert.Single(items.GetLabelItem()).DisplayName);
+
+            Assert.Contains(items.GetList(), c => c.FieldName == "productcode");
+            Assert.DoesNotContain(items.GetList(), c => c.FieldName == "pfprice1");
+            Exec("update sys_store set wholesaleflag = 1 where id = @id", P("@id", Sid));
+            Assert.Contains(items.GetList(), c => c.FieldName == "pfprice1");
+        }
+
+        [Fact]
+        public void LabelColumns_TheSavedListReplacesTheLastOne()
+        {
+            LabelcolumnBusiness columns = new LabelcolumnBusiness();
+            Assert.True(columns.AddLabelColum(new List<t_label_column_Model>
+            {
+                new t_label_column_Model { sid = Sid, spid = Spid, Column = "productname", IsDisplay = 1 },
+                new t_label_column_Model { sid = Sid, spid = Spid, Column = "sellprice", IsDisplay = 0 }
+            }));
+            Assert.Equal(2, columns.GetLabelColumn().Count);
+            Assert.True(columns.AddLabelColum(new List<t_label_column_Model> { new t_label_column_Model { sid = Sid, spid = Spid, Column = "barcode", IsDisplay = 1 } }));
+            Assert.Equal("barcode", Assert.Single(columns.GetLabelColumn()).Column);
         }
     }
 }

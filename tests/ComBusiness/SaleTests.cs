@@ -149,6 +149,29 @@ namespace Enterprise.Tests.ComBusiness
         }
 
         [Fact]
+        public void HandOverSlip_SumsTheShiftByCategoryAndByProduct()
+        {
+            ObservableCollection<t_sale_detail_Model> lines;
+            ObservableCollection<t_sale_payway_Model> pays;
+            MakeSale(out lines, out pays);
+            MakeSale(out lines, out pays);
+            t_sale_jkd_Model info = HandOverBusiness.InitJKD();
+            HandOverBusiness.SetJKDData(info, new ObservableCollection<t_sale_jkd_detail_Model>());
+
+            List<t_sale_detail_Model> types = HandOverBusiness.GetJKDTypeData(info);
+            Assert.Equal(8m, Assert.Single(types).qty);
+            List<string> byType = HandOverBusiness.GetTypePrintInfo(types, false);
+            string total = byType.Last();                     // 数量 8, 金额 23.00, 原价合计 23.00
+            Assert.Contains(" 8 ", total);
+            Assert.Equal(2, total.Split(new[] { "23.00" }, StringSplitOptions.None).Length - 1);
+
+            List<string> byProduct = HandOverBusiness.GetJKDSalesSummaryPrintData(info);
+            Assert.Contains(byProduct, l => l.Contains("矿泉水"));
+            Assert.Contains(byProduct, l => l.Contains("6") && l.Contains("2.00") && l.Contains("12.00"));    // 6 waters at 2
+            Assert.Contains(byProduct, l => l.StartsWith("合计：") && l.Contains("23.00"));
+        }
+
+        [Fact]
         public void ClearingTodaysSales_RemovesTheBills_AndRestartsTheBillNumbers()
         {
             ObservableCollection<t_sale_detail_Model> lines;

@@ -63,5 +63,20 @@ namespace Enterprise.Tests.ComBusiness
             List<sys_area_Model> areas = new AreaBusiness().QueryAreaList<sys_area_Model>();
             Assert.Equal("一楼", Assert.Single(areas).name);
         }
+
+        [Fact]
+        public void AutomaticDownloads_AreRecorded_AndListedByDayAndState()
+        {
+            ElecAutomaticDownloadService records = new ElecAutomaticDownloadService();
+            Assert.True(records.AddElecDownload(new List<t_bi_elec_download_Model>
+            {
+                new t_bi_elec_download_Model { shopname = "测试门店", sid = Sid, spid = Spid, timescale = DateTime.Now.AddMinutes(-5), state = 1, remark = "下传成功" },
+                new t_bi_elec_download_Model { shopname = "测试门店", sid = Sid, spid = Spid, timescale = DateTime.Now, state = 0, remark = "秤未连接" }
+            }));
+
+            Assert.Equal(2, records.GetElecDownloadList(DateTime.Today, DateTime.Today.AddDays(1), -1).Count);
+            Assert.Equal("秤未连接", Assert.Single(records.GetElecDownloadList(DateTime.Today, DateTime.Today.AddDays(1), 0)).remark);
+            Assert.Empty(records.GetElecDownloadList(DateTime.Today.AddDays(-2), DateTime.Today.AddDays(-1), -1));
+        }
     }
 }

@@ -59,5 +59,26 @@ namespace Enterprise.Tests.Receipts
                 Assert.Contains("\"payname\":\"现金\"", job);
             }
         }
+
+        /// <summary>The shop's goods request slip goes through the same DLL as report kind 4, with its own template setting.</summary>
+        [Fact]
+        public void ShopApplySlip_PrintsThroughDelphiDll()
+        {
+            PrintSettings("PrnName", "PDF", "StoreShopApplyRep", "要货单.fr3");
+            File.WriteAllText(Path.Combine(workDir, "LabelPrint", "LabelSign", "要货单.fr3"), "report");
+
+            PrnModelBusiness.NewDllPrintShopApplyRep(new global::Models.DBModels.t_shop_apply_master_Model { billno = "YH20261213001" },
+                new System.Collections.Generic.List<global::Models.DBModels.t_shop_apply_detail_Model>
+                {
+                    new global::Models.DBModels.t_shop_apply_detail_Model { productid = "P1", productname = "矿泉水", qty = 24 }
+                }, new PrnSendModel());
+
+            string job = File.ReadAllText(Directory.GetFiles(Path.Combine(workDir, "spool")).Single(), Encoding.UTF8);
+            Assert.StartsWith("printer=PDF\njob=salebill\n", job);
+            Assert.Contains("billtype=4\n{\"delphidata\":{", job);
+            Assert.Contains("\"billno\":\"YH20261213001\"", job);
+            Assert.Contains("\"preprintflag\":\"0\"", job);
+            Assert.Contains("\"printbyman\":\"张三\"", job);
+        }
     }
 }

@@ -168,6 +168,30 @@ namespace Enterprise.Tests.Receipts
             return text;
         }
 
+        /// <summary>On a scale till ("电子秤打印") the receipt goes to the scale's printer through its POS library (pos_ad_dll stand-in).</summary>
+        [Fact]
+        public void SaleReceipt_PrintsOnTheScalePrinter()
+        {
+            string log = Path.Combine(Path.GetTempPath(), "posdll-" + Guid.NewGuid().ToString("N") + ".log");
+            Environment.SetEnvironmentVariable("ELEC_STUB_LOG", log);
+            try
+            {
+                SetParam(Sid, "ElecName", "中科英泰S系列", Constants.SYS_sysElecParam);
+                PrintSettings("PrnPortType", "电子秤打印");
+                Assert.Equal(EnumPrinterStatus.Normal, PrnModelBusiness.PrnTickInfoThread(Master(), Details(), Pays(), null, CommBusiness.sysPrnParam, new PrnSendModel(), 0));
+                string printed = File.ReadAllText(log, System.Text.Encoding.UTF8);     // Mono hands the text to the library as UTF-8
+                Assert.Contains("pos_ad_dll BeginPrint type=1\n", printed);
+                Assert.Contains("机号:01         收银员:1001 张三\r\n", printed);
+                Assert.Contains("总金额:27.50", printed);
+                Assert.Contains(". \r\n. \r\n. \r\npos_ad_dll END PRINT", printed);     // FeedingEndLines 3
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ELEC_STUB_LOG", null);
+                File.Delete(log);
+            }
+        }
+
         /// <summary>A printer that does not answer: nothing listens at the address, or the port cannot be opened.</summary>
         [Theory]
         [InlineData("端口打印", "COM9")]

@@ -63,6 +63,34 @@ namespace Enterprise.Tests.WinControls
         }
 
         [Fact]
+        public void EditingThePaperInTheSheet_ResizesItInMillimetres()
+        {
+            UiThread.Run(() =>
+            {
+                using (DesignerHost host = new DesignerHost())
+                using (PropertyEditor editor = new PropertyEditor())
+                {
+                    host.Form.Controls.Add(editor);
+                    editor.PropertyChanged = (s, e) => host.Designer.RefreshFace();
+                    host.Designer.paper.SetFoucs();
+                    editor.RefreshData(host.Designer.GetSelectedObjects());
+
+                    // 400 x 240 pixels at 4 pixels per millimetre.
+                    FacePaperConfig face = Assert.IsType<FacePaperConfig>(editor.property.SelectedObject);
+                    Assert.Equal(new[] { 100, 60 }, new[] { face.Width, face.Height });
+                    face.Width = 50;
+                    face.Rotating = AngleType.九O度;
+                    RaiseValueChanged(editor, FindRow(editor.property, "宽度(mm)"));
+
+                    Assert.Equal(200, host.Designer.paper.Width);
+                    PaperData data = host.Designer.GetData();
+                    Assert.Equal(200, data.Width);
+                    Assert.Equal(90, data.Rotating);
+                }
+            });
+        }
+
+        [Fact]
         public void AutoWidthElementsShowSizeRowsReadOnly()
         {
             UiThread.Run(() =>

@@ -308,7 +308,7 @@ namespace ComBusinessLayer.BaseBusiness
             Dictionary<string, string> p = new Dictionary<string, string>();
             p.Add("version", currentVersion);
             p.Add("type", type);
-            return ToVersionResult(ZMHttpRequest(Constants.SERVER_URL + "/sys/getAllVersion.do", p));
+            return ToVersionResult<List<sys_version_Model>>(ZMHttpRequest(Constants.SERVER_URL + "/sys/getAllVersion.do", p));
         }
 
         /// <summary>
@@ -318,16 +318,16 @@ namespace ComBusinessLayer.BaseBusiness
         {
             Dictionary<string, string> p = new Dictionary<string, string>();
             p.Add("type", type);
-            return ToVersionResult(ZMHttpRequest(Constants.SERVER_URL + "/sys/getLastestVersion.do", p));
+            return ToVersionResult<sys_version_Model>(ZMHttpRequest(Constants.SERVER_URL + "/sys/getLastestVersion.do", p));
         }
 
-        private static BusunessResult ToVersionResult(string ret)
+        private static BusunessResult ToVersionResult<T>(string ret)
         {
             BusunessResult result = ToResult(ret, false);
             if (result.Success && result.Data != null)
             {
                 JObject data = (JObject)JsonConvert.DeserializeObject(result.Data.ToString(), JsonSeriSetting);
-                result.ArrayData = new object[] { data["formal"] == null ? null : data["formal"].ToString(), data["test"] == null ? null : data["test"].ToString() };
+                result.ArrayData = new object[] { data["formal"] == null ? null : (object)JsonConvert.DeserializeObject<T>(data["formal"].ToString(), JsonSeriSetting), data["test"] == null ? null : (object)JsonConvert.DeserializeObject<T>(data["test"].ToString(), JsonSeriSetting) };
             }
             return result;
         }

@@ -97,7 +97,7 @@ namespace ComBusinessLayer.BaseBusiness
 
         #region 设备、支付状态
         public static SerialPort LANNEDEXPosserialPort;
-        public static SerialPort ZFBYSLPosserialPort = new SerialPort();
+        public static SerialPort ZFBYSLPosserialPort;
         public static BusunessResult LANNEDEXPayRet = new BusunessResult();
         public static bool IsPay = false;
         public static bool Canceldeal = false;
@@ -683,7 +683,7 @@ namespace ComBusinessLayer.BaseBusiness
                 {
                     return null;
                 }
-                versioninfo latest = Newtonsoft.Json.JsonConvert.DeserializeObject<versioninfo>(result.ArrayData[0].ToString());
+                versioninfo latest = Newtonsoft.Json.JsonConvert.DeserializeObject<versioninfo>(Newtonsoft.Json.JsonConvert.SerializeObject(result.ArrayData[0]));
                 long current;
                 long.TryParse(currentVersion, out current);
                 return latest != null && latest.vcode > current ? latest : null;

@@ -262,11 +262,11 @@ namespace ComBusinessLayer.BaseBusiness
         }
 
         /// <summary>
-        /// 交班打印：按商品汇总
+        /// 交班打印：按商品汇总（total() 总返回浮点数，各行列类型一致，Dapper 才能逐行读出）
         /// </summary>
         public List<t_sale_detail_Model> GetJKDPrintProductData(t_sale_jkd_Model info)
         {
-            string sql = @"select b.productid, b.productcode, b.productname, b.typeid, b.typename, b.unit, sum(b.qty) as qty, sum(b.rramt) as rramt, sum(b.sellamt) as sellamt
+            string sql = @"select b.productid, b.productcode, b.productname, b.typeid, b.typename, b.unit, total(b.qty) as qty, total(b.rramt) as rramt, total(b.sellamt) as sellamt
                 from t_sale_detail b inner join t_sale_master a on a.saleid = b.saleid
                 where a.status = 1 and a.sid = @sid and a.cashid = @operid and a.billdate >= @logintime and a.billdate <= @logouttime
                 group by b.productid, b.productcode, b.productname, b.typeid, b.typename, b.unit order by b.productcode";
@@ -274,11 +274,11 @@ namespace ComBusinessLayer.BaseBusiness
         }
 
         /// <summary>
-        /// 交班打印：按类别汇总
+        /// 交班打印：按类别汇总（金额记入 saleductamt、原价合计记入 rptsellamt，GetTypePrintInfo 按此打印）
         /// </summary>
         public List<t_sale_detail_Model> GetJKDPrintTypeData(t_sale_jkd_Model info)
         {
-            string sql = @"select b.typeid, b.typename, sum(b.qty) as qty, sum(b.rramt) as rramt, sum(b.sellamt) as sellamt
+            string sql = @"select b.typeid, b.typename, total(b.qty) as qty, total(b.rramt) as saleductamt, total(b.sellamt) as rptsellamt
                 from t_sale_detail b inner join t_sale_master a on a.saleid = b.saleid
                 where a.status = 1 and a.sid = @sid and a.cashid = @operid and a.billdate >= @logintime and a.billdate <= @logouttime
                 group by b.typeid, b.typename order by b.typeid";

@@ -36,9 +36,8 @@ namespace ComBusinessLayer.BaseBusiness
                         state = t_Bi_Elec_Download_Model.state,
                         remark = t_Bi_Elec_Download_Model.remark
                     };
-                    // The result is not used. If ExecuteScalar returns null, ToString throws and
-                    // the whole call reports false.
-                    string InsertKey = DbHelper.ExecuteScalar(SQL, obj).ToString();
+                    // The result is not used; an insert gives no row, so ExecuteScalar returns null.
+                    string InsertKey = Convert.ToString(DbHelper.ExecuteScalar(SQL, obj));
                 }
                 return true;
             }

@@ -452,10 +452,12 @@ namespace ComBusinessLayer.BaseBusiness
                 bytes.AddRange(gbk.GetBytes((line.sPrnLineStr ?? "").TrimEnd()));
                 bytes.Add(0x0A);
             }
+            //走纸行数（未设定为 4 行），再切纸
             int feed = 4;
-            if (param != null)
+            int setFeed;
+            if (param != null && int.TryParse(param.FeedingEndLines, out setFeed))
             {
-                int.TryParse(param.FeedingEndLines, out feed);
+                feed = setFeed;
             }
             bytes.AddRange(new byte[] { 0x1D, 0x21, 0x00, 0x1B, 0x64, (byte)Math.Max(0, Math.Min(feed, 20)) });
             if (param == null || param.JudgeCutPage != "0")
@@ -565,7 +567,7 @@ namespace ComBusinessLayer.BaseBusiness
         {
             try
             {
-                byte[] data = (cmd ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(c => (byte)int.Parse(c.Trim())).ToArray();
+                byte[] data = ParseCmdBytes(cmd);
                 if (data.Length == 0)
                 {
                     data = new byte[] { 27, 112, 0, 60, 255 };
@@ -591,6 +593,24 @@ namespace ComBusinessLayer.BaseBusiness
             {
                 Log4NetService.NotesToFile("开钱箱失败：" + ex.Message);
             }
+        }
+
+        /// <summary>
+        /// 逗号分隔的十进制字节（如 27,112,0,60,255）；不是这种写法时为空
+        /// </summary>
+        private static byte[] ParseCmdBytes(string cmd)
+        {
+            List<byte> data = new List<byte>();
+            foreach (string part in (cmd ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                byte b;
+                if (!byte.TryParse(part.Trim(), out b))
+                {
+                    return new byte[0];
+                }
+                data.Add(b);
+            }
+            return data.ToArray();
         }
 
         private static bool WriteToSerial(string port, string baud, byte[] data)
