@@ -9,6 +9,7 @@ namespace BribeVio
     {
         private void Application_Startup(object sender, StartupEventArgs e)
         {
+            SeviceLayer.InterfaceService.MapperProfile.InitMapperConfig();
             string message = Program.LoadParam();
             if (message != "")
             {

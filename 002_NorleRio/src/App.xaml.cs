@@ -9,6 +9,7 @@ namespace NorleRio
     {
         private void Application_Startup(object sender, StartupEventArgs e)
         {
+            SeviceLayer.InterfaceService.MapperProfile.InitMapperConfig();
             UI.MainWindow login = new UI.MainWindow();
             Program.MainWindow = login;
             login.Show();
