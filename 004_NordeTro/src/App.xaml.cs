@@ -44,6 +44,7 @@ namespace NordeTro
                     System.Windows.Application.Current.Shutdown();
                 }
             }
+            SeviceLayer.InterfaceService.MapperProfile.InitMapperConfig();
         }
 
         /// <summary>

@@ -597,9 +597,9 @@ namespace ComBusinessLayer.BaseBusiness
         public static string GetOutPackComPort() { return GetParamValue(GetSID(), "OutPackComPort", "NONE"); }
         public static string GetSelfDelProductAuthorFlag() { return GetParamValue(GetSID(), Constants.SelfDelProductAuthor, "0"); }
         public static string GetSelfProductAutoModel() { return GetParamValue(GetSID(), Constants.SelfProductAutoModel, "0"); }
-        public static string GetPaperWidth() { return GetParamValue(0, "PaperWidth", "80"); }
-        public static string GetPrinterName() { return GetParamValue(0, "PrinterName", ""); }
-        public static string GetPrnByUSB() { return GetParamValue(0, "PrnByUSB", "0"); }
+        public static string GetPaperWidth() { return GetParamValue(GetSID(), "PrnPageWidthType", "80"); }
+        public static string GetPrinterName() { return GetParamValue(GetSID(), "PrnName", ""); }
+        public static string GetPrnByUSB() { return GetParamValue(GetSID(), "PrnDrvByUSB", "0"); }
 
         public static string GetIsVipPayment()
         {
