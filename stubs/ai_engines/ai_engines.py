@@ -15,8 +15,9 @@ Replaces:
            GET /camera/frame (a BMP of the tray).
 The camera is simulated by a tray: the weight in grams now lying on the scale, read from the file --tray
 (missing or empty file: empty tray). A study or feedback stores a sample (product, tray weight); a detection
-answers the studied products whose samples are nearest the tray weight (within 15 % or 10 g), nearest first.
-Activation (ShiFang 202, CZLAI /register) succeeds only with the key given as --key.
+answers the studied products whose samples are nearest the tray weight (within 15 % or 10 g), nearest first
+(the SanQingNiao box learns the weight sent with /plu/learn). A ShiFang or SanQingNiao device started with
+--activated LIC:STORE was activated before; activation (ShiFang 202, CZLAI /register) succeeds only with the key given as --key.
 Listens on 127.0.0.1; --port 0 picks a free port, printed as "PORT <n>" (and "FTP <n>") on stdout; each sample
 kept is reported on stderr as "SAMPLE <code> <grams>".
 Defaults come from the environment when started by the exe stand-ins: AI_ENGINE_PORT, AI_TRAY_FILE, AI_ENGINE_KEY.

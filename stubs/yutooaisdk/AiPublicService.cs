@@ -4,6 +4,7 @@
 // at most MaxNum. Study samples (identifyID, PLU code, weight in g) come from AiMark, StudyModeMark and
 // CorrectStudyData, are dropped by RemovePluStudyData, and travel as a zip (study.txt) through
 // GetStudyData / SetStudyData. Camera frames are small generated BMP images.
+// Activation accepts only the key in $YUTOOAISDK_STUB_KEY (none when it is unset).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -86,6 +87,10 @@ namespace YuTooAiSdkStandIn
             if (request.ActivateInfo == null || string.IsNullOrWhiteSpace(request.ActivateInfo.CdKey))
             {
                 return Task.FromResult(Fail(ReplyCodeType.ParamEmpty, "激活码不能为空"));
+            }
+            if (request.ActivateInfo.CdKey != Environment.GetEnvironmentVariable("YUTOOAISDK_STUB_KEY"))
+            {
+                return Task.FromResult(Fail(ReplyCodeType.NotActivated, "激活码无效"));
             }
             lock (sync)
             {

@@ -79,8 +79,10 @@ namespace Enterprise.Tests.AlviTra
         {
             using (var ai = new AiStandIn())
             {
+                Environment.SetEnvironmentVariable("YUTOOAISDK_STUB_KEY", "CD-123");
                 ai.Run("V001", "K001");
                 Assert.True(ai.Service.Init().Success);
+                Assert.False(ai.Service.Activate("CD-999", "一号店", "张三", "13800000000").Success);
                 Assert.True(ai.Service.Activate("CD-123", "一号店", "张三", "13800000000").Success);
 
                 var device = (YOYOAISDKInfo)ai.Service.GetDeviceInfo().Data;

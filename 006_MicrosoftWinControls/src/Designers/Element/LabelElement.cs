@@ -105,7 +105,7 @@ namespace Microsoft.WinControls.Designers.Element
             {
                 if (Config.Image != null)
                 {
-                    DrawRotated(g, Config.Image, rect);
+                    DrawRotated(g, rect, area => g.DrawImage(Config.Image, area));
                 }
                 else
                 {
@@ -210,24 +210,19 @@ namespace Microsoft.WinControls.Designers.Element
                 format.FormatFlags = StringFormatFlags.NoWrap;
                 format.Trimming = StringTrimming.EllipsisCharacter;
             }
-            GraphicsState state = g.Save();
-            bool vertical = (int)Angle == 90 || (int)Angle == 270;
-            g.TranslateTransform(rect.Width / 2f, rect.Height / 2f);
-            g.RotateTransform(Angle);
-            RectangleF area = vertical
-                ? new RectangleF(-rect.Height / 2f, -rect.Width / 2f, rect.Height, rect.Width)
-                : new RectangleF(-rect.Width / 2f, -rect.Height / 2f, rect.Width, rect.Height);
-            using (SolidBrush brush = new SolidBrush(Config.FontColor))
+            DrawRotated(g, rect, area =>
             {
-                g.DrawString(text, this.Font, brush, area, format);
-            }
-            g.Restore(state);
+                using (SolidBrush brush = new SolidBrush(Config.FontColor))
+                {
+                    g.DrawString(text, this.Font, brush, area, format);
+                }
+            });
         }
 
         /// <summary>
-        /// 画旋转后的图片
+        /// 按旋转角度画（文字、图片）：draw 在旋转后的区域里画
         /// </summary>
-        private void DrawRotated(Graphics g, Image _image, Rectangle rect)
+        private void DrawRotated(Graphics g, Rectangle rect, Action<RectangleF> draw)
         {
             GraphicsState state = g.Save();
             bool vertical = (int)Angle == 90 || (int)Angle == 270;
@@ -236,7 +231,7 @@ namespace Microsoft.WinControls.Designers.Element
             RectangleF area = vertical
                 ? new RectangleF(-rect.Height / 2f, -rect.Width / 2f, rect.Height, rect.Width)
                 : new RectangleF(-rect.Width / 2f, -rect.Height / 2f, rect.Width, rect.Height);
-            g.DrawImage(_image, area);
+            draw(area);
             g.Restore(state);
         }
 

@@ -37,12 +37,43 @@ namespace ComBusinessLayer.BaseBusiness
             body["merchant_id"] = CommBusiness.systemParam != null && CommBusiness.systemParam.StoreInfo != null ? CommBusiness.systemParam.StoreInfo.vendorcode : "";
             body["terminal_sn"] = CommBusiness.GetMachTerminalSNLeshua();
             body["sign"] = EncryptionUtilsSign(body);
+            return PostJson(url.TrimEnd('/') + "/" + method, body.ToString(Formatting.None), null, timeoutSeconds, result, platform + " " + method, jo =>
+            {
+                JObject d = jo["data"] as JObject ?? new JObject();
+                result.Success = jo["code"] != null && jo["code"].ToString() == "0";
+                result.Message = jo["msg"] == null ? "" : jo["msg"].ToString();
+                result.ResultDetails = d.ToString(Formatting.None);
+                result.PaymentNo = (string)d["sn"];
+                result.OrderNo = (string)d["client_sn"];
+                result.ClientSN = (string)d["client_sn"];
+                result.Amount = (string)d["amount"];
+                result.QrCode = (string)d["qr_code"];
+                result.PayWay = (string)d["payway"];
+                result.Status = (string)d["status"];
+                int status;
+                if (int.TryParse(result.Status, out status))
+                {
+                    result.LeShuaOrderStatus = status;
+                }
+                return result;
+            });
+        }
+
+        /// <summary>
+        /// POST JSON（authorization 不为空时放在请求头 Authorization），应答交给 read；网络异常、出错记在 result 上并写日志
+        /// </summary>
+        public static PaymentResult PostJson(string url, string json, string authorization, int timeoutSeconds, PaymentResult result, string logName, Func<JObject, PaymentResult> read)
+        {
             try
             {
-                byte[] data = Encoding.UTF8.GetBytes(body.ToString(Formatting.None));
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url.TrimEnd('/') + "/" + method);
+                byte[] data = Encoding.UTF8.GetBytes(json);
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
                 request.Method = "POST";
                 request.ContentType = "application/json;charset=utf-8";
+                if (!string.IsNullOrEmpty(authorization))
+                {
+                    request.Headers.Add("Authorization", authorization);
+                }
                 request.Timeout = timeoutSeconds * 1000;
                 request.ContentLength = data.Length;
                 using (Stream s = request.GetRequestStream())
@@ -52,24 +83,7 @@ namespace ComBusinessLayer.BaseBusiness
                 using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                 using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
                 {
-                    JObject jo = JObject.Parse(reader.ReadToEnd());
-                    JObject d = jo["data"] as JObject ?? new JObject();
-                    result.Success = jo["code"] != null && jo["code"].ToString() == "0";
-                    result.Message = jo["msg"] == null ? "" : jo["msg"].ToString();
-                    result.ResultDetails = d.ToString(Formatting.None);
-                    result.PaymentNo = (string)d["sn"];
-                    result.OrderNo = (string)d["client_sn"];
-                    result.ClientSN = (string)d["client_sn"];
-                    result.Amount = (string)d["amount"];
-                    result.QrCode = (string)d["qr_code"];
-                    result.PayWay = (string)d["payway"];
-                    result.Status = (string)d["status"];
-                    int status;
-                    if (int.TryParse(result.Status, out status))
-                    {
-                        result.LeShuaOrderStatus = status;
-                    }
-                    return result;
+                    return read(JObject.Parse(reader.ReadToEnd()));
                 }
             }
             catch (WebException ex)
@@ -83,7 +97,7 @@ namespace ComBusinessLayer.BaseBusiness
                 result.IsException = true;
                 result.Message = ex.Message;
             }
-            Log4NetService.NotesToFile(platform + " " + method + " 失败：" + result.Message);
+            Log4NetService.NotesToFile(logName + " 失败：" + result.Message);
             return result;
         }
 

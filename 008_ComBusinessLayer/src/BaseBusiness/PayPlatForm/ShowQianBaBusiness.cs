@@ -87,60 +87,31 @@ namespace ComBusinessLayer.BaseBusiness
             }
             body["terminal_sn"] = TerminalSN;
             string json = body.ToString(Formatting.None);
-            try
+            return PayGatewayHelper.PostJson(baseUrl.TrimEnd('/') + path, json, TerminalSN + " " + EncryptionUtils.Md5(json + TerminalKey), 30, result, "收钱吧 " + path, jo =>
             {
-                byte[] data = Encoding.UTF8.GetBytes(json);
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(baseUrl.TrimEnd('/') + path);
-                request.Method = "POST";
-                request.ContentType = "application/json";
-                request.Headers.Add("Authorization", TerminalSN + " " + EncryptionUtils.Md5(json + TerminalKey));
-                request.Timeout = 30000;
-                request.ContentLength = data.Length;
-                using (Stream s = request.GetRequestStream())
+                if ((string)jo["result_code"] != "200")
                 {
-                    s.Write(data, 0, data.Length);
-                }
-                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
-                using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
-                {
-                    JObject jo = JObject.Parse(reader.ReadToEnd());
-                    if ((string)jo["result_code"] != "200")
-                    {
-                        result.Message = (string)jo["error_message"] ?? "";
-                        return result;
-                    }
-                    JObject biz = jo["biz_response"] as JObject ?? new JObject();
-                    JObject d = biz["data"] as JObject ?? new JObject();
-                    string bizCode = (string)biz["result_code"] ?? "";
-                    result.ResultCode = bizCode;
-                    result.Success = !bizCode.EndsWith("FAIL") && !bizCode.EndsWith("ERROR");
-                    result.Message = (string)biz["error_message"] ?? "";
-                    result.PaymentNo = (string)d["sn"];
-                    result.OrderNo = (string)d["client_sn"];
-                    result.ClientSN = (string)d["client_sn"];
-                    result.OrderStatus = (string)d["order_status"];
-                    result.Status = (string)d["status"];
-                    result.Amount = (string)d["total_amount"];
-                    result.PayWay = (string)d["payway"];
-                    result.QrCode = (string)d["qr_code"];
-                    result.LeShuaOrderStatus = result.OrderStatus == "PAID" ? (int)EnumLeShuaQStatus.PayOK
-                        : (result.OrderStatus == "CREATED" || bizCode == "PAY_IN_PROGRESS") ? (int)EnumLeShuaQStatus.Paying : 8;
+                    result.Message = (string)jo["error_message"] ?? "";
                     return result;
                 }
-            }
-            catch (WebException ex)
-            {
-                result.IsWebException = true;
-                result.IsConnectServerFail = ex.Status == WebExceptionStatus.ConnectFailure || ex.Status == WebExceptionStatus.NameResolutionFailure;
-                result.Message = ex.Message;
-            }
-            catch (Exception ex)
-            {
-                result.IsException = true;
-                result.Message = ex.Message;
-            }
-            Log4NetService.NotesToFile("收钱吧 " + path + " 失败：" + result.Message);
-            return result;
+                JObject biz = jo["biz_response"] as JObject ?? new JObject();
+                JObject d = biz["data"] as JObject ?? new JObject();
+                string bizCode = (string)biz["result_code"] ?? "";
+                result.ResultCode = bizCode;
+                result.Success = !bizCode.EndsWith("FAIL") && !bizCode.EndsWith("ERROR");
+                result.Message = (string)biz["error_message"] ?? "";
+                result.PaymentNo = (string)d["sn"];
+                result.OrderNo = (string)d["client_sn"];
+                result.ClientSN = (string)d["client_sn"];
+                result.OrderStatus = (string)d["order_status"];
+                result.Status = (string)d["status"];
+                result.Amount = (string)d["total_amount"];
+                result.PayWay = (string)d["payway"];
+                result.QrCode = (string)d["qr_code"];
+                result.LeShuaOrderStatus = result.OrderStatus == "PAID" ? (int)EnumLeShuaQStatus.PayOK
+                    : (result.OrderStatus == "CREATED" || bizCode == "PAY_IN_PROGRESS") ? (int)EnumLeShuaQStatus.Paying : 8;
+                return result;
+            });
         }
     }
 }
