@@ -806,12 +806,11 @@ namespace AlviTra
         // 从请求消息队列获取请求，以流式通信发送服务端、接收回复，调用 replyFunc，重新创建流式通讯管道
         Task AiMatchingStreamThread(BlockingCollection<AiMatchingRequest> requestQueue, AiMatchingReplyFunc replyFunc)
         {
+            // The token source is replaced before the new task starts, so a Cancel issued just
+            // after start-up reaches the new thread.
+            aiMatchingStreamThreadCancel = new CancellationTokenSource();
             return Task.Run(() =>
             {
-                // The token source is replaced inside the new task, not before it starts. A Cancel
-                // issued just after start-up could still reach the previous token source.
-                aiMatchingStreamThreadCancel = new CancellationTokenSource();
-
                 // Outer loop. Whenever the stream breaks, it opens a new one with the same queue
                 // until the thread is cancelled.
                 while (!aiMatchingStreamThreadCancel.IsCancellationRequested)

@@ -7,7 +7,8 @@ Every request is a form POST; every reply is {"retcode": "200" | other, "retmsg"
 It keeps what it is sent, in memory, and answers from it:
   stores / users / machines / parameters (login), tables (paged download, and the remote query /data/query.do run
   over them in an in-memory SQLite), sale bills and logs (uploads),
-  parameter backups, versions, coupons (query / verify / unverify), mall and takeout orders.
+  parameter backups, versions, coupons (query / verify / unverify), mall and takeout orders, stock (shelf-life
+  warnings and the stock of the products a sale or a label batch asks for).
 What it serves is loaded with POST /_stub/load (a JSON object merged into the state: "stores", "users",
 "tables": {name: [rows]}, "coupons", "versions": {"formal": [...], "test": [...]}, "mall", "takeout",
 "takeoutaccounts", "vips", "qddvips", "jkvips", "groupbuys", "bookings", "messages", "stock", "scales",
@@ -273,6 +274,27 @@ def stock_warnings(f):
            and (f.get("qtyflag") != "1" or r.get("qty", 0) > 0) and (not f.get("typeid") or r.get("typeid") == f.get("typeid"))
            and (not f.get("cond") or f.get("cond") in r.get("name", "") + r.get("barcode", ""))]
     return {"retcode": 0, "retmsg": "", "data": page_of(lst, f)}
+
+
+def lose_storage(f):
+    """The stock of each product in prolist in the store querysid, from the "stock" rows (sid, productid, colorid,
+    sizeid, batchno, qty; no colour / size is "00"), summed per product, colour and size; a colour / size / batch given
+    in the request narrows the rows. Version "2" (batch exact) keeps each batch apart."""
+    wanted = json.loads(f.get("prolist") or "[]")
+    exact = f.get("version") == "2"
+    sums = {}
+    for r in STATE.setdefault("stock", []):
+        if str(r.get("sid")) != f.get("querysid"):
+            continue
+        for w in wanted:
+            if r.get("productid") == w.get("productid") and all(not w.get(k) or (r.get(k) or "00") == w.get(k) for k in ("colorid", "sizeid")) \
+                    and (not exact or not w.get("batchno") or r.get("batchno") == w.get("batchno")):
+                key = (r["productid"], r.get("colorid") or "00", r.get("sizeid") or "00", (r.get("batchno") or "") if exact else "")
+                row = sums.setdefault(key, {"sid": r["sid"], "productid": key[0], "colorid": key[1], "sizeid": key[2], "batchno": key[3], "qty": 0})
+                qty = row["qty"] + r.get("qty", 0)
+                row["qty"] = round(qty, 4) if isinstance(qty, float) else qty
+                break
+    return ok(list(sums.values()))
 
 
 def douyin(name, f):
@@ -556,6 +578,8 @@ def handle(path, f):
         return messages(p[9:], f)
     if p == "/saleproduct/getProWarnList":
         return stock_warnings(f)
+    if p == "/saleproduct/proLoseStorage":
+        return lose_storage(f)
     if p == "/sys/login.do":
         return login(f)
     if p == "/sys/heartbeat":

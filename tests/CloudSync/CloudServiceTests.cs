@@ -40,6 +40,7 @@ namespace Enterprise.Tests.CloudSync
         [Fact]
         public void Booking_New_List_Detail_Pay_ThenNoMoreEdits()
         {
+            global::AutoMapper.Mapper.Reset();
             global::SeviceLayer.InterfaceService.MapperProfile.InitMapperConfig();
             LoginAndLoadSettings();
             BookingBusiness booking = new BookingBusiness();

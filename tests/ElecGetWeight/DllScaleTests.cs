@@ -26,10 +26,18 @@ namespace Enterprise.Tests.ElecGetWeight
                 System.Environment.SetEnvironmentVariable("ELEC_STUB_WEIGHT", "3.215");
                 ElecSaveWeight.GlobalCurrWeight = 0m;
                 var unit = DllScale("铙易Ⅲ");
-                Assert.True(unit.AutoInitElecDev());
-                Assert.True(ScaleStandIn.Wait(() => ElecSaveWeight.GlobalCurrWeight == 3.215m, 3000));
-                Assert.Contains("SensorDll __Open COM2 9600", standIn.Log);
-                DingJianOS2New.__Close();
+                try
+                {
+                    Assert.True(unit.AutoInitElecDev());
+                    Assert.True(ScaleStandIn.Wait(() => ElecSaveWeight.GlobalCurrWeight == 3.215m, 3000));
+                    Assert.Contains("SensorDll __Open COM2 9600", standIn.Log);
+                }
+                finally
+                {
+                    // the driver calls back into the unit (its delegate field) until it is closed
+                    DingJianOS2New.__Close();
+                    System.GC.KeepAlive(unit);
+                }
             }
         }
 

@@ -6,8 +6,19 @@ using Xunit;
 
 namespace Enterprise.Tests.SeviceLayer
 {
-    public class DtoMapperTests
+    public class DtoMapperTests : System.IDisposable
     {
+        public DtoMapperTests()
+        {
+            // the static Mapper takes one Initialize per process: each test starts the program's mapper anew
+            global::AutoMapper.Mapper.Reset();
+        }
+
+        public void Dispose()
+        {
+            global::AutoMapper.Mapper.Reset();
+        }
+
         [Fact]
         public void LabelRow_ToLabelData_AndBack_KeepsPaper()
         {
