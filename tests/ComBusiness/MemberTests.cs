@@ -11,11 +11,10 @@ namespace Enterprise.Tests.ComBusiness
     /// </summary>
     public class MemberTests : ComBusinessDb
     {
-        private readonly string serverUrl = Constants.SERVER_URL;
-
         public MemberTests()
         {
-            Constants.SERVER_URL = "http://127.0.0.1:1/YzmSvr";
+            SetParam(0, Constants.LastDomainName, "http://127.0.0.1:1", "");
+            ClientSynBusiness.SwitchDomainName();
             Exec("insert into t_vip_type (spid, sid, typeid, code, name, prefetype, discount, birthdiscount, vipdaydiscount, status) values (@spid, @sid, 'V1', '01', '金卡', 1, 90, 0, 0, 1)", P("@spid", Spid), P("@sid", Sid));
             Exec("insert into t_vip_type (spid, sid, typeid, code, name, prefetype, discount, status) values (@spid, @sid, 'V2', '02', '会员价卡', 2, 100, 1)", P("@spid", Spid), P("@sid", Sid));
             Exec("insert into t_vip_info (spid, sid, issuesid, vipid, vipno, vipname, mobile, typeid, nowmoney, nowpoint, status) values (@spid, @sid, @sid, 'M1', '8001', '王五', '13900000001', 'V1', 100, 50, 1)", P("@spid", Spid), P("@sid", Sid));
@@ -27,7 +26,8 @@ namespace Enterprise.Tests.ComBusiness
 
         public override void Dispose()
         {
-            Constants.SERVER_URL = serverUrl;
+            SetParam(0, Constants.LastDomainName, "", "");
+            ClientSynBusiness.SwitchDomainName();
             base.Dispose();
         }
 

@@ -41,7 +41,12 @@ namespace Enterprise.Tests.LabelMaker
                 var done = new System.Threading.ManualResetEvent(false);
                 Exception error = null;
                 win.PrnAppLabelBWorker.RunWorkerCompleted += (s, e) => { error = e.Error; done.Set(); };
+                // Mono posts every WinForms completion to the one thread that first set up WinForms' context; in the
+                // suite that is another test's thread, which does not pump, so the completion is taken on the pool
+                var context = System.Threading.SynchronizationContext.Current;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(null);
                 win.PrnAppLabelBWorker.RunWorkerAsync();
+                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
                 for (int i = 0; i < 300 && !done.WaitOne(0); i++)
                 {
                     Pump(100);

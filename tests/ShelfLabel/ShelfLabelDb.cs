@@ -34,6 +34,9 @@ namespace Enterprise.Tests.ShelfLabel
         public override void Dispose()
         {
             Vendors.Dispose();
+            // the cloud addresses are static: switch them back, as the next test's start finds them
+            SetParam(0, Constants.LastDomainName, "", "");
+            ClientSynBusiness.SwitchDomainName();
             base.Dispose();
         }
 

@@ -128,7 +128,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                     // Eight data bits with no parity. The stop bits come from the SerialPort
                     // default. A baud string that is not an integer throws and is reported as a
                     // failed open.
-                    CommBusiness.LANNEDEXPosserialPort = new SerialPort(sDevPort, Int32.Parse(sDevBaud), Parity.None, 8);
+                    CommBusiness.LANNEDEXPosserialPort = new ElecGetWeight.BaseGetWeight.ElecSerialPort(sDevPort, Int32.Parse(sDevBaud), Parity.None, 8);
                 }
 
                 if (CommBusiness.LANNEDEXPosserialPort.IsOpen == false)
@@ -141,7 +141,10 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                     Log4NetService.NotesToFile("打开消费机串口:" + sDevPort + "，波特率:" + sDevBaud + " 操作成功");
                     // The handler is attached only once the port reports open, so replies are
                     // parsed only from this point on.
-                    CommBusiness.LANNEDEXPosserialPort.DataReceived += SerialPort_DataReceived;
+                    // ElecSerialPort (009) raises DataReceived under Mono too
+                    ElecGetWeight.BaseGetWeight.ElecSerialPort elecPort = CommBusiness.LANNEDEXPosserialPort as ElecGetWeight.BaseGetWeight.ElecSerialPort;
+                    if (elecPort != null) { elecPort.DataReceived += SerialPort_DataReceived; }
+                    else { CommBusiness.LANNEDEXPosserialPort.DataReceived += SerialPort_DataReceived; }
                     return true;
                 }
                 else

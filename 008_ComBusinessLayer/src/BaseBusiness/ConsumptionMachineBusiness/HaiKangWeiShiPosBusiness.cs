@@ -67,7 +67,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                 if (CommBusiness.LANNEDEXPosserialPort == null)
                 {
                     CommBusiness.LANNEDEXPosserialPort =
-                     new SerialPort(sDevPort, int.Parse(sDevBaud), System.IO.Ports.Parity.None, 8);
+                     new ElecGetWeight.BaseGetWeight.ElecSerialPort(sDevPort, int.Parse(sDevBaud), System.IO.Ports.Parity.None, 8);
                 }
 
                 if (!CommBusiness.LANNEDEXPosserialPort.IsOpen)
@@ -78,7 +78,10 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                 {
                     Log4NetService.NotesToFile("打开消费机串口:" + sDevPort + "，波特率:" + sDevBaud + " 操作成功");//记录LOG
                     //如果操作串口成功，添加串口数据监听事件
-                    CommBusiness.LANNEDEXPosserialPort.DataReceived += new SerialDataReceivedEventHandler(SerialPort_DataReceived);
+                    // ElecSerialPort (009) raises DataReceived under Mono too
+                    ElecGetWeight.BaseGetWeight.ElecSerialPort elecPort = CommBusiness.LANNEDEXPosserialPort as ElecGetWeight.BaseGetWeight.ElecSerialPort;
+                    if (elecPort != null) { elecPort.DataReceived += new SerialDataReceivedEventHandler(SerialPort_DataReceived); }
+                    else { CommBusiness.LANNEDEXPosserialPort.DataReceived += new SerialDataReceivedEventHandler(SerialPort_DataReceived); }
                     return true;
                 }
                 else

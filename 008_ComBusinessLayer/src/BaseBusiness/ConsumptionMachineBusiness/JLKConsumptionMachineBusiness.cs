@@ -43,7 +43,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                 // rather than replaced.
                 if (CommBusiness.LANNEDEXPosserialPort == null)
                 {
-                    CommBusiness.LANNEDEXPosserialPort = new SerialPort(sDevPort, int.Parse(sDevBaud), Parity.None, 8);
+                    CommBusiness.LANNEDEXPosserialPort = new ElecGetWeight.BaseGetWeight.ElecSerialPort(sDevPort, int.Parse(sDevBaud), Parity.None, 8);
                 }
                 if (!CommBusiness.LANNEDEXPosserialPort.IsOpen)
                 {
@@ -54,7 +54,10 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                     Log4NetService.NotesToFile("打开消费机串口:" + sDevPort + "，波特率:" + sDevBaud + " 操作成功");
                     // Replies are handled only through this event. Without the handler the pay
                     // loop never sees a state, balance or charge result.
-                    CommBusiness.LANNEDEXPosserialPort.DataReceived += new SerialDataReceivedEventHandler(SerialPort_DataReceived);
+                    // ElecSerialPort (009) raises DataReceived under Mono too
+                    ElecGetWeight.BaseGetWeight.ElecSerialPort elecPort = CommBusiness.LANNEDEXPosserialPort as ElecGetWeight.BaseGetWeight.ElecSerialPort;
+                    if (elecPort != null) { elecPort.DataReceived += new SerialDataReceivedEventHandler(SerialPort_DataReceived); }
+                    else { CommBusiness.LANNEDEXPosserialPort.DataReceived += new SerialDataReceivedEventHandler(SerialPort_DataReceived); }
                     return true;
                 }
                 else

@@ -55,7 +55,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                 {
                     // This is the same shared CommBusiness port used by the other terminal class,
                     // so only one of the two can own it at a time.
-                    CommBusiness.LANNEDEXPosserialPort = new SerialPort(sDevPort, int.Parse(sDevBaud), Parity.None, 8);
+                    CommBusiness.LANNEDEXPosserialPort = new ElecGetWeight.BaseGetWeight.ElecSerialPort(sDevPort, int.Parse(sDevBaud), Parity.None, 8);
                 }
                 if (!CommBusiness.LANNEDEXPosserialPort.IsOpen)
                 {
@@ -64,7 +64,10 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                 if (CommBusiness.LANNEDEXPosserialPort.IsOpen)
                 {
                     Log4NetService.NotesToFile("打开消费机串口:" + sDevPort + "，波特率:" + sDevBaud + " 操作成功");
-                    CommBusiness.LANNEDEXPosserialPort.DataReceived += new SerialDataReceivedEventHandler(SerialPort_DataReceived);
+                    // ElecSerialPort (009) raises DataReceived under Mono too
+                    ElecGetWeight.BaseGetWeight.ElecSerialPort elecPort = CommBusiness.LANNEDEXPosserialPort as ElecGetWeight.BaseGetWeight.ElecSerialPort;
+                    if (elecPort != null) { elecPort.DataReceived += new SerialDataReceivedEventHandler(SerialPort_DataReceived); }
+                    else { CommBusiness.LANNEDEXPosserialPort.DataReceived += new SerialDataReceivedEventHandler(SerialPort_DataReceived); }
                     return true;
                 }
                 else

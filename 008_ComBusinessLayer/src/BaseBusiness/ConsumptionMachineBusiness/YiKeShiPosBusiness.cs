@@ -62,7 +62,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                 // The port lives in shared static state, so it is created once and reused by later
                 // calls with the same object.
                 if (CommBusiness.LANNEDEXPosserialPort == null)
-                    CommBusiness.LANNEDEXPosserialPort = new SerialPort(sDevPort, Int32.Parse(sDevBaud), Parity.None, 8);
+                    CommBusiness.LANNEDEXPosserialPort = new ElecGetWeight.BaseGetWeight.ElecSerialPort(sDevPort, Int32.Parse(sDevBaud), Parity.None, 8);
                 if (!CommBusiness.LANNEDEXPosserialPort.IsOpen)
                     CommBusiness.LANNEDEXPosserialPort.Open();
                 if (CommBusiness.LANNEDEXPosserialPort.IsOpen)
@@ -70,8 +70,10 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                     Log4NetService.NotesToFile("打开消费机串口:" + sDevPort + "，波特率:" + sDevBaud + " 操作成功");
                     // The handler must be attached before the handshake is written, or the
                     // terminal's reply to it would be missed.
-                    CommBusiness.LANNEDEXPosserialPort.DataReceived += new
-                       SerialDataReceivedEventHandler(SerialPort_DataReceived);
+                    // ElecSerialPort (009) raises DataReceived under Mono too
+                    ElecGetWeight.BaseGetWeight.ElecSerialPort elecPort = CommBusiness.LANNEDEXPosserialPort as ElecGetWeight.BaseGetWeight.ElecSerialPort;
+                    if (elecPort != null) { elecPort.DataReceived += new SerialDataReceivedEventHandler(SerialPort_DataReceived); }
+                    else { CommBusiness.LANNEDEXPosserialPort.DataReceived += new SerialDataReceivedEventHandler(SerialPort_DataReceived); }
                     ShakeHand();
                     return true;
                 }

@@ -123,7 +123,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                     // The port is shared through CommBusiness and is created only once. Later
                     // calls with other port or baud values reuse the existing instance. int.Parse
                     // throws on a non-numeric baud, and that is caught below.
-                    CommBusiness.ZFBYSLPosserialPort = new SerialPort(sDevPort, int.Parse(sDevBaud), Parity.None, 8);
+                    CommBusiness.ZFBYSLPosserialPort = new ElecGetWeight.BaseGetWeight.ElecSerialPort(sDevPort, int.Parse(sDevBaud), Parity.None, 8);
                 }
                 if (!CommBusiness.ZFBYSLPosserialPort.IsOpen)
                 {
@@ -134,7 +134,10 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                     Log4NetService.NotesToFile("打开消费机串口:" + sDevPort + "，波特率:" + sDevBaud + " 操作成功");
                     // DataReceived is raised on a separate thread. That thread fills LANNEDEXPayRet
                     // while the pay and cancel loops poll it.
-                    CommBusiness.ZFBYSLPosserialPort.DataReceived += new SerialDataReceivedEventHandler(SerialPort_DataReceived);//串口
+                    // ElecSerialPort (009) raises DataReceived under Mono too
+                    ElecGetWeight.BaseGetWeight.ElecSerialPort elecPort = CommBusiness.ZFBYSLPosserialPort as ElecGetWeight.BaseGetWeight.ElecSerialPort;
+                    if (elecPort != null) { elecPort.DataReceived += new SerialDataReceivedEventHandler(SerialPort_DataReceived); }//串口
+                    else { CommBusiness.ZFBYSLPosserialPort.DataReceived += new SerialDataReceivedEventHandler(SerialPort_DataReceived); }
                     return true;
                 }
                 return false;

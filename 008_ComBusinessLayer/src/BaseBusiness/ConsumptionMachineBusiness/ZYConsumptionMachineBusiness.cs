@@ -89,7 +89,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                     // Even parity and 8 data bits; stop bits are left at the SerialPort default of
                     // one. Int32.Parse throws on a non-numeric baud string, and the catch below
                     // turns that into false.
-                    CommBusiness.LANNEDEXPosserialPort = new SerialPort(sDevPort, Int32.Parse(sDevBaud), Parity.Even, 8);
+                    CommBusiness.LANNEDEXPosserialPort = new ElecGetWeight.BaseGetWeight.ElecSerialPort(sDevPort, Int32.Parse(sDevBaud), Parity.Even, 8);
                 }
                 if (!CommBusiness.LANNEDEXPosserialPort.IsOpen)
                 {
@@ -100,7 +100,10 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                     Log4NetService.NotesToFile("打开消费机串口:" + sDevPort + "，波特率:" + sDevBaud + " 操作成功");
                     // The handler is attached only after the port is confirmed open, so replies to
                     // the sign-in below are not missed.
-                    CommBusiness.LANNEDEXPosserialPort.DataReceived += SerialPort_DataReceived;
+                    // ElecSerialPort (009) raises DataReceived under Mono too
+                    ElecGetWeight.BaseGetWeight.ElecSerialPort elecPort = CommBusiness.LANNEDEXPosserialPort as ElecGetWeight.BaseGetWeight.ElecSerialPort;
+                    if (elecPort != null) { elecPort.DataReceived += SerialPort_DataReceived; }
+                    else { CommBusiness.LANNEDEXPosserialPort.DataReceived += SerialPort_DataReceived; }
 
 
                     //子线程执行签到
