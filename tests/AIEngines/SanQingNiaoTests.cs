@@ -73,7 +73,7 @@ namespace Enterprise.Tests.AIEngines
                 Assert.Equal("秤盘为空", empty.Message);
                 Assert.True(learned.Success);
                 Assert.True(marked.Success, marked.Message);
-                Assert.Equal(2, ai.Samples.Count(s => s == "B02 320"));
+                Assert.True(AIEngineTestBase.WaitUntil(() => { lock (ai.Samples) return ai.Samples.Count(s => s == "B02 320") == 2; }), "not studied twice");
             }
         }
 
