@@ -35,10 +35,11 @@ Two protocols, each keeping its orders in memory per URL prefix (one prefix per 
   again (the till sends it twice); a code ending in 9 has no balance.
 - the ZhengYuan campus-card server (ZhengYuanPayBusiness, URL from the custom setting ZhengYuanPayURL): GET
   <prefix>/api/token?appid=&appsecret= (secret checked against --key when given) answers {access_token, expires_in};
-  POST <prefix>/api/common/payservice/preorder | orderhandle | correct ?access_token= (form, or JSON when bPostJson is
-  "1"), sign = MD5 of the non-empty fields sorted by name as "k=v&..." + "&key=<appid>" (upper case for a form,
-  lower for JSON); reply {"code": "0" | "40004" (token unknown) | other, "msg", "data": {"recId", ...}}; an account
-  (uniqueId) ending in 9 has no balance.
+  POST <prefix>/api/common/payservice/preorder | orderhandle | correct and /api/common/infoqueryservice/getaccount |
+  parseqrcode ?access_token= (form, or JSON when bPostJson is "1"), sign = MD5 of the non-empty fields sorted by name
+  as "k=v&..." + "&key=<appid>" (upper case for a form, lower for JSON); reply {"code": "0" | "40004" (token
+  unknown) | other, "msg", "data": {"recId" | "accNum", "accStatusNum" | "type", ...}}; an account (uniqueId) ending
+  in 9 has no balance, one ending in 8 is frozen; a campus-card QR reads "ZYQR<account>.<timestamp>".
 The answer is chosen by the order it is sent: a pay code ending in 9 is refused (insufficient balance), one ending in
 8 stays paying until it is queried twice (the customer enters a password), any other is paid at once; a QR
 pre-order stays paying until it is queried twice. Refunds must not exceed what was paid; a paying order can be
@@ -362,6 +363,14 @@ def zhengyuan(action, query, para, is_json):
     if sign != para.get("sign"):
         return {"code": "1", "msg": "签名错误"}
     recs = ORDERS.setdefault("/zhengyuan", {})
+    if action == "getaccount":
+        acc = str(para.get("uniqueId", ""))
+        return {"code": "0", "msg": "", "data": {"accNum": acc, "accStatusNum": "2" if acc.endswith("8") else "1"}}
+    if action == "parseqrcode":
+        qr = str(para.get("qrCode", ""))
+        if not qr.startswith("ZYQR") or "." not in qr:
+            return {"code": "1", "msg": "二维码无效"}
+        return {"code": "0", "msg": "", "data": {"accNum": qr[4:].split(".", 1)[0], "type": "1"}}
     if action == "preorder":
         if str(para.get("uniqueId", "")).endswith("9"):
             return {"code": "1", "msg": "账户余额不足"}
@@ -411,7 +420,7 @@ class Handler(BaseHTTPRequestHandler):
     def do_POST(self):
         raw = self.rfile.read(int(self.headers.get("Content-Length", "0") or 0)).decode("utf-8")
         path = self.path.split("?", 1)[0]
-        if "/api/common/payservice/" in path:
+        if "/api/common/payservice/" in path or "/api/common/infoqueryservice/" in path:
             query = {k: v[0] for k, v in parse_qs(self.path.partition("?")[2]).items()}
             is_json = "json" in (self.headers.get("Content-Type") or "")
             para = json.loads(raw or "{}") if is_json else {k: v[0] for k, v in parse_qs(raw, keep_blank_values=True).items()}

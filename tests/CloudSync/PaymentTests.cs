@@ -401,6 +401,75 @@ namespace Enterprise.Tests.CloudSync
         }
 
         [Fact]
+        public void ZhengYuanCampusCard_ReadThroughReader_PaysAccount_FrozenRefused_NoCard()
+        {
+            UseZhengYuanReader();
+            try
+            {
+                Environment.SetEnvironmentVariable("ZYTK_STUB_CARD", "305419896");
+                object[] card = (object[])global::ComBusinessLayer.BaseBusiness.WechatPayBusiness.ZhengYuanPayBusiness.ZhengYuanReadInfo().ArrayData;
+                Assert.Equal(1, card[0]);
+                Assert.Equal("305419896", card[1]);
+                PaymentResult paid = global::ComBusinessLayer.BaseBusiness.WechatPayBusiness.ZhengYuanPayBusiness.Pay("0126010100003", "800", (string)card[1], (int)card[0]);
+                Assert.True(paid.Success, paid.Message);
+                Assert.Equal("305419896", (string)gatewayOrder(paid.transRecId, "/zhengyuan")["account"]);
+                Assert.Equal("paid", (string)gatewayOrder(paid.transRecId, "/zhengyuan")["status"]);
+
+                Environment.SetEnvironmentVariable("ZYTK_STUB_CARD", "305419898");
+                card = (object[])global::ComBusinessLayer.BaseBusiness.WechatPayBusiness.ZhengYuanPayBusiness.ZhengYuanReadInfo().ArrayData;
+                PaymentResult frozen = global::ComBusinessLayer.BaseBusiness.WechatPayBusiness.ZhengYuanPayBusiness.Pay("0126010100004", "800", (string)card[1], (int)card[0]);
+                Assert.False(frozen.Success);
+                Assert.Equal("卡户状态异常，不允许交易！", frozen.Message);
+
+                Environment.SetEnvironmentVariable("ZYTK_STUB_CARD", null);
+                Assert.False(global::ComBusinessLayer.BaseBusiness.WechatPayBusiness.ZhengYuanPayBusiness.ZhengYuanReadInfo().Success);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ZYTK_STUB_CARD", null);
+                global::ComBusinessLayer.BaseBusiness.WechatPayBusiness.ZhengYuanPayBusiness.ZhengYuanUnInit();
+            }
+        }
+
+        [Fact]
+        public void ZhengYuanCampusCard_ScannedQrDecodedToAccount_Pays_UnknownQrRefused()
+        {
+            UseZhengYuanReader();
+            try
+            {
+                Environment.SetEnvironmentVariable("ZYTK_STUB_CARD", "305419896");
+                Environment.SetEnvironmentVariable("ZYTK_STUB_QR", "ZYQR20240017.1765600000");
+                object[] qr = (object[])global::ComBusinessLayer.BaseBusiness.WechatPayBusiness.ZhengYuanPayBusiness.ZhengYuanReadInfo().ArrayData;
+                Assert.Equal(2, qr[0]);
+                PaymentResult paid = global::ComBusinessLayer.BaseBusiness.WechatPayBusiness.ZhengYuanPayBusiness.Pay("0126010100005", "650", (string)qr[1], (int)qr[0]);
+                Assert.True(paid.Success, paid.Message);
+                Assert.Equal("20240017", (string)gatewayOrder(paid.transRecId, "/zhengyuan")["account"]);
+
+                PaymentResult unknown = global::ComBusinessLayer.BaseBusiness.WechatPayBusiness.ZhengYuanPayBusiness.Pay("0126010100006", "650", "XQ20240017", 2);
+                Assert.False(unknown.Success);
+                Assert.Contains("二维码无效", unknown.Message);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ZYTK_STUB_CARD", null);
+                Environment.SetEnvironmentVariable("ZYTK_STUB_QR", null);
+                global::ComBusinessLayer.BaseBusiness.WechatPayBusiness.ZhengYuanPayBusiness.ZhengYuanUnInit();
+            }
+        }
+
+        private void UseZhengYuanReader()
+        {
+            foreach (var setting in new Dictionary<string, string> { { "ZhengYuanPayURL", gateway.Url + "/zy" }, { "ZhengYuanAppID", "ZYAPP" },
+                { "ZhengYuanAppSecret", Key }, { "ZhengYuanDealerNum", "D1" }, { "ZhengYuanDeviceNum", "DV1" } })
+            {
+                SetParam(Sid, setting.Key, setting.Value, Constants.SYS_CustomMadeParam);
+            }
+            LoginAndLoadSettings();
+            Assert.True(global::ComBusinessLayer.BaseBusiness.WechatPayBusiness.ZhengYuanPayBusiness.GetToken().Success);
+            Assert.Equal(0, global::ComBusinessLayer.BaseBusiness.WechatPayBusiness.ZhengYuanPayBusiness.ZhengYuanInit());
+        }
+
+        [Fact]
         public void ShiXinTongCard_PaidGivesThePlatformBillNo_NoBalanceRefused()
         {
             UsePlatform(EnumPaymentPlatForm.Nothing, "ShiXinTong");
