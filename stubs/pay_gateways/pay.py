@@ -39,7 +39,10 @@ Two protocols, each keeping its orders in memory per URL prefix (one prefix per 
   parseqrcode ?access_token= (form, or JSON when bPostJson is "1"), sign = MD5 of the non-empty fields sorted by name
   as "k=v&..." + "&key=<appid>" (upper case for a form, lower for JSON); reply {"code": "0" | "40004" (token
   unknown) | other, "msg", "data": {"recId" | "accNum", "accStatusNum" | "type", ...}}; an account (uniqueId) ending
-  in 9 has no balance, one ending in 8 is frozen; a campus-card QR reads "ZYQR<account>.<timestamp>".
+  in 9 has no balance, one ending in 8 is frozen; a campus-card QR reads "ZYQR<account>.<timestamp>", a third-party
+  scene QR "ZYTP<account>.<timestamp>" (parseqrcode type "6"), paid through POST /api/common/thirdappservice/
+  qrcodetransaction (qrCode, otherTransRecId, tradeMoney, ...; its sign is always sent lower case) answering data
+  {"transRecId", "transSource"}: an account ending in 9 is refused, one ending in 8 answers "2" (still paying).
 The answer is chosen by the order it is sent: a pay code ending in 9 is refused (insufficient balance), one ending in
 8 stays paying until it is queried twice (the customer enters a password), any other is paid at once; a QR
 pre-order stays paying until it is queried twice. Refunds must not exceed what was paid; a paying order can be
@@ -359,7 +362,7 @@ def zhengyuan(action, query, para, is_json):
     if appid is None:
         return {"code": "40004", "msg": "access_token无效"}
     text = "&".join("%s=%s" % (k, para[k]) for k in sorted(para) if k != "sign" and str(para[k]).strip()) + "&key=" + appid
-    sign = md5(text).lower() if is_json else md5(text).upper()
+    sign = md5(text).lower() if is_json or action == "qrcodetransaction" else md5(text).upper()
     if sign != para.get("sign"):
         return {"code": "1", "msg": "签名错误"}
     recs = ORDERS.setdefault("/zhengyuan", {})
@@ -368,9 +371,22 @@ def zhengyuan(action, query, para, is_json):
         return {"code": "0", "msg": "", "data": {"accNum": acc, "accStatusNum": "2" if acc.endswith("8") else "1"}}
     if action == "parseqrcode":
         qr = str(para.get("qrCode", ""))
-        if not qr.startswith("ZYQR") or "." not in qr:
+        if not qr.startswith(("ZYQR", "ZYTP")) or "." not in qr:
             return {"code": "1", "msg": "二维码无效"}
-        return {"code": "0", "msg": "", "data": {"accNum": qr[4:].split(".", 1)[0], "type": "1"}}
+        return {"code": "0", "msg": "", "data": {"accNum": qr[4:].split(".", 1)[0], "type": "6" if qr.startswith("ZYTP") else "1"}}
+    if action == "qrcodetransaction":
+        qr = str(para.get("qrCode", ""))
+        if not qr.startswith("ZYTP") or "." not in qr:
+            return {"code": "1", "msg": "二维码无效"}
+        acc = qr[4:].split(".", 1)[0]
+        if acc.endswith("9"):
+            return {"code": "1", "msg": "账户余额不足"}
+        rec = "ZY%06d" % (len(recs) + 1)
+        recs[rec] = {"account": acc, "amount": para.get("tradeMoney"), "other": para.get("otherTransRecId"),
+                     "status": "paying" if acc.endswith("8") else "paid"}
+        if acc.endswith("8"):
+            return {"code": "2", "msg": "交易处理中", "data": {"transRecId": rec, "transSource": "3"}}
+        return {"code": "0", "msg": "", "data": {"transRecId": rec, "transSource": "3"}}
     if action == "preorder":
         if str(para.get("uniqueId", "")).endswith("9"):
             return {"code": "1", "msg": "账户余额不足"}
@@ -420,7 +436,7 @@ class Handler(BaseHTTPRequestHandler):
     def do_POST(self):
         raw = self.rfile.read(int(self.headers.get("Content-Length", "0") or 0)).decode("utf-8")
         path = self.path.split("?", 1)[0]
-        if "/api/common/payservice/" in path or "/api/common/infoqueryservice/" in path:
+        if "/api/common/payservice/" in path or "/api/common/infoqueryservice/" in path or "/api/common/thirdappservice/" in path:
             query = {k: v[0] for k, v in parse_qs(self.path.partition("?")[2]).items()}
             is_json = "json" in (self.headers.get("Content-Type") or "")
             para = json.loads(raw or "{}") if is_json else {k: v[0] for k, v in parse_qs(raw, keep_blank_values=True).items()}

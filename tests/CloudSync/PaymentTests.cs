@@ -457,6 +457,33 @@ namespace Enterprise.Tests.CloudSync
             }
         }
 
+        [Fact]
+        public void ZhengYuanCampusCard_ThirdPartySceneQr_PaysThroughQrTransaction_NoBalanceRefused()
+        {
+            UseZhengYuanReader();
+            try
+            {
+                Environment.SetEnvironmentVariable("ZYTK_STUB_CARD", "305419896");
+                Environment.SetEnvironmentVariable("ZYTK_STUB_QR", "ZYTP20240021.1765600000");
+                object[] qr = (object[])global::ComBusinessLayer.BaseBusiness.WechatPayBusiness.ZhengYuanPayBusiness.ZhengYuanReadInfo().ArrayData;
+                PaymentResult paid = global::ComBusinessLayer.BaseBusiness.WechatPayBusiness.ZhengYuanPayBusiness.Pay("0126010100007", "450", (string)qr[1], (int)qr[0]);
+                Assert.True(paid.Success, paid.Message);
+                Assert.Equal("第三方二维码交易成功", paid.Message);
+                Assert.Equal("450", (string)gatewayOrder(paid.transRecId, "/zhengyuan")["amount"]);
+                Assert.Equal(paid.ClientSNCheck, (string)gatewayOrder(paid.transRecId, "/zhengyuan")["other"]);
+
+                PaymentResult refused = global::ComBusinessLayer.BaseBusiness.WechatPayBusiness.ZhengYuanPayBusiness.Pay("0126010100008", "450", "ZYTP20240029.1765600000", 2);
+                Assert.False(refused.Success);
+                Assert.Contains("账户余额不足", refused.Message);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ZYTK_STUB_CARD", null);
+                Environment.SetEnvironmentVariable("ZYTK_STUB_QR", null);
+                global::ComBusinessLayer.BaseBusiness.WechatPayBusiness.ZhengYuanPayBusiness.ZhengYuanUnInit();
+            }
+        }
+
         private void UseZhengYuanReader()
         {
             foreach (var setting in new Dictionary<string, string> { { "ZhengYuanPayURL", gateway.Url + "/zy" }, { "ZhengYuanAppID", "ZYAPP" },
