@@ -29,12 +29,6 @@ namespace ComBusinessLayer.BaseBusiness
         /// <summary>
         /// 超AI付款码
         /// </summary>
-        ChaoAIPayCode = 5,
-
-        // 收银界面使用的名称
-        WEIXINPAY = PayCode,
-        会员卡号 = WXMemberCode,
-        标准条码 = ProductCode,
-        电子秤条码 = BarCode
+        ChaoAIPayCode = 5
     }
 }

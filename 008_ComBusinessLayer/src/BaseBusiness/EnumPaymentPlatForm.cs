@@ -22,9 +22,5 @@ namespace ComBusinessLayer.BaseBusiness
         JinHuimindZhongHangWeXin = 12,
         WxAndAliPay = 13,
         YINSHANHTLPAY = 14,
-
-        // 收银界面使用的名称
-        None = Nothing,
-        无 = Nothing,
     }
 }
