@@ -21,7 +21,7 @@ namespace Enterprise.Tests.AIEngines
         protected AIEngineTestBase()
         {
             // BYAIBusiness is touched only in NewEngines, so its type initialiser runs after Register
-            Enterprise.Tests.AlviTra.WpfTypesForMono.Register();
+            WpfForMono.Register();
             CommBusiness.GlobalCurrWeight = 0;
             NewEngines();
         }

@@ -18,7 +18,7 @@ namespace Enterprise.Tests.AlviTra
     {
         public CyraTroAiGrpcServiceTests()
         {
-            WpfTypesForMono.Register();
+            WpfForMono.Register();
         }
 
         private static DataTable Products(params string[][] rows)

@@ -15,7 +15,7 @@ namespace Enterprise.Tests.DralaLio
     {
         public ByFaceServiceTests()
         {
-            WpfWindowForMono.Register();
+            WpfForMono.Register();
         }
 
         private const string Request = "{\"appkey\":\"app-012\",\"apikey\":\"ak-012\",\"secretkey\":\"sk-012\",\"token\":\"member_7\",\"licenseInfo\":\"shop_7\"}";

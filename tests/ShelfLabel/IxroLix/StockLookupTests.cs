@@ -30,7 +30,7 @@ namespace Enterprise.Tests.ShelfLabel.IxroLix
 
         public StockLookupTests()
         {
-            PresentationFrameworkForMono.Register();
+            WpfForMono.Register();
             SetParam(Sid, "SiFeiLabelSendURL", vendors.Url + "/sifei", Constants.SYS_PARAMETER);
             SetParam(Sid, "ElecLabelType", "思飞", Constants.SYS_PARAMETER);
             SetParam(Sid, "ElecLabelAccount", "1001", Constants.SYS_PARAMETER);
@@ -100,55 +100,6 @@ namespace Enterprise.Tests.ShelfLabel.IxroLix
             JToken asked = State()["requests"].Single(c => ((string)c["path"]).EndsWith("/saleproduct/proLoseStorage"));
             Assert.Equal(new[] { "P1", "P2" }, JArray.Parse((string)asked["form"]["prolist"]).Select(c => (string)c["productid"]).OrderBy(c => c).ToArray());
             Assert.Empty(new LabelDBBusiness().QuerySendLabelQueue(900));
-        }
-    }
-
-    /// <summary>
-    /// Mono has no WPF. IxroLix.Program holds its windows in fields typed Window, and PosMainViewModel keeps a WindowState
-    /// (PresentationFramework) and Visibility values (PresentationCore), so Mono cannot lay them out. This resolves IxroLix's
-    /// two WPF assemblies to ones holding just those types, so the send loop's classes load; no window is made.
-    /// </summary>
-    public static class PresentationFrameworkForMono
-    {
-        private static readonly Dictionary<string, Assembly> made = new Dictionary<string, Assembly>();
-
-        public static void Register()
-        {
-            if (Type.GetType("Mono.Runtime") == null) return;
-            AppDomain.CurrentDomain.AssemblyResolve -= Resolve;
-            AppDomain.CurrentDomain.AssemblyResolve += Resolve;
-        }
-
-        private static Assembly Resolve(object sender, ResolveEventArgs e)
-        {
-            var name = new AssemblyName(e.Name);
-            if ((name.Name != "PresentationFramework" && name.Name != "PresentationCore") || e.RequestingAssembly?.GetName().Name != "IxroLix") return null;
-            lock (made)
-            {
-                if (!made.ContainsKey(name.Name))
-                {
-                    var ab = AppDomain.CurrentDomain.DefineDynamicAssembly(name, AssemblyBuilderAccess.Run);
-                    var mb = ab.DefineDynamicModule(name.Name);
-                    if (name.Name == "PresentationFramework")
-                    {
-                        mb.DefineType("System.Windows.Window", TypeAttributes.Public | TypeAttributes.Class).CreateType();
-                        Enum(mb, "System.Windows.WindowState", "Normal", "Minimized", "Maximized");
-                    }
-                    else
-                    {
-                        Enum(mb, "System.Windows.Visibility", "Visible", "Hidden", "Collapsed");
-                    }
-                    made[name.Name] = ab;
-                }
-                return made[name.Name];
-            }
-        }
-
-        private static void Enum(ModuleBuilder mb, string type, params string[] names)
-        {
-            EnumBuilder eb = mb.DefineEnum(type, TypeAttributes.Public, typeof(int));
-            for (int i = 0; i < names.Length; i++) eb.DefineLiteral(names[i], i);
-            eb.CreateType();
         }
     }
 }

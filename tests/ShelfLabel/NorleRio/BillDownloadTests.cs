@@ -18,7 +18,7 @@ namespace Enterprise.Tests.ShelfLabel.NorleRio
     {
         public BillDownloadTests()
         {
-            WpfWindowForMono.Register();
+            WpfForMono.Register();
             AddProduct("P1", "1001", "1001", "苹果", 12.5m, 2);
             AddProduct("P2", "1002", "1002", "香蕉", 6m, 2);
             LoginAndLoadSettings();
