@@ -741,6 +741,26 @@ CREATE TABLE [t_vip_cardnum_combo] (
   [sendflag] INTEGER,
   [discountflag] INTEGER
 );
+CREATE TABLE [t_vip_cardnum_set] (
+  [id] INTEGER PRIMARY KEY AUTOINCREMENT,
+  [spid] INTEGER,
+  [sid] INTEGER,
+  [typeid] VARCHAR(100),
+  [productid] VARCHAR(100),
+  [cardnum] NUMERIC(16,4),
+  [validflag] INTEGER,
+  [validday] INTEGER,
+  [isort] INTEGER,
+  [status] INTEGER,
+  [createtime] TIMESTAMP,
+  [updatetime] TIMESTAMP,
+  [operid] VARCHAR(100),
+  [opername] VARCHAR(100),
+  [productname] VARCHAR(100),
+  [validdate] VARCHAR(100),
+  [cardnumorg] NUMERIC(16,4),
+  [sellprice] NUMERIC(16,4)
+);
 CREATE TABLE [t_vip_info] (
   [id] INTEGER PRIMARY KEY AUTOINCREMENT,
   [ImportErrInfo] VARCHAR(100),

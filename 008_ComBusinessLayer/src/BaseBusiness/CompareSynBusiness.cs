@@ -13,14 +13,69 @@ namespace ComBusinessLayer.BaseBusiness
     {
         private UpdateDataBusiness updateDataBusiness = new UpdateDataBusiness();
 
+        public void UpdateType(List<t_bi_type_Model> list)
+        {
+            updateDataBusiness.ReplaceData<t_bi_type_Model>("t_bi_type", "", list);
+        }
+
+        public void UpdateProduct(List<t_bi_product_Model> list)
+        {
+            updateDataBusiness.ReplaceData<t_bi_product_Model>("t_bi_product", "", list);
+        }
+
         public void UpdateParameter(List<t_bi_parameter_Model> list)
         {
             DBBusiness.ParamBusiness.UpdateParameter(list);
         }
 
+        public void UpdateVIPType(List<t_vip_type_Model> list)
+        {
+            updateDataBusiness.ReplaceData<t_vip_type_Model>("t_vip_type", "", list);
+        }
+
+        public void UpdatePayway(List<t_payway_info_Model> list)
+        {
+            updateDataBusiness.ReplaceData<t_payway_info_Model>("t_bi_payway", "", list);
+        }
+
+        public void UpdateCardNumCombo(List<t_vip_cardnum_combo_Model> list)
+        {
+            updateDataBusiness.ReplaceData<t_vip_cardnum_combo_Model>("t_vip_cardnum_combo", "", list);
+        }
+
+        public void UpdateCardNumSet(List<t_vip_cardnum_set_Model> list)
+        {
+            updateDataBusiness.ReplaceData<t_vip_cardnum_set_Model>("t_vip_cardnum_set", "", list);
+        }
+
         public void UpdateVip(List<t_vip_info_Model> list)
         {
             updateDataBusiness.ReplaceData<t_vip_info_Model>("t_vip_info", "", list);
+        }
+
+        public void UpdatePTMaster(List<t_mp_pt_master_Model> list)
+        {
+            updateDataBusiness.ReplaceData<t_mp_pt_master_Model>("t_mp_pt_master", "", list);
+        }
+
+        public void UpdatePTDetail(List<t_mp_pt_detail_Model> list)
+        {
+            updateDataBusiness.ReplaceData<t_mp_pt_detail_Model>("t_mp_pt_detail", "", list);
+        }
+
+        public void UpdatePTStore(List<t_mp_store_Model> list)
+        {
+            updateDataBusiness.ReplaceData<t_mp_store_Model>("t_mp_store", "", list);
+        }
+
+        public void UpdatePTFree(List<t_mp_pt_free_Model> list)
+        {
+            updateDataBusiness.ReplaceData<t_mp_pt_free_Model>("t_mp_pt_free", "", list);
+        }
+
+        public void UpdateUser(List<sys_user_Model> list)
+        {
+            updateDataBusiness.ReplaceData<sys_user_Model>("sys_user", "", list);
         }
 
         /// <summary>
@@ -53,6 +108,11 @@ namespace ComBusinessLayer.BaseBusiness
         public void UpdateLabelQueueInfo(List<t_label_queue_info_Model> list)
         {
             updateDataBusiness.UpdateLabelQueueInfo(list);
+        }
+
+        public void UpdateLabelChangeInfo(List<t_labelchange_info_Model> list)
+        {
+            updateDataBusiness.ReplaceData<t_labelchange_info_Model>("t_labelchange_info", "", list);
         }
 
         public void XiaoFeiLabelUpdateALL<T>(string table, List<T> updateList)

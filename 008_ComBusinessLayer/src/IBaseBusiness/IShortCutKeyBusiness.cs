@@ -16,5 +16,28 @@ namespace ComBusinessLayer.IBaseBusiness
         /// caller.
         /// </summary>
         List<T> GetShortCutKeyList<T>(ShortCutKeyType KeyType, int sid, bool All = false);
+        bool ReplaceShortCutKey(ObservableCollection<t_shortcutkey_Model> list, int keyType);
+
+        /// <summary>
+        /// Adds shortcut key rows for the payment methods that are passed in.
+        /// </summary>
+        void insertPayShutkeyModel(ObservableCollection<PaywayinfoModel> paywaylist);
+
+        bool DelShortCutKey(ShortCutKeyType Type);
+
+        void insertShortcutKeynothaveinPayway();
+
+        bool RestoreStoreShortCutKey(ShortCutKeyType keyType,List<t_shortcutkey_Model> list);
+
+        bool DelStoreShortCutKey(ShortCutKeyType Type);
+        bool ClearShortCutKey(ShortCutKeyType Type);
+
+        /// <summary>
+        /// Adds the main shortcut keys for store sid to the given list and returns the result.
+        /// </summary>
+        ObservableCollection<t_shortcutkey_Model> InsertNewZMmainShortCutKeyByStore(ObservableCollection<t_shortcutkey_Model> shortcutKeyList,int sid);
+
+        void RestoreShortCutKey(int keytype);
+        void updatepayvoicetype();
     }
 }
