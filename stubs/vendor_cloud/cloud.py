@@ -13,13 +13,14 @@ What it serves is loaded with POST /_stub/load (a JSON object merged into the st
 "tables": {name: [rows]}, "coupons", "versions": {"formal": [...], "test": [...]}, "mall", "takeout",
 "takeoutaccounts", "vips", "qddvips", "jkvips", "groupbuys", "bookings", "messages", "stock", "scales",
 "labelgroups", "cloudprinters", "ecantong", "verifyorders");
+A multipart upload's file comes in the form as base64 under "file"; uploaded logs and databases are kept in "uplogs".
 GET /_stub/state returns the whole state (what was uploaded, coupons' use, orders' status);
 POST /_stub/delay {"path": "...", "seconds": n} makes that path answer late (a time-out on the client side);
 POST /_stub/drop {"path": "...", "times": n} closes the next n requests to that path without an answer.
 Listens on 127.0.0.1; --port 0 picks a free port, printed as "PORT <n>" on the first line of stdout.
 Run: python3 cloud.py --port 0
 """
-import argparse, json, re, sqlite3, sys, threading, time, uuid
+import argparse, base64, email, email.policy, hashlib, json, re, sqlite3, sys, threading, time, uuid
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import urlparse, parse_qs
 
@@ -544,6 +545,31 @@ def takeout(path, f):
     return one(o)
 
 
+def multipart(body, ctype):
+    if not ctype.startswith("multipart/"):
+        return None
+    msg = email.message_from_bytes(b"Content-Type: " + ctype.encode() + b"\r\n\r\n" + body, policy=email.policy.HTTP)
+    f = {}
+    for part in msg.iter_parts():
+        data = part.get_payload(decode=True)
+        name = part.get_param("name", header="content-disposition")
+        f[name] = base64.b64encode(data).decode() if part.get_filename() else data.decode("utf-8")
+    return f
+
+
+def uplog_routes(p, f):
+    if p not in ("/sys/uploadLogFile.do", "/sys/uploadDataBase.do"):
+        return None
+    data = base64.b64decode(f.get("file") or "")
+    if not data:
+        return fail("文件为空")
+    if p == "/sys/uploadDataBase.do" and not f.get("filename", "").endswith(".db3"):
+        return fail("不是数据库文件")
+    STATE.setdefault("uplogs", []).append({"path": p, "sid": f.get("sid"), "machno": f.get("machno"), "filetype": f.get("filetype"),
+                                           "filename": f.get("filename"), "size": len(data), "sha1": hashlib.sha1(data).hexdigest()})
+    return ok()
+
+
 def handle(path, f):
     p = path.split("/YzmSvr", 1)[-1]
     if "/prod-api/ZmSvr/" in path:
@@ -638,6 +664,9 @@ def handle(path, f):
             return fail("订单不存在")
         o["isprint"] = 1
         return ok()
+    r = uplog_routes(p, f)
+    if r is not None:
+        return r
     return fail("接口[" + p + "]不存在", "404")
 
 
@@ -661,7 +690,8 @@ class Handler(BaseHTTPRequestHandler):
         self.reply(fail("接口不存在", "404"))
 
     def do_POST(self):
-        raw = self.rfile.read(int(self.headers.get("Content-Length", "0") or 0)).decode("utf-8")
+        body = self.rfile.read(int(self.headers.get("Content-Length", "0") or 0))
+        raw = body.decode("utf-8", "replace")
         path = urlparse(self.path).path
         if path == "/_stub/load":
             with LOCK:
@@ -679,7 +709,7 @@ class Handler(BaseHTTPRequestHandler):
             d = json.loads(raw)
             DELAY[d["path"]] = float(d["seconds"])
             return self.reply(ok())
-        f = {k: v[0] for k, v in parse_qs(raw, keep_blank_values=True).items()}
+        f = multipart(body, self.headers.get("Content-Type", "")) or {k: v[0] for k, v in parse_qs(raw, keep_blank_values=True).items()}
         for p in DROP:
             if path.endswith(p) and DROP[p] > 0:
                 DROP[p] -= 1

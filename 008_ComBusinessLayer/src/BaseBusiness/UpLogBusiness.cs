@@ -22,8 +22,8 @@ namespace ComBusinessLayer.BaseBusiness
         /// 日志目录（Log4NetService：Log、Log\Elec、Log\Error，文件名为日期）、数据库、备份目录与更新包目录（UpdateLoading）
         /// </summary>
         public static string LogPath = Path.Combine(BaseDir, "Log");
-        public static string DataBaseFile = Path.Combine(BaseDir, "Data", "CGFS.db3");
-        public static string BackupPath = Path.Combine(BaseDir, "Data", "Backup");
+        public static string DataBaseFile = BaseDir + "Data/CGFS.db3"; //同 DbHelper 的连接
+        public static string BackupPath = Path.Combine(Path.GetDirectoryName(DataBaseFile), "Backup");
         public static string PackagePath = Path.Combine(BaseDir, "Update");
         private const int UpLogDays = 3;       //上传最近 3 天的日志
         private const int KeepLogDays = 30;    //日志、电子秤下发记录保留 30 天
@@ -52,7 +52,7 @@ namespace ComBusinessLayer.BaseBusiness
         public int UpLoadLogFile()
         {
             int count = 0;
-            foreach (FileInfo file in LogFiles().Where(a => a.LastWriteTime >= DateTime.Today.AddDays(1 - UpLogDays)).ToList())
+            foreach (FileInfo file in LogFiles().Where(a => a.Length > 0 && a.LastWriteTime >= DateTime.Today.AddDays(1 - UpLogDays)).ToList())
             {
                 if (UpFile("/sys/uploadLogFile.do", file.FullName, Path.GetFileName(file.DirectoryName), "上传日志"))
                 {
@@ -107,7 +107,7 @@ namespace ComBusinessLayer.BaseBusiness
             {
                 Directory.CreateDirectory(BackupPath);
                 string file = Path.Combine(BackupPath, "CGFS_" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".db3");
-                File.Copy(DataBaseFile, file);
+                File.Copy(DataBaseFile, file, true);
                 foreach (FileInfo old in new DirectoryInfo(BackupPath).GetFiles("CGFS_*.db3").OrderByDescending(a => a.Name).Skip(KeepBackupCount))
                 {
                     DeleteFile(old.FullName);
