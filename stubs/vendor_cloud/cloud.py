@@ -15,7 +15,8 @@ What it serves is loaded with POST /_stub/load (a JSON object merged into the st
 "labelgroups", "cloudprinters", "ecantong", "verifyorders");
 GET /_stub/state returns the whole state (what was uploaded, coupons' use, orders' status);
 POST /_stub/delay {"path": "...", "seconds": n} makes that path answer late (a time-out on the client side);
-POST /_stub/drop {"path": "...", "times": n} closes the next n requests to that path without an answer.
+POST /_stub/drop {"path": "...", "times": n} closes the next n requests to that path without an answer;
+POST /_stub/push (form sid, flag[, value]) publishes a push to the RabbitMQ server; the login hands out "rabbitmq" (loaded).
 Listens on 127.0.0.1; --port 0 picks a free port, printed as "PORT <n>" on the first line of stdout.
 Run: python3 cloud.py --port 0
 """
@@ -67,7 +68,7 @@ def login(f):
     params = [p for p in STATE["params"] if p.get("sid") in (0, store["id"])]
     data = {"store": store, "pstore": pstore, "user": user, "mach": mach, "param": json.dumps(params, ensure_ascii=False),
             "verlist": json.dumps(store.get("verlist", []), ensure_ascii=False), "verservicelist": "", "usebillno": "",
-            "version": "", "rabbitmq": "", "AlternateDomainName": store.get("AlternateDomainName", "")}
+            "version": "", "rabbitmq": STATE.get("rabbitmq", ""), "AlternateDomainName": store.get("AlternateDomainName", "")}
     return ok(data, sid=store["id"], spid=store.get("spid", store["id"]), requesttime=now())
 
 
@@ -544,6 +545,31 @@ def takeout(path, f):
     return one(o)
 
 
+def push_routes(p, f):
+    """POST /_stub/push (form sid, flag[, value][, host]): the cloud's push, published as JSON {"sid", "flag", "value"}
+    to the fanout exchange "cloudpos.push" of the RabbitMQ server on host (default 127.0.0.1); answers 500 while the
+    server is down or no listener's queue is bound (mandatory publish returned)."""
+    if p != "/_stub/push":
+        return None
+    sys.path.append("/usr/lib/python3/dist-packages")  # Debian's python3-pika, when python3 is another build
+    import pika
+    msg = {"sid": f.get("sid", ""), "flag": f.get("flag", "")}
+    if f.get("value"):
+        msg["value"] = f["value"]
+    try:
+        conn = pika.BlockingConnection(pika.ConnectionParameters(f.get("host", "127.0.0.1"), connection_attempts=1))
+        try:
+            ch = conn.channel()
+            ch.exchange_declare("cloudpos.push", "fanout")
+            ch.confirm_delivery()
+            ch.basic_publish("cloudpos.push", "", json.dumps(msg, ensure_ascii=False).encode("utf-8"), mandatory=True)
+        finally:
+            conn.close()
+    except Exception as e:
+        return fail("推送未送达：" + type(e).__name__ + " " + str(e))
+    return ok(msg)
+
+
 def handle(path, f):
     p = path.split("/YzmSvr", 1)[-1]
     if "/prod-api/ZmSvr/" in path:
@@ -638,6 +664,9 @@ def handle(path, f):
             return fail("订单不存在")
         o["isprint"] = 1
         return ok()
+    r = push_routes(p, f)
+    if r is not None:
+        return r
     return fail("接口[" + p + "]不存在", "404")
 
 
