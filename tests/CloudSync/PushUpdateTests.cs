@@ -44,7 +44,7 @@ namespace Enterprise.Tests.CloudSync
         }
 
         [Fact]
-        public void Push_ForTheStore_SetsTheFlagsThePoll_Reads_AndItsStepsClearThem()
+        public void Push_ForTheStore_SetsTheFlagsThePollReads_AndThePollStepsClearThem()
         {
             Load(new { rabbitmq = "127.0.0.1" });
             Assert.True(new LoginBusiness().OnLineLoginData(JObject.Parse(ClientSynBusiness.LoginSystem("A001", "13800000001", "123")), false).Success);
