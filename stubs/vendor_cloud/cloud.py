@@ -16,7 +16,8 @@ What it serves is loaded with POST /_stub/load (a JSON object merged into the st
 A multipart upload's file comes in the form as base64 under "file"; uploaded logs and databases are kept in "uplogs".
 GET /_stub/state returns the whole state (what was uploaded, coupons' use, orders' status);
 POST /_stub/delay {"path": "...", "seconds": n} makes that path answer late (a time-out on the client side);
-POST /_stub/drop {"path": "...", "times": n} closes the next n requests to that path without an answer.
+POST /_stub/drop {"path": "...", "times": n} closes the next n requests to that path without an answer;
+POST /_stub/push (form sid, flag[, value]) publishes a push to the RabbitMQ server; the login hands out "rabbitmq" (loaded).
 Listens on 127.0.0.1; --port 0 picks a free port, printed as "PORT <n>" on the first line of stdout.
 Run: python3 cloud.py --port 0
 """
@@ -68,7 +69,7 @@ def login(f):
     params = [p for p in STATE["params"] if p.get("sid") in (0, store["id"])]
     data = {"store": store, "pstore": pstore, "user": user, "mach": mach, "param": json.dumps(params, ensure_ascii=False),
             "verlist": json.dumps(store.get("verlist", []), ensure_ascii=False), "verservicelist": "", "usebillno": "",
-            "version": "", "rabbitmq": "", "AlternateDomainName": store.get("AlternateDomainName", "")}
+            "version": "", "rabbitmq": STATE.get("rabbitmq", ""), "AlternateDomainName": store.get("AlternateDomainName", "")}
     return ok(data, sid=store["id"], spid=store.get("spid", store["id"]), requesttime=now())
 
 
@@ -568,6 +569,29 @@ def uplog_routes(p, f):
     STATE.setdefault("uplogs", []).append({"path": p, "sid": f.get("sid"), "machno": f.get("machno"), "filetype": f.get("filetype"),
                                            "filename": f.get("filename"), "size": len(data), "sha1": hashlib.sha1(data).hexdigest()})
     return ok()
+def push_routes(p, f):
+    """POST /_stub/push (form sid, flag[, value][, host]): the cloud's push, published as JSON {"sid", "flag", "value"}
+    to the fanout exchange "cloudpos.push" of the RabbitMQ server on host (default 127.0.0.1); answers 500 while the
+    server is down or no listener's queue is bound (mandatory publish returned)."""
+    if p != "/_stub/push":
+        return None
+    sys.path.append("/usr/lib/python3/dist-packages")  # Debian's python3-pika, when python3 is another build
+    import pika
+    msg = {"sid": f.get("sid", ""), "flag": f.get("flag", "")}
+    if f.get("value"):
+        msg["value"] = f["value"]
+    try:
+        conn = pika.BlockingConnection(pika.ConnectionParameters(f.get("host", "127.0.0.1"), connection_attempts=1))
+        try:
+            ch = conn.channel()
+            ch.exchange_declare("cloudpos.push", "fanout")
+            ch.confirm_delivery()
+            ch.basic_publish("cloudpos.push", "", json.dumps(msg, ensure_ascii=False).encode("utf-8"), mandatory=True)
+        finally:
+            conn.close()
+    except Exception as e:
+        return fail("推送未送达：" + type(e).__name__ + " " + str(e))
+    return ok(msg)
 
 
 def handle(path, f):
@@ -665,6 +689,9 @@ def handle(path, f):
         o["isprint"] = 1
         return ok()
     r = uplog_routes(p, f)
+    if r is not None:
+        return r
+    r = push_routes(p, f)
     if r is not None:
         return r
     return fail("接口[" + p + "]不存在", "404")
