@@ -8,11 +8,12 @@ It keeps what it is sent, in memory, and answers from it:
   stores / users / machines / parameters (login), tables (paged download, and the remote query /data/query.do run
   over them in an in-memory SQLite), sale bills and logs (uploads),
   parameter backups, versions, coupons (query / verify / unverify), mall and takeout orders, stock (shelf-life
-  warnings and the stock of the products a sale or a label batch asks for).
+  warnings and the stock of the products a sale or a label batch asks for), member search and payment reversals,
+  scan-code logins, back-office bills (stock-in, stock adjust, allot, price bill).
 What it serves is loaded with POST /_stub/load (a JSON object merged into the state: "stores", "users",
 "tables": {name: [rows]}, "coupons", "versions": {"formal": [...], "test": [...]}, "mall", "takeout",
 "takeoutaccounts", "vips", "qddvips", "jkvips", "groupbuys", "bookings", "messages", "stock", "scales",
-"labelgroups", "cloudprinters", "ecantong", "verifyorders");
+"labelgroups", "cloudprinters", "ecantong", "verifyorders", "qrlogins");
 GET /_stub/state returns the whole state (what was uploaded, coupons' use, orders' status);
 POST /_stub/delay {"path": "...", "seconds": n} makes that path answer late (a time-out on the client side);
 POST /_stub/drop {"path": "...", "times": n} closes the next n requests to that path without an answer.
@@ -544,6 +545,80 @@ def takeout(path, f):
     return one(o)
 
 
+def issue16_routes(p, f):
+    """The member search by mobile, card or number (/vip/getvipinfo.do with seachkey; searchtype 1 exact, 0 also
+    part of the mobile or name; rfcardflag 1 also the card's chip id rfcardid), the reversal of a member payment
+    (/vip/unpay.do, /onecard/api/unpay.do: gives back up to what the bill paid through /vip/pay.do), the scan-code
+    login ("qrlogins": {logincode: {"account", "code"}} is what the phone confirmed; status 0 waiting, 1 confirmed,
+    2 used or older than 5 minutes) and the back-office bill saves, kept in "bills" by kind. A request that carries a
+    queryresultid already answered gets the same answer again."""
+    done = STATE.setdefault("queryresults", {})
+    if f.get("queryresultid") in done:
+        return done[f["queryresultid"]]
+    vips = STATE.setdefault("vips", [])
+    if p == "/vip/getvipinfo.do":
+        key = f.get("seachkey", "")
+        fields = ["vipid", "vipno", "mobile"] + (["rfcardid"] if f.get("rfcardflag") == "1" else [])
+        found = [v for v in vips if v.get("status", 1) != 0 and (v.get("vipno") == f["vipno"] if f.get("vipno") else key and (
+            any(v.get(k) == key for k in fields) or f.get("searchtype") != "1" and (key in v.get("mobile", "") or key in v.get("vipname", ""))))]
+        return ok(found)
+    if p == "/sys/queryLoginState.do":
+        if not f.get("logincode"):
+            return fail("登录码为空")
+        q = STATE.setdefault("qrlogins", {}).setdefault(f["logincode"], {})
+        q.setdefault("since", time.time())
+        status = 2 if q.get("used") or not q.get("account") and time.time() - q["since"] > 300 else 1 if q.get("account") else 0
+        return ok({"logincode": f["logincode"], "status": status})
+    if p == "/sys/qrlogin.do":
+        q = STATE.setdefault("qrlogins", {}).get(f.get("logincode", ""))
+        if not q or not q.get("account") or q.get("used"):
+            return fail("二维码未确认或已失效，请刷新")
+        user = next((u for s in STATE["stores"] if s.get("account") == q["account"] for u in STATE["users"]
+                     if u.get("sid") == s["id"] and q.get("code") in (u.get("code"), u.get("mobile"))), None)
+        if user is None:
+            return fail("扫码用户不存在")
+        r = login(dict(f, account=q["account"], code=q["code"], pwd=user.get("pwd")))
+        if r["retcode"] == "200":
+            q["used"] = 1
+        return r
+    saves = {"/purchase/stockin/add.do": ("stockin", "detail", "JH"), "/inventory/adjustment/add.do": ("kcadjust", "detail", "PD"),
+             "/frm/saveStockAdjust.do": ("stockadjust", "detail", "TZ"), "/chain/allocation/add.do": ("allot", "orders", "PH"),
+             "/mp/saveMPMasterInfo.do": ("mp", "orders", "MP")}
+    if p in ("/vip/unpay.do", "/onecard/api/unpay.do"):
+        v = next((v for v in vips if v.get("vipid") == f.get("vipid")), None)
+        flows = STATE.setdefault("vipflows", [])
+        billno, amt = f.get("billno", "").lstrip("R"), abs(float(f.get("payamt", "0") or 0))
+        if v is None:
+            r = fail("会员不存在")
+        elif amt == 0 or sum(x["payamt"] for x in flows if x["billno"] == billno and x["vipid"] == v["vipid"]) < amt - 0.001:
+            r = fail("单据[" + billno + "]没有可撤销的会员付款")
+        else:
+            v["nowmoney"] = round(v.get("nowmoney", 0) + amt, 2)
+            flows.append({"vipid": v["vipid"], "billno": billno, "payamt": -amt, "createtime": now()})
+            r = ok(v)
+    elif p in saves:
+        kind, key, prefix = saves[p]
+        m, detail = json.loads(f.get("master") or "{}") or {}, json.loads(f.get(key) or "[]") or []
+        bills = STATE.setdefault("bills", {}).setdefault(kind, [])
+        old = next((b for b in bills if m.get("billid") and b["master"].get("billid") == m["billid"]), None)
+        if not detail:
+            return fail("单据明细不能为空")
+        if old is not None and old["master"].get("status") == 1:
+            return fail("单据[" + str(old["master"].get("billno")) + "]已审核，不能修改")
+        m.update(billid=m.get("billid") or uuid.uuid4().hex[:20], status=m.get("status") or 0, sid=m.get("sid") or int(f.get("sid", "0") or 0),
+                 billno=m.get("billno") or prefix + time.strftime("%Y%m%d") + "%04d" % (len(bills) + 1))
+        if old is None:
+            bills.append({"master": m, "detail": detail})
+        else:
+            old.update(master=m, detail=detail)
+        r = ok({"mastre": m, "billid": m["billid"]} if kind == "mp" else m)
+    else:
+        return None
+    if f.get("queryresultid"):
+        done[f["queryresultid"]] = r
+    return r
+
+
 def handle(path, f):
     p = path.split("/YzmSvr", 1)[-1]
     if "/prod-api/ZmSvr/" in path:
@@ -562,7 +637,7 @@ def handle(path, f):
         return ok()
     if p == "/ecantong/findConfigList":
         return ok(STATE.setdefault("ecantong", {}).get(f.get("machno", "")))
-    if p in ("/vip/getvipinfo.do", "/vip/pay.do"):
+    if p in ("/vip/getvipinfo.do", "/vip/pay.do") and "seachkey" not in f:
         return vip(p[5:], f)
     if p.startswith("/douyin/"):
         return douyin(p[8:], f)
@@ -638,6 +713,9 @@ def handle(path, f):
             return fail("订单不存在")
         o["isprint"] = 1
         return ok()
+    r = issue16_routes(p, f)
+    if r is not None:
+        return r
     return fail("接口[" + p + "]不存在", "404")
 
 

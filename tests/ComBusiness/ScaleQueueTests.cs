@@ -12,8 +12,8 @@ namespace Enterprise.Tests.ComBusiness
     {
         public ScaleQueueTests()
         {
-            AddProduct("P1", "12345", "12345", "苹果", 30m, 1);
-            AddProduct("P2", "12346", "12346", "香蕉", 12m, 1);
+            AddProduct("P1", "12345", "12345", "苹果", 30m, 2);
+            AddProduct("P2", "12346", "12346", "香蕉", 12m, 3);
             Exec("update t_bi_product set updatetime = @t", P("@t", DateTime.Now));
             LoginAndLoadSettings();
             CommBusiness.SerialNumber = "SCALE01";

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using ComBusinessLayer.IBaseBusiness;
 using Models.DBModels;
@@ -18,8 +19,17 @@ namespace ComBusinessLayer.BaseBusiness
             DBBusiness.ParamBusiness.UpdateParameter(list);
         }
 
+        /// <summary>
+        /// 会员写入本地：本地已有该会员（vipid）时沿用那一行的 id 更新它，新会员取新 id
+        /// </summary>
         public void UpdateVip(List<t_vip_info_Model> list)
         {
+            long nextid = SaleTableHelper.NextID("t_vip_info");
+            foreach (t_vip_info_Model item in list)
+            {
+                object id = DbHelper.ExecuteScalar("select id from t_vip_info where vipid = @vipid order by id limit 1", new { vipid = item.vipid });
+                item.id = id == null || id == DBNull.Value ? (int)nextid++ : Convert.ToInt32(id);
+            }
             updateDataBusiness.ReplaceData<t_vip_info_Model>("t_vip_info", "", list);
         }
 

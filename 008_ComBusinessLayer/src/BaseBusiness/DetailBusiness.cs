@@ -163,7 +163,7 @@ namespace ComBusinessLayer.BaseBusiness
         }
 
         /// <summary>
-        /// 保存明细；新行（id 为 0）取表中最大 id + 1
+        /// 保存明细；新行（id 为 0）与 id 属于另一单的行（退货沿用原单明细）取表中最大 id + 1，原单明细不被覆盖
         /// </summary>
         public bool InsertDetail(ObservableCollection<t_sale_detail_Model> detailList)
         {
@@ -174,7 +174,8 @@ namespace ComBusinessLayer.BaseBusiness
             long nextid = SaleTableHelper.NextID(TableName);
             foreach (t_sale_detail_Model item in detailList)
             {
-                if (item.id <= 0)
+                object owner = item.id <= 0 ? null : DbHelper.ExecuteScalar("select saleid from t_sale_detail where id = @id", new { id = item.id });
+                if (item.id <= 0 || (owner != null && owner != DBNull.Value && owner.ToString() != item.saleid))
                 {
                     item.id = nextid++;
                 }

@@ -94,7 +94,7 @@ namespace ComBusinessLayer.BaseBusiness
 
         public List<t_bi_product_Model> QueryElecProductByPromtion()
         {
-            return DbHelper.ExecuteList<t_bi_product_Model>("select * from t_bi_product where status = 1 and pricetype in (1,3) and promotionflag = 1 and promotionprice > 0 and promotionendtime >= @now", new { now = DateTime.Now });
+            return QueryElecProductToQueue("and promotionflag = 1 and promotionprice > 0 and promotionendtime >= @time", DateTime.Now);
         }
 
         /// <summary>
@@ -112,7 +112,18 @@ namespace ComBusinessLayer.BaseBusiness
 
         public List<t_bi_product_Model> QueryNewModiProduct(DateTime dLastTime)
         {
-            return DbHelper.ExecuteList<t_bi_product_Model>("select * from t_bi_product where updatetime > @time order by updatetime", new { time = dLastTime });
+            return QueryElecProductToQueue("and updatetime > @time", dLastTime);
+        }
+
+        /// <summary>
+        /// 要排入下传队列的秤商品（pricetype 2 称重、3 计数，即下传到秤的商品）；它们尚未下传的旧队列行由调用方写入的新行取代
+        /// </summary>
+        private static List<t_bi_product_Model> QueryElecProductToQueue(string condition, DateTime time)
+        {
+            string from = "from t_bi_product where status = 1 and pricetype in (2,3) " + condition;
+            DbHelper.ExecuteSql("delete from t_download_queue_info where sendstatus = 0 and productid in (select productid " + from + ")",
+                new[] { new System.Data.SQLite.SQLiteParameter("@time", time) });
+            return DbHelper.ExecuteList<t_bi_product_Model>("select * " + from + " order by updatetime", new { time });
         }
         #endregion
 

@@ -74,7 +74,7 @@ namespace Enterprise.Tests.ShelfLabel.NorleRio
 
             QueueChangedProducts(Convert.ToDateTime(DBBusiness.GetLastDownTimeParam()).AddSeconds(-30 * 60));
             List<t_download_queue_info_Model> queue = new ProductDBBusiness().QueryDownLoadQueue();
-            Assert.Equal(3, queue.Count);
+            Assert.Equal(2, queue.Count);
             ObservableCollection<ElecDevItem> scales = electronic.GetElecDevList();
             var weighed = new ObservableCollection<t_bi_product_Model>(queue.Where(c => c.pricetype == 2 || c.pricetype == 3)
                 .Select(c => new t_bi_product_Model { productid = c.productid, code = c.code, barcode = c.barcode, name = c.name, unit = c.unit, sellprice = c.sellprice, pricetype = c.pricetype }));
