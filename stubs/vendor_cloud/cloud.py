@@ -8,7 +8,8 @@ It keeps what it is sent, in memory, and answers from it:
   stores / users / machines / parameters (login), tables (paged download, and the remote query /data/query.do run
   over them in an in-memory SQLite), sale bills and logs (uploads),
   parameter backups, versions, coupons (query / verify / unverify), mall and takeout orders, stock (shelf-life
-  warnings and the stock of the products a sale or a label batch asks for).
+  warnings and the stock of the products a sale or a label batch asks for), products added quickly, product image
+  signs, top sellers and promotion-expiry pushes.
 What it serves is loaded with POST /_stub/load (a JSON object merged into the state: "stores", "users",
 "tables": {name: [rows]}, "coupons", "versions": {"formal": [...], "test": [...]}, "mall", "takeout",
 "takeoutaccounts", "vips", "qddvips", "jkvips", "groupbuys", "bookings", "messages", "stock", "scales",
@@ -544,6 +545,47 @@ def takeout(path, f):
     return one(o)
 
 
+def product_routes(p, f):
+    """Product calls of ProductDBBusiness: quick add (kept in tables["t_bi_product"]), image signs, top sellers counted
+    from the uploaded sale lines, promotion-expiry pushes (kept in "promotionexceed")."""
+    if p == "/product/fastAddProduct.do":
+        prod = json.loads(f.get("product") or "{}")
+        rows = STATE["tables"].setdefault("t_bi_product", [])
+        if any(r.get("barcode") == prod.get("barcode") and r.get("status", 1) == 1 for r in rows):
+            return fail("商品条码[" + str(prod.get("barcode")) + "]已存在")
+        prod.update(productid=prod.get("productid") or uuid.uuid4().hex[:20], sid=int(f.get("sid", "0") or 0), status=1,
+                    createtime=now(), updatetime=now())
+        rows.append(prod)
+        return ok(prod)
+    if p == "/product/updateSelfImageURLSign.do":
+        if not f.get("productid") or not f.get("imageurl"):
+            return fail("商品或图片地址为空")
+        images = STATE["tables"].setdefault("t_bi_product_image", [])
+        SEQ[0] += 1
+        img = {"id": SEQ[0], "sid": int(f.get("sid", "0") or 0), "productid": f["productid"], "imageurl": f["imageurl"],
+               "congsign": f.get("congsign", ""), "status": 1, "createtime": now(), "updatetime": now()}
+        images.append(img)
+        return ok(img)
+    if p == "/product/deleteSelfImageURLSign.do":
+        images = STATE["tables"].setdefault("t_bi_product_image", [])
+        n = len(images)
+        images[:] = [i for i in images if str(i.get("id")) != f.get("id")]
+        return ok() if len(images) < n else fail("图片不存在")
+    if p == "/saleproduct/getTopSalesProduct.do":
+        qty = {}
+        for bill in STATE["sales"].values():
+            m = bill["master"]
+            if str(m.get("sid")) == f.get("sid") and f.get("starttime", "") <= str(m.get("billdate", ""))[:19].replace("T", " ") <= f.get("endtime", "9999"):
+                for d in bill["detail"]:
+                    qty[d.get("productid")] = qty.get(d.get("productid"), 0) + float(d.get("qty", 0) or 0)
+        top = sorted(qty.items(), key=lambda x: -x[1])[:int(f.get("top", "10") or 10)]
+        return ok([{"productid": k, "saleqty": v, "isort": i + 1} for i, (k, v) in enumerate(top)])
+    if p == "/product/sendPromotionExceed.do":
+        STATE.setdefault("promotionexceed", []).append({"sid": f.get("sid"), "products": json.loads(f.get("productlist") or "[]"), "createtime": now()})
+        return ok()
+    return None
+
+
 def handle(path, f):
     p = path.split("/YzmSvr", 1)[-1]
     if "/prod-api/ZmSvr/" in path:
@@ -638,6 +680,9 @@ def handle(path, f):
             return fail("订单不存在")
         o["isprint"] = 1
         return ok()
+    r = product_routes(p, f)
+    if r is not None:
+        return r
     return fail("接口[" + p + "]不存在", "404")
 
 

@@ -11,14 +11,14 @@ namespace Enterprise.Tests.ComBusiness
         [Fact]
         public void SchemaUpgrade_TakesBaseDatabaseToLastStep_AndRunsOnce()
         {
-            Assert.Equal("2025-03-19", DBSyntaxService.GetDBVersion());
+            Assert.Equal("2025-03-20", DBSyntaxService.GetDBVersion());
             Assert.False(DBSyntaxService.CheckSyntaxUpdate());
             Assert.True(DbHelper.TableExist("t_mp_pt_rules"));
             Assert.True(DbHelper.FieldExist("t_sale_login", "dutyflag"));
             Assert.True(DbHelper.FieldExist("t_bi_product", "colorgroupid"));
 
             DBSyntaxService.CheckSyntax();
-            Assert.Equal("2025-03-19", DBSyntaxService.GetDBVersion());
+            Assert.Equal("2025-03-20", DBSyntaxService.GetDBVersion());
         }
 
         [Fact]

@@ -64,7 +64,7 @@ namespace Enterprise.Tests.SeviceLayer
             string upgradeLog = LogText().Substring(logLength);
             Assert.DoesNotContain("发生异常", upgradeLog);
             Assert.DoesNotContain("失败", upgradeLog);
-            Assert.Equal("2025-03-19", DbHelper.ExecuteScalar("select value from t_bi_parameter where sid=0 and code='DB_VERSION'"));
+            Assert.Equal("2025-03-20", DbHelper.ExecuteScalar("select value from t_bi_parameter where sid=0 and code='DB_VERSION'"));
 
             WriteParameter("LeTianWaitTime", "45", "CustomMadeParam");
             WriteParameter("ZhengYuanPayURL", "http://127.0.0.1:8080", "CustomMadeParam");

@@ -18,7 +18,7 @@ namespace ComBusinessLayer.BaseBusiness
         /// pending work only while the stored version is earlier than this value, and SyntaxExec
         /// returns that same last date once it has done any work.
         /// </summary>
-        private static string lastVersion = "2025-03-19";
+        private static string lastVersion = "2025-03-20";
 
         /// <summary>
         /// 获取表结构版本
@@ -4884,8 +4884,20 @@ select 0,49,'KeyCDVIPPay','畅达会员',1,'C','System',0  ";
                     
                 }
             }
+            sqlversion = "2025-03-20";
+            if (isUpdate(version, sqlversion))
+            {
+                if (!DbHelper.TableExist("t_bi_unit"))
+                {
+                    //商品单位
+                    sql = @"CREATE TABLE [t_bi_unit] (
+[id] INTEGER  NOT NULL PRIMARY KEY AUTOINCREMENT, [spid] INTEGER  NOT NULL, [name] VARCHAR(20) NOT NULL, [memo] VARCHAR(50) NULL, [status] INTEGER NULL, [createtime] TIMESTAMP NULL, [updatetime] TIMESTAMP NULL, [operid] VARCHAR(20) NULL, [opername] VARCHAR(30) NULL 
+ )";
+                    flag = ExecSyntax(sql);
+                }
+            }
                 // The version saved is sqlversion, which by now always holds the date of the last
-                // step in the chain ("2025-03-19"), whichever step set flag. So one run moves the
+                // step in the chain ("2025-03-20"), whichever step set flag. So one run moves the
                 // stored version straight to the newest step date. Once it is saved, every step
                 // dated on or before it is skipped on the next start.
                 if (flag)

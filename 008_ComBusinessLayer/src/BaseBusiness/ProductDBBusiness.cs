@@ -11,7 +11,7 @@ namespace ComBusinessLayer.BaseBusiness
     /// <summary>
     /// 本地商品资料：t_bi_product、t_bi_type、t_bi_product_size、t_bi_product_barcode、供应商
     /// </summary>
-    public class ProductDBBusiness : IProductDBBusiness
+    public partial class ProductDBBusiness : IProductDBBusiness
     {
         #region 通用查询
         /// <summary>
@@ -185,7 +185,7 @@ namespace ComBusinessLayer.BaseBusiness
 
         public bool CheckProductColorCodeExists(string code)
         {
-            object count = DbHelper.ExecuteScalar("select count(1) from t_bi_product where cscode = @code", new { code });
+            object count = DbHelper.ExecuteScalar("select count(1) from t_bi_product_colorsize_list where cscode = @code or cscodeother = @code", new { code });
             return count != null && Convert.ToInt32(count) > 0;
         }
 

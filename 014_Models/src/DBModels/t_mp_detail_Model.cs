@@ -7,6 +7,12 @@ namespace Models.DBModels
 [Serializable]
     public class t_mp_detail_Model : NotificationObject
     {
+        private string _productid;
+public string productid { get { return _productid; } set { _productid = value;RaisePropertyChanged("productid"); } } 
+
+        private decimal _newinprice;
+public decimal newinprice { get { return _newinprice; } set { _newinprice = value;RaisePropertyChanged("newinprice"); } } 
+
         private string _productcode;
 public string productcode { get { return _productcode; } set { _productcode = value;RaisePropertyChanged("productcode"); } } 
 
