@@ -38,6 +38,15 @@ namespace Enterprise.Tests.ComBusiness
             Assert.False(Products.IshaveProductByType("01"));
             AddProduct("P1", "1001", "6901", "可乐", 3m, 0, drink.typeid);
             Assert.True(Products.IshaveProductByType("01"));
+
+            // shown types: none set means every type may be sold; once set, a type sells when it or a parent is shown
+            Assert.True(Products.CheckIsShowType(drink.typeid));
+            Assert.True(Products.DelAllShowType());
+            Products.SaveAllShowTypeSet(new List<t_bi_type_Model> { food });
+            Assert.True(Products.CheckIsShowType(drink.typeid));
+            Assert.False(Products.CheckIsShowType("T9"));
+            Assert.Equal(new[] { true, false }, Products.GetShowAllTypeSetData<t_bi_type_Model>().Select(t => t.IsSelected));
+            Assert.Equal("'" + food.typeid + "'", Products.GetShowTypeList());
         }
 
         [Fact]
@@ -206,6 +215,21 @@ namespace Enterprise.Tests.ComBusiness
             Assert.False(again.Success);
             Assert.Contains("已存在", again.Message);
             Assert.Equal(Constants.ProductAddnamenull, Products.FastAddProduct(new t_bi_product_Model { barcode = "6956", typeid = "T1" }).Message);
+        }
+
+        [Fact]
+        public void SendProductPromotionExceed_PushesTheLabelsWhosePromotionHasEnded()
+        {
+            LoginAndLoadSettings();
+            Exec("insert into t_label_queue_info (id, productid, sid, spid, ssendflagid, code, name, promotionflag, promotionprice, promotionendtime, sendstatus) values (1, 'P1', @sid, @spid, 'F1', '1001', '苹果', 1, 5, @ended, 0)",
+                P("@sid", Sid), P("@spid", Spid), P("@ended", DateTime.Now.AddDays(-1)));
+            Exec("insert into t_label_queue_info (id, productid, sid, spid, ssendflagid, code, name, promotionflag, promotionprice, promotionendtime, sendstatus) values (2, 'P2', @sid, @spid, 'F1', '1002', '香蕉', 1, 5, @ends, 0)",
+                P("@sid", Sid), P("@spid", Spid), P("@ends", DateTime.Now.AddDays(1)));
+
+            Products.SendProductPromotionExceed();
+
+            Newtonsoft.Json.Linq.JToken push = Assert.Single(State()["promotionexceed"]);
+            Assert.Equal("P1", (string)Assert.Single(push["products"])["productid"]);
         }
 
         [Fact]

@@ -1001,7 +1001,8 @@ namespace ComBusinessLayer.BaseBusiness
         public DataTable GetHotSaleProductData(string inputCode)
         {
             Dictionary<string, object> param = new Dictionary<string, object>();
-            string sql = "select a.*, h.isort, h.saleqty" + ProductFrom.Replace("from t_bi_product a", "from t_bi_product_hotsale h inner join t_bi_product a on a.productid = h.productid") + " and ifnull(h.status,1) = 1" + ProductWhere(null, inputCode, param) + " order by h.isort, h.id";
+            string sql = @"select a.*, h.isort, h.saleqty from t_bi_product_hotsale h inner join t_bi_product a on a.productid = h.productid
+                where a.status = 1 and ifnull(h.status,1) = 1" + ProductWhere(null, inputCode, param) + " order by h.isort, h.id";
             return QueryTable(sql, param);
         }
 
