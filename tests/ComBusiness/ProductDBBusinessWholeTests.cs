@@ -76,6 +76,17 @@ namespace Enterprise.Tests.ComBusiness
             Assert.Equal("大号", variant.sizename);
             Assert.True(Products.CheckProductColorCodeExists("1001RL"));
 
+            Assert.Equal(new[] { "P1", "P2" }, Products.QueryProductList("P1,P2").Select(x => x.productid).OrderBy(x => x));
+            Assert.Equal(3d, Products.FYGetCount("t_bi_product", ""));
+            Assert.Equal("P2", Assert.Single(Products.FYGetBigtypeData<t_bi_product_Model>(1, 2, "t_bi_product", "", "order by code")).productid);
+
+            // stocked products, paged and sorted by a column of the product table; an unknown column is refused
+            Exec("update t_bi_product set stockflag = 1 where productid in ('P1', 'P2')");
+            BusunessResult stock = Products.GetStockProductList("", 1, 1, "name", "desc", "1");
+            Assert.Equal(2, (int)stock.ArrayData[0]);
+            Assert.Equal("P2", Assert.Single((List<t_bi_product_Model>)stock.ArrayData[1]).productid);
+            Assert.False(Products.GetStockProductList("", 1, 10, "name; drop table t_bi_product", "asc", "1").Success);
+
             Assert.True(Products.getSalePrdouctQueryProByBarcode("6901").Success);
             Assert.Equal(Constants.ProductStopWarning, Products.getSalePrdouctQueryProByBarcode("6903").Message);
             Assert.Equal(Constants.ProductAddProductsearchnull, Products.getSalePrdouctQueryProByBarcode("0000").Message);
