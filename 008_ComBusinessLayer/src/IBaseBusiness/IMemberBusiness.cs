@@ -47,9 +47,108 @@ namespace ComBusinessLayer.IBaseBusiness
         /// </summary>
         BusunessResult MemberAdd(MemberInfoModel model, t_payway_info_Model payway, sys_user_Model user, decimal payamt, decimal amt, string billno, string jscardid, int validdate = 0, MemberIssueRechargeDto viprecharge = null, string authcode = "");
         /// <summary>
+        /// Options for a combo box.
+        /// </summary>
+        List<ComboxItemModel> GetMemberSex();
+        /// <summary>
+        /// giveamt is the bonus credited on top of payamt. fnoList may be null, and selectPresent
+        /// names the gift chosen for a recharge activity, matching the parameter of QueryAdd.
+        /// </summary>
+        BusunessResult MemberAddMoney(MemberInfoModel model, t_payway_info_Model payway, sys_user_Model user, decimal payamt, decimal giveamt, string remark, string billno, decimal point = 0, string scopeid = "", List<string> fnoList = null, string authcode = "", string selectPresent = "");
+        /// <summary>
+        /// 存款重试
+        /// </summary>
+        /// <param name="url"></param>
+        /// <param name="dicParam"></param>
+        /// <returns></returns>
+        BusunessResult MemberAddMoneyReDo(string url, Dictionary<string, string> dicParam);
+        /// <summary>
+        /// The point argument is decimal, so fractional points can be passed; its sign may carry
+        /// whether points are added or removed.
+        /// </summary>
+        BusunessResult MemberPoint(MemberInfoModel model, decimal point, string remark);
+        /// <summary>
+        /// 修改会员密码
+        /// </summary>
+        /// <param name="model"></param>
+        /// <param name="pwd"></param>
+        /// <param name="newpwd"></param>
+        /// <returns></returns>
+        BusunessResult MemberChangePwd(MemberInfoModel model, string pwd, string newpwd);
+        /// <summary>
+        /// 会员退款
+        /// </summary>
+        /// <param name="model"></param>
+        /// <param name="payway"></param>
+        /// <param name="payamt"></param>
+        /// <returns></returns>
+        BusunessResult MemberRefund(MemberInfoModel model, t_payway_info_Model payway, decimal payamt);
+        /// <summary>
+        /// 会员补卡
+        /// </summary>
+        /// <param name="model"></param>
+        /// <param name="newvipno"></param>
+        /// <param name="rfcardid"></param>
+        /// <returns></returns>
+        BusunessResult MemberReissue(MemberInfoModel model, string newvipno, string rfcardid);
+        /// <summary>
+        /// 会员挂失
+        /// </summary>
+        /// <param name="model"></param>
+        /// <returns></returns>
+        BusunessResult MemberLost(MemberInfoModel model);
+        /// <summary>
+        /// 会员注销
+        /// </summary>
+        /// <param name="model"></param>
+        /// <returns></returns>
+        BusunessResult MemberInvalid(MemberInfoModel model);
+        /// <summary>
+        /// 会员解挂
+        /// </summary>
+        /// <param name="model"></param>
+        /// <returns></returns>
+        BusunessResult MemberUnLost(MemberInfoModel model);
+        /// <summary>
+        /// 会员积分转储值
+        /// </summary>
+        /// <param name="typeid"></param>
+        /// <param name="point"></param>
+        /// <returns></returns>
+        BusunessResult QueryPoint2Amt(string typeid, decimal point);
+        /// <summary>
+        /// 会员积分转储值
+        /// </summary>
+        /// <param name="model">会员信息</param>
+        /// <param name="point">积分值</param>
+        /// <param name="amt">储值金额</param>
+        /// <returns></returns>
+        BusunessResult Point2Amt(MemberInfoModel model, decimal point, decimal amt, string remark);
+        /// <summary>
+        /// 会员充值活动信息
+        /// </summary>
+        /// <param name="typeid"></param>
+        /// <param name="amt"></param>
+        /// <returns></returns>
+        BusunessResult QueryAdd(string typeid, decimal amt, string vipid, string selectPresent = "");
+        /// <summary>
+        /// List of card-count combos for selection.
+        /// </summary>
+        List<T> QueryVIPCardNumComboList<T>();
+        /// <summary>
         /// Card-count settings for one member type, as used by MemberAddNum.
         /// </summary>
         List<T> QueryVIPCardNumSetList<T>(string typeid);
+        /// <summary>
+        /// list holds the card-count items being bought and amt is the card value credited against
+        /// payamt.
+        /// </summary>
+        BusunessResult MemberAddNum(MemberInfoModel model, t_payway_info_Model payway, sys_user_Model user, string typeid, decimal payamt, decimal amt, string billno, List<t_vip_cardnum_set_Model> list, string remark);
+        /// <summary>
+        /// returnData is a list of string dictionaries, one per returned item, so its keys must
+        /// match what the implementation reads.
+        /// </summary>
+        BusunessResult MemberRefundNum(MemberInfoModel model, t_payway_info_Model payway, sys_user_Model user, List<Dictionary<string, string>> returnData, decimal payamt, string billno);
         /// <summary>
         /// Returns an untyped object array, so callers must index and cast the elements in the
         /// order the implementation fills them.
@@ -68,6 +167,10 @@ namespace ComBusinessLayer.IBaseBusiness
         /// Saves edits to a member.
         /// </summary>
         BusunessResult MemberEdit(MemberInfoModel model);
+        /// <summary>
+        /// Loads one member type by id into T.
+        /// </summary>
+        T QueryVipType<T>(string typeid);
         /// <summary>
         /// 会员储值卡条码支付
         /// </summary>
@@ -161,6 +264,10 @@ namespace ComBusinessLayer.IBaseBusiness
         void UpdateMemberImageURL(string vipid, string url);
         BusunessResult UpdateImageURl(string vipid, string vipno, string imageurl);
         /// <summary>
+        /// Validity-type options for a combo box.
+        /// </summary>
+        List<ComboxItemModel> GetMemberValidType();
+        /// <summary>
         /// Returns the amount of billAmt this member may spend, given the type's limits.
         /// </summary>
         decimal GetVIPSaleLimitAmount(MemberInfoModel member, decimal billAmt);
@@ -168,6 +275,11 @@ namespace ComBusinessLayer.IBaseBusiness
         /// Returns a flag code rather than a bool.
         /// </summary>
         int CheckReChageSendFunc(MemberInfoModel member);
+        /// <summary>
+        /// 检查会员是否已经存在
+        /// </summary>
+        /// <param name="code"></param>
+        BusunessResult PubMemberExists(string code, bool newMember = false);
         /// <summary>
         /// 查询会员资金流水
         /// </summary>
@@ -207,17 +319,64 @@ namespace ComBusinessLayer.IBaseBusiness
         /// <returns></returns>
         List<t_vip_cardnum_detail_Model> GetJKDCardNumData(t_sale_jkd_Model info);
         /// <summary>
+        /// Amount refundable for this member.
+        /// </summary>
+        BusunessResult GetMemberRefundAmount(MemberInfoModel model);
+        List<MemberInfoModel> QueryMemberByBirth(DateTime starttime, DateTime endtime, string code, string type);
+        /// <summary>
+        /// Gift list for point redemption, filtered by code.
+        /// </summary>
+        BusunessResult queryPoint2product(string code);
+        /// <summary>
+        /// 核对等待积分是否正确
+        /// </summary>
+        /// <param name="model"></param>
+        /// <param name="list"></param>
+        /// <returns></returns>
+        BusunessResult verifyPoint2product(MemberInfoModel model, List<t_vip_gift_set_Model> list);
+        /// <summary>
         /// 检查是否有重复手机号的会员
         /// </summary>
         /// <param name="mobile"></param>
         /// <returns></returns>
         List<T> CheckDupMemberByMobile<T>(string mobile);
         /// <summary>
+        /// Charges a one-card member. givemoney and qty travel with the payment amount; oldamt is
+        /// the balance before the charge.
+        /// </summary>
+        BusunessResult OneCardMemberPay(string vipid, string vipno, string payid, string payname, decimal payamt, decimal oldamt, string billno, decimal givemoney, decimal qty, int seq = 1, string remark = "");
+        /// <summary>
+        /// 查询图文会员储值卡列表
+        /// </summary>
+        /// <param name="code"></param>
+        /// <returns></returns>
+        BusunessResult GetOneCardMemberList(string code);
+        /// <summary>
+        /// One-card version of MemberAddMoney, without the fnoList, authcode and gift arguments.
+        /// </summary>
+        BusunessResult OneCardMemberAddMoney(MemberInfoModel model, t_payway_info_Model payway, sys_user_Model user, decimal payamt, decimal giveamt, string remark, string billno, decimal point = 0, string scopeid = "");
+        /// <summary>
+        /// Resends a failed one-card top-up with the saved URL and parameters.
+        /// </summary>
+        BusunessResult OneCardMemberAddMoneyReDo(string url, Dictionary<string, string> dicParam);
+        /// <summary>
+        /// Birthday-type options for a combo box.
+        /// </summary>
+        List<ComboxItemModel> GetMemberBirtyType();
+        /// <summary>
         /// 会员开卡检查
         /// </summary>
         /// <param name="model"></param>
         /// <returns></returns>
         BusunessResult MemberAddCheck(MemberInfoModel model);
+        /// <summary>
+        /// 会员卡项延期
+        /// </summary>
+        /// <param name="model"></param>
+        /// <param name="delayList"></param>
+        /// <param name="remark"></param>
+        /// <returns></returns>
+        BusunessResult MemberCardNumDelay(MemberInfoModel model, List<Dictionary<string, string>> delayList, string remark);
         /// <summary>
         /// 获取会员积分支付信息
         /// </summary>
@@ -415,6 +574,12 @@ namespace ComBusinessLayer.IBaseBusiness
         /// Unbinds each member in unbindList from the parent card.
         /// </summary>
         BusunessResult MemberUnBind(string parentvipno, List<MemberInfoModel> unbindList);
+        /// <summary>
+        /// 检查会员是否生日当月
+        /// </summary>
+        /// <param name="member"></param>
+        /// <returns></returns>
+        bool IsMemberBirthDay(MemberInfoModel member);
         /// <summary>
         /// A second birthday check kept beside IsMemberBirthDay; the rule it applies is not visible
         /// from the contract.
