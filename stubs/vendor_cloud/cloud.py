@@ -12,7 +12,7 @@ It keeps what it is sent, in memory, and answers from it:
 What it serves is loaded with POST /_stub/load (a JSON object merged into the state: "stores", "users",
 "tables": {name: [rows]}, "coupons", "versions": {"formal": [...], "test": [...]}, "mall", "takeout",
 "takeoutaccounts", "vips", "qddvips", "jkvips", "groupbuys", "bookings", "messages", "stock", "scales",
-"labelgroups", "cloudprinters", "ecantong", "verifyorders");
+"labelgroups", "cloudprinters", "ecantong", "verifyorders", "vipgifts");
 GET /_stub/state returns the whole state (what was uploaded, coupons' use, orders' status);
 POST /_stub/delay {"path": "...", "seconds": n} makes that path answer late (a time-out on the client side);
 POST /_stub/drop {"path": "...", "times": n} closes the next n requests to that path without an answer.
@@ -544,6 +544,124 @@ def takeout(path, f):
     return one(o)
 
 
+def member_routes(p, f):
+    """Member card operations over "vips" (cardstatus 0 not issued, 1 normal, 2 lost, 3 stopped; a member without
+    one counts as normal; "cardnums" holds its card-count items, "givemoney" the top-up bonus not refundable), the
+    recharge rules of tables["t_vip_recharge_scope"] and the point gifts of "vipgifts". Money moves answer once per
+    queryresultid."""
+    routes = {"/sale/queryVipPointSet.do", "/onecard/api/pay.do"} | {"/vip/" + n for n in (
+        "queryVipRule.do", "checkexists.do", "getRefundAmount.do", "lost.do", "unlost.do", "reissue.do", "invalid.do", "changepwd.do", "cardnumdelay.do",
+        "addmoney.do", "point.do", "point2amt.do", "refund.do", "addcardnum.do", "refundcardnum.do")} | {"/onecard/api/" + n for n in ("queryVipRule.do", "addmoney.do", "getVipList.do")}
+    name = p.rsplit("/", 1)[-1]
+    if p not in routes:
+        return None
+    vips = STATE.setdefault("vips", [])
+    num = lambda k: float(f.get(k, "0") or 0)
+    if name == "queryVipPointSet.do":
+        cond, day = f.get("cond", ""), now()[:10]
+        gifts = [g for g in STATE.setdefault("vipgifts", []) if g.get("status", 1) == 1 and (not cond or cond in g.get("productcode", "") or cond in g.get("productname", ""))
+                 and str(g.get("starttime") or "0000")[:10] <= day <= str(g.get("endtime") or "9999")[:10]]
+        size = int(f.get("pagesize", "0") or 0)
+        page = gifts[(int(f.get("page", "1") or 1) - 1) * size:][:size] if f.get("is_page") == "1" and size > 0 else gifts
+        return ok(page, otherdata=len(gifts))
+    if name == "queryVipRule.do":
+        amt = num("amt")
+        rules = [r for r in STATE["tables"].get("t_vip_recharge_scope", []) if str(r.get("typeid")) in (f.get("typeid"), "0") and r.get("status", 1) == 1
+                 and r.get("stopflag", 1) == 1 and r.get("frommoney", 0) <= amt and (not r.get("tomoney") or amt <= r["tomoney"])]
+        r = max(rules, key=lambda r: r.get("frommoney", 0), default=None)
+        if r is None:
+            return ok({"giveamt": 0, "rechargpoint": 0, "id": "", "rechargeflag": 0})
+        give = amt * r.get("rechargeset", 0) / 100 if r.get("rechargetype") == 2 else r.get("rechargeset", 0)
+        return ok({"giveamt": round(give, 2), "rechargpoint": r.get("rechargpoint", 0), "id": str(r.get("id", "")), "rechargeflag": 1})
+    if name == "checkexists.do":
+        code = f.get("code", "")
+        v = next((v for v in vips if code in (v.get("vipno"), v.get("mobile"), v.get("rfcardid")) and (f.get("newmember") == "1" or v.get("cardstatus", 1) == 1)), None)
+        return ok(v)
+    if name == "getVipList.do":
+        cond = f.get("cond", "")
+        return ok([v for v in vips if cond and (cond in (v.get("vipno"), v.get("rfcardid")) or cond in v.get("mobile", "") or cond in v.get("vipname", ""))])
+    v = next((v for v in vips if v.get("vipid") == f.get("vipid")), None)
+    if v is None:
+        return fail("会员不存在")
+    done = STATE.setdefault("queryresults", {})
+    if f.get("queryresultid") in done:
+        return done[f["queryresultid"]]
+    status = v.get("cardstatus", 1)
+    cards = v.setdefault("cardnums", [])
+    if name == "getRefundAmount.do":
+        return ok(round(max(v.get("nowmoney", 0) - v.get("givemoney", 0), 0), 2))
+    if name in ("lost.do", "unlost.do", "reissue.do", "invalid.do"):
+        if name != "invalid.do" and status != (1 if name == "lost.do" else 2):
+            return fail("会员已挂失" if status == 2 else "会员非挂失状态，不能补卡或者换卡" if name == "reissue.do" else "会员非正常状态，不允许操作")
+        if name == "invalid.do" and status == 3:
+            return fail("会员已作废")
+        if name == "reissue.do":
+            if any(x is not v and f.get("newvipno") in (x.get("vipno"), x.get("rfcardid")) for x in vips):
+                return fail("卡号[" + f.get("newvipno", "") + "]已存在")
+            v.update(vipno=f.get("newvipno"), rfcardid=f.get("rfcardid", ""))
+        v["cardstatus"] = {"lost.do": 2, "invalid.do": 3}.get(name, 1)
+        return ok(v)
+    if name == "changepwd.do":
+        if (v.get("password") or "") != f.get("pwd", ""):
+            return fail("原密码输入有误，请重新输入")
+        v["password"] = f.get("newpwd")
+        return ok(v)
+    if name == "cardnumdelay.do":
+        for d in json.loads(f.get("data") or "[]"):
+            c = next((c for c in cards if c["productid"] == d.get("productid")), None)
+            if c is None:
+                return fail("会员没有次卡项目[" + str(d.get("productid")) + "]")
+            c.update(validflag=1, validdate=d.get("validdate", "")[:10] + " 23:59:59")
+        return ok(v, otherdata=cards)
+    if status != 1:
+        return fail("会员非正常状态，不允许操作")
+    if name in ("addmoney.do", "point.do", "point2amt.do", "pay.do") or name == "refund.do" and num("payamt") <= v.get("nowmoney", 0):
+        money = {"addmoney.do": num("payamt") + num("giveamt"), "point2amt.do": num("amt"), "pay.do": -num("payamt"), "refund.do": -v.get("nowmoney", 0)}.get(name, 0)
+        point = {"addmoney.do": num("point"), "point.do": num("point"), "point2amt.do": -num("point")}.get(name, 0)
+        if v.get("nowpoint", 0) + point < 0:
+            r = fail("会员积分不足")
+        elif v.get("nowmoney", 0) + money < 0:
+            r = fail("会员余额不足")
+        elif name == "refund.do" and any(c["surplus"] > 0 for c in cards):
+            r = fail("会员有次卡未消费，请先退次卡")
+        else:
+            v["nowmoney"] = round(v.get("nowmoney", 0) + money, 2)
+            v["nowpoint"] = round(v.get("nowpoint", 0) + point, 2)
+            v["givemoney"] = 0 if name == "refund.do" else round(min(v.get("givemoney", 0) + num("giveamt"), v["nowmoney"]), 2)
+            if name == "refund.do":
+                v.update(cardstatus=3, refunddate=now())
+            r = ok(v)
+        if f.get("queryresultid"):
+            done[f["queryresultid"]] = r
+        return r
+    if name == "refund.do":
+        return fail("实退金额应小于会员余额")
+    if name == "addcardnum.do":
+        for d in json.loads(f.get("detailList") or "[]"):
+            c = next((c for c in cards if c["productid"] == d.get("productid")), None)
+            if c is None:
+                c = {"vipid": v["vipid"], "productid": d.get("productid"), "name": d.get("productname"), "addnum": 0, "decnum": 0, "refundnum": 0, "surplus": 0, "validflag": 0}
+                cards.append(c)
+            c["addnum"] += d.get("cardnum", 0)
+            c["surplus"] = c["addnum"] - c["decnum"]
+            if d.get("validflag") == 1:
+                c.update(validflag=1, validdate=time.strftime("%Y-%m-%d 23:59:59", time.localtime(time.time() + 86400 * d.get("validday", 0))))
+        return ok(v, otherdata=cards)
+    if name == "refundcardnum.do":
+        back = json.loads(f.get("data") or "[]")
+        for d in back:
+            c = next((c for c in cards if c["productid"] == d.get("productid")), None)
+            if c is None or c["surplus"] < float(d.get("num", 0)):
+                return fail("次卡项目[" + str(d.get("productid")) + "]剩余次数不足")
+        for d in back:
+            c = next(c for c in cards if c["productid"] == d.get("productid"))
+            c["decnum"] += float(d["num"])
+            c["refundnum"] += float(d["num"])
+            c["surplus"] = c["addnum"] - c["decnum"]
+        return ok(v, otherdata=cards)
+    return None
+
+
 def handle(path, f):
     p = path.split("/YzmSvr", 1)[-1]
     if "/prod-api/ZmSvr/" in path:
@@ -638,6 +756,9 @@ def handle(path, f):
             return fail("订单不存在")
         o["isprint"] = 1
         return ok()
+    r = member_routes(p, f)
+    if r is not None:
+        return r
     return fail("接口[" + p + "]不存在", "404")
 
 

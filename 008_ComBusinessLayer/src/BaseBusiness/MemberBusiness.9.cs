@@ -367,7 +367,7 @@ namespace ComBusinessLayer.BaseBusiness
         public BusunessResult queryPoint2product(string code)
         {
             BusunessResult result = GetMemberGiftList(1, 0, code);
-            return new BusunessResult(result.Success, result.Message, result.Data2);
+            return new BusunessResult(result.Success, result.Message, result.Data);
         }
 
         /// <summary>
