@@ -630,6 +630,8 @@ def member_routes(p, f):
             v["givemoney"] = 0 if name == "refund.do" else round(min(v.get("givemoney", 0) + num("giveamt"), v["nowmoney"]), 2)
             if name == "refund.do":
                 v.update(cardstatus=3, refunddate=now())
+            if name == "pay.do":
+                STATE.setdefault("vipflows", []).append({"vipid": v["vipid"], "billno": f.get("billno", "").lstrip("R"), "payamt": num("payamt"), "createtime": now()})
             r = ok(v)
         if f.get("queryresultid"):
             done[f["queryresultid"]] = r
