@@ -8,7 +8,7 @@ namespace DralaLio
 {
     /// <summary>
     /// 人脸注册/认证窗口。没有摄像头时“拍照”从照片文件取图。
-    /// 注册：照片注册到组 license、用户 token，成功时 DialogResult 为 true；
+    /// 注册：照片注册到组 license、用户 token（会员人脸为会员 vipid，见 004 FaceService.FaceRequest），成功时 DialogResult 为 true；
     /// 认证：在组 license 中搜索，找到的用户写入 ResultUserID。
     /// </summary>
     public partial class MainWindow : Window

@@ -15,7 +15,9 @@ What it serves is loaded with POST /_stub/load (a JSON object merged into the st
 "labelgroups", "cloudprinters", "ecantong", "verifyorders");
 GET /_stub/state returns the whole state (what was uploaded, coupons' use, orders' status);
 POST /_stub/delay {"path": "...", "seconds": n} makes that path answer late (a time-out on the client side);
-POST /_stub/drop {"path": "...", "times": n} closes the next n requests to that path without an answer.
+POST /_stub/drop {"path": "...", "times": n} closes the next n requests to that path without an answer;
+POST /_stub/late {"path": "...", "times": n} does the next n requests to that path but closes them unanswered (the
+answer comes after the client gave up).
 Listens on 127.0.0.1; --port 0 picks a free port, printed as "PORT <n>" on the first line of stdout.
 Run: python3 cloud.py --port 0
 """
@@ -29,6 +31,7 @@ STATE = {"stores": [], "users": [], "machines": [], "params": [], "tables": {}, 
          "mall": [], "takeout": [], "requests": []}
 DELAY = {}
 DROP = {}
+LATE = {}
 SEQ = [0]
 
 
@@ -675,6 +678,10 @@ class Handler(BaseHTTPRequestHandler):
             d = json.loads(raw)
             DROP[d["path"]] = int(d["times"])
             return self.reply(ok())
+        if path == "/_stub/late":
+            d = json.loads(raw)
+            LATE[d["path"]] = int(d["times"])
+            return self.reply(ok())
         if path == "/_stub/delay":
             d = json.loads(raw)
             DELAY[d["path"]] = float(d["seconds"])
@@ -696,6 +703,11 @@ class Handler(BaseHTTPRequestHandler):
                 r = handle(path, f)
             except Exception as e:
                 r = fail("服务器异常：" + str(e))
+            for p in LATE:
+                if path.endswith(p) and LATE[p] > 0:
+                    LATE[p] -= 1
+                    self.close_connection = True
+                    return
         self.reply(r)
 
 

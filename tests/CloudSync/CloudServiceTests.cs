@@ -133,8 +133,8 @@ namespace Enterprise.Tests.CloudSync
             Assert.True(card.OneCardMemberUnPay("J1", "5001", "jkcard", "一卡通", 30, "0126010100001").Success);
             Assert.Equal(100m, (decimal)State()["jkvips"].Single()["nowmoney"]);
 
-            // the cloud takes the charge but its answer is lost: the client reverses it on its own
-            Post("/_stub/drop", "{\"path\": \"/jk-card/pay.do\", \"times\": 1}");
+            // no answer to the charge nor to its 10 result queries: the client reverses it on its own
+            Post("/_stub/drop", "{\"path\": \"/jk-card/pay.do\", \"times\": 11}");
             Assert.False(card.OneCardMemberPay("J1", "5001", "jkcard", "一卡通", 40, "0126010100003").Success);
             DateTime until = DateTime.Now.AddSeconds(10);
             while (State()["requests"].Count(r => (string)r["path"] == "/YzmSvr/jk-card/pay.do" && r["dropped"] == null) < 3 && DateTime.Now < until)

@@ -13,7 +13,7 @@ using SeviceLayer;
 namespace NordeTro.ViewModels
 {
     /// <summary>
-    /// 会员刷脸识别：摄像头取像，百度人脸库搜索得到会员ID（人脸库以 vipid 为用户ID），再查会员档案
+    /// 会员刷脸识别：摄像头取像，百度人脸库（门店总部的组）搜索得到会员ID（人脸库以 vipid 为用户ID），再查会员档案
     /// </summary>
     public static class FaceService
     {
@@ -53,13 +53,7 @@ namespace NordeTro.ViewModels
                 CMessageBox.Show(Constants.VideoDevicesNullWarning, 0);
                 return null;
             }
-            Dictionary<string, object> param = new Dictionary<string, object>();
-            param.Add("appkey", Program.systemParam.SelfDishAPPID);
-            param.Add("apikey", Program.systemParam.SelfDishAPIKey);
-            param.Add("secretkey", Program.systemParam.SelfDishSecKey);
-            param.Add("token", Program.systemParam.SelfDishLastToken);
-            param.Add("licenseInfo", "");
-            JObject result = JObject.Parse(ByFaceService.FaceSearch(JsonConvert.SerializeObject(param)));
+            JObject result = JObject.Parse(ByFaceService.FaceSearch(FaceRequest(Program.systemParam, "")));
             if (result["userId"] == null || string.IsNullOrWhiteSpace(result["userId"].ToString()))
             {
                 Log4NetService.NotesToFile("刷脸未识别到会员：" + result["errorMess"]);
@@ -67,6 +61,22 @@ namespace NordeTro.ViewModels
             }
             IMemberBusiness memberBusiness = new MemberBusiness();
             return memberBusiness.QueryVIP<MemberInfoModel>(result["userId"].ToString());
+        }
+
+        /// <summary>
+        /// 会员人脸库请求（012 ByFaceService.FaceRegister / FaceSearch）：组（licenseInfo）为门店所属总部 spid，
+        /// 注册时 token 为会员 vipid（012 的人脸窗口以 token 为用户ID）；搜索不用 token，带组名
+        /// </summary>
+        public static string FaceRequest(SystemParam systemParam, string vipid)
+        {
+            string group = systemParam.StoreInfo.spid.ToString();
+            Dictionary<string, object> param = new Dictionary<string, object>();
+            param.Add("appkey", systemParam.SelfDishAPPID);
+            param.Add("apikey", systemParam.SelfDishAPIKey);
+            param.Add("secretkey", systemParam.SelfDishSecKey);
+            param.Add("token", string.IsNullOrWhiteSpace(vipid) ? group : vipid);
+            param.Add("licenseInfo", group);
+            return JsonConvert.SerializeObject(param);
         }
     }
 }

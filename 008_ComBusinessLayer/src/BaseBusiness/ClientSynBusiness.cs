@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Threading;
 using Models.DBModels;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -64,9 +65,27 @@ namespace ComBusinessLayer.BaseBusiness
         }
 
         /// <summary>
-        /// callingApi 为 0 时是调用云端接口，带上门店、终端与令牌；非 0 时按原样提交
+        /// callingApi 为 0 时是调用云端接口，带上门店、终端与令牌；非 0 时按原样提交。
+        /// 带 queryresultid 的请求没有得到应答（超时、断开）时，以同一 queryresultid 再查结果，最多 queryresulttims 次：
+        /// 云端按该 id 回已办请求的结果，不重复办理
         /// </summary>
         public static string ZMHttpRequest(string url, Dictionary<string, string> p, int timeout = DefaultTimeout, int callingApi = 0)
+        {
+            string ret = Post(url, p, timeout, callingApi);
+            int times;
+            if (ret == "" && p != null && p.ContainsKey("queryresultid") && p.ContainsKey("queryresulttims") && int.TryParse(p["queryresulttims"], out times))
+            {
+                for (int i = 1; i <= times && ret == ""; i++)
+                {
+                    Thread.Sleep(500);
+                    Log4NetService.NotesToFile("请求[" + url + "]未得到应答，第" + i + "次查询结果：" + p["queryresultid"]);
+                    ret = Post(url, p, timeout, callingApi);
+                }
+            }
+            return ret;
+        }
+
+        private static string Post(string url, Dictionary<string, string> p, int timeout, int callingApi)
         {
             try
             {
@@ -98,29 +117,72 @@ namespace ComBusinessLayer.BaseBusiness
         }
 
         /// <summary>
-        /// 带等待提示的请求；提示文字只写入日志
+        /// 带等待提示的请求：应答 0.5 秒内未到时显示等待框（BusLoadingWait，同 BYPayBusiness.HttpRequestLoading），
+        /// 关闭等待框返回空串；自助机（IsZMSelfService）直接请求
         /// </summary>
         public static string ZMHttpRequestLoading(string url, Dictionary<string, string> p)
         {
-            return ZMHttpRequest(url, p, DefaultTimeout);
+            return ZMHttpRequestLoading(url, p, "", DefaultTimeout);
         }
 
         public static string ZMHttpRequestLoading(string url, Dictionary<string, string> p, string text)
         {
-            Log4NetService.NotesToFile(text);
-            return ZMHttpRequest(url, p, DefaultTimeout);
+            return ZMHttpRequestLoading(url, p, text, DefaultTimeout);
         }
 
         public static string ZMHttpRequestLoading(string url, Dictionary<string, string> p, string text, int timeout)
         {
-            Log4NetService.NotesToFile(text);
-            return ZMHttpRequest(url, p, timeout);
+            return Loading(text, () => ZMHttpRequest(url, p, timeout));
         }
 
         public static string ZMHttpRequestLoading(string url, Dictionary<string, string> p, string text, SynCmdType cmdType)
         {
+            return ZMHttpRequestLoading(url, p, text, DefaultTimeout);
+        }
+
+        private static string Loading(string text, Func<string> request)
+        {
             Log4NetService.NotesToFile(text);
-            return ZMHttpRequest(url, p, DefaultTimeout);
+            bool started = false;
+            if (!CommBusiness.IsZMSelfService)
+            {
+                try
+                {
+                    return LoadingWait(string.IsNullOrWhiteSpace(text) ? "操作中，请耐心等待......" : text, request, ref started);
+                }
+                catch (Exception ex) when (!started)
+                {
+                    //没有窗口环境（或非 STA 线程）时等待框建不起来，请求尚未发出：直接请求
+                    Log4NetService.NotesToFile("等待框不可用：" + ex.Message);
+                }
+            }
+            return request();
+        }
+
+        private static string LoadingWait(string text, Func<string> request, ref bool started)
+        {
+            string ret = null;
+            BusLoadingWait wait = new BusLoadingWait(text);
+            wait.BWAsyn.DoWork += (s, e) =>
+            {
+                ret = request();
+            };
+            started = true;
+            wait.RunBWAsyn();
+            TimeOutService timeService = new TimeOutService(500);
+            while (!timeService.isTimeOutByMilliseconds())
+            {
+                if (ret != null) break;
+            }
+            if (ret == null)
+            {
+                bool? flag = wait.ShowDialog();
+                if (flag == false)
+                {
+                    return "";
+                }
+            }
+            return ret ?? "";
         }
 
         /// <summary>
@@ -128,9 +190,13 @@ namespace ComBusinessLayer.BaseBusiness
         /// </summary>
         public static string ZMUploadFileLoading(string url, string file, Dictionary<string, string> dict, string text)
         {
+            return Loading(text, () => UploadFile(url, file, dict));
+        }
+
+        private static string UploadFile(string url, string file, Dictionary<string, string> dict)
+        {
             try
             {
-                Log4NetService.NotesToFile(text);
                 string boundary = "----" + DateTime.Now.Ticks.ToString("x");
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
                 request.Method = "POST";

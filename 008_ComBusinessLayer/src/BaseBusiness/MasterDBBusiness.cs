@@ -82,6 +82,14 @@ namespace ComBusinessLayer.BaseBusiness
                 return null;
             }
             list = list ?? new List<t_sale_detail_Model>();
+            foreach (t_sale_detail_Model item in list.Where(c => c.bxxpxxflag == 3))
+            {
+                //满减摊入售价的行（bxxpxxflag 3）：金额随新售价
+                item.rramt = Math.Round(item.qty * item.rrprice, 2, MidpointRounding.AwayFromZero);
+                item.rramt_db = item.rramt;
+                item.saleductamt = item.sellamt - item.rramt;
+                item.discount = item.sellprice == 0 ? 100 : Math.Round(item.rrprice / item.sellprice * 100, 2, MidpointRounding.AwayFromZero);
+            }
             master.retailamt = list.Sum(c => c.sellamt);
             master.amt = list.Sum(c => c.rramt);
             master.discountamt = master.retailamt - master.amt;

@@ -293,7 +293,8 @@ namespace ComBusinessLayer.BaseBusiness
 
         #region 线上支付
         /// <summary>
-        /// 扫码付：经 PaymentBusiness 下单，成功后生成支付行。返回 [PaymentResult, 支付行, master]
+        /// 扫码付：经 PaymentBusiness 下单，成功后生成支付行。返回 [PaymentResult, 支付行, master]，
+        /// master 已计入本次付款（没有 master 时为按单号、金额新建的单据）
         /// </summary>
         public object[] OnlinePay(string PayWayCode, string PayCode, t_sale_master_Model Master, decimal ApDueinamt = 0, string billno = "", ObservableCollection<t_sale_detail_Model> detailList = null)
         {
@@ -308,8 +309,19 @@ namespace ComBusinessLayer.BaseBusiness
                 PaywayinfoModel payway = GetPaywayinfolistByPayID<PaywayinfoModel>(PayWayCode) ?? new PaywayinfoModel() { payid = PayWayCode, code = PayWayCode, name = PayWayCode, rate = 1 };
                 payway.wxtrade = payResult.PaymentNo;
                 payway.wxclientid = string.IsNullOrWhiteSpace(payResult.ClientSN) ? client_sn : payResult.ClientSN;
-                payList = InsertSalePaywayList(payList, payway, Master != null ? Master.saleid : billno, 0, due);
+                if (Master == null)
+                {
+                    Master = DBBusiness.MasterDBBusiness.RefreshMaster(billno);
+                    Master.amt = due;
+                    Master.Showamt = due;
+                    Master.Dueinamt = due;
+                }
+                payList = InsertSalePaywayList(payList, payway, Master.saleid, 0, due);
                 payList[0].onlinepayokflag = 1;
+                Master.payment += due;
+                Master.Showpayment = Master.payment;
+                Master.Dueinamt -= due;
+                Master.ShowDueinamt = Master.Dueinamt;
             }
             return new object[] { payResult, payList, Master };
         }

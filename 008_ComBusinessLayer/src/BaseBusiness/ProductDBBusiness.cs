@@ -49,11 +49,11 @@ namespace ComBusinessLayer.BaseBusiness
 
         #region 电子秤商品
         /// <summary>
-        /// 称重商品（pricetype 1 称重、3 计数）
+        /// 称重商品：pricetype 2 秤重、3 计件、4 计数、6 预包装（BYAIBusiness.Study 收集称重样本的类型）
         /// </summary>
         public DataTable GetElecProductData(string AndCondition = null, string Groupby = null)
         {
-            string sql = "select * from t_bi_product where status = 1 and pricetype in (1,3) " + (AndCondition ?? "") + " " + (Groupby ?? "");
+            string sql = "select * from t_bi_product a where a.status = 1 and a.pricetype in (2,3,4,6) " + (AndCondition ?? "") + " " + (Groupby ?? "");
             return DbHelper.ExecuteDataTable(sql);
         }
 
@@ -64,7 +64,7 @@ namespace ComBusinessLayer.BaseBusiness
         {
             string sql = @"select a.*, ifnull(b.sizecode, a.code) as speccode, ifnull(b.sizename, '') as specname, ifnull(b.sellprice, a.sellprice) as specsellprice
                 from t_bi_product a left join t_bi_product_size b on a.productid = b.productid and b.status = 1
-                where a.status = 1 and a.pricetype in (1,3) " + (AndCondition ?? "") + " " + (Groupby ?? "");
+                where a.status = 1 and a.pricetype in (2,3,4,6) " + (AndCondition ?? "") + " " + (Groupby ?? "");
             return DbHelper.ExecuteDataTable(sql);
         }
 
@@ -75,7 +75,7 @@ namespace ComBusinessLayer.BaseBusiness
 
         public int GetUpdatedElecProductCount(DateTime updateTime)
         {
-            object count = DbHelper.ExecuteScalar("select count(1) from t_bi_product where status = 1 and pricetype in (1,3) and updatetime > @updatetime", new { updatetime = updateTime });
+            object count = DbHelper.ExecuteScalar("select count(1) from t_bi_product where status = 1 and pricetype in (2,3,4,6) and updatetime > @updatetime", new { updatetime = updateTime });
             return count == null ? 0 : Convert.ToInt32(count);
         }
 
