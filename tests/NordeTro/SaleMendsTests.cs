@@ -66,7 +66,7 @@ namespace Enterprise.Tests.NordeTro
         [Fact]
         public void MemberFaceSearch_FindsTheMemberRegisteredInTheStoresGroup()
         {
-            WpfWindowForMono.Register();
+            WpfForMono.Register();
             Exec("insert into t_vip_info (spid, sid, vipid, vipno, vipname, mobile, status) values (@spid, @sid, 'V7', '8007', '周九', '13600000007', 1)", P("@spid", Spid), P("@sid", Sid));
             SystemParam param = CommBusiness.systemParam;
             param.SelfDishAPPID = "app-012";

@@ -19,9 +19,9 @@ namespace ComBusinessLayer.BaseBusiness
     public partial class ProductDBBusiness
     {
         /// <summary>
-        /// 称重商品的计价方式（与 GetElecProductData 相同）
+        /// 称重商品的计价方式（与下秤队列 QueryNewModiProduct 相同）
         /// </summary>
-        private const string ElecPriceTypes = " pricetype in (1,3) ";
+        private const string ElecPriceTypes = " pricetype in (2,3) ";
 
         #region 通用
         /// <summary>

@@ -102,7 +102,7 @@ namespace ComBusinessLayer.BaseBusiness
         /// </summary>
         public List<t_download_queue_info_Model> QueryPromotionExceedElecDownProduct()
         {
-            return DbHelper.ExecuteList<t_download_queue_info_Model>("select * from t_bi_product where status = 1 and pricetype in (1,3) and promotionflag = 1 and promotionendtime < @now", new { now = DateTime.Now });
+            return DbHelper.ExecuteList<t_download_queue_info_Model>("select * from t_bi_product where status = 1 and pricetype in (2,3) and promotionflag = 1 and promotionendtime < @now", new { now = DateTime.Now });
         }
 
         public List<t_download_queue_info_Model> QueryDownLoadQueue()
