@@ -6,7 +6,8 @@ Every request is a form POST; every reply is {"retcode": "200" | other, "retmsg"
 (the takeout bridge answers retcode "1" for success, as ClientSynBusiness.isSuccessOne reads it).
 It keeps what it is sent, in memory, and answers from it:
   stores / users / machines / parameters (login), tables (paged download, and the remote query /data/query.do run
-  over them in an in-memory SQLite), sale bills and logs (uploads),
+  over them in an in-memory SQLite), sale bills and logs (uploads; bill, refund, line and payway lookups, deleting one
+  product's sales),
   parameter backups, versions, coupons (query / verify / unverify), mall and takeout orders, stock (shelf-life
   warnings and the stock of the products a sale or a label batch asks for).
 What it serves is loaded with POST /_stub/load (a JSON object merged into the state: "stores", "users",
@@ -544,6 +545,56 @@ def takeout(path, f):
     return one(o)
 
 
+def salebill_routes(p, f):
+    """Sale bills kept from /sale/uploadSaleBill.do: refund and bill lookups, the lines or payways of one bill, and
+    the removal of one product's lines from the bills of a period (the masters and first payway follow)."""
+    sales = [s for s in STATE["sales"].values() if str(s["master"].get("sid", "")) in ("", f.get("sid", ""))]
+    pack = lambda hit: ok({"t_sale_master": [s["master"] for s in hit], "t_sale_detail": [d for s in hit for d in s["detail"]],
+                           "t_sale_payway": [y for s in hit for y in s["payway"]]})
+    returned = {s["master"].get("returnbillno") for s in STATE["sales"].values() if s["master"].get("returnbillno")}
+    if p == "/sale/getCanReturnBill.do":
+        return pack([s for s in sales if float(s["master"].get("amt", 0)) > 0 and s["master"].get("billflag", 0) != 1
+                     and not s["master"].get("returnbillno") and s["master"].get("billno") not in returned])
+    if p in ("/sale/getSaleMasterForRefund.do", "/sale/getSaleMasterByBillNo.do"):
+        return pack([s for s in sales if s["master"].get("billno") == f.get("billno")][:1])
+    if p in ("/sale/getRefundMaster.do", "/sale/getRefundMasterNew.do"):
+        field = {"0": "billno", "1": "vipmobile", "3": "flowno", "4": "InputCode"}.get(f.get("searchtype", "0"), "billno")
+        hit = [s for s in sales if f.get("searchkey") and (s["master"].get(field) == f.get("searchkey")
+               or field == "vipmobile" and s["master"].get("custtel") == f.get("searchkey"))]
+        if f.get("selfflag") == "1":
+            hit = [s for s in hit if s["master"].get("machno") == f.get("machno")]
+        if f.get("searchtime"):
+            hit = [s for s in hit if str(s["master"].get("billdate", ""))[:10] == f["searchtime"]]
+        return pack([s for s in hit if float(s["master"].get("amt", 0)) > 0 and s["master"].get("billno") not in returned])
+    if p in ("/sale/getSaleDetailBySaleID.do", "/sale/getSalePayWayBySaleID.do"):
+        return pack([s for s in sales if s["master"].get("saleid") == f.get("saleid")])
+    if p == "/sale/deleteSaleByProduct.do":
+        if not f.get("productid"):
+            return fail("商品不能为空")
+        n = 0
+        for s in sales:
+            m = s["master"]
+            if not f.get("starttime", "") <= str(m.get("billdate", "")) <= f.get("endtime", ""):
+                continue
+            gone = [d for d in s["detail"] if d.get("productid") == f["productid"]]
+            if not gone:
+                continue
+            n += 1
+            amt = round(sum(float(d.get("rramt", 0)) for d in gone), 2)
+            s["detail"] = [d for d in s["detail"] if d not in gone]
+            if not s["detail"]:
+                del STATE["sales"][m["saleid"]]
+                continue
+            for k in ("amt", "payment"):
+                m[k] = round(float(m.get(k, 0)) - amt, 2)
+            pay = next((y for y in s["payway"] if y.get("payid") != "05"), None)
+            if pay:
+                for k in ("payamt", "rramt"):
+                    pay[k] = round(float(pay.get(k, 0)) - amt, 2)
+        return ok(n)
+    return None
+
+
 def handle(path, f):
     p = path.split("/YzmSvr", 1)[-1]
     if "/prod-api/ZmSvr/" in path:
@@ -638,6 +689,9 @@ def handle(path, f):
             return fail("订单不存在")
         o["isprint"] = 1
         return ok()
+    r = salebill_routes(p, f)
+    if r is not None:
+        return r
     return fail("接口[" + p + "]不存在", "404")
 
 

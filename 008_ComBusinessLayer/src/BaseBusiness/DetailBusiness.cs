@@ -12,7 +12,7 @@ namespace ComBusinessLayer.BaseBusiness
     /// <summary>
     /// 销售明细（t_sale_detail）
     /// </summary>
-    public class DetailBusiness : IDetailBusiness
+    public partial class DetailBusiness : IDetailBusiness
     {
         private const string TableName = "t_sale_detail";
 

@@ -13,7 +13,7 @@ namespace ComBusinessLayer.BaseBusiness
     /// 销售主单（t_sale_master）。status 0 = 未完成，1 = 已完成；upflag 0 = 未上传。
     /// 单号格式见 CommBusiness.FormatBillNo。
     /// </summary>
-    public class MasterDBBusiness : IMasterDBBusiness
+    public partial class MasterDBBusiness : IMasterDBBusiness
     {
         private const string TableName = "t_sale_master";
 

@@ -1063,7 +1063,7 @@ namespace ComBusinessLayer.BaseBusiness
             // other order is booked against the platform's own payway.
             if (orderMaster.paytype == 1)
             {
-                payways = pay.InsertSalePaywayList(payways, CODPayModel, master.saleid);
+                payways = pay.InsertSalePaywayList(payways, CODPayModel, master.saleid, 0);
             }
             else
             {
@@ -1093,7 +1093,7 @@ namespace ComBusinessLayer.BaseBusiness
                 // payment is booked.
                 paywayInfo.payamt = master.amt;
                 paywayInfo.rramt = master.amt;
-                payways = pay.InsertSalePaywayList(payways, paywayInfo, master.saleid);
+                payways = pay.InsertSalePaywayList(payways, paywayInfo, master.saleid, 0);
             }
 
             //外卖单信息
@@ -1909,7 +1909,7 @@ namespace ComBusinessLayer.BaseBusiness
             // matches the bill.
             paywayInfo.payamt = master.amt;
             paywayInfo.rramt = master.amt;
-            payways = pay.InsertSalePaywayList(payways, paywayInfo, master.saleid);
+            payways = pay.InsertSalePaywayList(payways, paywayInfo, master.saleid, 0);
 
             //外卖单信息
             t_takeout_flow_Model flow = this.NewTakeOutFlowInfo(orderMaster, master);

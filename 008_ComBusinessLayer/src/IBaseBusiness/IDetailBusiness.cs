@@ -21,6 +21,12 @@ namespace ComBusinessLayer.IBaseBusiness
         /// </summary>
         /// <param name="model"></param>
         bool InsertDetail(t_sale_detail_Model model);
+               
+        /// <summary>
+        /// Returns the detail after calculation; callers should use the return value instead of
+        /// relying on the argument being changed.
+        /// </summary>
+        t_sale_detail_Model Calculate(t_sale_detail_Model detail);
      
         bool delt_sale_detail(t_sale_detail_Model model);
 
@@ -35,12 +41,16 @@ namespace ComBusinessLayer.IBaseBusiness
         /// </summary>
         List<T> GetdetaillistBysaleid<T>(string saleid, int sid = 0);
 
+        List<T> GetPrnPreViewDetailList<T>(string saleid);
+
         /// <summary>
         /// 重算
         /// </summary>
         /// <param name="Model"></param>
         /// <returns></returns>
         t_sale_detail_Model DetailCalc(t_sale_detail_Model Model);
+                
+        List<T> GetDetailListByBillNo<T>(string billno);
 
         /// <summary>
         /// Overloads take one line, a list, or a list with its master; the master overload lets
@@ -55,9 +65,23 @@ namespace ComBusinessLayer.IBaseBusiness
         /// <returns></returns>
         bool ReplaceDetail(ObservableCollection<t_sale_detail_Model> detailList);
 
+        /// <summary>
+        /// Moves lines from OldSaleid to NewSaleid; order of arguments is new first, easy to swap
+        /// by mistake.
+        /// </summary>
+        bool DetailTurnRegister(string NewSaleid, string OldSaleid);
+
+        BusunessResult GetServerDetailBySaleID(string saleid);
+
         List<t_sale_detail_Model> GetJKDSaleDetailData(t_sale_jkd_Model info);
 
         t_sale_detail_Model NewDetail(t_mall_order_detail_Model orderDetail);
+
+        /// <summary>
+        /// Gets the total of the line amounts for one product (spid) in one store (sid) within one
+        /// bill.
+        /// </summary>
+        decimal GetSaleDetailTotalRRAmt(int spid, int sid, string saleid);
 
         bool InsertDetail(ObservableCollection<t_sale_detail_Model> detailList, t_sale_master_Model master);
 
@@ -71,11 +95,26 @@ namespace ComBusinessLayer.IBaseBusiness
         /// JKD print data comes from the same t_sale_jkd_Model input as GetJKDSaleDetailData.
         /// </summary>
         List<t_sale_detail_Model> GetJKDPrintProductData(t_sale_jkd_Model info);
+        void DeleteDetailsByProduct(string saleid, string productid);
+        bool InsertMonitorDetail(t_sale_monitor_master_Model moniMaster, List<t_sale_detail_Model> detailList);
+        List<t_sale_monitor_detail_Model> GetUploadMonitorDetail(string idlist);        
+
+        /// <summary>
+        /// 处理订货
+        /// </summary>
+        /// <param name="master"></param>
+        /// <param name="detailList"></param>
+        void SetDetailOrderQty(t_sale_master_Model master, ref ObservableCollection<t_sale_detail_Model> detailList);
 
         /// <summary>
         /// Builds a sale line from a takeout order line; the master is passed for header values the
         /// line needs.
         /// </summary>
         t_sale_detail_Model NewDetail(t_takeout_order_master_Model orderMaster, t_takeout_order_detail_Model orderDetail);
+
+        /// <summary>
+        /// Returns the items that need serial-number checks as one string built from the list.
+        /// </summary>
+        string GetCheckSNItems(List<t_sale_detail_Model> list);
     }
 }
