@@ -235,7 +235,7 @@ namespace ComBusinessLayer.BaseBusiness
         }
 
         /// <summary>
-        /// 后台同样删除时段内该商品的销售，Data 为后台改动的单据数
+        /// 后台同样删除时段内该商品的销售，iRetValue 为后台改动的单据数
         /// </summary>
         public BusunessResult DeleteServerSaleByProductData(DateTime starttime, DateTime endtime, string productid)
         {

@@ -181,7 +181,7 @@ namespace ComBusinessLayer.BaseBusiness
         {
             PaymentBusiness paymentBusiness = new PaymentBusiness();
             decimal due = Master != null ? Master.Dueinamt : ApDueinamt;
-            string client_sn = paymentBusiness.GetClientSNNew();
+            string client_sn = ClientSN(paymentBusiness, Master, billno);
             PaymentResult payResult = paymentBusiness.VHKPay(CheckType, client_sn, decimal.ToInt32(due * 100).ToString(), PayCode, StoreName(), PayWayCode);
             return PlatformPaid(payResult, client_sn, PayWayCode, Master, due, billno);
         }
@@ -193,7 +193,7 @@ namespace ComBusinessLayer.BaseBusiness
         {
             PaymentBusiness paymentBusiness = new PaymentBusiness();
             decimal due = Master != null ? Master.Dueinamt : ApDueinamt;
-            string client_sn = paymentBusiness.GetClientSNNew();
+            string client_sn = ClientSN(paymentBusiness, Master, billno);
             PaymentResult payResult = paymentBusiness.WXDerectPay(client_sn, decimal.ToInt32(due * 100).ToString(), PayCode, StoreName());
             return PlatformPaid(payResult, client_sn, PayWayCode, Master, due, billno);
         }
@@ -220,6 +220,15 @@ namespace ComBusinessLayer.BaseBusiness
             }
             PaymentResult payResult = new CCBWebSocketBusiness().Pay(cCBPayParmDto);
             return PlatformPaid(payResult, orderNo, PayWayCode, Master, due, billno);
+        }
+
+        /// <summary>
+        /// 商户单号：支付平台给的，平台不给号时用单号
+        /// </summary>
+        private static string ClientSN(PaymentBusiness paymentBusiness, t_sale_master_Model Master, string billno)
+        {
+            string client_sn = paymentBusiness.GetClientSNNew();
+            return string.IsNullOrWhiteSpace(client_sn) ? (Master != null ? Master.billno : billno) : client_sn;
         }
 
         private static string StoreName()
