@@ -136,6 +136,19 @@ namespace Enterprise.Tests.ComBusiness
         }
 
         [Fact]
+        public void DayLimit_SoldOutForTheMemberOnly()
+        {
+            Exec("insert into t_vip_daysum_limitsale (spid, sid, bsid, billid, vipid, productid, daylimitnum, alllimitnum, daylimitednum, alllimitednum, limitlastsaledate, operid, opername) values (@spid, @sid, 1, 'MB1', 'V1', 'P2', 5, 0, 5, 5, @today, 'U1', '张三')",
+                P("@spid", Spid), P("@sid", Sid), P("@today", DateTime.Now));
+            List<t_mp_pt_detail_Model> prom = new List<t_mp_pt_detail_Model> { new t_mp_pt_detail_Model { mbillid = "MB1", productid = "P2", productname = "矿泉水", daylimitnum = 5 } };
+
+            BusunessResult full = masterDB.CheckDayLimitNums(prom, 2, "V1");
+            Assert.False(full.Success);
+            Assert.Equal("矿泉水今日限量已售完", full.Message);
+            Assert.True(masterDB.CheckDayLimitNums(prom, 2, "V2").Success);
+        }
+
+        [Fact]
         public void PayQRCode_ScansBackToItsText()
         {
             payBusiness.CreateQRCode("https://pay.example/q/0126121300001");
