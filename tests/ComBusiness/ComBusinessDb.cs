@@ -54,6 +54,7 @@ namespace Enterprise.Tests.ComBusiness
             CommBusiness.SID = 0;
             CommBusiness.SPID = 0;
             CommBusiness.MachNo = "";
+            CommBusiness.PaymentPlat = EnumPaymentPlatForm.Nothing;
             CommBusiness.OpenDutyFunc = "";
             CommBusiness.ColorSizeFlag = "";
             CommBusiness.BatchFlag = "";

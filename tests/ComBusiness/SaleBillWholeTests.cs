@@ -215,11 +215,16 @@ namespace Enterprise.Tests.ComBusiness
                 t_sale_payway_Model line = ((ObservableCollection<t_sale_payway_Model>)face[1]).Single();
                 Assert.Equal(new object[] { Constants.PAY_WECHAT, 12.5m, 1 }, new object[] { line.payid, line.rramt, line.onlinepayokflag });
                 Assert.False(string.IsNullOrEmpty(line.wxtrade));
+                Assert.Equal(new[] { 12.5m, 0m }, new[] { master.payment, master.Dueinamt });
                 t_sale_master_Model other = new MasterDBBusiness().RefreshMaster();
                 other.Dueinamt = 3m;
                 Assert.Empty((ObservableCollection<t_sale_payway_Model>)payBusiness.WXDerectOnlinePay(Constants.PAY_WECHAT, "134567890123456789", other)[1]);
 
+                master = new MasterDBBusiness().RefreshMaster();
+                master.amt = master.Dueinamt = 12.5m;
                 Assert.Single((ObservableCollection<t_sale_payway_Model>)payBusiness.VHKOnlinePay(1, Constants.PAY_WECHAT, "134567890123456782", master)[1]);
+                master = new MasterDBBusiness().RefreshMaster();
+                master.amt = master.Dueinamt = 12.5m;
 
                 new CCBWebSocketBusiness().Sign();    // answered later: the payment waits for it
                 object[] ccb = null;

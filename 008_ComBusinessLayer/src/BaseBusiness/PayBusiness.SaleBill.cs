@@ -237,7 +237,8 @@ namespace ComBusinessLayer.BaseBusiness
         }
 
         /// <summary>
-        /// 平台扣款成功后生成一行支付（交易号、商户单号记在支付行上）
+        /// 平台扣款成功后生成一行支付（交易号、商户单号记在支付行上），master 计入本次付款
+        /// （没有 master 时为按单号、金额新建的单据）
         /// </summary>
         private object[] PlatformPaid(PaymentResult payResult, string client_sn, string PayWayCode, t_sale_master_Model Master, decimal due, string billno)
         {
@@ -247,8 +248,19 @@ namespace ComBusinessLayer.BaseBusiness
                 PaywayinfoModel payway = GetPaywayinfolistByPayID<PaywayinfoModel>(PayWayCode) ?? new PaywayinfoModel() { payid = PayWayCode, code = PayWayCode, name = PayWayCode, rate = 1 };
                 payway.wxtrade = payResult.PaymentNo;
                 payway.wxclientid = string.IsNullOrWhiteSpace(payResult.ClientSN) ? client_sn : payResult.ClientSN;
-                payList = InsertSalePaywayList(payList, payway, Master != null ? Master.saleid : billno, 0, due);
+                if (Master == null)
+                {
+                    Master = DBBusiness.MasterDBBusiness.RefreshMaster(billno);
+                    Master.amt = due;
+                    Master.Showamt = due;
+                    Master.Dueinamt = due;
+                }
+                payList = InsertSalePaywayList(payList, payway, Master.saleid, 0, due);
                 payList[0].onlinepayokflag = 1;
+                Master.payment += due;
+                Master.Showpayment = Master.payment;
+                Master.Dueinamt -= due;
+                Master.ShowDueinamt = Master.Dueinamt;
             }
             return new object[] { payResult, payList, Master };
         }

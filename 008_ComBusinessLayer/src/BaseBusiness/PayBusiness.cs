@@ -303,27 +303,7 @@ namespace ComBusinessLayer.BaseBusiness
             string client_sn = paymentBusiness.GetClientSNNew();
             string subject = CommBusiness.systemParam != null && CommBusiness.systemParam.StoreInfo != null ? CommBusiness.systemParam.StoreInfo.name : "";
             PaymentResult payResult = paymentBusiness.PayBarcode(client_sn, decimal.ToInt32(due * 100), PayCode, subject, PayWayCode, detailList, due);
-            ObservableCollection<t_sale_payway_Model> payList = new ObservableCollection<t_sale_payway_Model>();
-            if (payResult != null && payResult.Success)
-            {
-                PaywayinfoModel payway = GetPaywayinfolistByPayID<PaywayinfoModel>(PayWayCode) ?? new PaywayinfoModel() { payid = PayWayCode, code = PayWayCode, name = PayWayCode, rate = 1 };
-                payway.wxtrade = payResult.PaymentNo;
-                payway.wxclientid = string.IsNullOrWhiteSpace(payResult.ClientSN) ? client_sn : payResult.ClientSN;
-                if (Master == null)
-                {
-                    Master = DBBusiness.MasterDBBusiness.RefreshMaster(billno);
-                    Master.amt = due;
-                    Master.Showamt = due;
-                    Master.Dueinamt = due;
-                }
-                payList = InsertSalePaywayList(payList, payway, Master.saleid, 0, due);
-                payList[0].onlinepayokflag = 1;
-                Master.payment += due;
-                Master.Showpayment = Master.payment;
-                Master.Dueinamt -= due;
-                Master.ShowDueinamt = Master.Dueinamt;
-            }
-            return new object[] { payResult, payList, Master };
+            return PlatformPaid(payResult, client_sn, PayWayCode, Master, due, billno);
         }
 
         private object[] PaidResult(string payid, string trade, t_sale_master_Model Master, decimal amount)
