@@ -1,4 +1,4 @@
-// Example: the label designer on a form with a label, a barcode and a picture element placed,
+// Example: the label designer on a form with a label, a barcode, a QR code and a picture element placed,
 // the barcode moved with the arrow key and shown in the property editor.
 using System;
 using System.Drawing;
@@ -31,6 +31,7 @@ static class DesignerExample
         PaperData paper = new PaperData() { Width = 400, Height = 240 };
         paper.ElementList.Add(new DesignerElementConfig() { ElementType = DesignerElementType.Label, Text = "商品名称", Left = 20, Top = 20, Width = 150, Height = 30, Font = new Font("宋体", 16, GraphicsUnit.Pixel) });
         paper.ElementList.Add(new DesignerElementConfig() { ElementType = DesignerElementType.Field, FieldName = "productcode", Text = "6901234567892", PresentType = DesignerElementPresentType.条码, Left = 20, Top = 80, Width = 200, Height = 70 });
+        paper.ElementList.Add(new DesignerElementConfig() { ElementType = DesignerElementType.Field, FieldName = "productcode", Text = "6901234567892", PresentType = DesignerElementPresentType.二维码, Left = 280, Top = 120, Width = 80, Height = 80 });
         paper.ElementList.Add(new DesignerElementConfig() { ElementType = DesignerElementType.Picture, Image = picture, Left = 280, Top = 20, Width = 80, Height = 80 });
 
         form.Shown += (s, e) =>

@@ -119,7 +119,11 @@ namespace Microsoft.WinControls.Designers.Element
                 case DesignerElementPresentType.二维码:
                     if (m_picture == null)
                     {
-                        m_picture = CreatePicture();
+                        // 透明的双缓冲控件上 Mono 画不出 24 位图片，转成 32 位 ARGB 再画
+                        using (Image picture = CreatePicture())
+                        {
+                            m_picture = picture == null ? null : new Bitmap(picture);
+                        }
                     }
                     if (m_picture != null)
                     {
