@@ -33,26 +33,17 @@ namespace Enterprise.Tests.LabelMaker
             Directory.CreateDirectory(pdfDir);
             var before = Directory.GetFiles(pdfDir, "*.pdf").ToList();
 
+            // the machine takes up the phone-app labels: the window starts timer2 (a pass every 3 s) and the flow
+            SetParam(Sid, Constants.MACH_GET_ANDROID_LABEL, "1", "");
             LabelManage win = Program.CreateMainWindow();
-            CommBusiness.LabelPprintflowState = true;
             try
             {
-                // one pass of the worker timer2 starts every 3 s
-                var done = new System.Threading.ManualResetEvent(false);
-                Exception error = null;
-                win.PrnAppLabelBWorker.RunWorkerCompleted += (s, e) => { error = e.Error; done.Set(); };
-                // Mono posts every WinForms completion to the one thread that first set up WinForms' context; in the
-                // suite that is another test's thread, which does not pump, so the completion is taken on the pool
-                var context = System.Threading.SynchronizationContext.Current;
-                System.Threading.SynchronizationContext.SetSynchronizationContext(null);
-                win.PrnAppLabelBWorker.RunWorkerAsync();
-                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
-                for (int i = 0; i < 300 && !done.WaitOne(0); i++)
+                win.Show();
+                for (int i = 0; i < 300 && PendingFlows() > 0; i++)
                 {
                     Pump(100);
                 }
-                Assert.True(done.WaitOne(0), "the print pass did not finish");
-                Assert.Null(error);
+                Assert.True(CommBusiness.LabelPprintflowState);
             }
             finally
             {
@@ -60,7 +51,7 @@ namespace Enterprise.Tests.LabelMaker
                 win.Dispose();
             }
 
-            Assert.Equal(0L, Convert.ToInt64(DbHelper.ExecuteScalar("select count(1) from t_label_print_flow where ifnull(localprintflag,0) = 0")));
+            Assert.Equal(0L, PendingFlows());
             string pdf = null;
             for (int i = 0; i < 150 && pdf == null; i++)
             {
@@ -68,6 +59,11 @@ namespace Enterprise.Tests.LabelMaker
                 pdf = Directory.GetFiles(pdfDir, "*.pdf").Except(before).FirstOrDefault(f => new FileInfo(f).Length > 0);
             }
             Assert.NotNull(pdf);
+        }
+
+        private static long PendingFlows()
+        {
+            return Convert.ToInt64(DbHelper.ExecuteScalar("select count(1) from t_label_print_flow where ifnull(localprintflag,0) = 0"));
         }
     }
 }

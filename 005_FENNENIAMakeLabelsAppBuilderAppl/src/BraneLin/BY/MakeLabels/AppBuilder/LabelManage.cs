@@ -110,6 +110,8 @@ namespace BraneLin.BY.MakeLabels.AppBuilder
             // setting is read once, at load time.
             if (CommBusiness.GetAndroidAppLabelPrn() == "1")
             {
+                // 标签工具接手安卓app标签打印流程
+                CommBusiness.LabelPprintflowState = true;
                 timer2.Interval = 3000;
                 timer2.Start();
             }
@@ -232,7 +234,8 @@ namespace BraneLin.BY.MakeLabels.AppBuilder
 
         /// <summary>
         /// Runs on a worker thread, started by timer2 only when the worker is idle, so two passes
-        /// never overlap. It returns at once unless CommBusiness.LabelPprintflowState is set.
+        /// never overlap. It returns at once unless CommBusiness.LabelPprintflowState is set (Load sets it when it starts
+        /// timer2).
         /// Requests whose product can't be found are logged and skipped, so they are neither
         /// printed nor marked.
         /// </summary>
