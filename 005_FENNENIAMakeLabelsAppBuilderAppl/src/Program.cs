@@ -1,4 +1,5 @@
 using System;
+using System.Drawing.Printing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -109,7 +110,7 @@ namespace FENNENIA.MakeLabels
         }
 
         /// <summary>
-        /// 标签设置（t_label_setting_info）；本门店还没有时建一行默认设置
+        /// 标签设置（t_label_setting_info）；本门店还没有时建一行默认设置，打印机为本机默认打印机
         /// </summary>
         public static void LoadPrintInfo()
         {
@@ -119,7 +120,7 @@ namespace FENNENIA.MakeLabels
             var info = business.GetLabelSettingInfo(sid, spid);
             if (info == null)
             {
-                business.UpdateLabelSettingInfo(new t_label_setting_info_Model() { sid = sid, spid = spid, DefaultCopies = 1 });
+                business.UpdateLabelSettingInfo(new t_label_setting_info_Model() { sid = sid, spid = spid, DefaultCopies = 1, DefaultPrinter = new PrinterSettings().PrinterName });
                 info = business.GetLabelSettingInfo(sid, spid);
             }
             CommBusiness.PrintInfo = info;
