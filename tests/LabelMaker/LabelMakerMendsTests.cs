@@ -1,7 +1,9 @@
 using System;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using global::ComBusinessLayer.BaseBusiness;
 using global::FENNENIA.MakeLabels;
 using global::FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.AppProxy;
@@ -47,6 +49,31 @@ namespace Enterprise.Tests.LabelMaker
                 pdf = Directory.GetFiles(pdfDir, "*.pdf").Except(before).FirstOrDefault(f => new FileInfo(f).Length > 0);
             }
             Assert.NotNull(pdf);
+        }
+
+        [Fact]
+        public void DesignView_ShowsTheLabelNameAndItsDropDownInTheWindow_ListingSavedLabelsByName()
+        {
+            var win = Program.CreateMainWindow();
+            win.Show();
+            Pump();
+            StartTests.Raise(win, "labelSetpanel_Click", StartTests.Find<Panel>(win, "labelDesignpanel"));
+            Pump();
+            var design = StartTests.Find<Panel>(win, "centerpanel");
+            foreach (string name in new[] { "lblName", "btnSelect" })
+            {
+                Control c = StartTests.Find<Control>(design, name);
+                Rectangle r = design.RectangleToClient(c.RectangleToScreen(c.ClientRectangle));
+                Assert.True(c.Width > 0 && r.Right <= design.ClientSize.Width, name + " at " + r + " outside " + design.ClientSize);
+            }
+            win.Dispose();
+
+            using (var list = new global::WinModules.LabelBuilder.LabelManage.FrmList_DropDown())
+            {
+                list.ReloadData(null);
+                ListBox box = list.Controls.OfType<ListBox>().Single();
+                Assert.Contains("杯贴标签（40*30）", box.Items.Cast<object>().Select(box.GetItemText));
+            }
         }
     }
 }

@@ -32,6 +32,7 @@ namespace WinModules.LabelBuilder.LabelManage
                 Font = new Font("微软雅黑", 10F),
                 IntegralHeight = false
             };
+            lstLabel.FormattingEnabled = true;
             lstLabel.Format += lstLabel_format;
             lstLabel.Click += lstLabel_click;
             this.Controls.Add(lstLabel);

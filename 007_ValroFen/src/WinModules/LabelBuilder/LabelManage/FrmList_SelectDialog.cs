@@ -31,6 +31,7 @@ namespace WinModules.LabelBuilder.LabelManage
             this.MinimizeBox = false;
             this.MaximizeBox = false;
             lstLabel = new ListBox() { Dock = DockStyle.Fill, Font = new Font("微软雅黑", 10F), IntegralHeight = false };
+            lstLabel.FormattingEnabled = true;
             lstLabel.Format += lstLabel_format;
             lstLabel.DoubleClick += btnOK_click;
             var btnOK = new Button() { Name = "btnOK", Text = "确定", Dock = DockStyle.Bottom, Height = 36 };

@@ -24,6 +24,9 @@ namespace ValroFen.WinModules.LabelBuilder.Index
                 UpdateLabelFieldHandler = form.UpdateLabelField
             };
             form.designer = frmDesigner;
+            // 先按设计窗体的大小摆放再显示：在默认的 150 宽里 Mono 把工具栏右侧标签名称的宽度压成 0 并按此重算锚定距离，
+            // 放大后标签名称和下拉按钮就落到窗口外
+            this.Size = frmDesigner.Size;
             this.Controls.Add(frmDesigner);
             frmDesigner.Show();
         }
