@@ -25,7 +25,7 @@ namespace Enterprise.Tests.LabelMaker
     /// Importing into the print list: the FENNENIA product archive, documents the main POS hands over
     /// (stand-in stubs/mainpos), and an Excel sheet.
     /// </summary>
-    public class ImportTests : LabelMakerDb
+    public partial class ImportTests : LabelMakerDb
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "labelmaker-" + Guid.NewGuid().ToString("N"));
         private readonly string ini = Application.StartupPath + "/Label_UserInfo.ini";

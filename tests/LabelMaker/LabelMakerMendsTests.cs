@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
@@ -6,11 +7,14 @@ using System.Linq;
 using System.Windows.Forms;
 using global::ComBusinessLayer.BaseBusiness;
 using global::FENNENIA.MakeLabels;
+using global::FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.AppModel;
 using global::FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.AppProxy;
 using global::Microsoft.WinControls.Designers.CacheDao.Label;
 using global::Models.LabelModel;
 using global::SeviceLayer.InterfaceService;
+using global::ValroFen.WinModules.LabelBuilder.AppFace.Face;
 using global::ValroFen.WinModules.LabelBuilder.Index;
+using global::WinModules.LabelBuilder.AppFace.Child.ImportSource;
 using Xunit;
 
 namespace Enterprise.Tests.LabelMaker
@@ -73,6 +77,47 @@ namespace Enterprise.Tests.LabelMaker
                 list.ReloadData(null);
                 ListBox box = list.Controls.OfType<ListBox>().Single();
                 Assert.Contains("杯贴标签（40*30）", box.Items.Cast<object>().Select(box.GetItemText));
+            }
+        }
+    }
+
+    public partial class ImportTests
+    {
+        [Fact]
+        public void GatherOrder_FoundByTypedNumber_ComesInWithCodeNameUnitAndPrice_AndAgainAddsToItsCopies()
+        {
+            AddProduct("P1", "001", "6901234567892", "可口可乐500ml", 3.5m);
+            StartMainPos("{\"Purchase\": [], \"AdjustPrice\": [], \"Promotion\": [], \"Gather\": [" +
+                         "{\"Id\": 7, \"SheetNo\": \"CJ20261213001\", \"OperDate\": \"2026-12-13 09:00:00\", \"Details\": [{\"ItemId\": 11, \"ItemCode\": \"6901234567892\", \"SalePrice\": 0, \"PrintCount\": 2}]}," +
+                         "{\"Id\": 8, \"SheetNo\": \"CJ20261213002\", \"OperDate\": \"2026-12-13 10:00:00\", \"Details\": []}]}");
+            CommBusiness.PrintInfo.DefaultBarCodeTipSettings = 1;
+            var form = new LabelManageForm();
+            form.Config.ImportSourceProxy = new ImportProxy();
+            var list = new PrintLaberList(form) { Dock = DockStyle.Fill };
+            using (var host = new Form() { ShowInTaskbar = false })
+            {
+                host.Controls.Add(list);
+                host.Show();
+                var found = new List<string>();
+                for (int i = 0; i < 2; i++)
+                {
+                    Dialogs.Answer<FrmImportSource>(d =>
+                    {
+                        d.cmbSource.SelectedItem = d.cmbSource.Items.Cast<ImportSourceData>().Single(s => s.Key == "import-order-gather");
+                        d.txtOrderNo.Text = "001";
+                        d.Query();
+                        found.AddRange(d.grid.Rows.Cast<DataGridViewRow>().Select(r => ((GatherOrderModel)r.DataBoundItem).SheetNo));
+                        d.grid.ClearSelection();
+                        d.grid.Rows[0].Selected = true;
+                        d.Import();
+                    });
+                    list.ImportFromSource();
+                }
+                Assert.Equal(new[] { "CJ20261213001", "CJ20261213001" }, found);
+                DataGridProdutList row = Assert.Single(list.GetPrintList());
+                Assert.Equal(new[] { "001", "可口可乐500ml", "个" }, new[] { row.code, row.productname, row.productunit });
+                Assert.Equal(3.5m, decimal.Parse(row.sellprice));
+                Assert.Equal(4, row.PrintCount);
             }
         }
     }

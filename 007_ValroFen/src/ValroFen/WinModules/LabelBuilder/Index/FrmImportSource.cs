@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Common;
+using Microsoft.WinControls.Composite.Common;
 using WinModules.LabelBuilder.AppFace.Child.ImportSource;
 
 namespace ValroFen.WinModules.LabelBuilder.Index
@@ -15,6 +16,7 @@ namespace ValroFen.WinModules.LabelBuilder.Index
     {
         private readonly ImportSourceProxyBase _proxy;
         public ComboBox cmbSource;
+        public TextBox txtOrderNo;
         public DataGridView grid;
         public Button btnQuery;
         public Button btnImport;
@@ -31,12 +33,14 @@ namespace ValroFen.WinModules.LabelBuilder.Index
             this.Size = new Size(900, 560);
             this.Font = new Font("微软雅黑", 9F);
             cmbSource = new ComboBox() { Name = "cmbSource", DropDownStyle = ComboBoxStyle.DropDownList, Width = 260, DisplayMember = "Text" };
+            txtOrderNo = new TextBox() { Name = "txtOrderNo", Width = 180 };
             btnQuery = new Button() { Name = "btnQuery", Text = "查询", Width = 80 };
             btnImport = new Button() { Name = "btnImport", Text = "导入", Width = 80 };
             btnQuery.Click += (s, e) => Query();
             btnImport.Click += (s, e) => Import();
             var top = new FlowLayoutPanel() { Dock = DockStyle.Top, Height = 36 };
-            top.Controls.AddRange(new Control[] { cmbSource, btnQuery, btnImport });
+            var lblOrderNo = new Label() { Text = "单号", AutoSize = true, Margin = new Padding(8, 8, 0, 0) };
+            top.Controls.AddRange(new Control[] { cmbSource, lblOrderNo, txtOrderNo, btnQuery, btnImport });
             grid = new DataGridView() { Name = "grid", Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = true };
             this.Controls.Add(grid);
             this.Controls.Add(top);
@@ -63,13 +67,17 @@ namespace ValroFen.WinModules.LabelBuilder.Index
         }
 
         /// <summary>
-        /// 查询当前来源的第一页（最多500条，页号从0起）
+        /// 查询当前来源的第一页（最多500条，页号从0起）；单据按输入的单号筛选
         /// </summary>
         public void Query()
         {
             if (Source == null)
                 return;
             var query = new ImportSourceQuery() { SoruceData = Source, FilterList = new List<object>() };
+            if (Source.Group == "order")
+            {
+                query.FilterList.Add(new FilterFieldData() { FieldName = "OrderNo", FieldValue = txtOrderNo.Text.Trim() });
+            }
             PaginationResult<List<object>> result = _proxy.SelectPage(query, 0, 500, true);
             if (result == null)
                 return;

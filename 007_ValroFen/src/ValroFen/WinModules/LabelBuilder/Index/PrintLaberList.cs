@@ -180,14 +180,31 @@ namespace ValroFen.WinModules.LabelBuilder.Index
         public void AddProducts(IEnumerable<DataGridProdutList> _list)
         {
             var printList = GetPrintList();
-            foreach (var item in _list)
+            var list = _list.ToList();
+            int copies = CommBusiness.PrintInfo == null || CommBusiness.PrintInfo.DefaultCopies == 0 ? 1 : CommBusiness.PrintInfo.DefaultCopies;
+            // 重复条码按设置处理（同选择商品）：0 提示是否添加后累加份数，1 累加份数，2 份数改为默认份数，3 直接追加
+            int tip = CommBusiness.PrintInfo == null ? 3 : CommBusiness.PrintInfo.DefaultBarCodeTipSettings;
+            int version = CommBusiness.GetCloudVersion();
+            Func<DataGridProdutList, DataGridProdutList> existing = item => tip == 3 ? null : printList.FirstOrDefault(i => i.Id == item.Id
+                && (version == 2 || version == 4 ? i.colorcodevalue == item.colorcodevalue : i.productsizeid == item.productsizeid));
+            if (tip == 0 && list.Any(i => existing(i) != null) && MessageBox.Show("重复条码是否添加", "提示", MessageBoxButtons.YesNo) == DialogResult.No)
+            {
+                return;
+            }
+            foreach (var item in list)
             {
                 if (item.PrintCount <= 0)
                 {
-                    item.PrintCount = CommBusiness.PrintInfo == null || CommBusiness.PrintInfo.DefaultCopies == 0 ? 1 : CommBusiness.PrintInfo.DefaultCopies;
+                    item.PrintCount = copies;
                 }
                 item.Checked = "1";
-                printList.Add(item);
+                var row = existing(item);
+                if (row == null)
+                    printList.Add(item);
+                else if (tip == 2)
+                    row.PrintCount = copies;
+                else
+                    row.PrintCount += item.PrintCount;
             }
             dg.SetBindSource(printList);
         }
@@ -234,6 +251,16 @@ namespace ValroFen.WinModules.LabelBuilder.Index
             item.promotionbegintime = Convert.ToString(_detail.GetProperty("SpecialBeginDate"));
             item.promotionendtime = Convert.ToString(_detail.GetProperty("SpecialEndDate"));
             item.PrintCount = Convert.ToInt32(_detail.GetProperty("PrintCount") ?? 0);
+            // 明细没带的货号、品名、单位（采集单只有条码、售价、份数）按条码从商品资料补齐，售价为空或 0 时取商品售价
+            var product = string.IsNullOrEmpty(item.productcode) ? null : new LabelPrintBusiness().GetLabelProductByBarCode(item.productcode, CommBusiness.GetSID());
+            if (product != null)
+            {
+                item.code = string.IsNullOrEmpty(item.code) ? product.code : item.code;
+                item.productname = string.IsNullOrEmpty(item.productname) ? product.productname : item.productname;
+                item.productunit = string.IsNullOrEmpty(item.productunit) ? product.productunit : item.productunit;
+                decimal price;
+                item.sellprice = decimal.TryParse(item.sellprice, out price) && price != 0 ? item.sellprice : product.sellprice;
+            }
             return item;
         }
 
