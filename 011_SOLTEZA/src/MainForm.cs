@@ -484,12 +484,14 @@ namespace SOLTEZA
                             // The 236 indexes are padded with zeros to 240 and sent as four rows
                             // of 64. For example, rows 0-2 carry indexes 0-191, and row 3 copies
                             // 240 % 64 = 48 values (indexes 192-239) into the start of mArr.
+                            // mArr is cleared for each row, so the rest of row 3 is zeros.
                             int[] mArrs = new int[240];
                             int[] mArr = new int[64];
                             FileListPLU1.CopyTo(mArrs, 0);
                             for (int i = 0; i < 4; i++)
                             {
                                 bConnFalg = false;
+                                Array.Clear(mArr, 0, mArr.Length);
                                 Array.Copy(mArrs, i * 64, mArr, 0, i == 3 ? mArrs.Length % 64 : 64);
                                 // Each row is sent at most 5 times. Each try waits about 201 polls
                                 // of 5 ms (roughly 1 s or more) for a matching reply.

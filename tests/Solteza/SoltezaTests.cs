@@ -11,7 +11,7 @@ namespace Enterprise.Tests.Solteza
     /// <summary>
     /// SOLTEZA.exe run as a process (MainForm ends it with Environment.Exit) in a temp folder of its own.
     /// </summary>
-    public class SoltezaTests : IDisposable
+    public partial class SoltezaTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "solteza-" + Guid.NewGuid().ToString("N"));
 
