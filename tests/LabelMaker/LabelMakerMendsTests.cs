@@ -120,5 +120,19 @@ namespace Enterprise.Tests.LabelMaker
                 Assert.Equal(4, row.PrintCount);
             }
         }
+
+        [Fact]
+        public void PrintSets_RenameAndDelete_TouchOnlyTheSetGiven()
+        {
+            var proxy = new global::FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeSet.AppProxy.PrintSetProxy();
+            var first = (PrintSetData)proxy.Create("一号单").Data;
+            var second = (PrintSetData)proxy.Create("二号单").Data;
+            first.SetName = "促销单";
+            Assert.Null(proxy.Update(first, null).ErrMessage);
+            Assert.Null(proxy.Delete(second).ErrMessage);
+            PrintSetData left = Assert.Single(proxy.Select().Data.Cast<PrintSetData>());
+            Assert.Equal(first.SetId, left.SetId);
+            Assert.Equal("促销单", left.SetName);
+        }
     }
 }

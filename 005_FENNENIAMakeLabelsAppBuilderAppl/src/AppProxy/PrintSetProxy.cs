@@ -95,7 +95,7 @@ namespace FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeSet.AppProxy
                 data.UpdateTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 var row = ComEntityBase.CreateRow("PrintSets", "SetId", null, trans);
                 FillRow(row, data);
-                ComEntityBase.Update(row, "SetId=" + data.SetId, trans);
+                ComEntityBase.Update(row, "SetId=@SetId", trans, new SQLiteParameter("@SetId", data.SetId));
                 trans.Commit();
                 res.Data = data;
             }
@@ -117,8 +117,8 @@ namespace FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeSet.AppProxy
             SQLiteTransaction trans = SystemConnection.GetSQLiteTransactionSQL();
             try
             {
-                ComEntityBase.Delete("PrintSetDetails", "SetId=" + data.SetId, trans);
-                ComEntityBase.Delete("PrintSets", "SetId=" + data.SetId, trans);
+                ComEntityBase.Delete("PrintSetDetails", "SetId=@SetId", trans, new SQLiteParameter("@SetId", data.SetId));
+                ComEntityBase.Delete("PrintSets", "SetId=@SetId", trans, new SQLiteParameter("@SetId", data.SetId));
                 trans.Commit();
                 res.Data = data;
             }

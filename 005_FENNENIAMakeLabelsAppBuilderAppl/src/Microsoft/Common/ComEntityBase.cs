@@ -126,7 +126,7 @@ namespace Microsoft.Common
         /// <summary>
         /// 按条件更新：只写行中有值的列
         /// </summary>
-        public static int Update(DataRow _row, string _where, DbTransaction _trans)
+        public static int Update(DataRow _row, string _where, DbTransaction _trans, params SQLiteParameter[] _whereParameters)
         {
             var cols = _row.Table.Columns.Cast<DataColumn>().Where(c => _row[c] != DBNull.Value).ToList();
             if (cols.Count == 0)
@@ -140,6 +140,7 @@ namespace Microsoft.Common
                 {
                     cmd.Parameters.Add(new SQLiteParameter("@" + c.ColumnName, _row[c]));
                 }
+                AddParameters(cmd, _whereParameters.ToList());
                 return cmd.ExecuteNonQuery();
             }
         }
@@ -147,12 +148,13 @@ namespace Microsoft.Common
         /// <summary>
         /// 按条件删除
         /// </summary>
-        public static int Delete(string _tableName, string _where, DbTransaction _trans)
+        public static int Delete(string _tableName, string _where, DbTransaction _trans, params SQLiteParameter[] _whereParameters)
         {
             using (DbCommand cmd = _trans.Connection.CreateCommand())
             {
                 cmd.Transaction = _trans;
                 cmd.CommandText = string.Format("delete from {0} where {1}", _tableName, _where);
+                AddParameters(cmd, _whereParameters.ToList());
                 return cmd.ExecuteNonQuery();
             }
         }
