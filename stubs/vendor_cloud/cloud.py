@@ -17,6 +17,7 @@ What it serves is loaded with POST /_stub/load (a JSON object merged into the st
 "takeoutaccounts", "vips", "qddvips", "jkvips", "groupbuys", "bookings", "messages", "stock", "scales",
 "labelgroups", "cloudprinters", "ecantong", "verifyorders", "qrlogins", "vipgifts");
 A multipart upload's file comes in the form as base64 under "file"; uploaded logs and databases are kept in "uplogs".
+A request that carries a queryresultid already answered gets the same answer again (kept in "queryresults").
 GET /_stub/state returns the whole state (what was uploaded, coupons' use, orders' status);
 POST /_stub/delay {"path": "...", "seconds": n} makes that path answer late (a time-out on the client side);
 POST /_stub/drop {"path": "...", "times": n} closes the next n requests to that path without an answer;
@@ -464,9 +465,6 @@ def vip(name, f):
     if name == "getvipinfo.do":
         return ok(v) if v else fail("会员不存在")
     if name == "pay.do":
-        done = STATE.setdefault("queryresults", {})
-        if f.get("queryresultid") in done:
-            return done[f["queryresultid"]]
         if v is None:
             return fail("会员不存在")
         amt = float(f.get("payamt", "0"))
@@ -479,8 +477,6 @@ def vip(name, f):
             v["nowmoney"] = round(v.get("nowmoney", 0) - amt, 2)
             STATE["vipflows"].append({"vipid": v["vipid"], "billno": f.get("billno", "").lstrip("R"), "payamt": amt, "createtime": now()})
             r = ok(v)
-        if f.get("queryresultid"):
-            done[f["queryresultid"]] = r
         return r
     return fail("接口[/vip/" + name + "]不存在", "404")
 
@@ -603,11 +599,7 @@ def issue16_routes(p, f):
     part of the mobile or name; rfcardflag 1 also the card's chip id rfcardid), the reversal of a member payment
     (/vip/unpay.do, /onecard/api/unpay.do: gives back up to what the bill paid through /vip/pay.do), the scan-code
     login ("qrlogins": {logincode: {"account", "code"}} is what the phone confirmed; status 0 waiting, 1 confirmed,
-    2 used or older than 5 minutes) and the back-office bill saves, kept in "bills" by kind. A request that carries a
-    queryresultid already answered gets the same answer again."""
-    done = STATE.setdefault("queryresults", {})
-    if f.get("queryresultid") in done:
-        return done[f["queryresultid"]]
+    2 used or older than 5 minutes) and the back-office bill saves, kept in "bills" by kind."""
     vips = STATE.setdefault("vips", [])
     if p == "/vip/getvipinfo.do":
         key = f.get("seachkey", "")
@@ -667,8 +659,6 @@ def issue16_routes(p, f):
         r = ok({"mastre": m, "billid": m["billid"]} if kind == "mp" else m)
     else:
         return None
-    if f.get("queryresultid"):
-        done[f["queryresultid"]] = r
     return r
 def product_routes(p, f):
     """Product calls of ProductDBBusiness: quick add (kept in tables["t_bi_product"]), image signs, top sellers counted
@@ -711,8 +701,7 @@ def product_routes(p, f):
 def member_routes(p, f):
     """Member card operations over "vips" (cardstatus 0 not issued, 1 normal, 2 lost, 3 stopped; a member without
     one counts as normal; "cardnums" holds its card-count items, "givemoney" the top-up bonus not refundable), the
-    recharge rules of tables["t_vip_recharge_scope"] and the point gifts of "vipgifts". Money moves answer once per
-    queryresultid."""
+    recharge rules of tables["t_vip_recharge_scope"] and the point gifts of "vipgifts"."""
     routes = {"/sale/queryVipPointSet.do", "/onecard/api/pay.do"} | {"/vip/" + n for n in (
         "queryVipRule.do", "checkexists.do", "getRefundAmount.do", "lost.do", "unlost.do", "reissue.do", "invalid.do", "changepwd.do", "cardnumdelay.do",
         "addmoney.do", "point.do", "point2amt.do", "refund.do", "addcardnum.do", "refundcardnum.do")} | {"/onecard/api/" + n for n in ("queryVipRule.do", "addmoney.do", "getVipList.do")}
@@ -747,9 +736,6 @@ def member_routes(p, f):
     v = next((v for v in vips if v.get("vipid") == f.get("vipid")), None)
     if v is None:
         return fail("会员不存在")
-    done = STATE.setdefault("queryresults", {})
-    if f.get("queryresultid") in done:
-        return done[f["queryresultid"]]
     status = v.get("cardstatus", 1)
     cards = v.setdefault("cardnums", [])
     if name == "getRefundAmount.do":
@@ -797,8 +783,6 @@ def member_routes(p, f):
             if name == "pay.do":
                 STATE.setdefault("vipflows", []).append({"vipid": v["vipid"], "billno": f.get("billno", "").lstrip("R"), "payamt": num("payamt"), "createtime": now()})
             r = ok(v)
-        if f.get("queryresultid"):
-            done[f["queryresultid"]] = r
         return r
     if name == "refund.do":
         return fail("实退金额应小于会员余额")
@@ -969,24 +953,10 @@ def handle(path, f):
             return fail("订单不存在")
         o["isprint"] = 1
         return ok()
-    r = uplog_routes(p, f)
-    if r is not None:
-        return r
-    r = push_routes(p, f)
-    if r is not None:
-        return r
-    r = issue16_routes(p, f)
-    if r is not None:
-        return r
-    r = product_routes(p, f)
-    if r is not None:
-        return r
-    r = member_routes(p, f)
-    if r is not None:
-        return r
-    r = salebill_routes(p, f)
-    if r is not None:
-        return r
+    for routes in (uplog_routes, push_routes, issue16_routes, product_routes, member_routes, salebill_routes):
+        r = routes(p, f)
+        if r is not None:
+            return r
     return fail("接口[" + p + "]不存在", "404")
 
 
@@ -1046,10 +1016,16 @@ class Handler(BaseHTTPRequestHandler):
                 time.sleep(s)
         with LOCK:
             STATE["requests"].append({"path": path, "form": f})
-            try:
-                r = handle(path, f)
-            except Exception as e:
-                r = fail("服务器异常：" + str(e))
+            done = STATE.setdefault("queryresults", {})
+            if f.get("queryresultid") in done:
+                r = done[f["queryresultid"]]
+            else:
+                try:
+                    r = handle(path, f)
+                except Exception as e:
+                    r = fail("服务器异常：" + str(e))
+                if f.get("queryresultid"):
+                    done[f["queryresultid"]] = r
             for p in LATE:
                 if path.endswith(p) and LATE[p] > 0:
                     LATE[p] -= 1
