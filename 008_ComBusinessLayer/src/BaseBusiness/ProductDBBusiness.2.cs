@@ -18,11 +18,6 @@ namespace ComBusinessLayer.BaseBusiness
     /// </summary>
     public partial class ProductDBBusiness
     {
-        /// <summary>
-        /// 称重商品的计价方式（与下秤队列 QueryNewModiProduct 相同）
-        /// </summary>
-        private const string ElecPriceTypes = " pricetype in (2,3) ";
-
         #region 通用
         /// <summary>
         /// 带参数的查询，返回 DataTable；失败返回 null
@@ -376,7 +371,7 @@ namespace ComBusinessLayer.BaseBusiness
             }
             if (isOnlyScaleProduct)
             {
-                sql += " and a." + ElecPriceTypes.Trim();
+                sql += " and a." + ElecPriceTypes;
             }
             return QueryTable(sql + " " + (string.IsNullOrWhiteSpace(orderby) ? "order by a.code" : orderby), param);
         }
@@ -434,7 +429,7 @@ namespace ComBusinessLayer.BaseBusiness
         public List<t_bi_product_Model> GetElecProductListByLike(string inputcode, int page, int pagesize)
         {
             Dictionary<string, object> param = new Dictionary<string, object>();
-            string sql = "select a.*" + ProductFrom + " and a." + ElecPriceTypes.Trim() + ProductWhere(null, inputcode, param) + " order by a.code limit @rows offset @skip";
+            string sql = "select a.*" + ProductFrom + " and a." + ElecPriceTypes + ProductWhere(null, inputcode, param) + " order by a.code limit @rows offset @skip";
             param["@rows"] = pagesize;
             param["@skip"] = Math.Max(page - 1, 0) * pagesize;
             return DbHelper.ExecuteList<t_bi_product_Model>(sql, param.ToDictionary(k => k.Key.TrimStart('@'), k => k.Value));

@@ -49,11 +49,21 @@ namespace ComBusinessLayer.BaseBusiness
 
         #region 电子秤商品
         /// <summary>
-        /// 称重商品：pricetype 2 秤重、3 计件、4 计数、6 预包装（BYAIBusiness.Study 收集称重样本的类型）
+        /// 称重商品的计价方式：2 秤重、3 计件、4 计数、6 预包装（BYAIBusiness.Study 收集称重样本的类型）
+        /// </summary>
+        private const string WeighedPriceTypes = "pricetype in (2,3,4,6)";
+
+        /// <summary>
+        /// 下传到秤的商品的计价方式（2、3）
+        /// </summary>
+        private const string ElecPriceTypes = "pricetype in (2,3)";
+
+        /// <summary>
+        /// 称重商品（WeighedPriceTypes）
         /// </summary>
         public DataTable GetElecProductData(string AndCondition = null, string Groupby = null)
         {
-            string sql = "select * from t_bi_product a where a.status = 1 and a.pricetype in (2,3,4,6) " + (AndCondition ?? "") + " " + (Groupby ?? "");
+            string sql = "select * from t_bi_product a where a.status = 1 and a." + WeighedPriceTypes + " " + (AndCondition ?? "") + " " + (Groupby ?? "");
             return DbHelper.ExecuteDataTable(sql);
         }
 
@@ -64,7 +74,7 @@ namespace ComBusinessLayer.BaseBusiness
         {
             string sql = @"select a.*, ifnull(b.sizecode, a.code) as speccode, ifnull(b.sizename, '') as specname, ifnull(b.sellprice, a.sellprice) as specsellprice
                 from t_bi_product a left join t_bi_product_size b on a.productid = b.productid and b.status = 1
-                where a.status = 1 and a.pricetype in (2,3,4,6) " + (AndCondition ?? "") + " " + (Groupby ?? "");
+                where a.status = 1 and a." + WeighedPriceTypes + " " + (AndCondition ?? "") + " " + (Groupby ?? "");
             return DbHelper.ExecuteDataTable(sql);
         }
 
@@ -75,7 +85,7 @@ namespace ComBusinessLayer.BaseBusiness
 
         public int GetUpdatedElecProductCount(DateTime updateTime)
         {
-            object count = DbHelper.ExecuteScalar("select count(1) from t_bi_product where status = 1 and pricetype in (2,3,4,6) and updatetime > @updatetime", new { updatetime = updateTime });
+            object count = DbHelper.ExecuteScalar("select count(1) from t_bi_product where status = 1 and " + WeighedPriceTypes + " and updatetime > @updatetime", new { updatetime = updateTime });
             return count == null ? 0 : Convert.ToInt32(count);
         }
 
@@ -102,7 +112,7 @@ namespace ComBusinessLayer.BaseBusiness
         /// </summary>
         public List<t_download_queue_info_Model> QueryPromotionExceedElecDownProduct()
         {
-            return DbHelper.ExecuteList<t_download_queue_info_Model>("select * from t_bi_product where status = 1 and pricetype in (2,3) and promotionflag = 1 and promotionendtime < @now", new { now = DateTime.Now });
+            return DbHelper.ExecuteList<t_download_queue_info_Model>("select * from t_bi_product where status = 1 and " + ElecPriceTypes + " and promotionflag = 1 and promotionendtime < @now", new { now = DateTime.Now });
         }
 
         public List<t_download_queue_info_Model> QueryDownLoadQueue()
@@ -120,7 +130,7 @@ namespace ComBusinessLayer.BaseBusiness
         /// </summary>
         private static List<t_bi_product_Model> QueryElecProductToQueue(string condition, DateTime time)
         {
-            string from = "from t_bi_product where status = 1 and pricetype in (2,3) " + condition;
+            string from = "from t_bi_product where status = 1 and " + ElecPriceTypes + " " + condition;
             DbHelper.ExecuteSql("delete from t_download_queue_info where sendstatus = 0 and productid in (select productid " + from + ")",
                 new[] { new System.Data.SQLite.SQLiteParameter("@time", time) });
             return DbHelper.ExecuteList<t_bi_product_Model>("select * " + from + " order by updatetime", new { time });
