@@ -252,14 +252,12 @@ namespace ComBusinessLayer.BaseBusiness
                 {
                     Master = DBBusiness.MasterDBBusiness.RefreshMaster(billno);
                     Master.amt = due;
-                    Master.Showamt = due;
-                    Master.Dueinamt = due;
                 }
                 payList = InsertSalePaywayList(payList, payway, Master.saleid, 0, due);
                 payList[0].onlinepayokflag = 1;
+                //Dueinamt 由 amt、payment 算出；ShowDueinamt 读到它才更新
                 Master.payment += due;
                 Master.Showpayment = Master.payment;
-                Master.Dueinamt -= due;
                 Master.ShowDueinamt = Master.Dueinamt;
             }
             return new object[] { payResult, payList, Master };

@@ -301,8 +301,7 @@ namespace ComBusinessLayer.BaseBusiness
             PaymentBusiness paymentBusiness = new PaymentBusiness();
             decimal due = Master != null ? Master.Dueinamt : ApDueinamt;
             string client_sn = paymentBusiness.GetClientSNNew();
-            string subject = CommBusiness.systemParam != null && CommBusiness.systemParam.StoreInfo != null ? CommBusiness.systemParam.StoreInfo.name : "";
-            PaymentResult payResult = paymentBusiness.PayBarcode(client_sn, decimal.ToInt32(due * 100), PayCode, subject, PayWayCode, detailList, due);
+            PaymentResult payResult = paymentBusiness.PayBarcode(client_sn, decimal.ToInt32(due * 100), PayCode, StoreName(), PayWayCode, detailList, due);
             return PlatformPaid(payResult, client_sn, PayWayCode, Master, due, billno);
         }
 
