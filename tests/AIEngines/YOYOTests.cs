@@ -138,5 +138,23 @@ namespace Enterprise.Tests.AIEngines
 
             Assert.Equal(1023, Engine.Detect(350, 0, 1).Code);
         }
+
+        /// <summary>The weighed products the engine is given (ProductDBBusiness): a price-type-4 product is synced, so its study is taken and it is recognised.</summary>
+        [Fact]
+        public void PriceType4Product_IsSyncedToTheEngine_AndItsStudyIsTaken()
+        {
+            AddProduct("P004", "C04", "6904", "散装花生", 16m, 4);
+            Exec("update t_bi_product set updatetime = @t", P("@t", DateTime.Now));
+            UseEngine("1");
+            CommBusiness.systemParam.StoreInfo.linkman = "王五";
+            CommBusiness.systemParam.StoreInfo.linkmobile = "13900000003";
+            Assert.True(Engine.AIActive(Key).Success);
+            Assert.True(BYAIBusiness.Init("0", null).Success);
+            Assert.True(WaitUntil(() => DBBusiness.ParamBusiness.GetParameter(Sid, Constants.EVDARENLastSendPLUTime).value.StartsWith(DateTime.Now.Year.ToString())), "PLUs not synced");
+
+            StudyAt(Product("P004", "C04", "散装花生", 4), 0.5m);
+
+            Assert.Equal("C04", Engine.Detect(505, 0, 1).PluList.Single().PluCode);
+        }
     }
 }

@@ -33,7 +33,7 @@ namespace Enterprise.Tests.NordeTro
             Exec("insert into t_mp_store (sid, sbillid, setflag, billflag) values (@sid, @b, 1, 'CX')", P("@sid", sid), P("@b", billid));
         }
 
-        private static t_sale_detail_Model Line(string barcode, decimal qty, int saleno)
+        internal static t_sale_detail_Model Line(string barcode, decimal qty, int saleno)
         {
             DetailBusiness detailBusiness = new DetailBusiness();
             t_sale_detail_Model line = detailBusiness.ProductModelChangeDetail(new BarCodeBusiness().GetProductModel(barcode));

@@ -28,16 +28,6 @@ namespace Enterprise.Tests.NordeTro
             LoginAndLoadSettings();
         }
 
-        private static t_sale_detail_Model Line(string barcode, decimal qty, int saleno)
-        {
-            DetailBusiness detailBusiness = new DetailBusiness();
-            t_sale_detail_Model line = detailBusiness.ProductModelChangeDetail(new BarCodeBusiness().GetProductModel(barcode));
-            line.qty = qty;
-            line.saleid = "S1";
-            line.saleno = saleno;
-            return detailBusiness.DetailCalc(line);
-        }
-
         [Fact]
         public void FullReduction_ReachesTheAmountCharged_AndEachLineAgreesWithItself()
         {
@@ -48,7 +38,7 @@ namespace Enterprise.Tests.NordeTro
                 startdate = DateTime.Today.AddDays(-1), enddate = DateTime.Today.AddDays(1), effecttype = 1, effectday = "1,2,3,4,5,6,7", status = 1, singflag = 1, spid = Spid
             });
             CommBusiness.promDetail.Add(new t_mp_pt_detail_Model { id = 1, mbillid = "M1", productid = "Q1", discount = 100, stopflag = 1 });
-            var cart = new ObservableCollection<t_sale_detail_Model> { Line("6901234567939", 2, 1), Line("6901234567946", 1, 2) };
+            var cart = new ObservableCollection<t_sale_detail_Model> { PromotionServiceTests.Line("6901234567939", 2, 1), PromotionServiceTests.Line("6901234567946", 1, 2) };
             MasterDBBusiness masterDB = new MasterDBBusiness();
 
             ObservableCollection<t_sale_detail_Model> toPay = PromotionService.GetPresent(null, cart);
