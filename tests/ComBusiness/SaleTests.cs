@@ -172,6 +172,23 @@ namespace Enterprise.Tests.ComBusiness
         }
 
         [Fact]
+        public void HandOverSlip_TakesAWholeReturnOffTheOriginalPriceTotal()
+        {
+            ObservableCollection<t_sale_detail_Model> lines;
+            ObservableCollection<t_sale_payway_Model> pays;
+            MakeSale(out lines, out pays);
+            t_sale_master_Model sale = new MasterDBBusiness().GetSaleMasterByBillNo(MakeSale(out lines, out pays).billno);
+            var returnLines = new ObservableCollection<t_sale_detail_Model>(new DetailBusiness().GetdetaillistBysaleid<t_sale_detail_Model>(sale.saleid));
+            var returnPays = new ObservableCollection<t_sale_payway_Model>(new PayBusiness().GetsalePaywaylistBysaleid<t_sale_payway_Model>(sale.saleid));
+            Assert.True((bool)new ReturnBusiness().Returninfo(sale, returnLines, returnPays, "")[0]);
+
+            t_sale_detail_Model type = Assert.Single(HandOverBusiness.GetJKDTypeData(HandOverBusiness.InitJKD()));
+            Assert.Equal(4m, type.qty);
+            Assert.Equal(11.5m, type.saleductamt);
+            Assert.Equal(11.5m, type.rptsellamt);            // 原价合计 as the amount: 23.00 sold less 11.50 returned
+        }
+
+        [Fact]
         public void ClearingTodaysSales_RemovesTheBills_AndRestartsTheBillNumbers()
         {
             ObservableCollection<t_sale_detail_Model> lines;

@@ -828,6 +828,7 @@ namespace ComBusinessLayer.BaseBusiness
                 detailmodel.saleid = currentModel.saleid;
                 detailmodel.qty = detailmodel.qty * -1;
                 detailmodel.rramt = detailRrAmtDb * -1;
+                detailmodel.sellamt = detailmodel.sellamt * -1;
                 detailmodel.roundamt = detailmodel.roundamt * -1;
                 detailmodel.createtime = CommBusiness.GetDateTimeNow();
                 // After negation, a returned line has qty < 0 and gets presentflag 2. Gift lines
