@@ -40,6 +40,20 @@ namespace Enterprise.Tests.ComBusiness
         }
 
         [Fact]
+        public void AChangedProductOnPromotion_IsQueuedOnce()
+        {
+            // 3,000 changed weighed products, as in the issue: the run spans several milliseconds (ssendflagid)
+            Exec(@"insert into t_bi_product (productid, spid, code, name, sellprice, pricetype, status, updatetime) with recursive n(i) as (select 1 union all select i + 1 from n where i < 2998)
+                select 'W' || i, @spid, 'W' || i, '称重' || i, 1, 2, 1, @t from n", P("@spid", Spid), P("@t", DateTime.Now));
+            Exec("update t_bi_product set promotionflag = 1, promotionprice = 25, promotionbegintime = @b, promotionendtime = @e where productid = 'P1'",
+                P("@b", DateTime.Now.AddDays(-1)), P("@e", DateTime.Now.AddDays(1)));
+            CommBusiness.systemParam.GetPromotionPriceByBill = "1";
+            List<t_download_queue_info_Model> queue = new PluDownloadBusiness().QueryDownLoadQueue();
+            Assert.Equal(3000, queue.Count);
+            Assert.Single(queue, c => c.productid == "P1");
+        }
+
+        [Fact]
         public void LabelQueue_SendsOnlyUnsentLiveRows()
         {
             var rows = new List<t_label_queue_info_Model>

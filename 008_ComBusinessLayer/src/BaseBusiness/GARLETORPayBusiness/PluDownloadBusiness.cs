@@ -46,13 +46,13 @@ namespace ComBusinessLayer.BaseBusiness.GARLETORPayBusiness
 
             var ifRestart = CommBusiness.systemParam.GetPromotionPriceByBill;
             // Promotion prices are merged in only when the parameter is the string "1"; a product
-            // can then appear twice, once as changed and once as promoted.
+            // both changed and promoted is queued once.
             if (ifRestart == "1")
             {
                 var priceList = productBusiness.QueryElecProductByPromtion();
                 if (priceList != null && priceList.Count > 0)
                 {
-                    productAllList.AddRange(priceList);
+                    productAllList.AddRange(priceList.Where(p => !productAllList.Any(c => c.productid == p.productid)).ToList());
                 }
             }
 
