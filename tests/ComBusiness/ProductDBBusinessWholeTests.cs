@@ -93,6 +93,21 @@ namespace Enterprise.Tests.ComBusiness
         }
 
         [Fact]
+        public void PriceTypeLookups_TakeTheTypesTheirCommentsName()
+        {
+            AddProduct("P1", "1001", "6901", "可乐", 3m, 1);
+            AddProduct("P2", "1002", "6902", "苹果", 10m, 2);
+            Exec("insert into t_bi_product_size (spid, productid, sizename, sizecode, sellprice, ptype, psort, status) values (@spid, 'P1', '大瓶', '1001L', 5, 7, 1, 1)", P("@spid", Spid));
+            Exec("insert into t_bi_product_size (spid, productid, sizename, sizecode, sellprice, ptype, psort, status) values (@spid, 'P2', '大果', '1002L', 12, 7, 1, 1)", P("@spid", Spid));
+
+            Assert.Equal("P1", Products.GetPTProductDTBybarcode("6901").productid);      // 1 普通
+            Assert.Null(Products.GetPTProductDTBybarcode("6902"));
+            Assert.Equal(12m, Products.QueryElecProductBySpecCode("1002L").sellprice);   // 2 秤重
+            Assert.Null(Products.QueryElecProductBySpecCode("1001L"));
+            Assert.Equal(new[] { false, true, false, true }, new int?[] { 1, 2, 3, 4 }.Select(t => Products.IsAutoSplitDetailProduct(new t_bi_product_Model { pricetype = t })));
+        }
+
+        [Fact]
         public void PriceChange_IsCheckedAgainstTheFloor_WrittenWithTheOfflineMark_AndTakenFromPriceBills()
         {
             AddProduct("P1", "1001", "6901", "可乐", 3m);

@@ -474,7 +474,7 @@ namespace ComBusinessLayer.BaseBusiness
         /// </summary>
         public t_bi_product_Model GetPTProductDTBybarcode(string barcode)
         {
-            return DbHelper.ExecuteObject<t_bi_product_Model>("select * from t_bi_product where status = 1 and barcode = @barcode and ifnull(pricetype,0) = 0 order by id limit 1", new { barcode });
+            return DbHelper.ExecuteObject<t_bi_product_Model>("select * from t_bi_product where status = 1 and barcode = @barcode and ifnull(pricetype,1) = 1 order by id limit 1", new { barcode });
         }
 
         /// <summary>
@@ -506,7 +506,7 @@ namespace ComBusinessLayer.BaseBusiness
         public t_bi_product_Model QueryElecProductBySpecCode(string code)
         {
             t_bi_product_Model model = QueryProductBarCodeBySizeCode(code);
-            return model != null && (model.pricetype == 1 || model.pricetype == 3) ? model : null;
+            return model != null && DbHelper.ExecuteScalar("select 1 from t_bi_product where productid = @productid and " + WeighedPriceTypes, new { model.productid }) != null ? model : null;
         }
 
         public t_bi_product_Model QueryProductByProductID(string productid)
@@ -578,7 +578,7 @@ namespace ComBusinessLayer.BaseBusiness
             {
                 return false;
             }
-            return model.pricetype == 1 || model.pricetype == 3 || model.colorsizeflag == 1 || model.snflag == 1 || !string.IsNullOrWhiteSpace(model.sizecode);
+            return model.pricetype == 2 || model.pricetype == 4 || model.colorsizeflag == 1 || model.snflag == 1 || !string.IsNullOrWhiteSpace(model.sizecode);
         }
 
         public List<t_supplier_info_Model> GetSupplierList(string code)
