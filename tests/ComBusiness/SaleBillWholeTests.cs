@@ -237,6 +237,36 @@ namespace Enterprise.Tests.ComBusiness
                 Assert.Equal(12.5m, ((ObservableCollection<t_sale_payway_Model>)ccb[1]).Single().rramt);
             }
         }
+
+        /// <summary>004's barcodeSaveBill saves what DingDingPay (PaidResult) and the card terminal return: one row, paid.</summary>
+        [Fact]
+        public void DingDing_AndCardTerminal_SaveTheBillWithOnePaymentRow()
+        {
+            SaleBillData.Seed();
+            PayBusiness payBusiness = new PayBusiness();
+            CommBusiness.LANNEDEXPosserialPort = null;
+            var driver = new global::ComBusinessLayer.BaseBusiness.DevBusiness.LANNEDEXPosBusiness();
+            using (Receipts.DeviceStandIn terminal = Receipts.DeviceStandIn.Serial("COM3", " lannedex 5000"))
+            {
+                Assert.True(driver.OpenLANNEDEXPosDev(terminal.Port, "9600"));
+                foreach (Func<t_sale_master_Model, object[]> pay in new Func<t_sale_master_Model, object[]>[] {
+                    m => payBusiness.DingDingPay(Constants.PAY_DINGDINGPAY, "D001", m, m.Dueinamt),
+                    m => payBusiness.LANNEDEXConsumerMachinePay(driver, Constants.PAY_CONSUMEMACHINE, m) })
+                {
+                    t_sale_master_Model master = new MasterDBBusiness().RefreshMaster();
+                    master.amt = 10.7m;
+                    System.Threading.Tasks.Task<object[]> paying = System.Threading.Tasks.Task.Run(() => pay(master));
+                    Assert.True(paying.Wait(5000), terminal.Transcript);
+                    t_sale_master_Model paid = (t_sale_master_Model)paying.Result[2];
+                    Assert.Equal(0m, paid.Dueinamt);    // so Overpay adds no second row
+                    Assert.True(payBusiness.SavePayInfo(paid, null, (ObservableCollection<t_sale_payway_Model>)paying.Result[1]));
+                    Assert.Equal(10.7m, Assert.Single(payBusiness.GetsalePaywaylistBysaleid<t_sale_payway_Model>(master.saleid)).payamt);
+                    Assert.Equal(10.7m, Convert.ToDecimal(DbHelper.ExecuteScalar("select payment from t_sale_master where saleid = @saleid", new { master.saleid })));
+                }
+                driver.CloseLANNEDEXPosDev();
+                CommBusiness.LANNEDEXPosserialPort = null;
+            }
+        }
     }
 
     /// <summary>

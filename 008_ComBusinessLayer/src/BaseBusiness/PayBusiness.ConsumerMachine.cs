@@ -17,18 +17,13 @@ namespace ComBusinessLayer.BaseBusiness
             decimal due = Master != null ? Master.Dueinamt : ApDueinamt;
             BusunessResult ret = lanneDexPosBusiness.LANNEDEXPosPay(decimal.ToInt32(due * 100), Master != null ? Master.billno : billno);
             PaymentResult payResult = new PaymentResult() { Success = ret != null && ret.Success, Message = ret == null ? "" : ret.Message, Amount = due.ToString("0.00") };
-            ObservableCollection<t_sale_payway_Model> payList = new ObservableCollection<t_sale_payway_Model>();
             if (payResult.Success)
             {
                 //终端返回：[0] 卡余额（分），[1] 终端流水号
                 List<string> li = ret.Data as List<string>;
                 payResult.PaymentNo = li != null && li.Count > 1 ? li[1] : "";
-                PaywayinfoModel payway = GetPaywayinfolistByPayID<PaywayinfoModel>(PayWayID) ?? new PaywayinfoModel() { payid = PayWayID, code = PayWayID, name = PayWayID, rate = 1 };
-                payway.wxtrade = payResult.PaymentNo;
-                payList = InsertSalePaywayList(payList, payway, Master != null ? Master.saleid : billno, 0, due);
-                payList[0].onlinepayokflag = 1;
             }
-            return new object[] { payResult, payList, Master };
+            return PlatformPaid(payResult, Master != null ? Master.billno : billno, PayWayID, Master, due, billno);
         }
         #endregion
     }

@@ -305,32 +305,29 @@ namespace ComBusinessLayer.BaseBusiness
             return PlatformPaid(payResult, client_sn, PayWayCode, Master, due, billno);
         }
 
-        private object[] PaidResult(string payid, string trade, t_sale_master_Model Master, decimal amount)
+        private object[] PaidResult(string payid, string trade, t_sale_master_Model Master, decimal amount, string billno = "")
         {
-            PaywayinfoModel payway = GetPaywayinfolistByPayID<PaywayinfoModel>(payid) ?? new PaywayinfoModel() { payid = payid, code = payid, name = payid, rate = 1 };
-            payway.wxtrade = trade;
-            ObservableCollection<t_sale_payway_Model> payList = InsertSalePaywayList(new ObservableCollection<t_sale_payway_Model>(), payway, Master != null ? Master.saleid : "", 0, amount);
-            return new object[] { new PaymentResult() { Success = true, PaymentNo = trade, Amount = amount.ToString("0.00") }, payList, Master };
+            return PlatformPaid(new PaymentResult() { Success = true, PaymentNo = trade, Amount = amount.ToString("0.00") }, Master != null ? Master.billno : billno, payid, Master, amount, billno);
         }
 
         /// <summary>
-        /// 钉钉付款成功后的支付行（扣款已由 DingDingPayBusiness.UserBuy 完成）
+        /// 钉钉付款成功后的支付行（扣款已由 DingDingPayBusiness.UserBuy 完成），结果同 OnlinePay
         /// </summary>
         public object[] DingDingPay(string PayID, string PayCode, t_sale_master_Model Master, decimal ApDueinamt = 0, string billno = "", ObservableCollection<t_sale_detail_Model> detailList = null)
         {
-            return PaidResult(PayID, PayCode, Master, ApDueinamt != 0 ? ApDueinamt : Master.Dueinamt);
+            return PaidResult(PayID, PayCode, Master, ApDueinamt != 0 ? ApDueinamt : Master.Dueinamt, billno);
         }
 
         /// <summary>
-        /// 食信通付款成功后的支付行，sShiXinTongBillNo 为平台单号
+        /// 食信通付款成功后的支付行，sShiXinTongBillNo 为平台单号，结果同 OnlinePay
         /// </summary>
         public object[] ShiXinTongPay(string sShiXinTongBillNo, string PayID, string PayCode, t_sale_master_Model Master, decimal ApDueinamt = 0, string billno = "", ObservableCollection<t_sale_detail_Model> detailList = null)
         {
-            return PaidResult(PayID, sShiXinTongBillNo, Master, ApDueinamt != 0 ? ApDueinamt : Master.Dueinamt);
+            return PaidResult(PayID, sShiXinTongBillNo, Master, ApDueinamt != 0 ? ApDueinamt : Master.Dueinamt, billno);
         }
 
         /// <summary>
-        /// E餐通付款成功后的支付行，金额取平台实付
+        /// E餐通付款成功后的支付行，金额取平台实付，结果同 OnlinePay
         /// </summary>
         public object[] ECanTongPay(CMBPayQRCodeReplyInfo info, t_sale_master_Model Master)
         {
