@@ -5,7 +5,8 @@
 Every request is a form POST; every reply is {"retcode": "200" | other, "retmsg": ..., "data": ...}
 (the takeout bridge answers retcode "1" for success, as ClientSynBusiness.isSuccessOne reads it).
 It keeps what it is sent, in memory, and answers from it:
-  stores / users / machines / parameters (login), tables (paged download, and the remote query /data/query.do run
+  stores / users / machines / parameters (login; a machine's "notify" and the head store's "clearalltime" go out with
+  it), tables (paged download, and the remote query /data/query.do run
   over them in an in-memory SQLite), sale bills and logs (uploads; bill, refund, line and payway lookups, deleting one
   product's sales),
   parameter backups, versions, coupons (query / verify / unverify), mall and takeout orders, stock (shelf-life
@@ -74,6 +75,8 @@ def login(f):
         mach = {"sid": store["id"], "code": "%02d" % (len(STATE["machines"]) + 1), "machcode": f.get("machcode", ""), "stopflag": 0}
         STATE["machines"].append(mach)
     params = [p for p in STATE["params"] if p.get("sid") in (0, store["id"])]
+    if isinstance(mach.get("notify"), dict):  # the terminal's clear notice goes out as JSON text
+        mach = dict(mach, notify=json.dumps(mach["notify"], ensure_ascii=False))
     data = {"store": store, "pstore": pstore, "user": user, "mach": mach, "param": json.dumps(params, ensure_ascii=False),
             "verlist": json.dumps(store.get("verlist", []), ensure_ascii=False), "verservicelist": "", "usebillno": "",
             "version": "", "rabbitmq": STATE.get("rabbitmq", ""), "AlternateDomainName": store.get("AlternateDomainName", "")}

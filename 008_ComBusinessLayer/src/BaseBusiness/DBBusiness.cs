@@ -736,13 +736,17 @@ namespace ComBusinessLayer.BaseBusiness
         /// <param name="delAll"></param>
         public static void DeleteVipData(bool delAll = false)
         {
-            // The clear-all time is used only when delAll is true and the value is not blank. In
-            // every other case the cut-off is now, so all member money and card-count detail up to
-            // now is removed.
+            // The clear-all time is used only when delAll is true and the value is not blank;
+            // otherwise the cut-off is CommBusiness.RabbitDelDateTime, as in DeleteSalesData, and
+            // now when that is blank.
             string time = CommBusiness.GetClearAllTime(CommBusiness.GetSID());
             if (string.IsNullOrWhiteSpace(time) || (!delAll))
             {
                 time = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            }
+            if (!delAll && !string.IsNullOrWhiteSpace(CommBusiness.RabbitDelDateTime))
+            {
+                time = CommBusiness.RabbitDelDateTime;
             }
 
             // Unlike the sales clear, these deletes filter on sid only, not spid. The final

@@ -509,6 +509,23 @@ namespace ComBusinessLayer.BaseBusiness
             }
             CompareSynBusiness synbissiness = new CompareSynBusiness();
             synbissiness.UpdateParameter(localListvalue);
+            //按登录解析到的清除标识清除本地数据（基础数据随登录下载重取），再复位推送写入的四个删除标识
+            CommBusiness.SID = sid;
+            CommBusiness.SPID = spid;
+            if (CommBusiness.RabbitDelALLDataFlag == 1 || CommBusiness.RabbitDelSaleDataFlag == 1)
+            {
+                DBBusiness.DeleteSalesData(CommBusiness.RabbitDelALLDataFlag == 1);
+            }
+            if (CommBusiness.RabbitDelALLDataFlag == 1 || CommBusiness.RabbitDelVIPDataFlag == 1)
+            {
+                DBBusiness.DeleteVipData(CommBusiness.RabbitDelALLDataFlag == 1);
+            }
+            CommBusiness.RabbitDelALLDataFlag = CommBusiness.RabbitDelSaleDataFlag = CommBusiness.RabbitDelVIPDataFlag = CommBusiness.RabbitDelDataFlag = 0;
+            CommBusiness.RabbitDelDateTime = "";
+            DBBusiness.UpdateDataBusiness.ResetRabbiDelDataUpdateFlag();
+            DBBusiness.UpdateDataBusiness.ResetRabbiDelALLDataUpdateFlag();
+            DBBusiness.UpdateDataBusiness.ResetRabbitDelSaleDataUpdateFlag();
+            DBBusiness.ParamBusiness.UpdateParameter(new t_bi_parameter_Model(0, 0, Constants.RabbitDelVIPDataFlag, "0", "") { updatetime = CommBusiness.GetNow() });
             return new BusunessResult(true, "", new object[] { loginstore, loginUser });
         }
 
