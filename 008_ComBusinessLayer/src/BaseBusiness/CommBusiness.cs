@@ -696,11 +696,40 @@ namespace ComBusinessLayer.BaseBusiness
         }
 
         /// <summary>
-        /// 收银过程记录（VDM 指引）：写入日志，title 为空时只记内容
+        /// 收银过程记录（VDM 指引）：写入日志，title 为空时只记内容；
+        /// 设了 VDM 客显地址（CashBoxParam 的 VDMDevIP、VDMDevPort）时，该行以 GB2312 文本经 TCP 发到客显（同网口打印机）
         /// </summary>
         public static void VDMUtilSendInfo(string title, string info)
         {
-            Log4NetService.NotesToFile("[VDM]" + (string.IsNullOrWhiteSpace(title) ? "" : title + "：") + info);
+            string line = (string.IsNullOrWhiteSpace(title) ? "" : title + "：") + info;
+            Log4NetService.NotesToFile("[VDM]" + line);
+            int port;
+            if (sysCashBoxScreenParam == null || string.IsNullOrWhiteSpace(sysCashBoxScreenParam.VDMDevIP)
+                || !int.TryParse(sysCashBoxScreenParam.VDMDevPort, out port))
+            {
+                return;
+            }
+            string ip = sysCashBoxScreenParam.VDMDevIP.Trim();
+            try
+            {
+                using (TcpClient client = new TcpClient())
+                {
+                    IAsyncResult ar = client.BeginConnect(ip, port, null, null);
+                    if (!ar.AsyncWaitHandle.WaitOne(3000) || !client.Connected)
+                    {
+                        Log4NetService.NotesToFile("VDM客显连接失败 " + ip + ":" + port);
+                        return;
+                    }
+                    client.EndConnect(ar);
+                    byte[] data = Encoding.GetEncoding("gb2312").GetBytes(line + "\r\n");
+                    client.GetStream().Write(data, 0, data.Length);
+                    client.GetStream().Flush();
+                }
+            }
+            catch (Exception ex)
+            {
+                Log4NetService.NotesToFile("VDM客显发送失败 " + ip + ":" + port + " " + ex.Message);
+            }
         }
         #endregion
 
