@@ -1,6 +1,6 @@
 /* Stand-in for the till's devices (receipt and kitchen printers, cash drawer, customer display, card terminal),
  * which 008 PrnModelBusiness / DevBusiness reach over TCP (network printer, port 9100 style) or a serial/parallel
- * port. What the program sends is written to a transcript file as readable lines:
+ * port; "net" is also the VDM display that CommBusiness.VDMUtilSendInfo sends 004's checkout lines to. What the program sends is written to a transcript file as readable lines:
  *   text lines (GB2312 decoded to UTF-8), prefixed "[2x]" when printed double size and "[b]" when bold;
  *   "[INIT]" ESC @, "[CUT]" GS V, "[FEED n]" ESC d n, "[DRAWER m]" ESC p m t1 t2,
  *   customer display: "[SHOW text]" ESC Q A text CR, "[LAMP n]" ESC s n; other ESC/GS commands as "[ESC xx]"/"[GS xx]".
