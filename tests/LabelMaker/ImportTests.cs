@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using global::Assistor.ModelData;
+using global::ComBusinessLayer.BaseBusiness;
 using global::FENNENIA.MakeLabels;
 using global::FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.AppModel;
 using global::FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.AppProxy;
@@ -166,6 +167,36 @@ namespace Enterprise.Tests.LabelMaker
             Assert.Equal("商品不存在", errors[0].ErrorMsg);
             Assert.Equal("打印数量不正确", errors[1].ErrorMsg);
             Assert.Equal("三", errors[1].PrintCount);
+        }
+
+        [Fact]
+        public void GatherOrders_KeepARowPerBarcode_AndTheSameProductFromTwoOrdersAddsToItsCopies()
+        {
+            AddProduct("P1", "001", "6901234567892", "可口可乐500ml", 3.5m);
+            AddProduct("P2", "002", "6920202888883", "红烧牛肉面", 4.8m);
+            StartMainPos("{\"Purchase\": [], \"AdjustPrice\": [], \"Promotion\": [], \"Gather\": [" +
+                         "{\"Id\": 7, \"SheetNo\": \"CJ1\", \"OperDate\": \"2026-12-13 09:00:00\", \"Details\": [{\"ItemCode\": \"6901234567892\", \"SalePrice\": 0, \"PrintCount\": 2}," +
+                         "{\"ItemCode\": \"6920202888883\", \"SalePrice\": 9.9, \"PrintCount\": 1}, {\"ItemCode\": \"1111111111111\", \"SalePrice\": 5, \"PrintCount\": 1}]}," +
+                         "{\"Id\": 8, \"SheetNo\": \"CJ2\", \"OperDate\": \"2026-12-13 10:00:00\", \"Details\": [{\"ItemId\": 11, \"ItemCode\": \"6901234567892\", \"PrintCount\": 3}]}]}");
+            CommBusiness.PrintInfo.DefaultBarCodeTipSettings = 1;
+            var form = new LabelManageForm();
+            form.Config.ImportSourceProxy = new ImportProxy();
+            var list = new PrintLaberList(form);
+            using (var host = new Form() { ShowInTaskbar = false })
+            {
+                host.Controls.Add(list);
+                host.Show();
+                Dialogs.Answer<FrmImportSource>(d =>
+                {
+                    d.cmbSource.SelectedItem = d.cmbSource.Items.Cast<ImportSourceData>().Single(s => s.Key == "import-order-gather");
+                    d.Query();
+                    d.grid.SelectAll();
+                    d.Import();
+                });
+                list.ImportFromSource();
+                Assert.Equal(new[] { "6901234567892 可口可乐500ml 3.50 ×5", "6920202888883 红烧牛肉面 9.9 ×1", "1111111111111  5 ×1" },
+                    list.GetPrintList().Select(r => r.productcode + " " + r.productname + " " + r.sellprice + " ×" + r.PrintCount));
+            }
         }
     }
 }

@@ -235,9 +235,8 @@ namespace ValroFen.WinModules.LabelBuilder.Index
         public static DataGridProdutList ConvertToPrintItem(object _detail)
         {
             var item = new DataGridProdutList();
-            item.Id = Convert.ToString(_detail.GetProperty("ItemId"));
-            item.productid = item.Id;
             item.productcode = Convert.ToString(_detail.GetProperty("ItemCode"));
+            item.Id = item.productcode;
             item.printProductcode = item.productcode;
             item.code = Convert.ToString(_detail.GetProperty("SelfCode"));
             item.productname = Convert.ToString(_detail.GetProperty("ItemName"));
@@ -251,10 +250,14 @@ namespace ValroFen.WinModules.LabelBuilder.Index
             item.promotionbegintime = Convert.ToString(_detail.GetProperty("SpecialBeginDate"));
             item.promotionendtime = Convert.ToString(_detail.GetProperty("SpecialEndDate"));
             item.PrintCount = Convert.ToInt32(_detail.GetProperty("PrintCount") ?? 0);
-            // 明细没带的货号、品名、单位（采集单只有条码、售价、份数）按条码从商品资料补齐，售价为空或 0 时取商品售价
+            // 明细没带的货号、品名、单位（采集单只有条码、售价、份数）按条码从商品资料补齐，售价为空或 0 时取商品售价；
+            // 行的 Id 取该商品的 Id（明细的 ItemId 是主程序的 id），查不到商品时按条码区分
             var product = string.IsNullOrEmpty(item.productcode) ? null : new LabelPrintBusiness().GetLabelProductByBarCode(item.productcode, CommBusiness.GetSID());
             if (product != null)
             {
+                item.Id = product.Id;
+                item.productid = product.productid;
+                item.colorcodevalue = product.colorcodevalue;
                 item.code = string.IsNullOrEmpty(item.code) ? product.code : item.code;
                 item.productname = string.IsNullOrEmpty(item.productname) ? product.productname : item.productname;
                 item.productunit = string.IsNullOrEmpty(item.productunit) ? product.productunit : item.productunit;
