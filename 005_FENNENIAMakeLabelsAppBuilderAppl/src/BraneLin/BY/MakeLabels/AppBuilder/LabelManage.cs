@@ -268,6 +268,8 @@ namespace BraneLin.BY.MakeLabels.AppBuilder
                 {
                     label_product.ProductData.colorname = flow.colorname;
                     label_product.ProductData.sizename = flow.sizename;
+                    // 售价与选商品一致：本门店的门店售价（t_bi_product_store）非0时取门店售价
+                    label_product.ProductData.sellprice = Convert.ToDecimal(SeviceLayer.DbService.DbHelper.ExecuteScalar("select case when e.sellprice!=0 then e.sellprice else a.sellprice end from t_bi_product a left join t_bi_product_store e on a.productid=e.productid and e.sid=@sid where a.productid=@productid", new { sid = CommBusiness.GetSID(), productid = flow.productid }));
                     Log4NetService.NotesToFile("标签工具执行安卓app新版标签打印；品名：" + flow.productname + ",颜色：" + flow.colorname + ",尺码：" + flow.sizename);
                     //促销是否过期
                     if (label_product.ProductData.promotionendtime < DateTime.Now)

@@ -676,6 +676,9 @@ namespace ValroFen.WinModules.LabelBuilder.Index
                 // Types 2 and 3 always use the caller's printer. Type 1 and any other type prefer
                 // PrintPrinter and fall back to label.DefaultPhonePrinter. With no setting found,
                 // the name is not set at all.
+                // A settings row without a phone printer (a new store's) falls back to its DefaultPrinter.
+                if (string.IsNullOrWhiteSpace(label.DefaultPhonePrinter))
+                    label.DefaultPhonePrinter = label.DefaultPrinter;
                 switch (LabelType)
                 {
                     case 1://正标签
