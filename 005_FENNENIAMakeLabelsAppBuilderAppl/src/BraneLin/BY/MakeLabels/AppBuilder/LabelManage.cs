@@ -345,6 +345,8 @@ namespace BraneLin.BY.MakeLabels.AppBuilder
                 if (CommBusiness.PrintInfo != null)
                 {
                     frm.InitFace();
+                    // 先取打印窗口的当前标签（新门店为 DefaultLabel），设了手机模板时由 InitTemplate 换成手机模板
+                    frm.setup.ShowData(CommBusiness.CacheLabelData as LabelData);
                     frm.InitTemplate(CommBusiness.PrintInfo.DefaultPhonePackageId, false);
                     frm.setup.Preview();
                     frm.setup.PrintByType(1, "");
