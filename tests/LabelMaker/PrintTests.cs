@@ -122,6 +122,35 @@ namespace Enterprise.Tests.LabelMaker
             Assert.Equal(2, saved.PaperData.PageColCount);
         }
 
+        [Fact]
+        public void OnANewStore_ThePrintWindowOpensWithTheShippedDefaultLabel_AndClosingSavesIt()
+        {
+            // the label tool's own App.config (FENNENIA.MakeLabels.exe.config), as the program reads it
+            var shipped = System.Configuration.ConfigurationManager.OpenExeConfiguration(typeof(global::FENNENIA.MakeLabels.Program).Assembly.Location).AppSettings.Settings["DefaultLabel"];
+            Assert.NotNull(shipped);
+            // put it into this process's settings, where PrintSetup.ShowData reads it (Mono's configuration system)
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
+            object system = typeof(System.Configuration.ConfigurationManager).GetProperty("ConfigurationSystem", flags).GetValue(null);
+            var settings = ((System.Configuration.Configuration)system.GetType().GetProperty("Configuration", flags).GetValue(system)).AppSettings.Settings;
+            settings.Add("DefaultLabel", shipped.Value);
+            try
+            {
+                global::FENNENIA.MakeLabels.Program.CreateMainWindow().Dispose();
+                using (var frm = new FrmMain() { PrintList = TwoProducts(), LabelProxy = new LabelProxy() })
+                {
+                    frm.Show();
+                    Pump(600);
+                    Assert.Equal("预设标签1", Control<TextBox>(frm.setup, "txtCurrentLabel").Text);
+                    frm.Close();
+                }
+                Assert.Equal(long.Parse(shipped.Value), ((LabelData)CommBusiness.CacheLabelData).LabelId);
+            }
+            finally
+            {
+                settings.Remove("DefaultLabel");
+            }
+        }
+
         private static string Run(string file, string args)
         {
             var psi = new ProcessStartInfo(file, args) { RedirectStandardOutput = true, UseShellExecute = false };
