@@ -709,27 +709,7 @@ namespace ComBusinessLayer.BaseBusiness
             {
                 return;
             }
-            string ip = sysCashBoxScreenParam.VDMDevIP.Trim();
-            try
-            {
-                using (TcpClient client = new TcpClient())
-                {
-                    IAsyncResult ar = client.BeginConnect(ip, port, null, null);
-                    if (!ar.AsyncWaitHandle.WaitOne(3000) || !client.Connected)
-                    {
-                        Log4NetService.NotesToFile("VDM客显连接失败 " + ip + ":" + port);
-                        return;
-                    }
-                    client.EndConnect(ar);
-                    byte[] data = Encoding.GetEncoding("gb2312").GetBytes(line + "\r\n");
-                    client.GetStream().Write(data, 0, data.Length);
-                    client.GetStream().Flush();
-                }
-            }
-            catch (Exception ex)
-            {
-                Log4NetService.NotesToFile("VDM客显发送失败 " + ip + ":" + port + " " + ex.Message);
-            }
+            PrnModelBusiness.WriteToNet(sysCashBoxScreenParam.VDMDevIP.Trim(), port, Encoding.GetEncoding("gb2312").GetBytes(line + "\r\n"));
         }
         #endregion
 

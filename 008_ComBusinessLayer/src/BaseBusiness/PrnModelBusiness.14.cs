@@ -520,27 +520,7 @@ namespace ComBusinessLayer.BaseBusiness
             {
                 return EnumPrinterStatus.SetInfoError;
             }
-            try
-            {
-                using (TcpClient client = new TcpClient())
-                {
-                    IAsyncResult ar = client.BeginConnect(ip, port, null, null);
-                    if (!ar.AsyncWaitHandle.WaitOne(3000) || !client.Connected)
-                    {
-                        return EnumPrinterStatus.NetError;
-                    }
-                    client.EndConnect(ar);
-                    byte[] data = GetEscPosBytes(PrnInfo, PrnReceipt);
-                    client.GetStream().Write(data, 0, data.Length);
-                    client.GetStream().Flush();
-                }
-                return EnumPrinterStatus.Normal;
-            }
-            catch (Exception ex)
-            {
-                Log4NetService.NotesToFile("网口打印失败 " + ip + ":" + port + " " + ex.Message);
-                return EnumPrinterStatus.NetError;
-            }
+            return WriteToNet(ip, port, GetEscPosBytes(PrnInfo, PrnReceipt)) ? EnumPrinterStatus.Normal : EnumPrinterStatus.NetError;
         }
 
         /// <summary>
@@ -630,6 +610,34 @@ namespace ComBusinessLayer.BaseBusiness
             catch (Exception ex)
             {
                 Log4NetService.NotesToFile("串口 " + port + " 写入失败：" + ex.Message);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// TCP 发到 IP:端口（连接等 3 秒），网口打印机与 VDM 客显共用
+        /// </summary>
+        internal static bool WriteToNet(string ip, int port, byte[] data)
+        {
+            try
+            {
+                using (TcpClient client = new TcpClient())
+                {
+                    IAsyncResult ar = client.BeginConnect(ip, port, null, null);
+                    if (!ar.AsyncWaitHandle.WaitOne(3000) || !client.Connected)
+                    {
+                        Log4NetService.NotesToFile("网口 " + ip + ":" + port + " 连接失败");
+                        return false;
+                    }
+                    client.EndConnect(ar);
+                    client.GetStream().Write(data, 0, data.Length);
+                    client.GetStream().Flush();
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Log4NetService.NotesToFile("网口 " + ip + ":" + port + " 写入失败：" + ex.Message);
                 return false;
             }
         }
