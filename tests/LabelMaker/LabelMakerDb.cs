@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using global::ComBusinessLayer.BaseBusiness;
 using global::FENNENIA.MakeLabels;
@@ -78,6 +80,24 @@ namespace Enterprise.Tests.LabelMaker
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(20);
             }
+        }
+
+        /// <summary>
+        /// Runs print and returns the new PDF that the CUPS queue "PDF" writes to ~/PDF (null after 30 s).
+        /// </summary>
+        protected static string PrintedPdf(Action print)
+        {
+            string pdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
+            Directory.CreateDirectory(pdfDir);
+            var before = Directory.GetFiles(pdfDir, "*.pdf").ToList();
+            print();
+            string pdf = null;
+            for (int i = 0; i < 150 && pdf == null; i++)
+            {
+                System.Threading.Thread.Sleep(200);
+                pdf = Directory.GetFiles(pdfDir, "*.pdf").Except(before).FirstOrDefault(f => new FileInfo(f).Length > 0);
+            }
+            return pdf;
         }
     }
 }

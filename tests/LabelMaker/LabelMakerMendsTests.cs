@@ -35,24 +35,17 @@ namespace Enterprise.Tests.LabelMaker
             paper.Printer = "";
             AddTemplate(TemplateId, "价签40x30", paper);
             CommBusiness.CacheLabelData = DtoMapper.Convert<t_label_print_label_Model, LabelData>(new global::ComBusinessLayer.BaseBusiness.LabelPrintManageBusiness.PrintLabelBusiness().SelectById(TemplateId));
-            string pdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
-            Directory.CreateDirectory(pdfDir);
-            var before = Directory.GetFiles(pdfDir, "*.pdf").ToList();
-            using (var frm = new FrmMain() { PrintList = TwoProducts(), LabelProxy = new LabelProxy() })
+            Assert.NotNull(PrintedPdf(() =>
             {
-                frm.Show();
-                Pump(600);
-                frm.setup.Preview();
-                frm.setup.Print();
-                frm.Close();
-            }
-            string pdf = null;
-            for (int i = 0; i < 150 && pdf == null; i++)
-            {
-                System.Threading.Thread.Sleep(200);
-                pdf = Directory.GetFiles(pdfDir, "*.pdf").Except(before).FirstOrDefault(f => new FileInfo(f).Length > 0);
-            }
-            Assert.NotNull(pdf);
+                using (var frm = new FrmMain() { PrintList = TwoProducts(), LabelProxy = new LabelProxy() })
+                {
+                    frm.Show();
+                    Pump(600);
+                    frm.setup.Preview();
+                    frm.setup.Print();
+                    frm.Close();
+                }
+            }));
         }
 
         [Fact]

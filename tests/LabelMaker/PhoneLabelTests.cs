@@ -29,35 +29,29 @@ namespace Enterprise.Tests.LabelMaker
                 Exec("insert into t_label_print_flow (spid, sid, productid, qty, printflag, createtime) values (@spid, @sid, @pid, @qty, 0, @t)",
                     P("@spid", Spid), P("@sid", Sid), P("@pid", p[0]), P("@qty", p[1]), P("@t", DateTime.Now));
             }
-            string pdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
-            Directory.CreateDirectory(pdfDir);
-            var before = Directory.GetFiles(pdfDir, "*.pdf").ToList();
 
             // the machine takes up the phone-app labels: the window starts timer2 (a pass every 3 s) and the flow
             SetParam(Sid, Constants.MACH_GET_ANDROID_LABEL, "1", "");
-            LabelManage win = Program.CreateMainWindow();
-            try
+            string pdf = PrintedPdf(() =>
             {
-                win.Show();
-                for (int i = 0; i < 300 && PendingFlows() > 0; i++)
+                LabelManage win = Program.CreateMainWindow();
+                try
                 {
-                    Pump(100);
+                    win.Show();
+                    for (int i = 0; i < 300 && PendingFlows() > 0; i++)
+                    {
+                        Pump(100);
+                    }
+                    Assert.True(CommBusiness.LabelPprintflowState);
                 }
-                Assert.True(CommBusiness.LabelPprintflowState);
-            }
-            finally
-            {
-                CommBusiness.LabelPprintflowState = false;
-                win.Dispose();
-            }
+                finally
+                {
+                    CommBusiness.LabelPprintflowState = false;
+                    win.Dispose();
+                }
+            });
 
             Assert.Equal(0L, PendingFlows());
-            string pdf = null;
-            for (int i = 0; i < 150 && pdf == null; i++)
-            {
-                System.Threading.Thread.Sleep(200);
-                pdf = Directory.GetFiles(pdfDir, "*.pdf").Except(before).FirstOrDefault(f => new FileInfo(f).Length > 0);
-            }
             Assert.NotNull(pdf);
         }
 
@@ -97,25 +91,19 @@ namespace Enterprise.Tests.LabelMaker
         private static byte[] PrintPass()
         {
             Exec("insert into t_label_print_flow (spid, sid, productid, qty, printflag, createtime) values (@spid, @sid, 'P1', 1, 0, @t)", P("@spid", Spid), P("@sid", Sid), P("@t", DateTime.Now));
-            string pdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
-            Directory.CreateDirectory(pdfDir);
-            var before = Directory.GetFiles(pdfDir, "*.pdf").ToList();
-            CommBusiness.LabelPprintflowState = true;
-            try
+            string pdf = PrintedPdf(() =>
             {
-                using (LabelManage win = Program.CreateMainWindow())
-                    typeof(LabelManage).GetMethod("PrnAppLabelBWorker_DoWork", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(win, new object[] { null, null });
-            }
-            finally
-            {
-                CommBusiness.LabelPprintflowState = false;
-            }
-            string pdf = null;
-            for (int i = 0; i < 150 && pdf == null; i++)
-            {
-                System.Threading.Thread.Sleep(200);
-                pdf = Directory.GetFiles(pdfDir, "*.pdf").Except(before).FirstOrDefault(f => new FileInfo(f).Length > 0);
-            }
+                CommBusiness.LabelPprintflowState = true;
+                try
+                {
+                    using (LabelManage win = Program.CreateMainWindow())
+                        typeof(LabelManage).GetMethod("PrnAppLabelBWorker_DoWork", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(win, new object[] { null, null });
+                }
+                finally
+                {
+                    CommBusiness.LabelPprintflowState = false;
+                }
+            });
             Assert.NotNull(pdf);
             System.Threading.Thread.Sleep(500);
             var psi = new System.Diagnostics.ProcessStartInfo("pdftoppm", "-r 100 -gray -singlefile \"" + pdf + "\"") { RedirectStandardOutput = true, UseShellExecute = false };

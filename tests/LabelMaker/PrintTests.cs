@@ -18,8 +18,6 @@ namespace Enterprise.Tests.LabelMaker
     /// </summary>
     public class PrintTests : LabelMakerDb
     {
-        private static readonly string PdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME") ?? "/root", "PDF");
-
         private FrmMain OpenPrintWindow()
         {
             AddTemplate(TemplateId, "价签40x30", CreatePaper());
@@ -56,20 +54,15 @@ namespace Enterprise.Tests.LabelMaker
             {
                 throw new InvalidOperationException("CUPS queue \"PDF\" is missing (.ci/run sets it up)");
             }
-            Directory.CreateDirectory(PdfDir);
-            var before = Directory.GetFiles(PdfDir, "*.pdf").ToList();
-            using (FrmMain frm = OpenPrintWindow())
+            string pdf = PrintedPdf(() =>
             {
-                frm.setup.Preview();
-                frm.setup.Print();
-                frm.Close();
-            }
-            string pdf = null;
-            for (int i = 0; i < 150 && pdf == null; i++)
-            {
-                System.Threading.Thread.Sleep(200);
-                pdf = Directory.GetFiles(PdfDir, "*.pdf").Except(before).FirstOrDefault(f => new FileInfo(f).Length > 0);
-            }
+                using (FrmMain frm = OpenPrintWindow())
+                {
+                    frm.setup.Preview();
+                    frm.setup.Print();
+                    frm.Close();
+                }
+            });
             Assert.NotNull(pdf);
             System.Threading.Thread.Sleep(500);
             string info = Run("pdfinfo", "\"" + pdf + "\"");
