@@ -846,9 +846,13 @@ namespace BribeVio.ViewModels
         {
             // DoWork sets e.Result on both the success and the failure path whenever rows were
             // fetched, so this write-back stores status 1 or -1 for every row of the batch. An
-            // empty queue leaves it null and nothing is written. If DoWork threw, reading e.Result
-            // rethrows that error wrapped in TargetInvocationException.
-            if (e.Result != null)
+            // empty queue leaves it null and nothing is written. If DoWork threw, the error is
+            // logged and nothing is written.
+            if (e.Error != null)
+            {
+                Log4NetService.NotesToFile("发送标签数据异常：" + e.Error.Message);
+            }
+            else if (e.Result != null)
             {
                 comparmSynBusiness.UpdateLabelQueueInfo(CurrLabelSendQueueList);
             }
