@@ -901,12 +901,15 @@ namespace NorleRio.ViewModels
                         Log4NetService.NotesToFile(downRet.DownloadRetStr);
                     }
                 }
-                // The last-download time is stamped with currDt after ElecDownLoadProc returns,
-                // whether or not DownloadSuccess is true, so the next cycle's window starts from
-                // this cycle's start time.
-                DBBusiness.RefreshLastDownTimeParam(currDt.ToString("yyyy-MM-dd HH:mm:ss")); //成功导出后刷新本地时间参数
-                //更新自动下传商品队列
-                comparmSynBusiness.UpdateDownLoadQueueInfo(CurrAutoDownQueueList);
+                // The last-download time is stamped with currDt only when DownloadSuccess is true,
+                // so the next cycle's window starts from this cycle's start time; otherwise the
+                // queue stays pending and is sent again next cycle.
+                if (downRet.DownloadSuccess)
+                {
+                    DBBusiness.RefreshLastDownTimeParam(currDt.ToString("yyyy-MM-dd HH:mm:ss")); //成功导出后刷新本地时间参数
+                    //更新自动下传商品队列
+                    comparmSynBusiness.UpdateDownLoadQueueInfo(CurrAutoDownQueueList);
+                }
             }
         }
 
