@@ -180,11 +180,12 @@ namespace NordeTro.UI
                     int index = Program.systemParam.VideoIndex;
                     Log4NetService.NotesToFile("当前选择的摄像头索引值为：" + index.ToString());
                     // VideoIndex is 1-based, and 0 or less leaves the camera off. Index n picks
-                    // device n-1 and also capability n-1 as the resolution.
+                    // device n-1 and its largest capability as the resolution.
                     if (index > 0)
                     {
                         VideoCaptureDevice videoSource = new VideoCaptureDevice(videoDevices[index - 1].MonikerString);
-                        videoSource.VideoResolution = videoSource.VideoCapabilities[index - 1];//此处不可注释
+                        if (videoSource.VideoCapabilities.Length > 0)
+                            videoSource.VideoResolution = videoSource.VideoCapabilities.OrderByDescending(c => c.FrameSize.Width * c.FrameSize.Height).First();//此处不可注释
                         //显示视频
                         this.videoSourcePlayer.NewFrame += new AForge.Controls.VideoSourcePlayer.NewFrameHandler(videoSourcePlayer_NewFrame);
 
@@ -278,6 +279,8 @@ namespace NordeTro.UI
         private void BaseWindow_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             // The camera is stopped on closing so capture does not go on after the window is gone.
+            AutoCloseTimer.Stop();
+            YNCtrlRunTimer.Stop();
             StopVideo();
         }
 
