@@ -313,8 +313,8 @@ namespace NordeTro.ViewModels
 
         }
         /// <summary>
-        /// Subfolders are named as yyyyMMdd dates and compared as plain integers against today's
-        /// yyyyMMdd value minus ideldays. A name that does not parse leaves idel at 0 (TryParse's
+        /// Subfolders are named as yyyyMMdd dates and compared as plain integers against the
+        /// yyyyMMdd value of the date ideldays before today. A name that does not parse leaves idel at 0 (TryParse's
         /// failure value), which is below the threshold, so that folder is deleted. Files are only
         /// removed together with their folder. Errors show a message box.
         /// </summary>
@@ -334,8 +334,8 @@ namespace NordeTro.ViewModels
                         string sname = fsinfo.Name;
                         int idel = 1;
                         int.TryParse(sname, out idel);
-                        int ibegindate = int.Parse(DateTime.Now.ToString("yyyyMMdd"));
-                        if (idel < ibegindate - ideldays)
+                        int ibegindate = int.Parse(DateTime.Now.AddDays(-ideldays).ToString("yyyyMMdd"));
+                        if (idel < ibegindate)
                         {
 
                             System.IO.Directory.Delete(AppDomain.CurrentDomain.BaseDirectory + "\\DingDingPhoto\\" + sname, true);
