@@ -303,6 +303,7 @@ namespace NordeTro.ViewModels
                 CommControls.CMessageBox.CMessageBox.Show("激活失败：" + _ret.Message);
                 return;
             }
+            ECanTongActiveFlag = 1;
             //签到
             _ret = CMBPayBusiness.ExchangeKey();
             if (!_ret.Success)
@@ -311,7 +312,7 @@ namespace NordeTro.ViewModels
                 return;
             }
             CommControls.CMessageBox.CMessageBox.ShowOK("激活成功");
-            // The flag becomes 1 only when both activation and sign-in succeed in this session.
+            // The flag becomes 1 once activation succeeds in this session, whether or not sign-in succeeds.
             ECanTongActiveFlag = 1;
         }
 
@@ -323,7 +324,7 @@ namespace NordeTro.ViewModels
                 return;
             }
             // The flag is 1 only if a merchant number was stored when the dialog opened, or after
-            // a full activation in this session.
+            // a successful activation in this session.
             if (ECanTongActiveFlag != 1)
             {
                 CommControls.CMessageBox.CMessageBox.Show("当前终端未激活，请先激活");
