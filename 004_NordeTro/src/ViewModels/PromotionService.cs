@@ -374,7 +374,7 @@ namespace NordeTro.ViewModels
                                                 newSaleDetail.index = currentDetailCount;
                                                 newSaleDetail.newdetailflag = true;
                                                 IDetailBusiness detailBusiness = new DetailBusiness();
-                                                detail = detailBusiness.DetailCalc(detail);
+                                                newSaleDetail = detailBusiness.DetailCalc(newSaleDetail);
                                                 detailList.Add(newSaleDetail);
                                                 sale.qty = shengyuSpecificsNum;
                                                 sale.specpriceflag = specChangeType;
