@@ -267,15 +267,19 @@ namespace FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.AppProxy
                         // Only these columns are written. Columns not listed, such as PrintCount
                         // and ImportType, keep their stored values.
                         string udfields = "TenantId,BranchId,SetId,ItemId,ItemCode,Multcode,ItemName,Producer,Specification,UnitName,SalePrice,WeighSalePrice,SpecialPrice,WeighSpecialPrice,SpecialBeginDate,SpecialEndDate,VipPrice,VipSpecialPrice,VipSpecialBeginDate,VipSpecialEndDate,BrandName,SelfCode,Level,ValidityDays,MeasureFlag,Checked,Size,Color";
+                        string[] udList = udfields.Split(',');
+                        DataTable schema = ComEntityBase.CreateRow("PrintSetDetails", "", null, trans).Table;
+                        string exfields = string.Join(",", schema.Columns.Cast<DataColumn>().Select(c => c.ColumnName).Where(n => !udList.Contains(n, StringComparer.OrdinalIgnoreCase)).ToArray());
 
                         foreach (PrintSetDetailData item in details)
                         {
                             strWhere = string.Format("SetId={0} and Id='{1}'", item.SetId, item.Id);
 
-                            ComEntityBase.Update(CreateSetDetailRow(item, udfields, null, trans, null), strWhere, trans);
+                            ComEntityBase.Update(CreateSetDetailRow(item, exfields, null, trans, null), strWhere, trans);
                         }
 
                         trans.Commit();
+                        res.ErrMessage = string.Empty;
                         res.Data = details;
                         return res;
                     }
@@ -285,9 +289,8 @@ namespace FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.AppProxy
                         return res;
                     }
                     finally {
-                        // finally runs after both return paths and clears ErrMessage. The returned
-                        // result therefore never carries the error text set in catch.
-                        res.ErrMessage = string.Empty;
+                        // finally runs after both return paths and only disposes the transaction,
+                        // so the error text set in catch is kept.
                         trans.Dispose();
                     }
                 }
@@ -344,6 +347,7 @@ namespace FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.AppProxy
         {
 
             SQLFilterData sqlFilter = this.GetFilter(_setDetailQuery, _conn);
+            DateTime now = DateTime.Now;
 
             // The promotion subquery keeps ModeType 20 rows with MemberCategoryId -1 that are in
             // range for the date, the HHmm time and the weekday bit. It returns one row per item
@@ -384,7 +388,7 @@ namespace FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.AppProxy
                                                    AND ('{1}' between BeginTime and EndTime)
                                                    AND (({2} & [Week]) != 0)                                                   
                                              GROUP BY ItemId) e                                              
-                                     ON b.Id = e.ItemId", dtNow.ToString("yyyy-MM-dd"), Convert.ToInt16(dtNow.ToString("HHmm")), (byte)(1 << (((int)dtNow.DayOfWeek))));
+                                     ON b.Id = e.ItemId", now.ToString("yyyy-MM-dd"), Convert.ToInt16(now.ToString("HHmm")), (byte)(1 << (((int)now.DayOfWeek))));
 
             // The filter's Where has no leading "and", so it can be added straight after WHERE.
             if (sqlFilter != null && !String.IsNullOrEmpty(sqlFilter.Where))
@@ -447,15 +451,15 @@ namespace FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.AppProxy
         #endregion
         #region 搜索条件
         /// <summary>
-        /// Set once when the class is first used. Every query built later compares promotions
-        /// against this moment, not the real current time.
+        /// Set once when the class is first used. m_itemSQL_search compares promotions against
+        /// this moment; GetSQL and GetItemSQL use the current time of each call.
         /// </summary>
         private static DateTime dtNow = System.DateTime.Now;
         /// <summary>
         /// The time is formatted as a 4-digit HHmm number, for example 09:05 becomes 905. The
         /// weekday is a bit, Sunday 1 through Saturday 64.
         /// </summary>
-        public static string m_itemSQL_search = string.Format(
+        private const string m_itemSQL_format =
         @"select 
                                         Items.BrandId,
                                         Brands.Name as BrandName,
@@ -496,7 +500,8 @@ namespace FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.AppProxy
                                                   AND('{1}' between BeginTime and EndTime)
                                                   AND(({2} & [Week]) != 0)
                                             GROUP BY ItemId ) e 
-                                     ON Items.Id = e.ItemId ", dtNow.ToString("yyyy-MM-dd"), Convert.ToInt16(dtNow.ToString("HHmm")), (byte)(1 << (((int)dtNow.DayOfWeek))));
+                                     ON Items.Id = e.ItemId ";
+        public static string m_itemSQL_search = string.Format(m_itemSQL_format, dtNow.ToString("yyyy-MM-dd"), Convert.ToInt16(dtNow.ToString("HHmm")), (byte)(1 << (((int)dtNow.DayOfWeek))));
         private string m_itemMapping = "";
 
         private string m_itemSQL = PrintItemProxy.m_itemSQL_search;
@@ -505,7 +510,8 @@ namespace FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.AppProxy
         private SQLStatementData GetItemSQL(PrintSetDetailQuery _setDetailQuery, DbConnection _conn)
         {
 
-            string strSQL = this.m_itemSQL;
+            DateTime now = DateTime.Now;
+            string strSQL = string.Format(PrintItemProxy.m_itemSQL_format, now.ToString("yyyy-MM-dd"), Convert.ToInt16(now.ToString("HHmm")), (byte)(1 << (((int)now.DayOfWeek))));
             SQLFilterData sqlFilter = this.GetItemFilter(_setDetailQuery, _conn);
             if (sqlFilter != null && !String.IsNullOrEmpty(sqlFilter.Where))
             {
