@@ -247,6 +247,7 @@ namespace BraneLin.BY.MakeLabels.AppBuilder
             }
             List<t_label_print_flow_Model> list_Flow = new List<t_label_print_flow_Model>();
             List<DataGridProdutList> list_prn_DataGridProdutList = new List<DataGridProdutList>();
+            List<string> list_prn_FlowId = new List<string>();
             DataGridProdutList dataGridProdutList = new DataGridProdutList();
             //1、得到所有APP标签打印记录
             list_Flow = DBBusiness.ProductBusiness.GetAllLabelNoPrnRec();
@@ -322,10 +323,10 @@ namespace BraneLin.BY.MakeLabels.AppBuilder
                 {
                     dataGridProdutList.vendorcode = listObj[0].code;
                 }
-                // The request is marked as printed here, before the batch goes to the printer
-                // further down. If printing later fails or PrintInfo stays null, these requests
-                // are not picked up again on the next pass.
-                DBBusiness.ProductBusiness.UpdateLabelPrnFlag(label_product.LabelData.id.ToString());
+                // The request is recorded here and marked as printed only after the batch has gone
+                // to the printer further down. If printing fails or PrintInfo stays null, these
+                // requests are picked up again on the next pass.
+                list_prn_FlowId.Add(label_product.LabelData.id.ToString());
                 list_prn_DataGridProdutList.Add(dataGridProdutList);
             }
             if (list_prn_DataGridProdutList.Count() > 0)
@@ -336,8 +337,8 @@ namespace BraneLin.BY.MakeLabels.AppBuilder
                 labelmain.IsOnlyShowCloseButton = true;
                 FrmMain frm = labelmain;
                 // The label settings are loaded once and cached on CommBusiness. If they still
-                // can't be loaded, the batch is dropped without printing, even though its requests
-                // were already marked.
+                // can't be loaded, the batch is dropped without printing, and its requests stay
+                // unmarked.
                 if (CommBusiness.PrintInfo == null)
                 {
                     CommBusiness.PrintInfo = labelSettingInfoBusiness.GetLabelSettingInfo(CommBusiness.GetSID(), CommBusiness.GetSPID());
@@ -350,6 +351,10 @@ namespace BraneLin.BY.MakeLabels.AppBuilder
                     frm.InitTemplate(CommBusiness.PrintInfo.DefaultPhonePackageId, false);
                     frm.setup.Preview();
                     frm.setup.PrintByType(1, "");
+                    foreach (var flowId in list_prn_FlowId)
+                    {
+                        DBBusiness.ProductBusiness.UpdateLabelPrnFlag(flowId);
+                    }
                 }
             }
         }
