@@ -237,6 +237,8 @@ namespace Microsoft.WinControls.Base
             }
 
             _esrc.Graphics.DrawImage(drawingBmp, 0, 0);
+            g.Dispose();
+            drawingBmp.Dispose();
         }
 
         /// <summary>
