@@ -175,8 +175,8 @@ namespace Microsoft.WinControls.Base
             drawFromX += 5;
             drawFromY = (Int32)(this.m_titleHeight - sizef.Height) / 2;
 
-            // The caption uses ForeColor; TitleForeColor is not read when drawing.
-            SolidBrush brush = new SolidBrush(this.ForeColor);
+            // The caption uses TitleForeColor.
+            SolidBrush brush = new SolidBrush(this.TitleForeColor);
             g.DrawString(this.Text, this.TitleFont, brush, drawFromX, drawFromY);
         }
 
