@@ -13,8 +13,8 @@ namespace Microsoft.WinControls.Base
         public void NotifyParent(object _oldValue, object _newValue)
         {
             // Compares string forms, so values with equal ToString raise nothing. A null _oldValue
-            // throws.
-            if ((ValueChanged != null) && (_oldValue.ToString() != Convert.ToString(_newValue)))
+            // compares as an empty string.
+            if ((ValueChanged != null) && (Convert.ToString(_oldValue) != Convert.ToString(_newValue)))
             {
                 this.ValueChanged(this, _newValue);
             }
@@ -24,8 +24,9 @@ namespace Microsoft.WinControls.Base
         {
             if (ValueChanged != null)
             {
-                // Italic, underline and strikeout changes raise no notification.
-                if ((_src.FontFamily != _new.FontFamily) || (_src.Size != _new.Size) || (_src.Unit != _new.Unit) || (_src.Bold != _new.Bold))
+                // Family, size, unit, bold, italic, underline and strikeout changes raise a notification.
+                if ((_src.FontFamily != _new.FontFamily) || (_src.Size != _new.Size) || (_src.Unit != _new.Unit) || (_src.Bold != _new.Bold)
+                    || (_src.Italic != _new.Italic) || (_src.Underline != _new.Underline) || (_src.Strikeout != _new.Strikeout))
                 {
                     _src = _new;
                     this.ValueChanged(this, _new);
