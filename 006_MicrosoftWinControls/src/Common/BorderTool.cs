@@ -417,9 +417,9 @@ namespace Microsoft.WinControls.Common
                         _rect = new Rectangle(_rect.Left + _arrowArgs.Height, _rect.Top, _rect.Width - _arrowArgs.Height, _rect.Height);
                         break;
                     case ArrowDockStyle.Right:
-                        // The Right case subtracts the arrow width, while the other cases subtract
-                        // its height, even though the right arrow sticks out by Height.
-                        _rect = new Rectangle(_rect.Left, _rect.Top, _rect.Width - _arrowArgs.Width, _rect.Height);
+                        // The Right case subtracts the arrow height, like the other cases, since
+                        // the right arrow sticks out by Height.
+                        _rect = new Rectangle(_rect.Left, _rect.Top, _rect.Width - _arrowArgs.Height, _rect.Height);
                         break;
                     default:
                         break;
