@@ -50,6 +50,16 @@ namespace Microsoft.WinControls.Composite.BaseBlock
         Point m_lastPoint;
 
         /// <summary>
+        /// 工具栏原始高度
+        /// </summary>
+        int m_actionHeight = 0;
+
+        /// <summary>
+        /// 底栏原始高度
+        /// </summary>
+        int m_footerHeight = 0;
+
+        /// <summary>
         /// 展开/合并后事件
         /// </summary>
         public EventHandler AfterEc;
@@ -428,6 +438,15 @@ namespace Microsoft.WinControls.Composite.BaseBlock
         /// </summary>
         public virtual void ResetHeight()
         {
+            // 记录并恢复工具栏及底栏的高度
+            if (this.bannerAction.Height > 0) m_actionHeight = this.bannerAction.Height;
+            if (this.bannerFooter.Height > 0) m_footerHeight = this.bannerFooter.Height;
+            if (this.lblTitle.IsCollapsed == false)
+            {
+                this.bannerAction.Height = m_actionHeight;
+                this.bannerFooter.Height = m_footerHeight;
+            }
+
             // Hidden toolbar and footer count as zero height, so they add nothing to the total
             // below.
             int hdHeight = this.bannerHead.Height;
@@ -672,6 +691,7 @@ namespace Microsoft.WinControls.Composite.BaseBlock
                 float y = g.MeasureString(this.m_emptyText, this.Font).Height;
                 float y1 = (this.bannerBody.Height - y) / 2;
                 g.DrawString(this.m_emptyText, this.Font, brh, 2, y1);
+                brh.Dispose();
             }
 
             if (this.lblTitle.IsCollapsed == false)
@@ -682,7 +702,10 @@ namespace Microsoft.WinControls.Composite.BaseBlock
                 Point p1 = new Point(0, this.bannerBody.Height - 1);
                 Point p2 = new Point(this.Width, this.bannerBody.Height - 1);
                 g.DrawLine(p, p1, p2);
+                p.Dispose();
             }
+
+            g.Dispose();
         }
 
         /// <summary>
