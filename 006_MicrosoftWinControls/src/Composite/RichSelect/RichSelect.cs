@@ -54,8 +54,8 @@ namespace Microsoft.WinControls.Composite.RichSelect
             InitializeComponent();
 
             SetStyle(ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
-            // Must be assigned before CreateFace, because the chosen-items list takes DataChanged
-            // when it is built. A handler set later through the field does not reach it.
+            // Assigned before CreateFace; the chosen-items list forwards to DataChanged as it is
+            // at the time of each change, so a handler set later through the field also reaches it.
             this.DataChanged = _dataChangedHandler;
             CreateFace();
         }
@@ -136,14 +136,15 @@ namespace Microsoft.WinControls.Composite.RichSelect
             lsttop.AddClick = new System.EventHandler(list_addClick);
             this.areaRight_top.Controls.Add(List);
 
-            // The handler is passed both to the constructor and through the field. In the
-            // parameterless constructor both are null at this point.
-            RichSelectCheckedList checkedList = CheckedList = new RichSelectCheckedList(DataChanged);
+            // The handler is passed both to the constructor and through the field. It forwards to
+            // the current DataChanged, which may still be null at this point.
+            EventHandler forwardDataChanged = (s, e) => { if (DataChanged != null) DataChanged(s, e); };
+            RichSelectCheckedList checkedList = CheckedList = new RichSelectCheckedList(forwardDataChanged);
             checkedList.Dock = DockStyle.Fill;
             checkedList.lblTitle.OffsetY = -2;
             checkedList.AfterAdd = new EventHandler(checkedList_afterAdd);
             checkedList.AfterRemove = new EventHandler(checkedList_afterRemove);
-            checkedList.DataChanged = DataChanged;
+            checkedList.DataChanged = forwardDataChanged;
             this.areaRight_bottom.Controls.Add(checkedList);
 
             // Runs once here because the children did not exist during the earlier size changes.
