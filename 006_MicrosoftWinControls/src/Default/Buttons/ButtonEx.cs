@@ -351,7 +351,7 @@ namespace Microsoft.WinControls.Default.Buttons
             #endregion
 
             //输出
-            _esrc.Graphics.DrawImage(bitmapbg, _esrc.ClipRectangle.Left, _esrc.ClipRectangle.Top);
+            _esrc.Graphics.DrawImage(bitmapbg, 0, 0);
         }
 
         /// <summary>
