@@ -130,8 +130,8 @@ namespace Microsoft.WinControls.Default.DataGrid
                                     selectItemValue = item.GetProperty(cmbEx.ValueMember);
                                 }
                             }
-                            rowData.SetComplexProperty(column.ValueMember, selectItemValue);
                         }
+                        rowData.SetComplexProperty(column.ValueMember, selectItemValue);
                     }
                 }
             }
@@ -143,7 +143,7 @@ namespace Microsoft.WinControls.Default.DataGrid
             }
             // The event is raised only when the text differs from the value captured before the
             // write.
-            if (column.CellValueChanged != null && !originalValue.Equals(cmbEx.Text))
+            if (column.CellValueChanged != null && !string.Equals(originalValue, cmbEx.Text))
             {
                 DataGridViewCellEventArgs ea = new DataGridViewCellEventArgs(column.Index, row.Index);
                 column.CellValueChanged(this.DataGridView, ea);
@@ -189,6 +189,7 @@ namespace Microsoft.WinControls.Default.DataGrid
             cmb.TextChanged -= cmb_textChanged;
             cmb.SelectedIndexChanged -= cmb_textChanged;
             //初始化设置
+            cmb.DataSource = null;
             cmb.DisplayMember = column.DataSourceDisplayMember;
             cmb.ValueMember = column.DataSourceValueMember;
             DataGridViewCellEventArgs ea = new DataGridViewCellEventArgs(column.Index, row.Index);
