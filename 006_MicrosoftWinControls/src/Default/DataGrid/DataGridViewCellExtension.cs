@@ -12,10 +12,9 @@ namespace Microsoft.WinControls.Default.DataGrid
     {
         public static void SetHotAreas(this DataGridViewCell _cell, List<HotArea> _areas)
         {
-            // Each setter creates CellPropertyExData on first use. If Tag already holds another
-            // type, such as ColumnPropertyExData set by SetIcon, the cast yields null and the
-            // assignment throws.
-            if (_cell.Style.Tag == null)
+            // Each setter creates CellPropertyExData on first use. If Tag holds another type,
+            // such as ColumnPropertyExData set by SetIcon, it is replaced.
+            if (!(_cell.Style.Tag is CellPropertyExData))
             {
                 _cell.Style.Tag = new CellPropertyExData();
             }
@@ -26,15 +25,16 @@ namespace Microsoft.WinControls.Default.DataGrid
         {
             if (_cell.Style != null && _cell.Style.Tag != null)
             {
-                // This cast is not null-checked, unlike the other getters.
-                return (_cell.Style.Tag as CellPropertyExData).HotAreas;
+                CellPropertyExData cellData = _cell.Style.Tag as CellPropertyExData;
+                if (cellData == null) return null;
+                return cellData.HotAreas;
             }
             return null;
         }
 
         public static void SetEnable(this DataGridViewCell _cell, bool _value)
         {
-            if (_cell.Style.Tag == null)
+            if (!(_cell.Style.Tag is CellPropertyExData))
             {
                 _cell.Style.Tag = new CellPropertyExData();
             }
@@ -56,7 +56,7 @@ namespace Microsoft.WinControls.Default.DataGrid
 
         public static void SetOffsetHeight(this DataGridViewCell _cell, int _value)
         {
-            if (_cell.Style.Tag == null)
+            if (!(_cell.Style.Tag is CellPropertyExData))
             {
                 _cell.Style.Tag = new CellPropertyExData();
             }
@@ -93,7 +93,7 @@ namespace Microsoft.WinControls.Default.DataGrid
 
         public static void SetIcon(this DataGridViewCell _cell, Image _icon)
         {
-            if (_cell.Style.Tag == null)
+            if (!(_cell.Style.Tag is ColumnPropertyExData))
             {
                 _cell.Style.Tag = new ColumnPropertyExData();
             }
@@ -110,7 +110,7 @@ namespace Microsoft.WinControls.Default.DataGrid
         /// </summary>
         public static void HideNumericSpinner(this DataGridViewCell _cell)
         {
-            if (_cell.Style.Tag == null)
+            if (!(_cell.Style.Tag is CellPropertyExData))
             {
                 _cell.Style.Tag = new CellPropertyExData();
             }
