@@ -78,6 +78,7 @@ namespace Microsoft.WinControls.Default.Device
                 {
                     IsScaning = false;
                 }
+                UIAssistor.AsyncCall(this, "CheckInput", new object[] {e, m_pointer}, 100);
             }
             if (e.KeyCode != Keys.Return)
             {
@@ -132,10 +133,10 @@ namespace Microsoft.WinControls.Default.Device
         {
             if (m_pointer == _idx)
             {
-                // Reports only when Enter came within 100 ms of the last character and at least
-                // MinLength characters (2 by default) were collected. The state is cleared either
-                // way.
-                if ((_pressTime - m_lastTime).TotalMilliseconds < 100 &&
+                // Reports only when the input is still judged a scan, Enter came within 100 ms of
+                // the last character and at least MinLength characters (2 by default) were
+                // collected. The state is cleared either way.
+                if (m_isScaning && (_pressTime - m_lastTime).TotalMilliseconds < 100 &&
                     m_text.Length >= m_minLength && AfterScan != null)
                 {
                     AfterScan(this, m_text);
