@@ -171,6 +171,7 @@ namespace Microsoft.WinControls.Default.DropDownIcon
         public DropDownIconEx()
         {
             InitializeComponent();
+            this.SetStyle(ControlStyles.StandardClick, false);
         }
 
         /// <summary>
@@ -435,9 +436,9 @@ namespace Microsoft.WinControls.Default.DropDownIcon
         public void ResetComboBoxFace()
         {
             this.BackgroundImage = null;
-            // Setup happens only when cmb already exists. On first use, the control's children are
-            // cleared and a new ComboBox becomes both cmb and the focus target btn.
-            if (cmb != null)
+            // On first use, the control's children are cleared and a new ComboBox becomes both
+            // cmb and the focus target btn; setup then runs on it.
+            if (cmb != null || btn == null)
             {
                 if (btn == null)
                 {
