@@ -180,9 +180,8 @@ namespace Microsoft.WinControls.Designers.Common
         }
 
         /// <summary>
-        /// FocusAnchors is a comma-separated list such as "t,b,lt". Matching is by substring, so in
-        /// "lt,rt" the key "t" is matched by "t," inside "lt,". This means "t" can match entries
-        /// that were not listed on their own.
+        /// FocusAnchors is a comma-separated list such as "t,b,lt". A key must equal a whole entry,
+        /// so in "lt,rt" the key "t" is not matched.
         /// </summary>
         internal bool IsExistAnchor(string _key)
         {
@@ -191,9 +190,7 @@ namespace Microsoft.WinControls.Designers.Common
             {
                 return false;
             }
-            return configAnchors.IndexOf(_key + ",") >= 0
-                || configAnchors.IndexOf("," + _key) >= 0
-                || configAnchors.Equals(_key);
+            return configAnchors.Split(',').Any(item => item.Trim() == _key);
         }
 
         /// <summary>
