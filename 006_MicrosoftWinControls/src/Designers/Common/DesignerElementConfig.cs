@@ -258,7 +258,7 @@ namespace Microsoft.WinControls.Designers.Common
 
         /// <summary>
         /// Choosing a face rebuilds Font from the enum member's name and keeps the current size.
-        /// Style, unit and charset revert to the Font constructor's defaults. The "无" value leaves
+        /// Style, unit and charset are kept from the current font. The "无" value leaves
         /// the font untouched.
         /// </summary>
         public Typeface Typeface
@@ -272,7 +272,7 @@ namespace Microsoft.WinControls.Designers.Common
                 m_typeface = value;
                 if (value != Typeface.无)
                 {
-                    this.Font = new Font(value.ToString(), Font.Size);
+                    this.Font = new Font(value.ToString(), Font.Size, Font.Style, Font.Unit, Font.GdiCharSet);
                 }
             }
         }
