@@ -127,6 +127,7 @@ namespace Microsoft.WinControls.Designers.Common
 
         Image m_backImage = null;
         Image m_backPaintImage = null;
+        Size m_lastBackgroundSize = Size.Empty;
         #endregion
 
         #region Constructed
@@ -1106,7 +1107,7 @@ namespace Microsoft.WinControls.Designers.Common
             element.Location = new Point(_cfg.Left, _cfg.Top);
 
             // The underline, strikeout and italic flags are combined in this else-if order, and
-            // bold is added on top afterwards.
+            // italic and bold are added on top afterwards.
             FontStyle s = new FontStyle();
 
             if (_cfg.Strikeout && _cfg.Underline)
@@ -1128,6 +1129,11 @@ namespace Microsoft.WinControls.Designers.Common
             else
             {
                 s = FontStyle.Regular;
+            }
+
+            if (_cfg.Italic)
+            {
+                s |= FontStyle.Italic;
             }
 
             if (_cfg.Bold)
@@ -1311,12 +1317,13 @@ namespace Microsoft.WinControls.Designers.Common
             Padding pre = m_lastBackgroundPadding;
 
             //背景图是否变化
-            if (m_backPaintImage == null || m_backImage != config.Background.Image || pre.Left != margin.Left || pre.Right != margin.Right || pre.Top != margin.Top || pre.Bottom != margin.Bottom)
+            if (m_backPaintImage == null || m_backImage != config.Background.Image || pre.Left != margin.Left || pre.Right != margin.Right || pre.Top != margin.Top || pre.Bottom != margin.Bottom || m_lastBackgroundSize != new Size(autoW, autoH))
             {
                 m_backImage = config.Background.Image;
                 // The scaled copy is cached so the image is not scaled again on every paint.
                 m_backPaintImage = GraphicsTool.Zoom(config.Background.Image, autoW, autoH);
                 m_lastBackgroundPadding = new Padding(margin.Left, margin.Top, margin.Right, margin.Bottom);
+                m_lastBackgroundSize = new Size(autoW, autoH);
             }
 
             return m_backPaintImage;
