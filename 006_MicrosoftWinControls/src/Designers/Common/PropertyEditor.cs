@@ -329,6 +329,8 @@ namespace Microsoft.WinControls.Designers.Common
             else
                 fontStyle = FontStyle.Regular;
 
+            if (elementData.Italic)
+                fontStyle |= FontStyle.Italic;
             if (elementData.Bold)
             {
                 fontStyle |= FontStyle.Bold;
@@ -549,6 +551,8 @@ namespace Microsoft.WinControls.Designers.Common
             else
                 fontStyle = faceElement.Font.Style;
 
+            if (faceElement.Font.Italic)
+                fontStyle |= FontStyle.Italic;
             if (faceElement.Font.Bold)
             {
                 fontStyle |= FontStyle.Bold;
