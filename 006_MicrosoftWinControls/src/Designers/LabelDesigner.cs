@@ -240,6 +240,7 @@ namespace Microsoft.WinControls.Designers
             }
 
             base.Padding = new Padding(m_ruleWidth, m_ruleWidth, 0, 0);
+            base.OnLoad(e);
         }
 
         //缩放
@@ -723,7 +724,7 @@ namespace Microsoft.WinControls.Designers
         /// <param name="_screenPoint"></param>
         internal void SetMouseDownPosition(Point _screenPoint)
         {
-            this.m_mouseDownPosition = workcc.PointToClient(_screenPoint);
+            this.m_mouseDownPosition = _screenPoint;
         }
 
         /// <summary>
