@@ -25,6 +25,7 @@ namespace RenraFen.Microsoft.WinControls.Base
                     if (control is DataGridView)
                     {
                         DataGridView item = (DataGridView)control;                        
+                        item.RowsDefaultCellStyle.SelectionForeColor = Color.Black;
                         item.RowsDefaultCellStyle.SelectionBackColor = BackColor;
                     }
 
