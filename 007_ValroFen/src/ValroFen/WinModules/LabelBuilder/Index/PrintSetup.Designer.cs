@@ -262,6 +262,11 @@ namespace ValroFen.WinModules.LabelBuilder.Index
             // 
             this.startpage.BackColor = System.Drawing.Color.White;
             this.startpage.Location = new System.Drawing.Point(81, 301);
+            this.startpage.Maximum = new decimal(new int[] {
+            99999,
+            0,
+            0,
+            0});
             this.startpage.Minimum = new decimal(new int[] {
             1,
             0,
