@@ -604,15 +604,16 @@ namespace ValroFen.WinModules.LabelBuilder.Index
             int skip_count = (startpagecounts - 1) * iRowPrintCount;
             int take_count = 0;
             // When the list fills whole pages, the slice ends after endpage. For example, 12 items
-            // at 4 per page, pages 2 to 2, give Take(8 - 4) = 4. Otherwise the slice runs to the
-            // end of the list.
+            // at 4 per page, pages 2 to 2, give Take(8 - 4) = 4. Otherwise the slice also ends
+            // after endpage, and a partial last page simply yields fewer items; with endpage at
+            // its maximum (the last page) it runs to the end of the list.
             if (allPrint.Count % iRowPrintCount == 0)
             {
                 take_count = endpagecounts * iRowPrintCount;
             }
             else
             {
-                take_count = allPrint.Count;
+                take_count = endpage.Value == endpage.Maximum ? allPrint.Count : endpagecounts * iRowPrintCount;
             }
             List<object> data = allPrint.Skip(skip_count).Take(take_count - skip_count).ToList<object>();
             return data;
