@@ -354,7 +354,7 @@ namespace ValroFen.WinModules.LabelBuilder.Index
                     _printLaberList.SetPrintCountProductStock(selectList);
 
                 }
-                else
+                else if (CommBusiness.PrintInfo != null)
                 {
                     foreach (var item in selectList)
                     {
@@ -370,8 +370,8 @@ namespace ValroFen.WinModules.LabelBuilder.Index
             {
                 modelList = new List<DataGridProdutList>();
             }
-            // This check runs after the paging block above has already read
-            // PrintInfo.DefaultCopies when the inventory setting is not 1.
+            // This check runs after the paging block above, which leaves the print counts
+            // unset when the settings are missing.
             if (CommBusiness.PrintInfo == null)
             {
                 MessageBox.Show("设置异常");
