@@ -915,6 +915,16 @@ namespace ValroFen.WinModules.LabelBuilder.Index
             this.documentsListDgv.ClickSpeedSpan = 0;
             this.documentsListDgv.ColumnHeaderRowCount = 2;
             this.documentsListDgv.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.documentsListDgv.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.productcode,
+            this.code,
+            this.productname,
+            this.productunit,
+            this.specifications,
+            this.colorname,
+            this.productsize,
+            this.sellprice,
+            this.validdate});
             this.documentsListDgv.CurrentRowOffsetHeight = 0;
             this.documentsListDgv.CurrentRowOffsetHeightVisible = true;
             this.documentsListDgv.CustomCellBorderVisible = true;
