@@ -186,12 +186,12 @@ namespace WinModules.LabelBuilder.LabelManage
                 var strData = Microsoft.AjaxJsonEx.JsonTool.Serialize(this.frmMain.labelEditor.GetData());
                 var fileName = sf.FileName;
 
-                // The name is cut at the first dot after the last path separator, and ".txt" is
-                // appended. For example, "C:\out\a.b.txt" becomes "C:\out\a.txt".
+                // The name is cut at the last dot after the last path separator, and ".txt" is
+                // appended. For example, "C:\out\a.b.csv" becomes "C:\out\a.b.txt".
                 int nameStart = fileName.LastIndexOf(Path.DirectorySeparatorChar) + 1;
-                if (fileName.IndexOf(".", nameStart) > 0)
+                if (fileName.LastIndexOf('.') >= nameStart)
                 {
-                    fileName = fileName.Substring(0, fileName.IndexOf(".", nameStart));
+                    fileName = fileName.Substring(0, fileName.LastIndexOf('.'));
                 }
                 fileName += ".txt";
 
@@ -231,9 +231,9 @@ namespace WinModules.LabelBuilder.LabelManage
                 // This uses the same name rewrite as Export, so the existence check below applies
                 // to the rewritten name.
                 int nameStart = fileName.LastIndexOf(Path.DirectorySeparatorChar) + 1;
-                if (fileName.IndexOf(".", nameStart) > 0)
+                if (fileName.LastIndexOf('.') >= nameStart)
                 {
-                    fileName = fileName.Substring(0, fileName.IndexOf(".", nameStart));
+                    fileName = fileName.Substring(0, fileName.LastIndexOf('.'));
                 }
                 fileName += ".txt";
 
@@ -299,7 +299,8 @@ namespace WinModules.LabelBuilder.LabelManage
         {           
             // The checks short-circuit in order. With no label or no modification, the method
             // exits without asking for confirmation.
-            if ((this.manager.CurrentLabel == null) || !this.frmMain.labelEditor.designer.IsModify || 
+            if ((this.manager.CurrentLabel == null) || this.frmMain.labelEditor == null ||
+                !this.frmMain.labelEditor.designer.IsModify || 
                 UIAssistorEx.ShowConfirm("数据已变更，真的放弃修改吗？") == DialogResult.OK)
             {
                 this.frmMain.DialogResult = DialogResult.Cancel;
