@@ -423,7 +423,7 @@ namespace ComBusinessLayer.BaseBusiness.ALiAbcpBusiness
                 // isShow 1 gives "show" and 2 gives "update"; 0 and 3 or more keep "pop".
                 parameterDto.operateType = isShow == 1 ? "show" : "update";
                 // Two decimals in the invariant-style format, e.g. 12.5m gives "12.50".
-                paramsDetail.amount = amount.ToString("F2");
+                paramsDetail.amount = amount.ToString("F2", System.Globalization.CultureInfo.InvariantCulture);
                 // Empty goods lists are left null, so the ignore-null setting leaves the field out
                 // of the JSON.
                 if (goodsDtos != null && goodsDtos.Count > 0) paramsDetail.goods = goodsDtos;
