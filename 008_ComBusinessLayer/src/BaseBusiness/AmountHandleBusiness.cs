@@ -104,12 +104,12 @@ namespace ComBusinessLayer.BaseBusiness
                     break;
                 case EnumAmountHandle.JinYuan:
                     // 进位到元
-                    int m = (int)(amount * 10);
-                    if (m % 10 > 0)
+                    int m = (int)(amount * 100);
+                    if (m % 100 > 0)
                     {
-                        m = m - m % 10 + 10;
+                        m = m - m % 100 + 100;
                     }
-                    amount = (decimal)m / 10;
+                    amount = (decimal)m / 100;
                     break;
                 case EnumAmountHandle.MoToFiveJiao:
                     // 抹零到五角
@@ -150,8 +150,8 @@ namespace ComBusinessLayer.BaseBusiness
                     if (model != null && model.opertype > 0)
                     {
                         // amount is already non-negative here, so the recursive result always
-                        // carries a positive sign and the original flag is lost on this path.
-                        return AmountHandleBusiness.AmountHandle(amount, model.opertype.ToString());
+                        // carries a positive sign and the original flag is applied to it.
+                        return AmountHandleBusiness.AmountHandle(amount, model.opertype.ToString()) * flag;
                     }
                     break;
             }
