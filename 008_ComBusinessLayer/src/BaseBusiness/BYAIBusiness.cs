@@ -1017,6 +1017,11 @@ namespace ComBusinessLayer.BaseBusiness
                                 Log4NetService.NotesToFile("接收 指令 => " + info);
                             }
                         }
+                        else
+                        {
+                            OnlineStatusInfo.OnlineStatus = 1; //连接断开
+                            mySocket.Close();
+                        }
                     }
 
                 }
