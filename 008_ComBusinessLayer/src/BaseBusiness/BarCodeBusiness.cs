@@ -264,7 +264,7 @@ namespace ComBusinessLayer.BaseBusiness
                                 _Amount = decimal.Parse(code.Substring(BarCodeId.Length + 5, 5)) / iRatio;
                                 tmpModel.iscanproductflag = 1;
                                 tmpModel.rramt = _Amount;
-                                if (CommBusiness.sysPrnParam.ElecPrnActSalePrice != "1")
+                                if (CommBusiness.sysPrnParam.ElecPrnActSalePrice != "1" && tmpModel.sellprice != 0)
                                 {
                                     //自动计算处数量
                                     tmpModel.qty = Math.Round((_Amount / tmpModel.sellprice), 6);//标签价
@@ -696,7 +696,7 @@ namespace ComBusinessLayer.BaseBusiness
                     //颜色码
                     result = EnumBarcode.ProductCode;
                 }
-                else if (IsPayBarCode(Code) && !Code.StartsWith(BarCodeId))
+                else if (IsPayBarCode(Code) && (string.IsNullOrEmpty(BarCodeId) || !Code.StartsWith(BarCodeId)))
                 {
                     //21位为支付宝码,26位微信码，28位银联二维码合并
                     result = EnumBarcode.PayCode;
