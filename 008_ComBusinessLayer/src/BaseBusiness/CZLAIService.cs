@@ -494,9 +494,11 @@ namespace ComBusinessLayer.BaseBusiness
             catch (Exception e)
             {
                 Log4NetService.NotesToFile("CZLAIService.SetCameraArea配置识别区域 异常，" + e.ToString());
+
+                return new Models.DBModels.BusunessResult(false, "配置识别区域异常，" + e.Message);
             }
 
-            // Always returns success; errors are only logged.
+            // Returns success when the request does not throw.
             return new Models.DBModels.BusunessResult(true, "");
         }
 
