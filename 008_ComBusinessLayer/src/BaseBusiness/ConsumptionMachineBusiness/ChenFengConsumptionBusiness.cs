@@ -435,7 +435,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                         Log4NetService.NotesToFile("扣款成功");
                     }
                 }
-                else if (sGlobalComRetHexStr.Length == 10 && sGlobalComRetHexStr.StartsWith("0201000003"))   //取消扣款命令返回码
+                else if (sGlobalComRetHexStr.Length == 10 && sGlobalComRetHexStr.StartsWith("0201") && sGlobalComRetHexStr.EndsWith("03"))   //取消扣款命令返回码
                 {
                     String sReMsg = String.Empty;
 
@@ -462,7 +462,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                     }
                     else if (sCode == "02")
                     {
-                        Boolean retvalue = true;
+                        Boolean retvalue = false;
                         sReMsg = "余额不足取消交易";
 
                         CommBusiness.LANNEDEXPayRet = new BusunessResult(retvalue, sReMsg, 1);
@@ -593,7 +593,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
             }
             else
             {
-                return true;
+                return false;
             }
         }
         /// <summary>
