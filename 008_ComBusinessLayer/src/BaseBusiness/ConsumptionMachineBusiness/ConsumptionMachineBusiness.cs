@@ -289,6 +289,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                 catch (Exception ex)
                 {
                     Log4NetService.ErrorLog("ConsumptionMachinePosPay 异常:" + ex.Message);
+                    CommBusiness.LANNEDEXPayRet = new BusunessResult(false, "请求出异常", 1);
                 }
 
             }
@@ -319,7 +320,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                     cmd[0] = 0xAA;
                     cmd[1] = 0x5A;
                     cmd[2] = 0x00;
-                    cmd[3] = 0x13;
+                    cmd[3] = 0x0D;
                     cmd[4] = 0x00;
                     cmd[5] = 0x01;
                     cmd[6] = Convert.ToByte(int.Parse(mtmp.Substring(0, 2), System.Globalization.NumberStyles.HexNumber));
@@ -355,6 +356,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                 catch (Exception ex)
                 {
                     Log4NetService.ErrorLog("ConsumptionMachinePosPay 异常:" + ex.Message);
+                    CommBusiness.LANNEDEXPayRet = new BusunessResult(false, "请求出异常", 1);
                 }
                 #endregion
             }
@@ -463,9 +465,8 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
             if (CommBusiness.sysCashBoxScreenParam.LANNEDEXPosType.Equals("来悦消费机"))
             {
                 Log4NetService.NotesToFile("收到来悦消费机返回的十六进制字符串：" + sTmpData);
-                // This type resets on any "AA" in the hex text. The T12 branch below looks for the
-                // full "AA5A" header.
-                if (sTmpData.Contains("AA"))
+                // Like the T12 branch below, this type resets only on the full "AA5A" header.
+                if (sTmpData.Contains("AA5A"))
                 {
                     sGlobalComRetHexStr = sTmpData;
                 }
