@@ -151,8 +151,9 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
             LANNEDEXSendPayCMD(mAmount,(byte)255);//0xff当前序号不已知，由返回信号触发回复。
 
             CommBusiness.IsYKSPayExcept = false;//扣款异常状态
-            // isCheckPayRet returns true in both branches, so this loop ends only when the receive
-            // handler sets iRetValue to 1. It busy-spins a full core until then.
+            // This loop ends when the receive handler sets iRetValue to 1 or when isCheckPayRet
+            // reports that the wait time has run out. It busy-spins a full core until then.
+            lastTicks = DateTime.Now.Ticks;
             while (isCheckPayRet() && CommBusiness.LANNEDEXPayRet.iRetValue != 1)
             {
                 //轮询3:00  避免超时无响应还发卡也被扣款
@@ -522,8 +523,8 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
         }
 
         /// <summary>
-        /// Both branches return true, so this never ends a wait loop. lastTicks is not set on the
-        /// pay path either.
+        /// Returns false once the time elapsed since lastTicks reaches the limit, which ends the
+        /// pay wait loop.
         /// </summary>
         private bool isCheckPayRet()//用系统毫秒数检查，防止死循环
         {
@@ -535,7 +536,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
             }
             else
             {
-                return true;
+                return false;
             }
         }
         #endregion
@@ -678,6 +679,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                         default:
                             break;
                     }
+                    sGlobalComRetHexStr = "";
                 }
                 #endregion
             }
