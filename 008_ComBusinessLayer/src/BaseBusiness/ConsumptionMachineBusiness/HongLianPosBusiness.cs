@@ -274,6 +274,10 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                     paramBus.UpdateParameter(tmpConsumeParamEntity);
                 }
             }
+            if (CommBusiness.LANNEDEXPayRet == null || CommBusiness.LANNEDEXPayRet.iRetValue != 1)
+            {
+                CommBusiness.LANNEDEXPayRet = new BusunessResult(false, "取消扣款", 1);
+            }
             CommBusiness.IsPay = true;
         }
 
