@@ -238,6 +238,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
             catch (Exception Ex)
             {
                 Log4NetService.ErrorLog("ConsumptionMachinePosPay 异常:" + Ex.Message);
+                CommBusiness.LANNEDEXPayRet = new BusunessResult(false, "扣款异常", 1, new List<string> { "扣款异常" });
             }
         }
         //取消贴售机扣款：无此扣款功能
@@ -363,6 +364,10 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                     Log4NetService.NotesToFile("消费机返回拼接十六进制字符串：" + sGlobalComRetHexStr);
                 }
                 //4、分析状态码是否正确
+                if (sGlobalComRetHexStr.Length < 12)
+                {
+                    return;
+                }
                 string strStateNo = sGlobalComRetHexStr.Substring(10, 2);
                 // Frames are told apart only by their hex length. 22 characters is the 11-byte
                 // state reply, 44 is the 22-byte balance reply, and 58 is the 29-byte charge
