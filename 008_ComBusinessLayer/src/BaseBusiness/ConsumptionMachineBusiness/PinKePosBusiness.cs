@@ -165,7 +165,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                 //1.1	帧头	xA 0x	0x AA
                 Tmp[0] = 0xaa;
                 //1.2	指令代码	1字节
-                Tmp[1] = 0x00;
+                Tmp[1] = 0x80;
                 //1.3	数据长度	1	字节数
                 Tmp[2] = 0x18;
                 //1.4 datastr=ent_time&money
