@@ -188,6 +188,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
             // The result is reset to iRetValue -1 before sending, so a 1 left over from an earlier
             // payment cannot end the wait loop in LANNEDEXSendPay at once.
             CommBusiness.IsYKSPayExcept = false;
+            CommBusiness.IsPay = false;
             CommBusiness.LANNEDEXPayRet = new BusunessResult(bScuccess, msg, -1, ltRetdata);
             // This is reached only after LANNEDEXSendPayCMD has returned, when the receive handler has
             // already stored the final result. The reassignment returns that same object.
@@ -545,6 +546,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                     if (sGlobalComRetHexStr.StartsWith("EE") && sGlobalComRetHexStr.Length >= 20)
                     {
                         string ss = sGlobalComRetHexStr;
+                        sGlobalComRetHexStr = "";
                         // Offsets are in hex characters, two per byte. The status code is bytes 6
                         // and 7, and the command is byte 3. For example, in "EE0800060001900012AB"
                         // the command is "06" and the code is "9000".
