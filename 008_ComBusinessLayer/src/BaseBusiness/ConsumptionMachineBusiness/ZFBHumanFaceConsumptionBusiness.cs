@@ -71,7 +71,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
             Log4NetService.NotesToFile("向消费机发取消扣款指令：" + CMD);
             // iRetValue is already 1 here, so the wait loop in CancelLANNEDEXPosPay stops on its first
             // pass. The terminal's own reply may then replace this result later.
-            CommBusiness.LANNEDEXPayRet = new BusunessResult(true, "取消扣款", 1);
+            CommBusiness.LANNEDEXPayRet = new BusunessResult(false, "取消扣款", 1);
             Log4NetService.NotesToFile("取消扣款");
 
         }
@@ -247,6 +247,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
             catch (Exception ex)
             {
                 Log4NetService.ErrorLog("ConsumptionMachinePosPay 异常:" + ex.Message);
+                CommBusiness.LANNEDEXPayRet = new BusunessResult(false, "扣款指令发送失败", 1);
 
             }
         }
@@ -302,9 +303,13 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                 {
                     //这时一帧数据不完整，不具备解析条件
                     sGlobalComRetHexStr = sGlobalComRetHexStr + HexResult;
-                    // Text that does not yet start with "1A" and end with "1F" keeps growing until
-                    // it does. It is only parsed when its length is exactly 8.
+                    // Text that does not yet start with "1A" and end with "1F" keeps growing, but
+                    // only its last 8 characters are kept. It is only parsed when its length is exactly 8.
                     Log4NetService.NotesToFile("拼接后的包" + sGlobalComRetHexStr);
+                }
+                if (sGlobalComRetHexStr.Length > 8)
+                {
+                    sGlobalComRetHexStr = sGlobalComRetHexStr.Substring(sGlobalComRetHexStr.Length - 8);
                 }
 
 
