@@ -260,7 +260,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
 
         /// <summary>
         /// Blocks the caller until the charge outcome arrives. LANNEDEXSendPayCMD itself does not
-        /// return until CommBusiness.IsPay is set.
+        /// return until CommBusiness.IsPay is set or a result with value 1 arrives.
         /// </summary>
         private BusunessResult LANNEDEXSendPay(int mAmount)
         {
@@ -424,8 +424,8 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
             //循环查询是否支付成功
             int iQryCount = 0;
             // Sends a C2 query every second until the receive handler or a cancel or refund sets
-            // CommBusiness.IsPay. There is no overall timeout, so the calling thread stays here
-            // until one of those happens.
+            // CommBusiness.IsPay, or a refusal stores a result with value 1. There is no overall
+            // timeout, so the calling thread stays here until one of those happens.
             do
             {
                 Thread.Sleep(1000);
@@ -443,7 +443,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                 }
 
             }
-            while (!CommBusiness.IsPay);
+            while (!CommBusiness.IsPay && CommBusiness.LANNEDEXPayRet.iRetValue != 1);
 
         }
 
@@ -539,10 +539,11 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
             // sending, so the 500 ms pause inside the send counts toward it.
             lastTicks = DateTime.Now.Ticks;
             List<String> BaseoRetValue = new List<string>();
+            CommBusiness.LANNEDEXPayRet = new BusunessResult(false, "", -1, BaseoRetValue);
             LANNEDEXSendCancelPayCMD();
 
             // Waits at most about 2 seconds for an iRetValue of 1. After that it returns whatever
-            // LANNEDEXPayRet holds, which may still be the charge's own result.
+            // LANNEDEXPayRet holds, which is a failed result with value -1 if no reply was recognised.
             do
             {
             } while (this.isCheckPayRetLimitTime() && CommBusiness.LANNEDEXPayRet.iRetValue != 1);
@@ -812,6 +813,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
         {
             lastTicks = DateTime.Now.Ticks;
             List<String> BaseoRetValue = new List<string>();
+            CommBusiness.LANNEDEXPayRet = new BusunessResult(false, "", -1, BaseoRetValue);
             LANNEDEXSendRefundCMD();
 
             do
@@ -1034,8 +1036,8 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                         Log4NetService.NotesToFile("正在忙碌中");
                     }
                     // Statuses 02 onward on a C1 reply are refusals. Each one stores a failed
-                    // result with value 1, which ends the wait in LANNEDEXSendPay. IsPay is not set,
-                    // so the query loop in LANNEDEXSendPayCMD keeps running.
+                    // result with value 1, which ends the wait in LANNEDEXSendPay. IsPay is not set;
+                    // the query loop in LANNEDEXSendPayCMD ends on the value 1 instead.
                     if (sTmp01.Substring(6, 2) == "C1" && sTmp01.Substring(10, 2) == "02")
                     {
                         bool BaseIRet = false;
@@ -1149,9 +1151,9 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                     //取消指令返回成功
                     if (sTmp01.Length >= 14)
                     {
-                        if (sTmp01.Substring(0, 2) == iSendDataPackNo.ToString("X2") && sTmp01.Substring(8, 6) == "C30100")
+                        if (sTmp01.Substring(0, 2) == "02" && sTmp01.Substring(6, 6) == "C30100")
                         {
-                            bool BaseIRet = true;
+                            bool BaseIRet = false;
                             String BaseSWarn = "取消付款";
                             List<String> BaseoRetValue = new List<string>();
                             BaseoRetValue.Add("已经发送取消交易指令");
@@ -1169,7 +1171,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                     //取消指令返回状态不成功
                     if (sTmp01.Length >= 14)
                     {
-                        if (sTmp01.Substring(0, 2) == iSendDataPackNo.ToString("X2") && sTmp01.Substring(8, 4) == "C301" && sTmp01.Substring(12, 2) != "00")
+                        if (sTmp01.Substring(0, 2) == "02" && sTmp01.Substring(6, 4) == "C301" && sTmp01.Substring(10, 2) != "00")
                         {
                             bool BaseIRet = false;
                             String BaseSWarn = "取消付款失败";
