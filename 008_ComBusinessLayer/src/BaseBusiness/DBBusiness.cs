@@ -68,8 +68,8 @@ namespace ComBusinessLayer.BaseBusiness
         /// </summary>
         public static void RefreshNGBarParameter(int NGBar, string Paramtype)
         {
-            // The row is located by sid, code and type. The update below filters by type, sid and
-            // spid without the code.
+            // The row is located by sid, code and type. The update below filters by code, type, sid
+            // and spid.
             object count = DbHelper.ExecuteScalar("select count(*) from t_bi_parameter where sid= " +
                         CommBusiness.systemParam.sid.ToString() + " and code='NGBarParame' and type='" + EscapeSql(Paramtype) + "'");
             // A null or blank result, or a count of 0, means no row exists yet, so one is
@@ -89,7 +89,7 @@ namespace ComBusinessLayer.BaseBusiness
             else
             {
                 //更新数据
-                string strsqlUpdate = "update t_bi_parameter set value='" + NGBar.ToString() + "' where type='" + EscapeSql(Paramtype) + "' and sid=" +
+                string strsqlUpdate = "update t_bi_parameter set value='" + NGBar.ToString() + "' where code='NGBarParame' and type='" + EscapeSql(Paramtype) + "' and sid=" +
                         CommBusiness.systemParam.sid.ToString() + " and spid=" + CommBusiness.systemParam.spid.ToString();
                 DbHelper.ExecuteSql(strsqlUpdate);//更新数据
             }
@@ -120,7 +120,7 @@ namespace ComBusinessLayer.BaseBusiness
             else
             {
                 //更新数据
-                string strsqlUpdate = "update t_bi_parameter set value='" + FuzzyQuery.ToString() + "' where type='" + EscapeSql(Paramtype) + "' and sid=" +
+                string strsqlUpdate = "update t_bi_parameter set value='" + FuzzyQuery.ToString() + "' where code='FuzzyQueryParame' and type='" + EscapeSql(Paramtype) + "' and sid=" +
                         CommBusiness.systemParam.sid.ToString() + " and spid=" + CommBusiness.systemParam.spid.ToString();
                 DbHelper.ExecuteSql(strsqlUpdate);//更新数据
             }
@@ -705,8 +705,8 @@ namespace ComBusinessLayer.BaseBusiness
             // order.
             string strSql = string.Format(@"delete from t_halfdraw_flow where spid = {3} and sid={0} and createtime <= '{2}';
                                            delete from t_sale_master where spid = {3} and sid={0} and createtime <= '{2}';
-                                           delete from t_sale_payway where not exists(select 1 from t_sale_master master where master.spid = {3} and master.sid={0} and t_sale_payway.saleid = master.saleid );
-                                           delete from t_sale_detail where not exists(select 1 from t_sale_master master where master.spid = {3} and master.sid={0} and t_sale_detail.saleid = master.saleid );
+                                           delete from t_sale_payway where not exists(select 1 from t_sale_master master where t_sale_payway.saleid = master.saleid );
+                                           delete from t_sale_detail where not exists(select 1 from t_sale_master master where t_sale_detail.saleid = master.saleid );
                                            delete from t_sale_jkd_detail where spid = {3} and sid={0} and flowid in (select flowid from t_sale_jkd where sid={0} and createtime <= '{2}');
                                            delete from t_sale_jkd where spid = {3} and sid={0} and createtime <= '{2}';
                                            delete from t_vip_money_detail_pc where spid = {3} and sid={0} and createtime <= '{2}';
