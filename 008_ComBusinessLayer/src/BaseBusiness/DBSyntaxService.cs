@@ -3737,6 +3737,12 @@ select 0,43,'KeyBatchNo','生产批号',1,'G','LeftCtrl',0  ";
                         [offlinesaleamt] NUMERIC(16,4) NULL,
                         [banknotecounter] VARCHAR(100)  NULL
                     ); ";
+                // The old table gets banknotecounter as its last column first, so both tables
+                // have the same columns in the same order for the positional copy.
+                if (DbHelper.TableExist("t_sale_jkd") && !DbHelper.FieldExist("t_sale_jkd", "banknotecounter"))
+                {
+                    ExecSyntax("alter table t_sale_jkd add column banknotecounter VARCHAR(100) NULL;");
+                }
                 // An empty index string means no index is recreated for t_sale_jkd.
                 flag = AlterColumnByTable("t_sale_jkd", sql, "");
             }
