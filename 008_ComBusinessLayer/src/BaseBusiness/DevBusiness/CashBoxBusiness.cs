@@ -88,7 +88,8 @@ namespace ComBusinessLayer.BaseBusiness.DevBusiness
                             // command string.
                             Values += ((char)int.Parse(item)).ToString();
                         }
-                        serialPort.Write(Values);
+                        byte[] cmdBytes = Values.Select(c => (byte)c).ToArray();
+                        serialPort.Write(cmdBytes, 0, cmdBytes.Length);
                         Log4NetService.NotesToFile2("写开钱箱指令:" + Values);
                     }
                     else if (szPortValue.Length == 1)
