@@ -401,16 +401,15 @@ namespace ComBusinessLayer.BaseBusiness.DevBusiness
 
                 Log4NetService.NotesToFile("消费机串口返回十六进制字符串：" + str16);
 
-                // When a charge command or charge reply header appears, the buffer restarts with
-                // this chunk, and this chunk is not parsed until more data arrives.
-                if (str16.Contains("FA50120A") || str16.Contains("FA50160A"))
+                // When a charge command or a reply header appears, the buffer restarts with
+                // this chunk.
+                if (str16.Contains("FA50120A") || str16.Contains("FA50160A") || str16.Contains("FA50160C") || str16.Contains("FA50160D"))
                 {
-                    this.sGlobalComRetHexStr = str16;
+                    this.sGlobalComRetHexStr = "";
 
                 }
-                else
                 {
-                    // Any other chunk is appended to the earlier ones.
+                    // The chunk is appended to the buffer.
                     this.sGlobalComRetHexStr += str16;
 
                     // The hex text is searched for "EB" as a substring. The match can also fall
