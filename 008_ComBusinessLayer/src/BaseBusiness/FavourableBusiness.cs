@@ -586,12 +586,12 @@ namespace ComBusinessLayer.BaseBusiness
                     continue;
                 }
 
-                if (det.discount != 100 && RegatflagAdd != 1)
+                if (det.discount != 100 && discountflag != 1)
                 {//已参与活动促销标志
                     continue;
                 }
 
-                if (det.bxxpxxflag == 1 && discountflag != 1) //返利后商品标志
+                if (det.bxxpxxflag == 1 && RegatflagAdd != 1) //返利后商品标志
                 {
                     continue;
                 }
