@@ -69,8 +69,13 @@ namespace ComBusinessLayer.BaseBusiness.GARLETORPayBusiness
                 long iCutStep = 1;
                 // Ids are the ten-digit timestamp plus a running step: with a timestamp of
                 // 1700000000, three products get ids 1700000001, 1700000002 and 1700000003. A
-                // second run within the same seconds can produce the same ids.
+                // run starts above the highest id already in the queue table.
                 long curTimeStamp = long.Parse(CommBusiness.GetTenTimestamp());
+                var maxQueueId = DbHelper.ExecuteScalar("select max(id) from t_download_queue_info");
+                if (maxQueueId != null && maxQueueId != DBNull.Value)
+                {
+                    curTimeStamp = Math.Max(curTimeStamp, Convert.ToInt64(maxQueueId));
+                }
                 decimal price;
                 price = 0;
                 if (downQueueList != null && downQueueList.Count() > 0)
