@@ -567,7 +567,8 @@ namespace ComBusinessLayer.BaseBusiness
                 }
                 if (paywayAmtPrintFlag)
                 {
-                    List<string> paywaycrulist = GetPaywayAmtPrintInfo(list, historyFlag);
+                    // GetFlowPrintInfo has already scaled the rows of list in place for history.
+                    List<string> paywaycrulist = GetPaywayAmtPrintInfo(list, false);
                     printlist.AddRange(paywaycrulist);
                 }
                 if (historyFlag)
