@@ -541,7 +541,7 @@ namespace ComBusinessLayer.BaseBusiness.LabelPrintManageBusiness
                                            id AS Id,
                                            a.barcode AS productcode,
                                            CASE
-                                               WHEN {0} <> '' AND {0} <> null
+                                               WHEN {0} <> '' AND {0} IS NOT NULL
                                                THEN {0}  else a.barcode END AS printProductcode,
                                            a.code AS code,
                                            name AS productname,
@@ -867,7 +867,7 @@ namespace ComBusinessLayer.BaseBusiness.LabelPrintManageBusiness
                     strSql = string.Format(@"select b.sizecode, a.createtime,a.shelves,a.itemtype,a.executetag,a.safetystandards,a.washingmethod,a.qualitygrade,a.pfprice1,a.pfprice2,a.pfprice3,a.psprice,a.productid,a.fabric,a.lining,a.component,a.comment, a.vendorid,a.promotionbegintime,a.promotionendtime," +
                         @" case when datetime('now','localtime') >= a.promotionbegintime and  datetime('now','localtime') <= a.promotionendtime then cast(a.promotionprice as float) else 0.00 end as promotionprice," +
                         @" a.size as productsize,a.brandname,a.home,a.vendorname,a.typename,printf('%.2f',a.mprice1) AS mprice1,a.mprice2,a.mprice3," +
-                        @" id as Id,a.barcode as productcode, case when {0}!='' and {0}!=null then {0}  else a.barcode end as printProductcode,a.code,name as productname,unit as productunit ,a.sellprice as sellprice,validday,a.pricetype" +
+                        @" id as Id,a.barcode as productcode, case when {0}!='' and {0} is not null then {0}  else a.barcode end as printProductcode,a.code,name as productname,unit as productunit ,a.sellprice as sellprice,validday,a.pricetype" +
                         @"  from t_bi_product a " +
                         @"  left join t_bi_product_size b on a.productid=b.productid and b.ptype=7" +
                         @"   where  a.status=1  and 1=1",
@@ -1172,7 +1172,7 @@ namespace ComBusinessLayer.BaseBusiness.LabelPrintManageBusiness
             var dataGrid = DbHelper.ExecuteList<DataGridProdutList>(string.Format(@"select  a.createtime,a.shelves,a.executetag,a.safetystandards,a.washingmethod,a.qualitygrade,a.pfprice1,a.pfprice2,a.pfprice3,a.psprice,a.productid,a.fabric,a.lining,a.component,a.comment, a.vendorid,a.promotionbegintime,a.promotionendtime,
                                         ifnull(b.cscode,a.barcode) as colorcodevalue,ifnull(b.colorcode,'00') as colorid,ifnull(b.sizecode,'00') as sizeid,b.cscodeother as cscodeother,  
                                         case when datetime('now','localtime') >= a.promotionbegintime and  datetime('now','localtime') <= a.promotionendtime then cast(a.promotionprice as float) else 0.00 end as promotionprice,a.pricetype,   
-                                        a.brandname,a.home,a.vendorname,a.typename,printf('%.2f',a.mprice1) AS mprice1,a.mprice2,a.mprice3, a.validday  ,a.id as Id,a.code,a.barcode as productcode, a.sellprice,
+                                        a.brandname,a.home,a.vendorname,a.typename,printf('%.2f',a.mprice1) AS mprice1,a.mprice2,a.mprice3, a.validday  ,a.id as Id,a.code,a.barcode as productcode, CASE when f.sellprice=0 or f.sellprice is null then cast(a.sellprice as float) ELSE cast(f.sellprice as float) end as sellprice,
                                         a.name as productname,a.unit as productunit,a.size as productsize,case when {0}!=''  then {0}  else a.barcode end as printProductcode  from  
                                         t_bi_product a  
                                         left join t_bi_product_colorsize_list b  on a.productid = b.productid 
@@ -1248,7 +1248,7 @@ namespace ComBusinessLayer.BaseBusiness.LabelPrintManageBusiness
             strSql = string.Format(@"select   a.createtime,a.shelves,b.sizecode as sizeid,b.colorcode as colorid,a.executetag,a.safetystandards,a.washingmethod,a.qualitygrade,a.pfprice1,a.pfprice2,a.pfprice3,a.psprice,a.productid,a.fabric,a.lining,a.component,a.comment, a.vendorid,a.promotionbegintime,a.promotionendtime,ifnull(b.cscode,a.barcode) as colorcodevalue," +
                                      @"b.cscodeother,case when datetime('now','localtime') >= a.promotionbegintime and  datetime('now','localtime') <= a.promotionendtime then cast(a.promotionprice as float) else 0.00 end as promotionprice,a.pricetype," +
                                      @" c.name as colorname,a.brandname,a.home,a.vendorname,a.typename,printf('%.2f',a.mprice1) AS mprice1,a.mprice2,a.mprice3, a.validday, " +
-                                     @" c.name as colorname  ,d.name as sizename,a.id as Id,a.code,a.barcode as productcode, case when {0}!=''  then {0}  else a.barcode end as printProductcode,a.name as productname,a.unit as productunit,cast(ifnull(f.sellprice ,a.sellprice ) as float)as sellprice,ifnull(e.sizename,a.size) as productsize" +
+                                     @" c.name as colorname  ,d.name as sizename,a.id as Id,a.code,a.barcode as productcode, case when {0}!=''  then {0}  else a.barcode end as printProductcode,a.name as productname,a.unit as productunit,cast(case when f.sellprice=0 or f.sellprice is null then a.sellprice else f.sellprice end as float)as sellprice,ifnull(e.sizename,a.size) as productsize" +
                                      @" from t_bi_product a " +
                                      @" left join t_bi_product_colorsize_list b" +
                                          @" on a.productid = b.productid " +
