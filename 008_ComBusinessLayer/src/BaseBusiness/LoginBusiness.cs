@@ -406,7 +406,7 @@ namespace ComBusinessLayer.BaseBusiness
                             #endregion
                         }
                     }
-                    t_bi_parameter_Model enableParam = listvalue.FirstOrDefault(c => c.code == Constants.OpenDutyFunc);
+                    t_bi_parameter_Model enableParam = listvalue == null ? null : listvalue.FirstOrDefault(c => c.code == Constants.OpenDutyFunc);
                     if (enableParam != null)
                     {
                         CommBusiness.OpenDutyFunc = enableParam.value;
