@@ -742,14 +742,14 @@ namespace ComBusinessLayer.BaseBusiness
                     Log4NetService.NotesToFile("本地未找到待确认取消单据[" + order.billno + "], 取货码[" + order.takecode + "]");
                     try
                     {
-                        // A thread to re-sync is created here, but nothing in this method starts
-                        // it.
+                        // A background thread re-syncs the order list from the server.
                         Thread SynOrderThread = new Thread(() =>
                         {
                             CommBusiness.mallOrderBusuness.Syn();
                         });
                         SynOrderThread.SetApartmentState(ApartmentState.STA);
                         SynOrderThread.IsBackground = true;
+                        SynOrderThread.Start();
                     }
                     catch (Exception ex)
                     {
@@ -1192,9 +1192,10 @@ namespace ComBusinessLayer.BaseBusiness
                             PrintOrder(orderMaster.DeepClone());
                         }
                     }
+                    return 1;
                 }
             }
-            return 1;
+            return -1;
         }
         /// <summary>
         /// 打印小票
@@ -1635,6 +1636,7 @@ namespace ComBusinessLayer.BaseBusiness
                         });
                         SynOrderThread.SetApartmentState(ApartmentState.STA);
                         SynOrderThread.IsBackground = true;
+                        SynOrderThread.Start();
                     }
                     catch (Exception ex)
                     {
