@@ -635,7 +635,11 @@ namespace ComBusinessLayer.BaseBusiness
             {
                 // VipSearchType "2" searches only by mobile and "3" only by member number. Any
                 // other value tries member number first, then mobile.
-                if (CommBusiness.systemParam.VipSearchType == "2")
+                if (returnList != null && returnList.Count() > 0)
+                {
+                    //已按卡号找到
+                }
+                else if (CommBusiness.systemParam.VipSearchType == "2")
                 {
                     //仅按手机号搜索
                     returnList = DbHelper.ExecuteList<T>(string.Format("{0} and a.mobile = '{1}'", sql, sqlCode));
