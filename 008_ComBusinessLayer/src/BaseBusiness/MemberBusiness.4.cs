@@ -99,16 +99,17 @@ namespace ComBusinessLayer.BaseBusiness
                         // Only whole blocks are redeemed, and the integer cast drops the
                         // remainder. For example, 250 points with usepoints 100 and
                         // usepointtomoney 1 gives 2 blocks: 2.00 of money and 200 points used,
-                        // with 50 points kept. Block value is not compared against this group's
-                        // rramt here.
+                        // with 50 points kept. The block count is also limited so that its value
+                        // does not exceed this group's rramt.
                         int intRadio = (int)(point / detailModel.usepoints);
+                        if (detailModel.usepointtomoney > 0)
+                            intRadio = Math.Min(intRadio, (int)(rramt / detailModel.usepointtomoney));
                         decimal neddmoney = Math.Round(intRadio * detailModel.usepointtomoney, 2);
                         decimal neddpoint = Math.Round(intRadio * detailModel.usepoints, 2);
                         point = point - neddpoint;
                         inamt += neddmoney;
                     }
-                    // Stops once the cap is reached and clamps the total to it, because a block
-                    // redemption can overshoot the cap.
+                    // Stops once the cap is reached and clamps the total to it.
                     if (pointLimitAmt > 0 && inamt >= pointLimitAmt)
                     {
                         inamt = pointLimitAmt;
