@@ -188,9 +188,10 @@ namespace ComBusinessLayer.BaseBusiness
             }
             catch (Exception ex)
             {
-                // An exception here may come after the request was sent, so it is treated like an
-                // empty reply and triggers the reversal below.
-                isException = true;
+                // An exception here may come after the request was sent, so unless the server has
+                // already confirmed the charge it is treated like an empty reply and triggers the
+                // reversal below.
+                isException = !result;
                 message = ex.Message;
             }
             // A failed or empty reply does not prove the server rejected the charge, so the
