@@ -75,6 +75,11 @@ namespace ComBusinessLayer.BaseBusiness
         /// </summary>
         public void UpdateParameter(List<t_bi_parameter_Model> list)
         {
+            UpdateParameter(list, false);
+        }
+
+        private void UpdateParameter(List<t_bi_parameter_Model> list, bool rethrow)
+        {
             // Null and empty lists both return without touching the database.
             if (list == null || list.Count <= 0)
             {
@@ -107,11 +112,19 @@ namespace ComBusinessLayer.BaseBusiness
                     lstParamters.Add(parameters);
                 }
 
-                DbHelper.ExecuteSql(strSql, lstParamters);
+                // DbHelper logs and swallows a failed batch and returns false.
+                if (!DbHelper.ExecuteSql(strSql, lstParamters) && rethrow)
+                {
+                    throw new Exception("更新本地参数失败");
+                }
             }
             catch (Exception ex)
             {
                 SeviceLayer.Log4NetService.NotesToFile("ParamBusiness.UpdateParameter.异常:" + ex.Message);
+                if (rethrow)
+                {
+                    throw;
+                }
             }
         }
 
@@ -1051,10 +1064,16 @@ namespace ComBusinessLayer.BaseBusiness
                         model.sid = CommBusiness.GetSID();
                     }
                 }
-                // UpdateParameter swallows and logs its own exceptions, so this method reports
-                // success even if the replace fails.
-                UpdateParameter(list);
-                in_bret = true;
+                // A failed replace is logged by UpdateParameter and reported here as a failure.
+                try
+                {
+                    UpdateParameter(list, true);
+                    in_bret = true;
+                }
+                catch (Exception ex)
+                {
+                    in_retmsg = ex.Message;
+                }
                
                 SeviceLayer.Log4NetService.NotesToFile("还原参数，已更新本地参数 bakType = " + bakType + ", 参数个数：" + (list == null ? 0 : list.Count()));
             }
