@@ -27,8 +27,9 @@ namespace ComBusinessLayer.BaseBusiness
         /// <summary>
         /// This is a cache of SoundPlayer instances keyed by name. Keys are short names ("wxpay",
         /// "pay_success"), single characters of the spoken amount, or full file paths
-        /// (VipPayStart/VipPayEnd). Several threads read and add to it without a lock, so one key
-        /// can be added more than once; FirstOrDefault then picks the earliest entry.
+        /// (VipPayStart/VipPayEnd). Several threads read and add to it; adds take a lock, but lookup
+        /// and add are separate steps, so one key can be added more than once; FirstOrDefault then
+        /// picks the earliest entry.
         /// </summary>
         private static List<BYPlayerInfo> loadPlayerList = new List<BYPlayerInfo>();
 
@@ -208,7 +209,9 @@ namespace ComBusinessLayer.BaseBusiness
                                 }
                             }
 
-                            BYPlayerInfo player = loadPlayerList.FirstOrDefault(c => c.name.Equals(playPaywayName));
+                            BYPlayerInfo player;
+                            lock (loadPlayerList)
+                            player = loadPlayerList.FirstOrDefault(c => c.name.Equals(playPaywayName));
 
                             if (player != null)
                             {
@@ -237,6 +240,7 @@ namespace ComBusinessLayer.BaseBusiness
                                         // succeeds. If Play throws, the file is read from disk
                                         // again on the next call.
                                         p.Play();
+                                        lock (loadPlayerList)
                                         loadPlayerList.Add(new BYPlayerInfo()
                                         {
                                             name = playPaywayName,
@@ -273,6 +277,7 @@ namespace ComBusinessLayer.BaseBusiness
                             for (int i = 0; i < sPlayStr.Length; i++)
                             {
                                 string playMoney = sPlayStr.Substring(i, 1);
+                                lock (loadPlayerList)
                                 player = loadPlayerList.FirstOrDefault(c => c.name.Equals(playMoney));
                                 if (player != null)
                                 {
@@ -298,6 +303,7 @@ namespace ComBusinessLayer.BaseBusiness
                                         {
                                             SoundPlayer p = new SoundPlayer(PlayVoiceName);
                                             p.Play();
+                                            lock (loadPlayerList)
                                             loadPlayerList.Add(new BYPlayerInfo()
                                             {
                                                 name = playMoney,
@@ -437,8 +443,8 @@ namespace ComBusinessLayer.BaseBusiness
                                     return;
                                 }
                                 playedCount++;
-                                _MediaPlayer.Open(new Uri(PlayVoiceName, UriKind.RelativeOrAbsolute));
-                                _MediaPlayer.Play();
+                                ((System.Windows.Media.MediaPlayer)sender).Open(new Uri(PlayVoiceName, UriKind.RelativeOrAbsolute));
+                                ((System.Windows.Media.MediaPlayer)sender).Play();
                             };
                         }
                         _MediaPlayer.Volume = 1.0;
@@ -738,6 +744,7 @@ namespace ComBusinessLayer.BaseBusiness
                                     {
                                         SoundPlayer p = new SoundPlayer(playPaywayName);
                                         p.Play();
+                                        lock (loadPlayerList)
                                         loadPlayerList.Add(new BYPlayerInfo()
                                         {
                                             name = playPaywayName,
@@ -788,6 +795,7 @@ namespace ComBusinessLayer.BaseBusiness
                                 {
                                     SoundPlayer p = new SoundPlayer(PlayVoiceName);
                                     p.Play();
+                                    lock (loadPlayerList)
                                     loadPlayerList.Add(new BYPlayerInfo()
                                     {
                                         name = playMoney,
@@ -834,6 +842,7 @@ namespace ComBusinessLayer.BaseBusiness
                                     {
                                         SoundPlayer p = new SoundPlayer(playPaywayName);
                                         p.Play();
+                                        lock (loadPlayerList)
                                         loadPlayerList.Add(new BYPlayerInfo()
                                         {
                                             name = playPaywayName,
@@ -880,6 +889,7 @@ namespace ComBusinessLayer.BaseBusiness
                                     {
                                         SoundPlayer p = new SoundPlayer(PlayVoiceName);
                                         p.Play();
+                                        lock (loadPlayerList)
                                         loadPlayerList.Add(new BYPlayerInfo()
                                         {
                                             name = playMoney,
@@ -1134,6 +1144,7 @@ namespace ComBusinessLayer.BaseBusiness
                         {
                             SoundPlayer p = new SoundPlayer(PlayVoiceName);
                             p.Play();
+                            lock (loadPlayerList)
                             loadPlayerList.Add(new BYPlayerInfo()
                             {
                                 name = voiceName,
@@ -1313,6 +1324,7 @@ namespace ComBusinessLayer.BaseBusiness
                         {
                             SoundPlayer p = new SoundPlayer(PlayVoiceName);
                             p.Play();
+                            lock (loadPlayerList)
                             loadPlayerList.Add(new BYPlayerInfo()
                             {
                                 name = playPaywayName,
@@ -1414,6 +1426,7 @@ namespace ComBusinessLayer.BaseBusiness
                                 {
                                     SoundPlayer p = new SoundPlayer(PlayVoiceName);
                                     p.Play();
+                                    lock (loadPlayerList)
                                     loadPlayerList.Add(new BYPlayerInfo()
                                     {
                                         name = playPaywayName,
@@ -1459,6 +1472,7 @@ namespace ComBusinessLayer.BaseBusiness
                                     {
                                         SoundPlayer p = new SoundPlayer(PlayVoiceName);
                                         p.Play();
+                                        lock (loadPlayerList)
                                         loadPlayerList.Add(new BYPlayerInfo()
                                         {
                                             name = playMoney,
@@ -1565,6 +1579,7 @@ namespace ComBusinessLayer.BaseBusiness
                                 {
                                     SoundPlayer p = new SoundPlayer(PlayVoiceName);
                                     p.Play();
+                                    lock (loadPlayerList)
                                     loadPlayerList.Add(new BYPlayerInfo()
                                     {
                                         name = playMoney,
