@@ -126,8 +126,8 @@ namespace ComBusinessLayer.BaseBusiness
                         if (iSumRow == tmpPrnItemSet.iSumWidth)
                         {
                             tmpPrnItemSet.iAutoWordrap = 1;
-                            iTmpPrnItemRow++;
                             tmpPrnItemSet.iPrnItemRow = iTmpPrnItemRow;
+                            iTmpPrnItemRow++;
                         }
                         else if (iCurrSortNo == 0)
                         {
@@ -225,8 +225,8 @@ namespace ComBusinessLayer.BaseBusiness
                         if (iSumRow == tmpPrnItemSet.iSumWidth)
                         {
                             tmpPrnItemSet.iAutoWordrap = 1;
-                            iTmpPrnItemRow++;
                             tmpPrnItemSet.iPrnItemRow = iTmpPrnItemRow;
+                            iTmpPrnItemRow++;
                         }
                         else if (iCurrSortNo == 0)
                         {
@@ -641,6 +641,7 @@ namespace ComBusinessLayer.BaseBusiness
                     // The list is reloaded after renumbering, so list positions match the new sort
                     // numbers before the neighbour is looked up.
                     currItemSet = GetRepAreaDBItemSetList(sRepName, iRepType, iAreaSort);
+                    iCurrPrnSortNo = currItemSet.Find(c => c.sMemo == sMemo).iPrnSortNo.Value;
                 }
                 //以下是获取当前行的排序
                 foreach (PrnItemSet tmpPrnItemSet in currItemSet)
@@ -723,6 +724,7 @@ namespace ComBusinessLayer.BaseBusiness
                     DbHelper.ExecuteSql(sSql);
 
                     currItemSet = GetRepAreaDBItemSetList(sRepName, iRepType, iAreaSort);
+                    iCurrPrnSortNo = currItemSet.Find(c => c.sMemo == sMemo).iPrnSortNo.Value;
                 }
 
                 //以下是获取当前行的排序
