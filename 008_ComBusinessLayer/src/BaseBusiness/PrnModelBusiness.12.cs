@@ -277,9 +277,8 @@ namespace ComBusinessLayer.BaseBusiness
                     {
                         Dictionary<string, string> dic = new Dictionary<string, string>();
                         dic.Add("sMemo", dt.Rows[i].Field<string>("sMemo"));
-                        // Field<string> on an integer column throws InvalidCastException. In that
-                        // case the catch only logs it and returns the rows gathered so far.
-                        dic.Add("iPrnSortNo", dt.Rows[i].Field<string>("iPrnSortNo"));
+                        // The integer sort number is converted to its string form.
+                        dic.Add("iPrnSortNo", Convert.ToString(dt.Rows[i]["iPrnSortNo"]));
                         ret.Add(dic);
                     }
                 }
@@ -752,12 +751,12 @@ namespace ComBusinessLayer.BaseBusiness
             try
             {
                 string sRepName = "";
-                // The old rows are deleted by name only, with no store or report-type filter. A
-                // layout with the same name in another store or report type is removed as well.
+                // The old rows are deleted by name, store and report type, so layouts of other
+                // stores or report types with the same name are kept.
                 if (prnItemSets != null && prnItemSets.Count() > 0)
                 {
                     sRepName = prnItemSets[0].sRepName;
-                    DbHelper.ExecuteSql(string.Format("delete from t_print_item_set where sRepName = '{0}' ", EscapeSqlValue(sRepName)));
+                    DbHelper.ExecuteSql(string.Format("delete from t_print_item_set where sRepName = '{0}' and sStoreid = {1} and iRepType = {2} ", EscapeSqlValue(sRepName), CommBusiness.systemParam.sid, prnItemSets[0].iRepType));
                 }
 
                 // A null list gets past the guard above and throws here. The catch only logs it,
@@ -768,9 +767,11 @@ namespace ComBusinessLayer.BaseBusiness
                 }
                 // This short pause comes before the store-id update.
                 System.Threading.Thread.Sleep(50);
-                // This update has no WHERE clause, so every row in the table is restamped with the
-                // current store id, not just the rows inserted above.
-                DbHelper.ExecuteSql(string.Format("update t_print_item_set set sStoreID = {0}", CommBusiness.systemParam.sid.ToString()));
+                // Only the rows inserted above are restamped with the current store id.
+                if (prnItemSets.Count() > 0)
+                {
+                    DbHelper.ExecuteSql(string.Format("update t_print_item_set set sStoreID = {0} where sRepName = '{1}' and iRepType = {2} and (sStoreID = '{3}' or sStoreID is null)", CommBusiness.systemParam.sid.ToString(), EscapeSqlValue(sRepName), prnItemSets[0].iRepType, EscapeSqlValue(Convert.ToString(prnItemSets[0].sStoreID))));
+                }
             }
             catch (Exception ex)
             {
