@@ -502,9 +502,8 @@ namespace ComBusinessLayer.BaseBusiness
                         if (printitem.sItemName == "备用项目")
                         {
                             // ColLineStr may still point at a list already added to
-                            // ColListStrList. In that case Clear also empties that column, and the
-                            // same list is added again below.
-                            ColLineStr.Clear();
+                            // ColListStrList, so a new list is started for this column.
+                            ColLineStr = new List<string>();
                             string[] rezStr = sReturn.Split(',');
                             foreach (string rez in rezStr)
                             {
