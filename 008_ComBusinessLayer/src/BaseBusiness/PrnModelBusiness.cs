@@ -119,10 +119,10 @@ namespace ComBusinessLayer.BaseBusiness
             if (i > 0)
             {
                 // The first `length` width units are removed and the remainder is returned, so
-                // "ab" with length 1 gives "b". Replace removes every occurrence of that prefix
-                // text in str.
+                // "ab" with length 1 gives "b". Only that leading prefix is removed from
+                // str.
                 substr = ec.GetString(arr1, 0, i);
-                str = str.Replace(substr, "");
+                str = str.Substring(substr.Length);
                 return str;
             }
             return "";
