@@ -67,16 +67,16 @@ namespace ComBusinessLayer.BaseBusiness
             {
 
                 // A product listed more than once under this offer joins to each matching cart
-                // line more than once, so its amount and quantity are counted again. Unlike the
-                // other scopes, lines are not limited to promotionflag 1 here.
+                // line more than once, so its amount and quantity are counted again. As in the
+                // other scopes, only lines with promotionflag 1 take part.
                 var amount = (from p in PromDetail
                               join detail in DetailList on p.productid equals detail.productid
-                              where p.mbillid == master.billid
+                              where p.mbillid == master.billid && detail.promotionflag == 1
                               select new { p.productid, detail.rramt }).Sum(c => c.rramt);
 
                 var qty = (from p in PromDetail
                            join detail in DetailList on p.productid equals detail.productid
-                           where p.mbillid == master.billid
+                           where p.mbillid == master.billid && detail.promotionflag == 1
                            select new { p.productid, detail.qty }).Sum(c => c.qty);
 
                 var accQty = (master.fulltype == 5 ? qty : amount);
@@ -139,7 +139,7 @@ namespace ComBusinessLayer.BaseBusiness
 
                     var deLst = (from p in PromDetail
                                  join detail in DetailList on p.productid equals detail.productid
-                                 where p.mbillid == master.billid
+                                 where p.mbillid == master.billid && detail.promotionflag == 1
                                  select detail).ToList();
 
                     _item.Full2MoneyDetailList = new List<t_sale_detail_Model>();
