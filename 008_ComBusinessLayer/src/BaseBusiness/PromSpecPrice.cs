@@ -333,7 +333,7 @@ namespace ComBusinessLayer.BaseBusiness
                         {
                             case 1:
                                 saledQty = GetSpec3SaledNumByType(promProductCode);
-                                inGroup = c => detail.typeid.StartsWith(c.productcode);
+                                inGroup = c => typecode.StartsWith(c.productcode);
                                 break;
                             case 2:
                                 saledQty = GetSpec3SaledNumByBrand(promProductName);
@@ -493,7 +493,7 @@ namespace ComBusinessLayer.BaseBusiness
                         {
                             case 1:
                                 parityKey = promProductCode;
-                                inGroup = c => c.typeid.StartsWith(promProductCode);
+                                inGroup = c => TypeList.Any(type => type.typeid == c.typeid && type.code.StartsWith(promProductCode));
                                 break;
                             case 2:
                                 parityKey = promProductName;
