@@ -117,9 +117,11 @@ namespace ComBusinessLayer.BaseBusiness
                     else
                     {
                         flag = false;
+                        msg = item.payname + " 退款失败";
+                        break;
                     }
-                    // If the device fails, flag is set to false but the loop goes on to the next
-                    // lines. A later success can set flag back to true.
+                    // If the device fails, flag is set to false and the loop stops, so the lines
+                    // after it are not refunded.
                     continue;
                 }
 
@@ -288,9 +290,9 @@ namespace ComBusinessLayer.BaseBusiness
                         oldNowMoney = member.nowmoney;
                     }
                     // This is the expected balance after the refund. For example, a balance of 100
-                    // and rramt 30 give 100 + 30 * -1 = 70. The same negated amount is passed to
+                    // and rramt 30 give 100 + 30 = 130. The negated amount is passed to
                     // MemberOverMoney.
-                    decimal newOverMoney = oldNowMoney + item.rramt * -1;
+                    decimal newOverMoney = oldNowMoney + item.rramt;
                     BusunessResult result = memberbll.MemberOverMoney(item.vipid, item.vipno, item.payid, item.payname, item.rramt * -1, newOverMoney, "R" + billno, item.saleid, null, "");
                     if (!result.Success)
                     {
