@@ -146,7 +146,7 @@ namespace ComBusinessLayer.BaseBusiness.SupplierManageBusiness
                         {
                             // data is read as a JSON string value, so a quoted code is unquoted
                             // here.
-                            code = JsonConvert.DeserializeObject<string>(ret["data"].ToString());
+                            code = ret["data"].ToObject<string>();
                         }
                     }
                     else
