@@ -1700,6 +1700,7 @@ namespace ComBusinessLayer.BaseBusiness
                         }));
                         thread.SetApartmentState(ApartmentState.STA);
                         thread.IsBackground = true;
+                        thread.Start();
                     }
                     catch (Exception exp)
                     {
@@ -1968,6 +1969,7 @@ namespace ComBusinessLayer.BaseBusiness
                         }));
                         thread.SetApartmentState(ApartmentState.STA);
                         thread.IsBackground = true;
+                        thread.Start();
                     }
                     catch (Exception exp)
                     {
@@ -2037,6 +2039,7 @@ namespace ComBusinessLayer.BaseBusiness
                         }));
                         thread.SetApartmentState(ApartmentState.STA);
                         thread.IsBackground = true;
+                        thread.Start();
                     }
                     catch (Exception exp)
                     {
