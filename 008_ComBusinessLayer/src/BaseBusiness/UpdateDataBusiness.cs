@@ -607,7 +607,7 @@ namespace ComBusinessLayer.BaseBusiness
             {
                 listData = JsonConvert.DeserializeObject<List<T>>(data);
                 // The count is logged only when the rows arrive as JSON.
-                Log4NetService.NotesToFile("收到安卓打印" + listData.Count.ToString() + "条");
+                Log4NetService.NotesToFile("收到安卓打印" + (listData == null ? 0 : listData.Count).ToString() + "条");
             }
             if (listData == null || listData.Count <= 0)
             {
