@@ -22,12 +22,12 @@ namespace ComBusinessLayer.BaseBusiness.WechatPayBusiness
         {
             BusunessResult result = new BusunessResult(false, "认证失败！");
             Log4NetService.NotesToFile("钉钉二维码扫码信息：" + sUrlAndData);
-            string str = HttpUtils.DingDinghttpGet(sUrlAndData);
-            JObject jo2 = new JObject();
-            jo2 = (JObject)JsonConvert.DeserializeObject(str);
-            Log4NetService.NotesToFile("用户认证返回信息：" + str);
             try
             {
+                string str = HttpUtils.DingDinghttpGet(sUrlAndData);
+                JObject jo2 = new JObject();
+                jo2 = (JObject)JsonConvert.DeserializeObject(str);
+                Log4NetService.NotesToFile("用户认证返回信息：" + str);
                 if (jo2 != null && jo2["code"] != null)
                 {
                     if (jo2["code"].ToString() == "0")
