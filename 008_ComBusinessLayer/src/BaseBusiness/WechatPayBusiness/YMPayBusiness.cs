@@ -75,7 +75,7 @@ namespace ComBusinessLayer.BaseBusiness.WechatPayBusiness
                 string strResult = "";
                 if (CommBusiness.IsZMSelfService)
                 {
-                    strResult = HttpUtils.httpPost(URI, dicParam, 30);
+                    strResult = HttpUtils.ymhttpPost(URI, dicParam, dicheader, "POST", 30);
                 }
                 else
                 {
