@@ -489,7 +489,7 @@ namespace ComBusinessLayer.BaseBusiness
             byte[] bytes = Encoding.UTF8.GetBytes(text);
             // The buffer holds every UTF-8 byte plus one trailing zero byte, so "abc" gives a size
             // of 4 with the terminator written at index 3.
-            int size = Marshal.SizeOf(bytes[0]) * bytes.Length + Marshal.SizeOf(bytes[0]);
+            int size = sizeof(byte) * bytes.Length + sizeof(byte);
             IntPtr buffer = Marshal.AllocHGlobal(size);
             Marshal.Copy(bytes, 0, buffer, bytes.Length);
             Marshal.WriteByte(buffer, (size - 1), 0);
