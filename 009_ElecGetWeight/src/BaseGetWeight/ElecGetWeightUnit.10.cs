@@ -107,8 +107,8 @@ namespace ElecGetWeight.BaseGetWeight
                             {
                                 // Convert.ToInt32 throws on a non-numeric or out-of-range code.
                                 // The product is then skipped without advancing j, so the next
-                                // product reuses this slot. Slots left at the end keep default
-                                // values.
+                                // product reuses this slot. Slots left at the end are trimmed
+                                // after the loop.
                                 plu[j].LFcode = Convert.ToInt32(x4Str);//产品编号
                             }
                             catch (Exception)
@@ -176,6 +176,7 @@ namespace ElecGetWeight.BaseGetWeight
                             plu[j].ShlefTime = (int)RetentionDate;
                             j++;
                         }
+                        Array.Resize(ref plu, j);
 
                         #region  下载产品
 
@@ -244,15 +245,13 @@ namespace ElecGetWeight.BaseGetWeight
                                     {
                                         // tempj counts 1, 2, 3… across all keys of all pages. Key
                                         // k on page j gets the LFcode of the product at position
-                                        // j*84+k only when that code equals the counter. Otherwise
-                                        // the key stays 0. For example, the first product fills
-                                        // key 0 only if its code is 1.
+                                        // j*84+k. Keys past the end of the list stay 0.
                                         tempj++;
                                         // The inner foreach does not use p. It only repeats the
                                         // same check, once per product.
                                         foreach (PLU_RLS1000 p in plu)
                                         {
-                                            if (j * 84 + k < plu.Length && tempj == plu[j * 84 + k].LFcode)
+                                            if (j * 84 + k < plu.Length)
                                             {
                                                 hotKey[k] = plu[j * 84 + k].LFcode;
                                                 break;
@@ -452,6 +451,7 @@ namespace ElecGetWeight.BaseGetWeight
                             plu[j].ShlefTime = (int)RetentionDate;
                             j++;
                         }
+                        Array.Resize(ref plu, j);
 
                         #region  下载产品
 
