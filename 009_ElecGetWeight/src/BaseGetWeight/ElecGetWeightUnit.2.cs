@@ -128,7 +128,7 @@ namespace ElecGetWeight.BaseGetWeight
                                         if (!deviceConnected)
                                         {
                                             //名称可以去掉非数字串口名称（如COMXXX改变为XXX）
-                                            int.TryParse(U3Inax7q6T9.ElecPort.Substring(U3Inax7q6T9.ElecPort.Length - 1), out comNum);
+                                            int.TryParse(System.Text.RegularExpressions.Regex.Replace(U3Inax7q6T9.ElecPort, @"\D", ""), out comNum);
                                             // The driver returns 1 for success and any other value
                                             // counts as failure. The baud comes from configuration
                                             // here, so int.Parse throws on a non-numeric value,
@@ -147,7 +147,6 @@ namespace ElecGetWeight.BaseGetWeight
                                             int.TryParse(U3Inax7q6T9.ElecPort.Substring(U3Inax7q6T9.ElecPort.Length - 1), out comNum);
                                             //名称可以去掉非数字串口名称（如COMXXX改变为XXX）
                                             deviceConnected = OpenADCom(comNum, 9600);
-                                            deviceConnected = true;
                                             if (deviceConnected)
                                             {
                                                 Log4NetService.NotesToFile("---超科8080p----1----");
@@ -482,6 +481,11 @@ namespace ElecGetWeight.BaseGetWeight
                     // Any exception in the setup is logged with its message only, and the caller
                     // gets false.
                     Log4NetService.NotesToFile("初始化电子称错误信息:" + e.Message);
+                    if (serialPort != null && !serialPort.IsOpen)
+                    {
+                        serialPort.Dispose();
+                        serialPort = null;
+                    }
                     return false;
                 }
                 // The returned value is the stored field, so it can be true from an earlier
