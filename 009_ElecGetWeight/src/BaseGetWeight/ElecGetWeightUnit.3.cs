@@ -260,7 +260,7 @@ namespace ElecGetWeight.BaseGetWeight
 			{
 				b += b2;
 			}
-			return Convert.ToByte(int.Parse(b.ToString(string.Format("X{0}", 2)).Substring(6, 2), NumberStyles.HexNumber));
+			return Convert.ToByte(int.Parse(b.ToString(string.Format("X{0}", 2)).Substring(0, 2), NumberStyles.HexNumber));
 		}
 
 		private byte ParseHexByte(string a)
