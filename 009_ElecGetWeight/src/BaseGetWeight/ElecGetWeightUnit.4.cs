@@ -106,7 +106,7 @@ namespace ElecGetWeight.BaseGetWeight
                         return IsReceiveSuccess;
                     }
                     // Takes 7 bytes starting one byte after the 02. They are the 00 byte, the 0F
-                    // byte and the next 5 bytes, all decoded as text.
+                    // byte and the next 5 bytes; only those 5 are decoded as text.
                     str = ReceiveHexBuffer.Substring(n + 2, 14);
 
                     dzjf = new byte[7];
@@ -117,7 +117,7 @@ namespace ElecGetWeight.BaseGetWeight
                     dzjf[4] = byte.Parse(str.Substring(8, 2), System.Globalization.NumberStyles.HexNumber);
                     dzjf[5] = byte.Parse(str.Substring(10, 2), System.Globalization.NumberStyles.HexNumber);
                     dzjf[6] = byte.Parse(str.Substring(12, 2), System.Globalization.NumberStyles.HexNumber);
-                    string weightStr13 = System.Text.Encoding.Default.GetString(dzjf);
+                    string weightStr13 = System.Text.Encoding.Default.GetString(dzjf, 2, 5);
                     if (decimal.TryParse(weightStr13, out weight))
                     {
                         weight = weight * 1;
