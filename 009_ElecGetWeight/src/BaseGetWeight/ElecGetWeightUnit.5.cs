@@ -494,11 +494,10 @@ namespace ElecGetWeight.BaseGetWeight
                         break;
                     }
                     endIndex = receiveBuffer.IndexOf(charS);
-                    if (receiveBuffer.Length >= 12)
+                    if (receiveBuffer.Length >= 12 && receiveBuffer.Length - endIndex >= 8)
                     {
-                        // The value is 5 characters starting 3 after the first 'S'. The
-                        // 12-character minimum is measured from the start of the buffer, not from
-                        // 'S', so a late 'S' can make this Substring throw.
+                        // The value is 5 characters starting 3 after the first 'S'. Besides the
+                        // 12-character minimum, 8 characters must be buffered from 'S' onwards.
                         getString = receiveBuffer.Substring(endIndex + 3, 5);
                         if (decimal.TryParse(getString, out resultW))
                         {
@@ -860,10 +859,9 @@ namespace ElecGetWeight.BaseGetWeight
                     startIndex = receiveBuffer.IndexOf((CR + LF.ToString()));
                     if (startIndex >= 0)
                     {
-                        if ((receiveBuffer.Length - startIndex - 1) >= 5)
+                        if ((receiveBuffer.Length - startIndex - 1) >= 6)
                         {
-                            // The length test checks for 5 characters but 6 are taken. A buffer
-                            // exactly one character short makes Substring throw.
+                            // The length test checks for the 6 characters that are taken.
                             getString = receiveBuffer.Substring(startIndex + 1, 6);
                             Log4NetService.NotesToFile3("               getString=" + getString, scaleSetting.ElecComLog);
                             if (decimal.TryParse(getString, out resultW))
