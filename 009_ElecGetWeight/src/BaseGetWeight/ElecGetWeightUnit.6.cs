@@ -115,14 +115,14 @@ namespace ElecGetWeight.BaseGetWeight
                                 }
                                 break;
                             case "ACS383":
-                                if (!deviceConnected)
+                                if (deviceConnected)
                                 {
                                     WxWnaruNtdw = CloseDevice();
                                     deviceConnected = false;
                                 }
                                 break;
                             case "ACS393":
-                                if (!deviceConnected)
+                                if (deviceConnected)
                                 {
                                     CloseACSSCom();
                                     deviceConnected = false;
@@ -144,7 +144,7 @@ namespace ElecGetWeight.BaseGetWeight
                                 }
                                 break;
                             case "acs373":
-                                if (!deviceConnected)
+                                if (deviceConnected)
                                 {
                                     CloseACS373Com();
                                     deviceConnected = false;
