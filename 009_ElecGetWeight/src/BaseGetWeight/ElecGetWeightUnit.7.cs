@@ -131,7 +131,7 @@ namespace ElecGetWeight.BaseGetWeight
                 xmlDescMinium.Value = StringDecoder.Decode(2996);
                 //将属性附加到<DESCRIPTION>节点中
                 xmlEleDescription1.Attributes.Append(xmlDescMinium);
-                xmlEleDescription.InnerText = t.name;
+                xmlEleDescription1.InnerText = t.name;
                 //将<DESCRIPTION>节点加入<DESCRIPTION_CODE>节点中
                 xmlEleDescriptionCode.AppendChild(xmlEleDescription1);
                 //将<DESCRIPTION_CODE>节点加入上一级<ROW>节点中
