@@ -280,10 +280,10 @@ namespace ElecGetWeight.BaseGetWeight
             StringBuilder m3 = new StringBuilder("");
             try
             {
-                // The success flag is whatever ExecuteTaskInFile returns, but the message is set
-                // to success either way. Only an exception sets the failure message.
+                // The success flag is whatever ExecuteTaskInFile returns, and the message follows
+                // that flag. An exception also sets the failure message.
                 downRes.DownloadSuccess = ExecuteTaskInFile(m1, m2, m3, true);
-                downRes.DownloadRetStr = "下载成功！";
+                downRes.DownloadRetStr = downRes.DownloadSuccess ? "下载成功！" : "下载失败！";
                 return downRes;
             }
             catch
@@ -421,6 +421,7 @@ namespace ElecGetWeight.BaseGetWeight
             string falseMsg = "";
             //下载的返回值
             int ret = -1;
+            bool anyFail = false;
             foreach (var stem in DownElecList)
             {
                 if (!string.IsNullOrEmpty(stem.ipaddress))
@@ -428,9 +429,10 @@ namespace ElecGetWeight.BaseGetWeight
                     //淘力秤秤号
                     string weightNo = stem.weigher_no;
 
-                    // ret is overwritten for every item, so only the last item's result decides
-                    // the overall flag below. Earlier failures appear only in falseMsg.
+                    // ret is overwritten for every item; any negative result is also recorded in
+                    // anyFail so earlier failures decide the overall flag below too.
                     ret = DnAllPrice(ptr, stem.ipaddress, file);
+                    if (ret < 0) anyFail = true;
                     switch (ret)
                     {
                         case -10:
@@ -477,8 +479,8 @@ namespace ElecGetWeight.BaseGetWeight
 
             // ResetFPCR runs once after all scales, whatever their outcome.
             ResetFPCR();
-            // Zero and positive returns from the last scale count as success.
-            if (ret >= 0)
+            // Success needs zero or positive returns from every addressed scale.
+            if (ret >= 0 && !anyFail)
             {
                 downRes.DownloadRetStr = "下载成功！";
                 downRes.DownloadSuccess = true;
@@ -506,6 +508,7 @@ namespace ElecGetWeight.BaseGetWeight
             // Every scale receives the file named by the first item's logpath.
             string m4 = DownElecList[0].logpath;
             int ret = 0;
+            int addrNum = 0;
             //正确返回的个数
             int rightBackNum = 0;
             string falseMsg = "";
@@ -513,6 +516,7 @@ namespace ElecGetWeight.BaseGetWeight
             {
                 if (!string.IsNullOrEmpty(stem.ipaddress))
                 {
+                    addrNum++;
                     // weigher_no must be a decimal integer. int.Parse throws on blank or
                     // non-numeric text, and that exception leaves the method with no result
                     // object.
@@ -557,9 +561,9 @@ namespace ElecGetWeight.BaseGetWeight
                     }
                 }
             }
-            // The count is compared with the whole list, including items without an address. Any
-            // unaddressed item therefore makes the result a failure even if falseMsg is empty.
-            if (rightBackNum == DownElecList.Count)
+            // The count is compared with the number of addressed items. A list with no addressed
+            // item is reported as a failure.
+            if (addrNum > 0 && rightBackNum == addrNum)
             {
                 downRes.DownloadRetStr = "下载成功！";
                 downRes.DownloadSuccess = true;
@@ -589,12 +593,14 @@ namespace ElecGetWeight.BaseGetWeight
             string falseMsg = "";
             //版本的管理
             string version = "all";
+            int addrNum = 0;
 
 
             foreach (var stem in DownElecList)
             {
                 if (!string.IsNullOrEmpty(stem.ipaddress))
                 {
+                    addrNum++;
                     // A non-numeric weigher_no throws here and ends the whole method.
                     int chenhao = int.Parse(stem.weigher_no);
                     StringBuilder addr = new StringBuilder(stem.ipaddress.Trim());
@@ -648,9 +654,9 @@ namespace ElecGetWeight.BaseGetWeight
                     }
                 }
             }
-            // The count is compared with the full list. An item without an address makes the
-            // result fail even though it adds no message.
-            if (rightBackNum == DownElecList.Count)
+            // The count is compared with the number of addressed items. A list with no addressed
+            // item is reported as a failure.
+            if (addrNum > 0 && rightBackNum == addrNum)
             {
                 downRes.DownloadRetStr = "下载成功！";
                 downRes.DownloadSuccess = true;
