@@ -36,8 +36,24 @@ namespace ElecGetWeight.BaseGetWeight
         [DllImport("User32.dll")]
         public static extern bool SetForegroundWindow(IntPtr hWnd);
 
+        private struct NativeRect
+        {
+            public int Left;
+            public int Top;
+            public int Right;
+            public int Bottom;
+        }
+
         [DllImport("User32.dll", EntryPoint = "GetWindowRect")]
-        private static extern bool GetWindowRect(IntPtr p0, out System.Windows.Rect p1);
+        private static extern bool GetWindowRectNative(IntPtr p0, out NativeRect p1);
+
+        private static bool GetWindowRect(IntPtr p0, out System.Windows.Rect p1)
+        {
+            NativeRect r;
+            bool ok = GetWindowRectNative(p0, out r);
+            p1 = ok ? new System.Windows.Rect(r.Left, r.Top, r.Right - r.Left, r.Bottom - r.Top) : System.Windows.Rect.Empty;
+            return ok;
+        }
 
         [DllImport("User32.dll", EntryPoint = "SetWindowPos")]
         private static extern bool SetWindowPos(IntPtr p0, IntPtr p1, int p2, int p3, int p4, int p5, uint p6);
@@ -361,26 +377,49 @@ namespace ElecGetWeight.BaseGetWeight
         public static extern int close_term_init(StringBuilder error);
 
         /// <summary>
-        /// The parameter and return types here, including long and ref double, must match the
+        /// The parameter and return types here, including int and ref double, must match the
         /// export's widths exactly. A mismatch shifts every argument that follows.
         /// </summary>
-        [DllImport("ElectronBalance.dll")]
-        public static extern bool OpenDevice(long APort, long ABaudRate);
+        [DllImport("ElectronBalance.dll", EntryPoint = "OpenDevice")]
+        private static extern bool OpenDeviceNative(int APort, int ABaudRate);
+
+        public static bool OpenDevice(long APort, long ABaudRate)
+        {
+            return OpenDeviceNative((int)APort, (int)ABaudRate);
+        }
 
         [DllImport("ElectronBalance.dll")]
         public static extern bool CloseDevice();
 
-        [DllImport("ElectronBalance.dll")]
-        public static extern long InitImplement();
+        [DllImport("ElectronBalance.dll", EntryPoint = "InitImplement")]
+        private static extern int InitImplementNative();
 
-        [DllImport("ElectronBalance.dll")]
-        public static extern long ForceInitImplement();
+        public static long InitImplement()
+        {
+            return InitImplementNative();
+        }
+
+        [DllImport("ElectronBalance.dll", EntryPoint = "ForceInitImplement")]
+        private static extern int ForceInitImplementNative();
+
+        public static long ForceInitImplement()
+        {
+            return ForceInitImplementNative();
+        }
 
         /// <summary>
         /// Weight and ALight are both outputs written by the library.
         /// </summary>
-        [DllImport("ElectronBalance.dll")]
-        public static extern long ReadWeight(ref double Weight, ref long ALight);
+        [DllImport("ElectronBalance.dll", EntryPoint = "ReadWeight")]
+        private static extern int ReadWeightNative(ref double Weight, ref int ALight);
+
+        public static long ReadWeight(ref double Weight, ref long ALight)
+        {
+            int light = (int)ALight;
+            int result = ReadWeightNative(ref Weight, ref light);
+            ALight = light;
+            return result;
+        }
 
         [DllImport("pos_ad_dll.dll", CallingConvention = CallingConvention.StdCall, EntryPoint = "OpenADCom_stdcall")]
         public static extern bool OpenACSSCom(uint port, uint baud);
