@@ -7,6 +7,7 @@ using System;
 using System.IO.Ports;
 using System.Runtime.InteropServices;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace ElecGetWeight.BaseGetWeight
 {
@@ -77,11 +78,11 @@ namespace ElecGetWeight.BaseGetWeight
                                 {
                                     if (!isConnected)
                                     {
-                                        // The driver takes a port number, read from the last
-                                        // character of ElecPort. For example, "COM3" gives 3, but
-                                        // "COM12" also gives 2. If that character is not a digit,
+                                        // The driver takes a port number, read from the trailing
+                                        // digits of ElecPort. For example, "COM3" gives 3 and
+                                        // "COM12" gives 12. If there are no trailing digits,
                                         // TryParse leaves intPort at 0.
-                                        int.TryParse(electronicParam.ElecPort.Substring(electronicParam.ElecPort.Length - 1), out intPort);
+                                        int.TryParse(Regex.Match(electronicParam.ElecPort, @"\d+$").Value, out intPort);
                                         // This driver reports success as a return of 1. int.Parse
                                         // throws on a non-numeric ElecBaud, and the catch below
                                         // then returns false.
@@ -441,8 +442,9 @@ namespace ElecGetWeight.BaseGetWeight
                                 }
                                 Log4NetService.NotesToFile3("PC120-H端口建立成功-发送测量数据指令" + baltCmd, electronicParam.ElecComLog);
                                 isConnected = true;
-                                // The handler is attached on each call that reaches this point,
-                                // not only when the port is first created.
+                                // The handler is detached and attached again on each call that
+                                // reaches this point, so only one subscription is kept.
+                                serialPort.DataReceived -= MySerialPort_DataReceived;
                                 serialPort.DataReceived += MySerialPort_DataReceived;
                             }
                         }
