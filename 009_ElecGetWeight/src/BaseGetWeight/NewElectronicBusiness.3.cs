@@ -17,6 +17,8 @@ namespace ElecGetWeight.BaseGetWeight
     {
         #region 动态链接库
 
+        private decimal appliedWeightFactor = 1m;
+
         /// <summary>
         /// 电子秤取重
         /// </summary>
@@ -41,6 +43,11 @@ namespace ElecGetWeight.BaseGetWeight
             // The scale model is logged first so every later log line can be matched to the model
             // that produced it.
             SeviceLayer.Log4NetService.NotesToFile3("电子秤型号：" + electronicParam.ElecName + "/", electronicParam.ElecComLog);
+            if (appliedWeightFactor != 1m)
+            {
+                dllWeightData.ProductsWeight = dllWeightData.ProductsWeight / appliedWeightFactor;
+                appliedWeightFactor = 1m;
+            }
 
             // Each case uses its own driver call and reply format; branches that do not match
             // leave dllWeightData as it was from the previous call, so its values carry over
@@ -597,10 +604,12 @@ namespace ElecGetWeight.BaseGetWeight
                 {
                     // With the x2 setting a 0.350 kg reading is returned as 0.700.
                     dllWeightData.ProductsWeight = dllWeightData.ProductsWeight * 2;
+                    appliedWeightFactor = 2m;
                 }
                 else if (electronicParam.WeightUnit == "称重百分比(主菜称重x10)")
                 {
-                    dllWeightData.ProductsWeight = dllWeightData.ProductsWeight * 1000;
+                    dllWeightData.ProductsWeight = dllWeightData.ProductsWeight * 10;
+                    appliedWeightFactor = 10m;
                 }
             }
             else
@@ -610,6 +619,7 @@ namespace ElecGetWeight.BaseGetWeight
                 if (electronicParam.WeightUnit == "称重百分比(主菜称重x2)")
                 {
                     dllWeightData.ProductsWeight = dllWeightData.ProductsWeight * 2;
+                    appliedWeightFactor = 2m;
                 }
             }
 
