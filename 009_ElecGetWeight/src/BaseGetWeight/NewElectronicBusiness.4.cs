@@ -236,7 +236,11 @@ namespace ElecGetWeight.BaseGetWeight
                     {
                         // This model has no buffering. Each chunk is used alone, and a decimal
                         // point is put before its last 3 characters. For example, "12345" becomes
-                        // "12.345". A chunk shorter than 3 characters makes Substring throw.
+                        // "12.345". A chunk shorter than 3 characters is skipped.
+                        if (balanceinput.Length < 3)
+                        {
+                            break;
+                        }
                         weighttype = balanceinput.Substring(0, balanceinput.Length - 3) + "." + balanceinput.Substring(balanceinput.Length - 3);
                         Log4NetService.NotesToFile2("新宇通4重量：" + weighttype);
                         if (decimal.TryParse(weighttype, out tempweight))
@@ -302,7 +306,8 @@ namespace ElecGetWeight.BaseGetWeight
                         // An empty or whitespace-only buffer is replaced by the new chunk.
                         // Otherwise the chunk is appended later, but only when "ozt=" is not yet
                         // present.
-                        if (string.IsNullOrWhiteSpace(receiveBuffer))
+                        bool freshBuffer = string.IsNullOrWhiteSpace(receiveBuffer);
+                        if (freshBuffer)
                         {
                             receiveBuffer = balanceinput;
                         }
@@ -332,7 +337,10 @@ namespace ElecGetWeight.BaseGetWeight
                             {
                                 balanceinput += "";
                             }
-                            receiveBuffer += balanceinput;
+                            if (!freshBuffer)
+                            {
+                                receiveBuffer += balanceinput;
+                            }
                         }
                     }
                     break;
@@ -640,10 +648,9 @@ namespace ElecGetWeight.BaseGetWeight
                 case "宇路1（18602010一口诀金色）0位不兼容":
                     {
                         // Only a chunk that contains a decimal point is used. Exactly 3 characters
-                        // after the point are kept, so a chunk with fewer than 3 makes Substring
-                        // throw.
+                        // after the point are kept, and a chunk with fewer than 3 is skipped.
                         int pointindex = balanceinput.IndexOf(".");
-                        if (pointindex >= 0)
+                        if (pointindex >= 0 && balanceinput.Length - pointindex - 1 >= 3)
                         {
                             balanceinput = balanceinput.Substring(0, pointindex) + "." + balanceinput.Substring(pointindex + 1, 3);
                             Log4NetService.NotesToFile2("宇路1原始：" + balanceinput);
@@ -670,7 +677,11 @@ namespace ElecGetWeight.BaseGetWeight
                         {
                             // Characters 1 to 7 are trimmed and reversed. Character 7 is then put
                             // in front, so the balance sends its digits in reverse order. Input
-                            // shorter than 8 characters makes Substring throw.
+                            // shorter than 8 characters is skipped.
+                            if (balanceinput.Length < 8)
+                            {
+                                break;
+                            }
                             char[] reversechars = balanceinput.Substring(1, 7).Trim().ToCharArray();
                             Array.Reverse(reversechars);
                             weighttype = new string(reversechars);
@@ -688,7 +699,7 @@ namespace ElecGetWeight.BaseGetWeight
                 case "苏杰2（18602013安静进口ACCURIS0位RS432）0位不兼容":
                     {
                         int p23 = balanceinput.IndexOf(KeyboardHelper.STX + "");
-                        if (p23 >= 0)
+                        if (p23 >= 0 && balanceinput.Length - p23 - 1 >= 8)
                         {
                             // The 8 characters after STX are reversed. The first character of the
                             // reversed text then decides the sign, and the remaining 7 are the
@@ -768,13 +779,17 @@ namespace ElecGetWeight.BaseGetWeight
                             receiveBuffer = "";
                             break;
                         }
-                        // The chunk that carries LF CR is appended first, so the frame is parsed
-                        // in the same call. The 8 characters after the first LF CR in the buffer
-                        // are the weight.
-                        if (balanceinput.IndexOf(lf + "" + cr) >= 0)
+                        // Once LF CR is in the buffer or this chunk, the chunk is appended first,
+                        // and the frame is parsed when 8 characters follow the marker. The 8
+                        // characters after the first LF CR in the buffer are the weight.
+                        if ((receiveBuffer + balanceinput).IndexOf(lf + "" + cr) >= 0)
                         {
                             receiveBuffer += balanceinput;
                             int p3 = receiveBuffer.IndexOf(lf + "" + cr);
+                            if (receiveBuffer.Length - p3 - 2 < 8)
+                            {
+                                break;
+                            }
                             weighttype = receiveBuffer.Substring(p3 + 2, 8);
                             Log4NetService.NotesToFile3("苏杰3合格单号weighttype：" + weighttype, electronicParam.ElecComLog);
                             if (decimal.TryParse(weighttype, out tempweight))
@@ -800,14 +815,15 @@ namespace ElecGetWeight.BaseGetWeight
                 case "苏杰4（18602015新版卓)0位不兼容":
                     {
                         // The first 4 characters of the buffer are parsed, so the frame must begin
-                        // at the start of the buffer. A failed parse keeps the buffer, and the
-                        // next frame is appended after it.
+                        // at the start of the buffer. The buffer is cleared once the field is
+                        // read, whether or not it parses.
                         int p4 = balanceinput.IndexOf(lf + "" + cr);
                         if (p4 >= 0)
                         {
                             receiveBuffer += balanceinput;
                             string weighttype3 = receiveBuffer.Substring(0, 4);
                             Log4NetService.NotesToFile2("苏杰3合格单号weighttype：" + weighttype3);
+                            receiveBuffer = "";
                             if (decimal.TryParse(weighttype3, out tempweight))
                             {
                                 if (electronicParam.WeightUnit == "" || electronicParam.WeightUnit == "")
@@ -836,6 +852,7 @@ namespace ElecGetWeight.BaseGetWeight
                             // the start of the buffer.
                             string weighttype4 = receiveBuffer.Substring(0, 5);
                             Log4NetService.NotesToFile2("苏杰5合格单号weighttype：" + weighttype4);
+                            receiveBuffer = "";
                             if (decimal.TryParse(weighttype4, out tempweight))
                             {
                                 if (electronicParam.WeightUnit == "" || electronicParam.WeightUnit == "")
@@ -884,11 +901,11 @@ namespace ElecGetWeight.BaseGetWeight
                         if (p19 >= 0)
                         {
                             string weighttype9 = balanceinput.Substring(p19);
-                            if (!string.IsNullOrWhiteSpace(weighttype9))
+                            if (!string.IsNullOrWhiteSpace(weighttype9) && weighttype9.Length >= 14)
                             {
                                 // The value comes from characters 6 to 13 counted from the ST or
                                 // US marker. A chunk shorter than 14 characters from the marker
-                                // makes Substring throw.
+                                // is skipped.
                                 weighttype9 = weighttype9.Substring(6, 8);
                                 Log4NetService.NotesToFile2("万钧1合格单号weighttype：" + weighttype9);
                                 if (weighttype9.Length == 8 && decimal.TryParse(weighttype9, out tempweight))
@@ -1133,7 +1150,7 @@ namespace ElecGetWeight.BaseGetWeight
                         if (p10 >= 0)
                         {
                             receiveBuffer += balanceinput;
-                            weighttype = receiveBuffer.Substring(6, 5);
+                            weighttype = receiveBuffer.Length >= 11 ? receiveBuffer.Substring(6, 5) : "";
                             Log4NetService.NotesToFile3("艾冉谱1-" + weighttype, electronicParam.ElecComLog);
                             if (decimal.TryParse(weighttype, out tempweight))
                             {
@@ -1180,7 +1197,7 @@ namespace ElecGetWeight.BaseGetWeight
                             receiveBuffer += balanceinput;
                             // A reading is taken only when character 4 of this chunk is SOH. The 5
                             // characters at buffer index 6 are used without scaling.
-                            if (balanceinput.Substring(4, 1) == KeyboardHelper.SOH)
+                            if (balanceinput.Length >= 5 && receiveBuffer.Length >= 11 && balanceinput.Substring(4, 1) == KeyboardHelper.SOH)
                             {
                                 weighttype = receiveBuffer.Substring(6, 5);
                                 Log4NetService.NotesToFile2("新宇通2-" + weighttype);
