@@ -84,9 +84,9 @@ namespace ElecGetWeight.BaseGetWeight
                                         if (isConnected)
                                         {
                                             // isConnected ends false whatever Disconnect_pc
-                                            // returns, and closeSucceeded keeps its earlier value
+                                            // returns, and closeSucceeded takes its result
                                             // in this branch.
-                                            isConnected = Disconnect_pc();
+                                            closeSucceeded = Disconnect_pc();
                                             isConnected = false;
                                         }
                                         break;
@@ -96,9 +96,9 @@ namespace ElecGetWeight.BaseGetWeight
                                         if (isConnected)
                                         {
                                             // isConnected ends false whatever ZhiQiDisconnect_pc
-                                            // returns, and closeSucceeded keeps its earlier value
+                                            // returns, and closeSucceeded takes its result
                                             // here.
-                                            isConnected = ZhiQiDisconnect_pc();//关闭接口
+                                            closeSucceeded = ZhiQiDisconnect_pc();//关闭接口
                                             isConnected = false;
                                         }
                                         break;
