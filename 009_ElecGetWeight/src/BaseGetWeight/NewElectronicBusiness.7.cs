@@ -36,26 +36,26 @@ namespace ElecGetWeight.BaseGetWeight
                 {
                     // Replace swaps every occurrence of the extension text in the path, not only
                     // the suffix. A folder name that contains the same text would change too.
-                    sExportFilePath = sExportFilePath.Replace(text, StringDecoder.StringDecoder.rhFnxL9SWUU(1172977151 ^ 834147153 ^ 1951532992));
+                    sExportFilePath = ReplaceExtension(sExportFilePath, text, StringDecoder.StringDecoder.rhFnxL9SWUU(1172977151 ^ 834147153 ^ 1951532992));
                 }
             }
             else if (sTranElecName.Contains(StringDecoder.StringDecoder.rhFnxL9SWUU(111935084 ^ 111927062)))
             {
                 if (text != StringDecoder.StringDecoder.rhFnxL9SWUU(1088781962 ^ 1088773896))
                 {
-                    sExportFilePath = sExportFilePath.Replace(text, StringDecoder.StringDecoder.rhFnxL9SWUU(-1527283043 ^ -1527274721));
+                    sExportFilePath = ReplaceExtension(sExportFilePath, text, StringDecoder.StringDecoder.rhFnxL9SWUU(-1527283043 ^ -1527274721));
                 }
             }
             else if (sTranElecName == StringDecoder.StringDecoder.rhFnxL9SWUU(unchecked(-2077823038 + 1223787336) ^ -854040364) || sTranElecName == StringDecoder.StringDecoder.rhFnxL9SWUU(1011206700 ^ 1011215266))
             {
                 if (text != StringDecoder.StringDecoder.rhFnxL9SWUU(553290341 ^ 553298901))
                 {
-                    sExportFilePath = sExportFilePath.Replace(text, StringDecoder.StringDecoder.rhFnxL9SWUU(-786849655 ^ -786857671));
+                    sExportFilePath = ReplaceExtension(sExportFilePath, text, StringDecoder.StringDecoder.rhFnxL9SWUU(-786849655 ^ -786857671));
                 }
             }
             else if (text != StringDecoder.StringDecoder.rhFnxL9SWUU(-1991532457 << 2 ^ 623812702))
             {
-                sExportFilePath = sExportFilePath.Replace(text, StringDecoder.StringDecoder.rhFnxL9SWUU(-2531929 ^ -2523995));
+                sExportFilePath = ReplaceExtension(sExportFilePath, text, StringDecoder.StringDecoder.rhFnxL9SWUU(-2531929 ^ -2523995));
             }
             // The final path is stored in shared static state. Code that runs after this call
             // reads the corrected name from there, not from the caller's argument.
@@ -202,6 +202,14 @@ namespace ElecGetWeight.BaseGetWeight
                 text2 = StringDecoder.StringDecoder.rhFnxL9SWUU(1168886015 ^ 1168884555);
             }
             return text2;
+        }
+        private static string ReplaceExtension(string path, string oldExtension, string newExtension)
+        {
+            if (string.IsNullOrEmpty(oldExtension))
+            {
+                return path + newExtension;
+            }
+            return path.Replace(oldExtension, newExtension);
         }
     }
 }
