@@ -8,6 +8,7 @@ using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
+using System.Linq;
 using System.Text;
 using System.Windows;
 
@@ -168,7 +169,7 @@ namespace ElecGetWeight.BaseGetWeight
         }
 
         /// <summary>
-        /// Starts one SDK task per device without waiting for it, and reports nothing to the
+        /// Runs one SDK task per device and waits for it, and reports nothing to the
         /// caller; results appear only in the log and in sAclasSDK_Info. Throws if the list is
         /// empty, because the file path is taken from the first item.
         /// </summary>
@@ -202,11 +203,10 @@ namespace ElecGetWeight.BaseGetWeight
                         }
                         else
                         {
-                            // The progress callback reads sIpAddr when it fires. Because this loop
-                            // does not wait for the task, later iterations may already have
-                            // changed it, so messages can carry another device's address.
+                            // The progress callback reads sIpAddr when it fires. Waiting for the
+                            // task keeps it valid for this device.
                             TASSDKOnProgressEvent OnProgressEvent = new TASSDKOnProgressEvent(AclasSDK_OnProgressEvent);
-                            AclasSDK_ExecTaskA(pDevInfo.Addr, pDevInfo.Port, pDevInfo.ProtocolType, 0, dwDataType, fileName, OnProgressEvent, null);
+                            AclasSDK_WaitForTask(AclasSDK_ExecTaskA(pDevInfo.Addr, pDevInfo.Port, pDevInfo.ProtocolType, 0, dwDataType, fileName, OnProgressEvent, null));
                             Log4NetService.NotesToFile(sIpAddr + "：标签下发计量标签信息\r\n");
                         }
                     }
@@ -217,16 +217,16 @@ namespace ElecGetWeight.BaseGetWeight
                     }
                 }
             }
-            // Finalize runs right after the tasks are started and is not preceded by any wait.
+            // Finalize runs after every task has been waited for.
             AclasSDK_Finalize();
         }
 
         /// <summary>
         /// Sends the label file to each device, and also the hotkey file if downhotkey is set,
         /// waiting for each task in turn. An empty list throws at index 0. Success requires the
-        /// counter to equal the list count, but a hotkey send adds a second increment. For example,
-        /// with 2 devices where one has hotkeys and both connect, the count is 3, which is not 2,
-        /// so the result is reported as failed.
+        /// counter to equal the list count plus the hotkey devices, as a hotkey send adds a second
+        /// increment. For example, with 2 devices where one has hotkeys and both connect, the count
+        /// is 3, which matches 2 + 1, so the result is reported as successful.
         /// </summary>
         public ElecDownloadRet DownToDingJian_NewAclasSDK(ObservableCollection<ElecDevItem> DownElecList)
         {
@@ -294,7 +294,7 @@ namespace ElecGetWeight.BaseGetWeight
 
             // Empty IP addresses are skipped without adding to the count, so any blank entry makes
             // the result false.
-            if (DownElecList.Count == configSuccessElecCount)
+            if (DownElecList.Count + DownElecList.Count(x => x.downhotkey) == configSuccessElecCount)
             {
                 aElecDownloadRet.DownloadRetStr = sAclasSDK_Info;
                 aElecDownloadRet.DownloadSuccess = true;
