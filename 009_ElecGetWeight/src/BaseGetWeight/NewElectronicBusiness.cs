@@ -153,7 +153,7 @@ namespace ElecGetWeight.BaseGetWeight
 		/// has to stay alive until SDK_WaitForTask returns or SDK_StopTask is called.
 		/// </summary>
 		[DllImport("SyncSDK.dll")]public static extern IntPtr SDK_ExecTaskA(uint Addr, uint ProcType, uint DataType, string FileName, TASSDKOnProgressEventYiJia OnProgress, System.Reflection.Pointer lpUserData);
-		[DllImport("SyncSDK.dll", EntryPoint = "SDK_ExecTaskW")]public static extern IntPtr SDK_ExecTaskW(uint Addr, uint ProcType, uint DataType, string FileName, TASSDKOnProgressEventYiJia OnProgress, System.Reflection.Pointer lpUserData);
+		[DllImport("SyncSDK.dll", EntryPoint = "SDK_ExecTaskW", CharSet = CharSet.Unicode)]public static extern IntPtr SDK_ExecTaskW(uint Addr, uint ProcType, uint DataType, string FileName, TASSDKOnProgressEventYiJia OnProgress, System.Reflection.Pointer lpUserData);
 		[DllImport("SyncSDK.dll", CallingConvention = CallingConvention.StdCall)]public static extern IntPtr SDK_ExecTask(uint Addr, uint ProcType, uint DataType, string FileName, TASSDKOnProgressEventYiJia OnProgress, System.Reflection.Pointer lpUserData);
 		[DllImport("SyncSDK.dll")]public static extern void SDK_WaitForTask(IntPtr TaskHandle);
 		[DllImport("SyncSDK.dll")]public static extern void SDK_StopTask(IntPtr TaskHandle);
@@ -192,7 +192,7 @@ namespace ElecGetWeight.BaseGetWeight
 		/// </summary>
 		[DllImport("AclasSDK_Three.dll", EntryPoint = "AclasSDK_ExecTaskA", CallingConvention = CallingConvention.StdCall)]public static extern IntPtr AclasSDK30_ExecTaskA(uint Addr, uint Port, uint ProtocolType, uint ProcType, uint DataType, string FileName, TASSDK30OnProgressEvent OnProgress, System.Reflection.Pointer lpUserData);
 		[DllImport("AclasSDK_Three.dll", EntryPoint = "AclasSDK_ExecTask", CallingConvention = CallingConvention.StdCall)]public static extern IntPtr AclasSDK30_ExecTask(uint Addr, uint Port, uint ProtocolType, uint ProcType, uint DataType, string FileName, TASSDK30OnProgressEvent OnProgress, System.Reflection.Pointer lpUserData);
-		[DllImport("AclasSDK_Three.dll", EntryPoint = "AclasSDK_ExecTaskW", CallingConvention = CallingConvention.StdCall)]public static extern IntPtr AclasSDK30_ExecTaskW(uint Addr, uint Port, uint ProtocolType, uint ProcType, uint DataType, string FileName, TASSDK30OnProgressEvent OnProgress, System.Reflection.Pointer lpUserData);
+		[DllImport("AclasSDK_Three.dll", EntryPoint = "AclasSDK_ExecTaskW", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode)]public static extern IntPtr AclasSDK30_ExecTaskW(uint Addr, uint Port, uint ProtocolType, uint ProcType, uint DataType, string FileName, TASSDK30OnProgressEvent OnProgress, System.Reflection.Pointer lpUserData);
 		[DllImport("AclasSDK_Three.dll", EntryPoint = "AclasSDK_GetLastTaskError", CallingConvention = CallingConvention.StdCall)]public static extern int AclasSDK30_GetLastTaskError();
 		[DllImport("AclasSDK_Three.dll", EntryPoint = "AclasSDK_StopTask", CallingConvention = CallingConvention.StdCall)]public static extern void AclasSDK30_StopTask(IntPtr TaskHandle);
 		[DllImport("AclasSDK_Three.dll", EntryPoint = "AclasSDK_WaitForTask", CallingConvention = CallingConvention.StdCall)]public static extern void AclasSDK30_WaitForTask(IntPtr TaskHandle);
