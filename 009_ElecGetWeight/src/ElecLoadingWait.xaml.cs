@@ -134,7 +134,7 @@ namespace ElecGetWeight
         // bw completed
         private void RunWorkerCompleted(object a, RunWorkerCompletedEventArgs b)
         {
-            if (!b.Cancelled)
+            if (!b.Cancelled && b.Error == null)
             {
                 try
                 {
