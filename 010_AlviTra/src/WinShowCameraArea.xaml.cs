@@ -108,10 +108,12 @@ namespace AlviTra
             MemoryStream ms1 = new MemoryStream(bytes);
             BitmapImage bitmapImage = new BitmapImage();
             bitmapImage.BeginInit();
+            bitmapImage.CacheOption = BitmapCacheOption.OnLoad;
             // The bitmap reads from its own copy of the bytes, so closing ms1 below does not take
             // its data away.
             bitmapImage.StreamSource = new MemoryStream(ms1.ToArray());
             bitmapImage.EndInit();
+            bitmapImage.Freeze();
             System.Threading.ThreadStart threadStart = delegate ()
             {
                 myImage.Source = bitmapImage;
@@ -158,7 +160,7 @@ namespace AlviTra
                 tt.X = _mouseDownControlPosition.X + offset.X;
                 tt.Y = _mouseDownControlPosition.Y + offset.Y;
                 // Only the model is updated while dragging; the lines are redrawn on mouse up.
-                SavePointerPosition(sender, position);
+                SavePointerPosition(sender, new Point(zeroPointer.X + Canvas.GetLeft(element) + tt.X + 20, zeroPointer.Y + Canvas.GetTop(element) + tt.Y + 20));
 
 
             }
