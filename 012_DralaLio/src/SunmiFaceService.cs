@@ -132,6 +132,7 @@ namespace DralaLio
             param.Add("face_id", faceId);
             var responData = SunmiFaceHttpRequestService.PostRequest("/ai/face/info", param, "");
             MemberFaceInfoReuslt model = JsonConvert.DeserializeObject<MemberFaceInfoReuslt>(responData);
+            if (model == null) return new BusunessResult(false, "获取之前人脸出错");
             // When no info is found for the stored face ID, there is nothing to delete, so a fresh
             // face is added instead.
             if (model.data == null) return AddFace(groupName, memberName, imgUrl);
