@@ -129,10 +129,10 @@ namespace SeviceLayer.InterfaceService
                 httpWebRequest.KeepAlive = true;
                 httpWebRequest.UserAgent = "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.1.4322; .NET CLR 2.0.50727; .NET CLR 3.0.)";
 
-                httpWebRequest.Headers.Add("qc_dommyid"+ sid);
-                httpWebRequest.Headers.Add("qc_dommypid"+ spid);
-                httpWebRequest.Headers.Add("qc_dommyoper"+ soperid);
-                httpWebRequest.Headers.Add("qc_importflag"+ sImportFlag);
+                httpWebRequest.Headers.Add("qc_dommyid", sid);
+                httpWebRequest.Headers.Add("qc_dommypid", spid);
+                httpWebRequest.Headers.Add("qc_dommyoper", soperid);
+                httpWebRequest.Headers.Add("qc_importflag", sImportFlag);
 
 
                 if (stream != null)
@@ -219,12 +219,18 @@ namespace SeviceLayer.InterfaceService
             }
 
             //首行以后的内容是表dt中的所有数据
-            for (int i = 0; i < dt1.Rows.Count; i++)
+            int rowIndex = 1;
+            foreach (DataTable dt in new DataTable[] { dt1, dt2, dt3, dt4, dt5 })
             {
-                IRow rowtemp = sheet1.CreateRow(i + 1);
-                for (int j = 0; j < dt1.Columns.Count; j++)
+                if (dt == null)
+                    continue;
+                for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    rowtemp.CreateCell(j).SetCellValue(dt1.Rows[i][j].ToString());
+                    IRow rowtemp = sheet1.CreateRow(rowIndex++);
+                    for (int j = 0; j < dt.Columns.Count; j++)
+                    {
+                        rowtemp.CreateCell(j).SetCellValue(dt.Rows[i][j].ToString());
+                    }
                 }
             }
             MemoryStream ms = new MemoryStream();
@@ -361,6 +367,7 @@ namespace SeviceLayer.InterfaceService
                     int cellCount = headerRow.LastCellNum;
 
 
+                    List<int> sheetColumns = new List<int>();
                     // Header cells that are missing or empty add no column.
                     for(int j = headerRow.FirstCellNum; j < cellCount; j++)  //所有列
                     {
@@ -374,6 +381,7 @@ namespace SeviceLayer.InterfaceService
                             {
                                 DataColumn column = new DataColumn(cellValue);
                                 dt.Columns.Add(column);//把列头加入到dt
+                                sheetColumns.Add(j);
                             }
                             
                         }
@@ -388,14 +396,14 @@ namespace SeviceLayer.InterfaceService
                         if (row != null)  //如果是空行（即没有任何数据、格式），直接把它过滤掉
                         {
                             DataRow dataRow = dt.NewRow();//新建一行dr
-                            for (int j = (row.FirstCellNum); j < cellCount; j++)
+                            for (int j = 0; j < cellCount; j++)
                             {
-                                if (row.GetCell(j) != null)
+                                if (row.GetCell(sheetColumns[j]) != null)
                                 {
-                                    ICell cell = row.GetCell(j);
+                                    ICell cell = row.GetCell(sheetColumns[j]);
 
 
-                                    // Each cell is stored by its position j in the sheet row.
+                                    // Each cell is stored under the table column of its header cell.
                                     dataRow[j] = GetValueType(cell, wk);
                                 }
                             }
@@ -427,8 +435,9 @@ namespace SeviceLayer.InterfaceService
             switch (cell.CellType)  //datatable里面的数据类型
             {
                 case CellType.Formula: //Excel中公式类型
-                    // Formulas are evaluated now, and their string result is taken.
-                    dataValue = new HSSFFormulaEvaluator(wk).Evaluate(cell).StringValue;
+                    // Formulas are evaluated now, and their numeric or string result is taken.
+                    CellValue formulaValue = new HSSFFormulaEvaluator(wk).Evaluate(cell);
+                    dataValue = formulaValue.CellType == CellType.Numeric ? formulaValue.NumberValue.ToString() : formulaValue.StringValue;
                     break;
                 case CellType.Numeric: //Excel中数字类型是数值型
                     {
