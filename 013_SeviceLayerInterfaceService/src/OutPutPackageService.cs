@@ -128,7 +128,7 @@ namespace SeviceLayer.InterfaceService
                 // InitPackageDev must have created sp first, or this throws
                 // NullReferenceException. Writing to a closed port throws
                 // InvalidOperationException.
-                sp.Write(strCMD);
+                sp.Write(strCMD.Select(c => (byte)c).ToArray(), 0, strCMD.Length);
             }
         }
 
