@@ -73,6 +73,7 @@ namespace SeviceLayer.InterfaceService
                 bResult = process.Start();
                 if (bResult)
                 {
+                    process.BeginErrorReadLine();
                     // WorkingDirectory is never set here, so this logs an empty directory.
                     Log4NetService.NotesToFile("进程启动成功 :" + processFilePath + " 进程所在目录 :" + processStartInfo.WorkingDirectory);
                 }
