@@ -15,10 +15,11 @@ namespace SeviceLayer.DbService
     public class DbHelper
     {
         /// <summary>
-        /// One connection is shared by every method and both connection getters, and each call
-        /// reassigns it from the getter.
+        /// One connection is shared by every method and the main connection getter, and each call
+        /// reassigns it from the getter. The label getter keeps its own connection.
         /// </summary>
         private static SQLiteConnection connection;
+        private static SQLiteConnection labelConnection;
         private static object _lock = new object();
 
         public static SQLiteConnection getConnection()
@@ -102,20 +103,20 @@ namespace SeviceLayer.DbService
 
                 String CONNECTION_REPORT = string.Format("Data Source={0};Version=3;Synchronous=Full;Journal Mode=Off;UTF8Encoding=True;Password=YOUR_LABEL_DB_PASSWORD", path);
                 //打开连接
-                if (connection == null)
+                if (labelConnection == null)
                 {
-                    connection = new SQLiteConnection(CONNECTION_REPORT);
-                    connection.Open();
+                    labelConnection = new SQLiteConnection(CONNECTION_REPORT);
+                    labelConnection.Open();
                 }
-                if (connection.State == ConnectionState.Closed)
+                if (labelConnection.State == ConnectionState.Closed)
                 {
-                    connection.Open();
+                    labelConnection.Open();
                 }
-                if (connection.State != ConnectionState.Open)
+                if (labelConnection.State != ConnectionState.Open)
                 {
-                    connection.Open();
+                    labelConnection.Open();
                 }
-                return connection;
+                return labelConnection;
             }
             catch (System.Exception e)
             {
@@ -132,6 +133,10 @@ namespace SeviceLayer.DbService
             if (connection != null && connection.State == ConnectionState.Open)
             {
                 connection.Close();
+            }
+            if (labelConnection != null && labelConnection.State == ConnectionState.Open)
+            {
+                labelConnection.Close();
             }
         }
 
@@ -150,6 +155,11 @@ namespace SeviceLayer.DbService
                 // Clearing the field makes the next getter call create and open a fresh
                 // connection.
                 connection = null;
+            }
+            if (labelConnection != null)
+            {
+                labelConnection.Dispose();
+                labelConnection = null;
             }
         }
 
