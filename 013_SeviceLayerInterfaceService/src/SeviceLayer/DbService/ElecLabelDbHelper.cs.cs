@@ -202,9 +202,9 @@ namespace SeviceLayer.DbService
                             // and returns false. An empty list commits nothing and returns true.
                             foreach (SQLiteParameter[] param in paramList)
                             {
-                                // The parameter sets are added to the same command on each pass
-                                // and the collection is never cleared. Later executions therefore
-                                // see the earlier sets as well.
+                                // The same command is reused on each pass. Its parameter collection
+                                // is cleared first, so each execution sees only its own set.
+                                cmd.Parameters.Clear();
                                 cmd.Parameters.AddRange(param);
                                 cmd.ExecuteNonQuery();
                             }
