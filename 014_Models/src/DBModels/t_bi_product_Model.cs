@@ -611,7 +611,7 @@ namespace Models.DBModels
             {
                 decimal dsell_price=this.sellprice;
                 // 计件商品
-                if (this._prodsrctype.Equals("1"))
+                if ("1".Equals(this._prodsrctype))
                 {
                     dsell_price = this.billprice;
                 }
@@ -1716,9 +1716,9 @@ namespace Models.DBModels
             get
             {
                 decimal dret= 0;
-                // A zero sellprice returns 0 instead of dividing by zero. When sellprice is
-                // nonzero, inprice must hold a value, because .Value is read without a null check.
-                if (this._sellprice != 0)
+                // A zero sellprice returns 0 instead of dividing by zero. A null inprice also
+                // returns 0.
+                if (this._sellprice != 0 && _inprice.HasValue)
                 {
                     // Rounds to two decimal places with Math.Round's default banker's rounding.
                     // For example, 12.345 becomes 12.34.
