@@ -259,9 +259,9 @@ namespace Models.DBModels
         public int sizesaletype
         {
             get { return this._sizesaletype; }
-            // This setter stores the value without raising a change notice, so a bound screen does
-            // not refresh when it changes.
-            set { this._sizesaletype = value; }
+            // This setter stores the value and raises a change notice, so a bound screen
+            // refreshes when it changes.
+            set { this._sizesaletype = value; RaisePropertyChanged("sizesaletype"); }
         }
     }
 }
