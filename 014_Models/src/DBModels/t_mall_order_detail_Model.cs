@@ -311,9 +311,8 @@ namespace Models.DBModels
             {
                 this.colornameField = value;
                 this.RaisePropertyChanged("colorname");
-                // Raises FormatPrice, which does not read colorname; showcolorsize is not raised,
-                // so a bound colour/size display does not refresh on this change.
-                this.RaisePropertyChanged("FormatPrice");
+                // showcolorsize reads colorname, so it has to be raised with colorname.
+                this.RaisePropertyChanged("showcolorsize");
             }
         }
 
@@ -340,9 +339,8 @@ namespace Models.DBModels
             {
                 this.sizenameField = value;
                 this.RaisePropertyChanged("sizename");
-                // Same as colorname: FormatPrice is raised while showcolorsize, which reads
-                // sizename, is not.
-                this.RaisePropertyChanged("FormatPrice");
+                // Same as colorname: showcolorsize reads sizename, so it is raised here too.
+                this.RaisePropertyChanged("showcolorsize");
             }
         }
 
