@@ -472,8 +472,8 @@ namespace Models.DBModels
 				// amt needs its name added to this list.
 				this._amt = value;
 				this.RaisePropertyChanged("amt");
-				// discountamt and discountrate also depend on amt but are not raised here, so
-				// their bindings only refresh when something else raises them.
+				this.RaisePropertyChanged("discountamt");
+				this.RaisePropertyChanged("discountrate");
 				this.RaisePropertyChanged("Dueinamt");
 				this.RaisePropertyChanged("ShowDueinamt");
 				this.RaisePropertyChanged("Showamt");
@@ -548,11 +548,11 @@ namespace Models.DBModels
 			set
 			{
 
-				// payment feeds Dueinamt and Showpayment. ShowDueinamt is not raised here and is
-				// refreshed only through the Dueinamt setter or a rate change.
+				// payment feeds Dueinamt, ShowDueinamt and Showpayment.
 				this._payment = value;
 				this.RaisePropertyChanged("payment");
 				this.RaisePropertyChanged("Dueinamt");
+				this.RaisePropertyChanged("ShowDueinamt");
 				this.RaisePropertyChanged("Showpayment");
 
 			}
@@ -593,10 +593,9 @@ namespace Models.DBModels
 		{
 			get
 			{
-				// A rate of 1 or 0 shows the home-currency balance as is. This reads _Dueinamt,
-				// which is only refreshed when Dueinamt is read, so it can be stale if nothing has
-				// read Dueinamt yet.
-				this._ShowDueinamt = this._Dueinamt;
+				// A rate of 1 or 0 shows the home-currency balance as is. This reads Dueinamt,
+				// so the balance is recomputed on every read.
+				this._ShowDueinamt = this.Dueinamt;
 				if (this.rate != 0 && this.rate != 1)
 				{
 					this._ShowDueinamt = baseRound((this._Dueinamt / this.rate), 2);
