@@ -60,7 +60,7 @@ namespace Models.DBModels
         {
             get { return _key; }
             // Changing key also raises a notification for "keyEnum".
-            set { _key = value; RaisePropertyChanged("key"); RaisePropertyChanged("keyEnum"); }
+            set { _key = value; RaisePropertyChanged("key"); RaisePropertyChanged("keyEnum"); RaisePropertyChanged("keyshow"); RaisePropertyChanged("showcombokey"); }
         }
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace Models.DBModels
         {
             get { return _modifierskey; }
             // Changing modifierskey also raises a notification for "modifierskeyEnum".
-            set { _modifierskey = value; RaisePropertyChanged("modifierskey"); RaisePropertyChanged("modifierskeyEnum"); }
+            set { _modifierskey = value; RaisePropertyChanged("modifierskey"); RaisePropertyChanged("modifierskeyEnum"); RaisePropertyChanged("modifierskeyshow"); RaisePropertyChanged("showcombokey"); }
         }
 
         /// <summary>
