@@ -791,6 +791,7 @@ namespace Models.DBModels
            orderapprefundtime = newMaster.orderapprefundtime;
            orderhurrytime = newMaster.orderhurrytime;
            orderrefundtime = newMaster.orderrefundtime;
+           RaisePropertyChanged("sendTimeText");
        }
 
        /// <summary>
