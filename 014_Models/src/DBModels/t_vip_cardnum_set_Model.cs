@@ -227,19 +227,19 @@ namespace Models.DBModels
         public string validdate
         {
 			// Each read may overwrite the stored value, so a date assigned through the setter is
-			// kept only while validflag is not 1 and validday is not above 0.
+			// kept only while validflag is not 1.
 			get 
 			{
-				// Either condition is enough: validday 30 with validflag 0 still produces a
-				// computed date.
-				if (this.validflag==1 || this.validday>0)
+				// Only a limited validity (validflag 1) produces a computed date; validday 30 with
+				// validflag 0 does not.
+				if (this.validflag==1)
 				{
 					// Counted from the current clock at the moment of reading, so the same
 					// instance gives a later date on a later day; validday 30 read on the 1st
 					// gives the 31st.
 					_validdate=DateTime.Now.AddDays(validday).ToString("yyyy-MM-dd");
 				}
-				// When neither condition holds, this returns whatever was last set, which is null
+				// When validflag is not 1, this returns whatever was last set, which is null
 				// if never set.
 				return _validdate; 
 			}
