@@ -105,8 +105,7 @@ namespace Models.DBModels
         /// </summary>
         public int? notnull
         {
-            // Nullable, so null stands for "not set". The notempty getter reads this field first,
-            // before its own value.
+            // Nullable, so null stands for "not set". The notempty getter does not read this field.
             get { return this.m_notnull; }
             set { this.m_notnull = value; RaisePropertyChanged(StringDecoder.Decode("ÖÑÒÉÛÖþÙÑêÇýÕéì")); }
         }
@@ -119,21 +118,20 @@ namespace Models.DBModels
         /// </summary>
         public int notempty
         {
-            // Once notnull holds any value, that value wins and the notempty setter has no visible
-            // effect. For example, with notnull = 1 and notempty set to 2, reading notempty gives
-            // 1. Only when notnull is null is the stored notempty value returned.
+            // The stored notempty value is returned whether or not notnull holds a value. For
+            // example, with notnull = 1 and notempty set to 2, reading notempty gives 2.
             get
             {
                 if (this.notnull.HasValue)
                 {
-                    return this.notnull.Value;
+                    return this.notempty1;
                 }
                 else
                 {
                     return this.notempty1;
                 }
             }
-            // Raises a change notice even when the getter will go on returning notnull's value.
+            // Raises a change notice for the stored notempty value.
             set { this.notempty1 = value; RaisePropertyChanged(StringDecoder.Decode("ÑÔÆÝÙÿòïùËïÔÉùã")); }
         }
         /// <summary>
