@@ -28,11 +28,11 @@ namespace Models.DtoModels
                 switch (_faceAmount)
                 {
                     case 0.1m:
-                        return "伍角";
+                        return "壹角";
                     case 0.2m:
                         return "贰角";
                     case 0.5m:
-                        return "伍分";
+                        return "伍角";
                     default:
                         // Other values are formatted with N0, so 100 gives "100元".
                         return _faceAmount.ToString("N0") + "元";
