@@ -21,6 +21,10 @@ namespace Models.DtoModels
             {
                 // For text with one decimal place, a trailing zero is added first: "12.5" becomes
                 // "12.50". A null value throws here.
+                if (value.IndexOf('.') < 0)
+                {
+                    value += ".00";
+                }
                 if (value.Substring(value.IndexOf('.') + 1).Length ==1)
                 {
                     value += "0";
