@@ -168,10 +168,10 @@ namespace Models.PrintModels
                         y += 10;
                         System.Drawing.Image imgBarCode = PrnMakeBarCode.GeneratorBar(sPrnBillNo);//生成条码图片对象
                         // Fixed 180 by 60 box offset by (width - 200) / 2; for width 200 the left
-                        // edge is 0. y is not moved past the bar code, so the next item starts 10
-                        // below its top.
+                        // edge is 0. y is then moved past the bar code.
                         System.Drawing.Rectangle desRect = new System.Drawing.Rectangle(System.Convert.ToInt16((__iPrintWidth - 200) / 2), (int)y, 180, 60);
                         e.Graphics.DrawImage(imgBarCode, desRect, 0, 0, imgBarCode.Width, imgBarCode.Height, System.Drawing.GraphicsUnit.Pixel);
+                        y += 60;
                     }
                     catch
                     {
@@ -312,6 +312,10 @@ namespace Models.PrintModels
             }
 
             myBitmap.Save(srcPath, System.Drawing.Imaging.ImageFormat.Png);//保存到本地硬盘指定位置
+            g.Dispose();
+            myBitmap.Dispose();
+            fnt.Dispose();
+            fdrawbrush.Dispose();
             if (!System.IO.File.Exists(srcPath))
             {
                 return -2;//保存图片到本地文件失败
@@ -330,6 +334,8 @@ namespace Models.PrintModels
                 System.IO.File.Delete(srcSavePath);
             }
             target.Save(srcSavePath, System.Drawing.Imaging.ImageFormat.Png);//保存对目标位图
+            g2.Dispose();
+            target.Dispose();
             img.Dispose();
             System.IO.File.Delete(srcPath);
 
