@@ -1278,7 +1278,10 @@ namespace IxroLix.ViewModels
         /// </summary>
         private void BWUpdateData_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            object result = e.Result;
+            if (e.Error != null)
+            {
+                Log4NetService.NotesToFile("发送标签数据异常：" + e.Error.Message);
+            }
             BackgroundWorker bkWK = (BackgroundWorker)sender;
             bkWK.CancelAsync();
         }
