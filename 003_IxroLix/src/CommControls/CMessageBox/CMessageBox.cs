@@ -105,11 +105,14 @@ namespace IxroLix.CommControls.CMessageBox
             CMessageBoxWindow1.ImgHeight = 74;
             CMessageBoxWindow1.textAlignment = System.Windows.HorizontalAlignment.Center;
 
-            img.Stretch = Stretch.None;
-            img.VerticalAlignment = VerticalAlignment.Center;
-            img.HorizontalAlignment = System.Windows.HorizontalAlignment.Center;
-            CMessageBoxWindow1.GM.Children.Add(img);
-            System.Windows.Controls.Grid.SetRow(img, 1);
+            System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
+            {
+                img.Stretch = Stretch.None;
+                img.VerticalAlignment = VerticalAlignment.Center;
+                img.HorizontalAlignment = System.Windows.HorizontalAlignment.Center;
+                CMessageBoxWindow1.GM.Children.Add(img);
+                System.Windows.Controls.Grid.SetRow(img, 1);
+            }));
             CMessageBoxWindow1.OKButtonVisibility = System.Windows.Visibility.Visible;
             CMessageBoxWindow1.CancelButtonVisibility = System.Windows.Visibility.Collapsed;
             CMessageBoxWindow1.YesButtonVisibility = System.Windows.Visibility.Collapsed;
@@ -137,29 +140,32 @@ namespace IxroLix.CommControls.CMessageBox
             CMessageBoxWindow1.ImgeStyle = "0";
             CMessageBoxWindow1.ImgHeight = 74;
             CMessageBoxWindow1.textAlignment = System.Windows.HorizontalAlignment.Center;
-            System.Windows.Controls.Image img = new System.Windows.Controls.Image();
-            // Success and failure write to different properties, IsPayMessageOKBoxText and
-            // IsPayMessageBoxText, and the other one is left unset.
-            if (IsPaySuccess)
+            System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
             {
-                CMessageBoxWindow1.IsPayMessageOKBoxText = "订单支付成功";
-                // This is a relative pack URI, so the png must be built into the IxroLix assembly
-                // as a resource for the path to resolve.
-                img.Source = new System.Windows.Media.Imaging.BitmapImage(new Uri("/IxroLix;component/resource/Img/CommImg/paySuccess.png", UriKind.Relative));
-            }
-            else
-            {
-                CMessageBoxWindow1.IsPayMessageBoxText = "订单支付失败";
-                img.Source = new System.Windows.Media.Imaging.BitmapImage(new Uri("/IxroLix;component/resource/Img/CommImg/payfail.png", UriKind.Relative));
-            }
-            img.Stretch = Stretch.None;
-            // Unlike the image overload, the status image sits at the bottom of row 1 with a 7
-            // unit gap instead of being centered.
-            img.VerticalAlignment = VerticalAlignment.Bottom;
-            img.HorizontalAlignment = System.Windows.HorizontalAlignment.Center;
-            img.Margin = new Thickness(0, 0, 0, 7);
-            CMessageBoxWindow1.GM.Children.Add(img);
-            System.Windows.Controls.Grid.SetRow(img, 1);
+                System.Windows.Controls.Image img = new System.Windows.Controls.Image();
+                // Success and failure write to different properties, IsPayMessageOKBoxText and
+                // IsPayMessageBoxText, and the other one is left unset.
+                if (IsPaySuccess)
+                {
+                    CMessageBoxWindow1.IsPayMessageOKBoxText = "订单支付成功";
+                    // This is a relative pack URI, so the png must be built into the IxroLix assembly
+                    // as a resource for the path to resolve.
+                    img.Source = new System.Windows.Media.Imaging.BitmapImage(new Uri("/IxroLix;component/resource/Img/CommImg/paySuccess.png", UriKind.Relative));
+                }
+                else
+                {
+                    CMessageBoxWindow1.IsPayMessageBoxText = "订单支付失败";
+                    img.Source = new System.Windows.Media.Imaging.BitmapImage(new Uri("/IxroLix;component/resource/Img/CommImg/payfail.png", UriKind.Relative));
+                }
+                img.Stretch = Stretch.None;
+                // Unlike the image overload, the status image sits at the bottom of row 1 with a 7
+                // unit gap instead of being centered.
+                img.VerticalAlignment = VerticalAlignment.Bottom;
+                img.HorizontalAlignment = System.Windows.HorizontalAlignment.Center;
+                img.Margin = new Thickness(0, 0, 0, 7);
+                CMessageBoxWindow1.GM.Children.Add(img);
+                System.Windows.Controls.Grid.SetRow(img, 1);
+            }));
             CMessageBoxWindow1.OKButtonVisibility = System.Windows.Visibility.Visible;
             CMessageBoxWindow1.CancelButtonVisibility = System.Windows.Visibility.Collapsed;
             CMessageBoxWindow1.YesButtonVisibility = System.Windows.Visibility.Collapsed;
