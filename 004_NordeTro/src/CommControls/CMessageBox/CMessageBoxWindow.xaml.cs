@@ -351,6 +351,7 @@ namespace NordeTro.CommControls.CMessageBox
 
         private void BaseWindows_Closing(object sender, CancelEventArgs e)
         {
+            AutoCloseTimer.Stop();
             if (BeepTimer != null)
             {
                 BeepTimer.Stop();
