@@ -89,6 +89,26 @@ namespace Enterprise.Tests.NordeTro
         }
 
         [Fact]
+        public void GetPrice_SplitsTheLineBeyondTheTierQuota_TheNewLineCarryingItsOwnAmount()
+        {
+            Offer("T3", 3, "P2", dcprice: 8m);
+            CommBusiness.promDetail.Last().beginnum = 3;
+            CommBusiness.promDetail.Last().upqtytype = 3;      // only the 2 beyond the threshold of 3 get the price
+            t_sale_detail_Model water = Line("6901234567892", 5, 1);
+            water.promotionflag = 1;
+            var cart = new ObservableCollection<t_sale_detail_Model> { water };
+
+            var shown = new List<t_sale_detail_Model>();
+            PromotionService.GetPrice(ref water, null, cart, false, shown.Add);
+
+            Assert.Equal(2m, water.qty);
+            Assert.Equal(8m, water.rrprice);
+            t_sale_detail_Model rest = Assert.Single(shown, c => c != water);
+            Assert.Equal(3m, rest.qty);
+            Assert.Equal(30m, rest.rramt);                      // 3 × 10, not the 50 of the whole line
+        }
+
+        [Fact]
         public void GetPresent_SpreadsTheReductionOverTheCart_TheLastLineTakingTheRest()
         {
             CommBusiness.promMaster.Add(new t_mp_pt_master_Model
