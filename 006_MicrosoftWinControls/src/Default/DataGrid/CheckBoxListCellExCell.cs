@@ -150,6 +150,7 @@ namespace Microsoft.WinControls.Default.DataGrid
             chk.GridParameter.Row = row;
             chk.GridParameter.Column = column;
             chk.GridParameter.IsProcessing = true;
+            chk.DataSource = null;
             chk.DisplayMember = column.DataSourceDisplayMember;
             chk.ValueMember = column.DataSourceValueMember;
             chk.StatusMember = column.DataSourceMarkMember;
