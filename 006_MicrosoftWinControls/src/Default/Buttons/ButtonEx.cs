@@ -352,6 +352,8 @@ namespace Microsoft.WinControls.Default.Buttons
 
             //输出
             _esrc.Graphics.DrawImage(bitmapbg, 0, 0);
+            g.Dispose();
+            bitmapbg.Dispose();
         }
 
         /// <summary>
