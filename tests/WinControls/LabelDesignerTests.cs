@@ -182,6 +182,27 @@ namespace Enterprise.Tests.WinControls
             });
         }
 
+        [Fact]
+        public void ALabelStoredItalicAndUnderlined_IsSavedItalicAgain()
+        {
+            UiThread.Run(() =>
+            {
+                PaperData data = DesignerHost.CreateData();
+                DesignerElementConfig stored = data.ElementList.First(c => c.ElementType == DesignerElementType.Label);
+                stored.Italic = true;
+                stored.Underline = true;
+                using (DesignerHost host = new DesignerHost(data))
+                {
+                    // Moving the label writes its font back to the stored config.
+                    host.Element(DesignerElementType.Label).SetFoucs();
+                    host.Designer.ProcessKeys(Keys.Right);
+                    DesignerElementConfig saved = host.Saved(DesignerElementType.Label);
+                    Assert.True(saved.Italic);
+                    Assert.True(saved.Underline);
+                }
+            });
+        }
+
         private static void Raise(Control _control, string _method, DragEventArgs _args)
         {
             typeof(Control).GetMethod(_method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_control, new object[] { _args });

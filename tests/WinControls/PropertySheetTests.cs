@@ -115,6 +115,36 @@ namespace Enterprise.Tests.WinControls
             });
         }
 
+        [Fact]
+        public void EditingAnItalicUnderlinedLabelInTheSheet_KeepsItItalic()
+        {
+            UiThread.Run(() =>
+            {
+                PaperData data = DesignerHost.CreateData();
+                DesignerElementConfig stored = data.ElementList.First(c => c.ElementType == DesignerElementType.Label);
+                stored.Italic = true;
+                stored.Underline = true;
+                using (DesignerHost host = new DesignerHost(data))
+                using (PropertyEditor editor = new PropertyEditor())
+                {
+                    host.Form.Controls.Add(editor);
+                    editor.PropertyChanged = (s, e) => host.Designer.RefreshFace();
+                    DesignerElementBase label = host.Element(DesignerElementType.Label);
+                    label.SetFoucs();
+                    editor.RefreshData(host.Designer.GetSelectedObjects());
+
+                    GridItem width = FindRow(editor.property, "宽度");
+                    width.PropertyDescriptor.SetValue(editor.property.SelectedObject, 160);
+                    RaiseValueChanged(editor, width);
+
+                    DesignerElementConfig saved = host.Saved(DesignerElementType.Label);
+                    Assert.Equal(160, saved.Width);
+                    Assert.True(saved.Italic);
+                    Assert.True(saved.Underline);
+                }
+            });
+        }
+
         private static GridItem FindRow(System.Windows.Forms.PropertyGrid _grid, string _label)
         {
             GridItem root = _grid.SelectedGridItem;
