@@ -127,5 +127,23 @@ namespace Enterprise.Tests.LabelMaker
             Assert.Equal(first.SetId, left.SetId);
             Assert.Equal("促销单", left.SetName);
         }
+
+        [Fact]
+        public void PrintSetLine_EditedPriceAndName_AreWritten_AndItsCopiesKept()
+        {
+            var proxy = new PrintItemProxy();
+            var line = new PrintSetDetailData() { SetId = 1, ItemId = 11, ItemCode = "6901234567892", ItemName = "可口可乐500ml", SalePrice = 3.5m, PrintCount = 2 };
+            Assert.True(string.IsNullOrEmpty(proxy.Insert(new List<PrintSetDetailData> { line }, null, null).ErrMessage));
+            PrintSetDetailData stored = Assert.Single(proxy.Select(1));
+            stored.SalePrice = 3.9m;
+            stored.ItemName = "可口可乐500ml促销装";
+            Assert.True(string.IsNullOrEmpty(proxy.Update(new List<PrintSetDetailData> { stored }).ErrMessage));
+            using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + dir + "/FENNENIA.db3"))
+            using (var cmd = new System.Data.SQLite.SQLiteCommand("select SalePrice || ' ' || ItemName || ' ' || PrintCount from PrintSetDetails", conn))
+            {
+                conn.Open();
+                Assert.Equal("3.9 可口可乐500ml促销装 2", cmd.ExecuteScalar());
+            }
+        }
     }
 }
