@@ -144,5 +144,29 @@ namespace Enterprise.Tests.LabelMaker
                 System.IO.File.Delete(file);
             }
         }
+
+        [Fact]
+        public void Export_ToANameWithTwoDots_WritesThatFile_AndLeavesTheShorterNameAlone()
+        {
+            Dialogs.Answer<FrmCreateLabel>(d => { d.txtInput.Text = "导出价签"; d.AcceptButton.PerformClick(); });
+            Toolbar("tbbAdd");
+            Drop("商品名称", 10, 10);
+            Toolbar("tbbSave");
+
+            string stem = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "label-" + Guid.NewGuid().ToString("N"));
+            System.IO.File.WriteAllText(stem + ".txt", "kept");
+            try
+            {
+                Dialogs.AnswerFileDialog(stem + ".v2.txt");
+                Toolbar("tbbExport");
+                Assert.Equal("kept", System.IO.File.ReadAllText(stem + ".txt"));
+                Assert.Equal("导出价签", JsonTool.Deserialize<global::Microsoft.WinControls.Designers.CacheDao.Label.LabelData>(System.IO.File.ReadAllText(stem + ".v2.txt")).LabelName);
+            }
+            finally
+            {
+                System.IO.File.Delete(stem + ".txt");
+                System.IO.File.Delete(stem + ".v2.txt");
+            }
+        }
     }
 }
