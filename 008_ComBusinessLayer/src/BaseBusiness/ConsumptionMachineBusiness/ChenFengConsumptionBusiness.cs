@@ -442,13 +442,15 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                     String sCode = sGlobalComRetHexStr.Substring(4, 2);
                     if (sCode == "00")
                     {
-                        Boolean retvalue = true;
+                        Boolean retvalue = false;
 
                         sReMsg = "取消扣款成功";
 
                         CommBusiness.LANNEDEXPayRet = new BusunessResult(retvalue, sReMsg, 1);
 
                         Log4NetService.NotesToFile("取消扣款成功");
+
+                        CommBusiness.Canceldeal = true;
                     }
                     else if (sCode == "01")
                     {
