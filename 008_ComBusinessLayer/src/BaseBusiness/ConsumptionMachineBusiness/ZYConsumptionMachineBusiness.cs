@@ -250,6 +250,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
             bool BaseIRet = false;
             String BaseSWarn = "";
             List<String> BaseoRetValue = new List<string>();
+            CommBusiness.IsPay = false;
             CommBusiness.LANNEDEXPayRet = new BusunessResult(BaseIRet, BaseSWarn, -1, BaseoRetValue);
 
 
