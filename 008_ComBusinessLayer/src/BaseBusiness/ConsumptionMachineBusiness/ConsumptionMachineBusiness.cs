@@ -541,7 +541,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                 {
                     if (sGlobalComRetHexStr.Substring(12, 2) == "01")
                     {
-                        bool cccc = true;
+                        bool cccc = false;
                         string mtmd1 = "取消交易成功";
                         CommBusiness.LANNEDEXPayRet = new BusunessResult(cccc, mtmd1, 1);
                     }
@@ -614,7 +614,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                     byte chk = CheckByXor(tmp);
                     if (sGlobalComRetHexStr.Contains("AA5A0004000255") && Convert.ToByte(int.Parse(sGlobalComRetHexStr.Substring(14, 2), System.Globalization.NumberStyles.HexNumber)) == chk)
                     {
-                        bool cccc = true;
+                        bool cccc = false;
                         string mtmd1 = "取消交易";
                         List<string> listdetail = new List<string>();
                         listdetail.Add("已经发送取消交易指令");
