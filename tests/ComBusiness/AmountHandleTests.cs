@@ -25,6 +25,7 @@ namespace Enterprise.Tests.ComBusiness
         [InlineData("5", 12.2, 0.2)]
         [InlineData("6", 12.34, -0.06)]    // 进位到角
         [InlineData("7", 12.34, -0.66)]    // 进位到元
+        [InlineData("7", 12.04, -0.96)]    // fen only
         [InlineData("8", 12.74, 0.24)]     // 抹零到五角
         [InlineData("9", 17.3, 2.3)]       // 抹零到五元
         [InlineData("9", 13.3, 3.3)]
@@ -40,6 +41,14 @@ namespace Enterprise.Tests.ComBusiness
             Exec("insert into t_amount_set (spid, sid, startamt, endamt, opertype) values (@spid, @sid, 0, 50, 4)", P("@spid", Spid), P("@sid", Sid));
             Assert.Equal(0.34m, AmountHandleBusiness.AmountHandle(12.34m));
             Assert.Equal(0m, AmountHandleBusiness.AmountHandle(60.5m));      // no range covers it
+        }
+
+        [Fact]
+        public void AmountHandle_BySetting_KeepsTheSignOfARefund()
+        {
+            CommBusiness.systemParam.AmountHandle = "-1";
+            Exec("insert into t_amount_set (spid, sid, startamt, endamt, opertype) values (@spid, @sid, 0, 50, 4)", P("@spid", Spid), P("@sid", Sid));
+            Assert.Equal(-0.34m, AmountHandleBusiness.AmountHandle(-12.34m));
         }
     }
 }
