@@ -208,6 +208,23 @@ namespace Enterprise.Tests.ComBusiness
         }
 
         [Fact]
+        public void ClearingSales_KeepsTheLinesAndPaymentsOfAnotherStore()
+        {
+            ObservableCollection<t_sale_detail_Model> lines;
+            ObservableCollection<t_sale_payway_Model> pays;
+            MakeSale(out lines, out pays);
+            Exec("insert into t_sale_master (spid, sid, saleid, createtime) values (@spid, 102, 'S102', @t); insert into t_sale_detail (spid, sid, saleid) values (@spid, 102, 'S102'); insert into t_sale_payway (saleid) values ('S102');",
+                P("@spid", Spid), P("@t", DateTime.Now.AddMinutes(-5).ToString("yyyy-MM-dd HH:mm:ss")));
+
+            CommBusiness.RabbitDelDateTime = DateTime.Now.AddSeconds(1).ToString("yyyy-MM-dd HH:mm:ss");
+            DBBusiness.DeleteSalesData();
+            foreach (string table in new[] { "t_sale_master", "t_sale_detail", "t_sale_payway" })
+            {
+                Assert.Equal("S102", DbHelper.ExecuteScalar("select group_concat(saleid) from " + table));    // only this store's sale is cleared
+            }
+        }
+
+        [Fact]
         public void ScannedButUnpaidLines_AreResumedAsTheOpenBill()
         {
             MasterDBBusiness masterDB = new MasterDBBusiness();
