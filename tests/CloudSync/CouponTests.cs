@@ -82,6 +82,20 @@ namespace Enterprise.Tests.CloudSync
         }
 
         [Fact]
+        public void CouponForDiscountedGoods_CountsTheDiscountedLine_NotTheRebateLine()
+        {
+            t_favourable_flow_Model coupon = new t_favourable_flow_Model { fno = "F005", fid = "K5", name = "折后可用", faceamt = 5, usescope = "0,1,0,0,0,0", validstart = DateTime.Today.AddDays(-1) };
+            ObservableCollection<t_sale_detail_Model> bill = new ObservableCollection<t_sale_detail_Model>
+            {
+                new t_sale_detail_Model { productid = "P1", productname = "苹果", qty = 2, sellprice = 10, rramt = 18, discount = 90, typeid = "T1" },
+                new t_sale_detail_Model { productid = "P2", productname = "香蕉", qty = 1, sellprice = 5, rramt = 5, discount = 100, bxxpxxflag = 1, typeid = "T1" }
+            };
+            BusunessResult check = new FavourableBusiness().CheckAvaiableFavourable(coupon, bill, new ObservableCollection<t_sale_payway_Model>(), new List<PaywayinfoModel>(), new List<t_favourable_flow_Model>());
+            Assert.True(check.Success, check.Message);
+            Assert.Equal(18m, (decimal)check.Data);
+        }
+
+        [Fact]
         public void Query_Expired_CarriesTheCloudMessage()
         {
             BusunessResult result = new FavourableBusiness().Query("F004");
