@@ -86,5 +86,19 @@ namespace Enterprise.Tests.ComBusiness
             Assert.False(members.MemberAddCheck(new MemberInfoModel { vipname = "", mobile = "13900000009" }).Success);
             Assert.True(members.MemberAddCheck(new MemberInfoModel { vipname = "新会员", mobile = "13900000009" }).Success);
         }
+
+        [Fact]
+        public void PointsInWholeBlocks_CoverNoMoreThanTheLines()
+        {
+            SetParam(Sid, "VipPointCashFullSet", "1", Constants.SYS_PARAMETER);
+            LoginAndLoadSettings();
+            List<t_sale_detail_Model> lines = new List<t_sale_detail_Model>
+            {
+                new t_sale_detail_Model { productid = "P3", rramt = 5m, usepointratio = 100m, usepoints = 100m, usepointtomoney = 1m }
+            };
+            BusunessResult used = new MemberBusiness().GetUsePointAmtByPoint(null, 10000m, lines, 0m);
+            Assert.Equal(5m, (decimal)used.Data);       // 5 blocks of 100 points for 1.00 each
+            Assert.Equal(500m, (decimal)used.Data2);
+        }
     }
 }
