@@ -144,7 +144,7 @@ namespace ElecGetWeight.BaseGetWeight
                                     {
                                         if (!deviceConnected)
                                         {
-                                            int.TryParse(U3Inax7q6T9.ElecPort.Substring(U3Inax7q6T9.ElecPort.Length - 1), out comNum);
+                                            int.TryParse(System.Text.RegularExpressions.Regex.Replace(U3Inax7q6T9.ElecPort, @"\D", ""), out comNum);
                                             //名称可以去掉非数字串口名称（如COMXXX改变为XXX）
                                             deviceConnected = OpenADCom(comNum, 9600);
                                             if (deviceConnected)
@@ -205,7 +205,7 @@ namespace ElecGetWeight.BaseGetWeight
                                         if (!deviceConnected)
                                         {
                                             //名称可以去掉非数字串口名称（如COMXXX改变为XXX）
-                                            int.TryParse(U3Inax7q6T9.ElecPort.Substring(U3Inax7q6T9.ElecPort.Length - 1), out comNum);
+                                            int.TryParse(System.Text.RegularExpressions.Regex.Replace(U3Inax7q6T9.ElecPort, @"\D", ""), out comNum);
                                             deviceConnected = OpenADCom(comNum, 9600);
                                         }
                                     }
@@ -220,7 +220,7 @@ namespace ElecGetWeight.BaseGetWeight
                                         if (!deviceConnected)
                                         {
                                             //名称可以去掉非数字串口名称（如COMXXX改变为XXX）
-                                            int.TryParse(U3Inax7q6T9.ElecPort.Substring(U3Inax7q6T9.ElecPort.Length - 1), out comNum);
+                                            int.TryParse(System.Text.RegularExpressions.Regex.Replace(U3Inax7q6T9.ElecPort, @"\D", ""), out comNum);
                                             // InitImplement runs only after the device opened, so
                                             // its setup never runs against a closed port.
                                             deviceConnected = OpenDevice(comNum, 9600);
@@ -238,7 +238,7 @@ namespace ElecGetWeight.BaseGetWeight
                                     if (!deviceConnected)
                                     {
                                         //名称可以去掉非数字串口名称（如COMXXX改变为XXX）
-                                        int.TryParse(U3Inax7q6T9.ElecPort.Substring(U3Inax7q6T9.ElecPort.Length - 1), out comNum);
+                                        int.TryParse(System.Text.RegularExpressions.Regex.Replace(U3Inax7q6T9.ElecPort, @"\D", ""), out comNum);
                                         // The port number is cast to uint for this driver. The
                                         // parse leaves it at 0 or above, so the cast never wraps.
                                         deviceConnected = OpenACSSCom((uint)comNum, 9600);
@@ -295,8 +295,8 @@ namespace ElecGetWeight.BaseGetWeight
                                     if (!deviceConnected)
                                     {
                                         //名称可以去掉非数字串口名称（如COMXXX改变为XXX）
-                                        int.TryParse(U3Inax7q6T9.ElecPort.Substring(U3Inax7q6T9.ElecPort.Length - 1), out comNum);
-                                        // This uses the same last-character port number and the
+                                        int.TryParse(System.Text.RegularExpressions.Regex.Replace(U3Inax7q6T9.ElecPort, @"\D", ""), out comNum);
+                                        // This uses the same port number and the
                                         // same uint cast as the model above, with a different
                                         // driver call.
                                         deviceConnected = OpenACS373Com((uint)(comNum), 9600);
@@ -323,7 +323,7 @@ namespace ElecGetWeight.BaseGetWeight
                                 {
                                     if (!deviceConnected)
                                     {
-                                        int.TryParse(U3Inax7q6T9.ElecPort.Substring(U3Inax7q6T9.ElecPort.Length - 1), out comNum);
+                                        int.TryParse(System.Text.RegularExpressions.Regex.Replace(U3Inax7q6T9.ElecPort, @"\D", ""), out comNum);
                                         deviceConnected = OpenADCom(comNum, 9600);
                                     }
                                     break;
