@@ -94,7 +94,7 @@ namespace ElecGetWeight.BaseGetWeight
                                 {
                                     if (!isConnected)
                                     {
-                                        int.TryParse(electronicParam.ElecPort.Substring(electronicParam.ElecPort.Length - 1), out intPort);
+                                        int.TryParse(Regex.Match(electronicParam.ElecPort, @"\d+$").Value, out intPort);
                                         isConnected = OpenADCom(intPort, 9600);
                                     }
                                     break;
@@ -130,7 +130,7 @@ namespace ElecGetWeight.BaseGetWeight
                                 {
                                     if (!isConnected)
                                     {
-                                        int.TryParse(electronicParam.ElecPort.Substring(electronicParam.ElecPort.Length - 1), out intPort);
+                                        int.TryParse(Regex.Match(electronicParam.ElecPort, @"\d+$").Value, out intPort);
                                         isConnected = OpenADCom(intPort, 9600);
                                     }
                                     break;
@@ -139,7 +139,7 @@ namespace ElecGetWeight.BaseGetWeight
                                 {
                                     if (!isConnected)
                                     {
-                                        int.TryParse(electronicParam.ElecPort.Substring(electronicParam.ElecPort.Length - 1), out intPort);
+                                        int.TryParse(Regex.Match(electronicParam.ElecPort, @"\d+$").Value, out intPort);
                                         // InitImplement may run only on an opened device. The
                                         // inner break skips it when the open fails.
                                         isConnected = OpenDevice(intPort, 9600);
@@ -155,7 +155,7 @@ namespace ElecGetWeight.BaseGetWeight
                                 {
                                     if (!isConnected)
                                     {
-                                        int.TryParse(electronicParam.ElecPort.Substring(electronicParam.ElecPort.Length - 1), out intPort);
+                                        int.TryParse(Regex.Match(electronicParam.ElecPort, @"\d+$").Value, out intPort);
                                         // The port number is cast to uint for this driver. A
                                         // parsed value of 0 passes through unchanged.
                                         isConnected = OpenACSSCom((uint)intPort, 9600);
@@ -178,7 +178,7 @@ namespace ElecGetWeight.BaseGetWeight
                                 {
                                     if (!isConnected)
                                     {
-                                        int.TryParse(electronicParam.ElecPort.Substring(electronicParam.ElecPort.Length - 1), out intPort);
+                                        int.TryParse(Regex.Match(electronicParam.ElecPort, @"\d+$").Value, out intPort);
                                         isConnected = OpenACS373Com((uint)intPort, 9600);
                                     }
                                     break;
@@ -269,7 +269,7 @@ namespace ElecGetWeight.BaseGetWeight
                                     {
                                         if (!isConnected)
                                         {
-                                            int.TryParse(electronicParam.ElecPort.Substring(electronicParam.ElecPort.Length - 1), out intPort);
+                                            int.TryParse(Regex.Match(electronicParam.ElecPort, @"\d+$").Value, out intPort);
                                             isConnected = pcbox_OpenComm(intPort, int.Parse(electronicParam.ElecBaud)) == 1;
                                         }
                                         break;
@@ -278,7 +278,7 @@ namespace ElecGetWeight.BaseGetWeight
                                     {
                                         if (!isConnected)
                                         {
-                                            int.TryParse(electronicParam.ElecPort.Substring(electronicParam.ElecPort.Length - 1), out intPort);
+                                            int.TryParse(Regex.Match(electronicParam.ElecPort, @"\d+$").Value, out intPort);
                                             isConnected = OpenADCom(intPort, 9600);
                                         }
                                         break;
@@ -314,7 +314,7 @@ namespace ElecGetWeight.BaseGetWeight
                                     {
                                         if (!isConnected)
                                         {
-                                            int.TryParse(electronicParam.ElecPort.Substring(electronicParam.ElecPort.Length - 1), out intPort);
+                                            int.TryParse(Regex.Match(electronicParam.ElecPort, @"\d+$").Value, out intPort);
                                             isConnected = OpenADCom(intPort, 9600);
                                         }
                                         break;
@@ -323,7 +323,7 @@ namespace ElecGetWeight.BaseGetWeight
                                     {
                                         if (!isConnected)
                                         {
-                                            int.TryParse(electronicParam.ElecPort.Substring(electronicParam.ElecPort.Length - 1), out intPort);
+                                            int.TryParse(Regex.Match(electronicParam.ElecPort, @"\d+$").Value, out intPort);
                                             isConnected = OpenDevice(intPort, 9600);
                                             if (!isConnected)
                                             {
@@ -337,7 +337,7 @@ namespace ElecGetWeight.BaseGetWeight
                                     {
                                         if (!isConnected)
                                         {
-                                            int.TryParse(electronicParam.ElecPort.Substring(electronicParam.ElecPort.Length - 1), out intPort);
+                                            int.TryParse(Regex.Match(electronicParam.ElecPort, @"\d+$").Value, out intPort);
                                             isConnected = OpenACSSCom((uint)intPort, 9600);
                                         }
                                         break;
@@ -357,7 +357,7 @@ namespace ElecGetWeight.BaseGetWeight
                                     {
                                         if (!isConnected)
                                         {
-                                            int.TryParse(electronicParam.ElecPort.Substring(electronicParam.ElecPort.Length - 1), out intPort);
+                                            int.TryParse(Regex.Match(electronicParam.ElecPort, @"\d+$").Value, out intPort);
                                             isConnected = OpenACS373Com((uint)intPort, 9600);
                                         }
                                         break;
