@@ -39,7 +39,7 @@ namespace ElecGetWeight.BaseGetWeight
             int outp4 = 0;
             int outp5 = 0;
             double weight = 0.00;
-            long ALight = 0;
+            int ALight = 0;
             // The scale model is logged first so every later log line can be matched to the model
             // that produced it.
             SeviceLayer.Log4NetService.NotesToFile3("电子秤型号：" + electronicParam.ElecName + "/", electronicParam.ElecComLog);

@@ -16,7 +16,8 @@ namespace ElecGetWeight.BaseGetWeight
 		/// </summary>
 		[DllImport("User32.dll", EntryPoint = "SetForegroundWindow")]public static extern bool SetForegroundWindow(IntPtr hWnd);
 		[DllImport("User32.dll", EntryPoint = "FindWindow")]private static extern IntPtr FindWindow(string className, string windowName);
-		[DllImport("User32.dll", EntryPoint = "GetWindowRect")]private static extern bool GetWindowRect(IntPtr hWnd, out System.Windows.Rect rect);
+		private struct RECT { public int Left; public int Top; public int Right; public int Bottom; }
+		[DllImport("User32.dll", EntryPoint = "GetWindowRect")]private static extern bool GetWindowRect(IntPtr hWnd, out RECT rect);
 		[DllImport("User32.dll", EntryPoint = "SetWindowPos")]private static extern bool SetWindowPos(IntPtr hWnd, IntPtr hWndInsertAfter, int x, int y, int width, int height, uint flags);
 		[DllImport("TransferEth.dll", CharSet = CharSet.Ansi, EntryPoint = "Transfer_Ethernet", SetLastError = true, CallingConvention = CallingConvention.StdCall)]private static extern int TransferEthernet(string fileName);
 		/// <summary>
@@ -106,11 +107,11 @@ namespace ElecGetWeight.BaseGetWeight
 		[DllImport("lf_pos_dll.dll", EntryPoint = "send_zero", CallingConvention = CallingConvention.StdCall)]public static extern int LFsend_zero();
 		[DllImport("lf_pos_dll.dll", EntryPoint = "clear_tare", CallingConvention = CallingConvention.StdCall)]public static extern int LFclear_tare(byte[] buf);
 		[DllImport("lf_pos_dll.dll", EntryPoint = "read_standard", CallingConvention = CallingConvention.StdCall)]public static extern int LFread_standard(byte[] buf);
-		[DllImport("ElectronBalance.dll", SetLastError = false)]public static extern bool OpenDevice(long APort, long ABaudRate);
+		[DllImport("ElectronBalance.dll", SetLastError = false)]public static extern bool OpenDevice(int APort, int ABaudRate);
 		[DllImport("ElectronBalance.dll", SetLastError = false)]public static extern bool CloseDevice();
-		[DllImport("ElectronBalance.dll", SetLastError = false)]public static extern long InitImplement();
-		[DllImport("ElectronBalance.dll", SetLastError = false)]public static extern long ForceInitImplement();
-		[DllImport("ElectronBalance.dll", SetLastError = false)]public static extern long ReadWeight(ref double Weight, ref long ALight);
+		[DllImport("ElectronBalance.dll", SetLastError = false)]public static extern int InitImplement();
+		[DllImport("ElectronBalance.dll", SetLastError = false)]public static extern int ForceInitImplement();
+		[DllImport("ElectronBalance.dll", SetLastError = false)]public static extern int ReadWeight(ref double Weight, ref int ALight);
 		[DllImport("pos_ad_dll.dll", EntryPoint = "OpenADCom_stdcall", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]public static extern bool OpenACSSCom(uint port, uint baud);
 		[DllImport("pos_ad_dll.dll", EntryPoint = "CloseADCom_stdcall", CallingConvention = CallingConvention.StdCall)]public static extern void CloseACSSCom();
 		[DllImport("pos_ad_dll.dll", EntryPoint = "read_standard_stdcall", CallingConvention = CallingConvention.StdCall)]public static extern int ReadACSSWeight(byte[] buf);
