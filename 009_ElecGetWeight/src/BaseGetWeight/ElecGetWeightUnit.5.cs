@@ -458,8 +458,11 @@ namespace ElecGetWeight.BaseGetWeight
                     break;
                 case "SuTuoA1"://苏拓
                     // Inserts a space before the last three characters. For example, "12345678"
-                    // becomes "12345 678". The input must be at least 3 characters long, or
-                    // Substring throws.
+                    // becomes "12345 678". A chunk shorter than 3 characters is skipped.
+                    if (balanceinput.Length < 3)
+                    {
+                        break;
+                    }
                     getString = balanceinput.Substring(0, balanceinput.Length - 3) + " " + balanceinput.Substring(balanceinput.Length - 3);
                     Log4NetService.NotesToFile2("               getString=" + getString);
                     if (decimal.TryParse(getString, out resultW))
@@ -767,7 +770,8 @@ namespace ElecGetWeight.BaseGetWeight
                     }
                     // An empty buffer is seeded with this chunk. On the next line the chunk is
                     // then checked as the whole buffer.
-                    if (string.IsNullOrWhiteSpace(receiveBuffer))
+                    bool freshBuffer = string.IsNullOrWhiteSpace(receiveBuffer);
+                    if (freshBuffer)
                     {
                         receiveBuffer = balanceinput;
                     }
@@ -802,7 +806,10 @@ namespace ElecGetWeight.BaseGetWeight
                         {
                             balanceinput += (CR + LF.ToString());
                         }
-                        receiveBuffer += balanceinput;
+                        if (!freshBuffer)
+                        {
+                            receiveBuffer += balanceinput;
+                        }
                     }
                     break;
                 case "DaHongHui3":
@@ -1035,13 +1042,13 @@ namespace ElecGetWeight.BaseGetWeight
                     break;
                 case "DaHongHui9":
                     startIndex = balanceinput.IndexOf((CR + LF.ToString()));
-                    if (startIndex < 0)
+                    if (startIndex < 0 || balanceinput.Length < 8)
                     {
                         break;
                     }
                     // Characters 1 to 7 are read in reverse order, and character 7 is also placed
                     // in front. For example, with characters 1 to 7 "1234567", getString becomes
-                    // "77654321". The chunk must be at least 8 characters long.
+                    // "77654321". A chunk shorter than 8 characters is skipped.
                     char[] chars = balanceinput.Substring(1, 7).Trim().ToCharArray();
                     Array.Reverse(chars);
                     getString = new string(chars);
@@ -1057,7 +1064,7 @@ namespace ElecGetWeight.BaseGetWeight
                 case "ManyMe":
                     startIndex = balanceinput.IndexOf((CR + LF.ToString()));
                     decimal flagnum;
-                    if (startIndex >= 0)
+                    if (startIndex >= 0 && balanceinput.Length - startIndex - 1 >= 8)
                     {
                         // Reads the 8 characters after the CR of the first CR LF. They arrive
                         // reversed, so after reversal the first character is the sign.
@@ -1133,14 +1140,18 @@ namespace ElecGetWeight.BaseGetWeight
                         receiveBuffer = "";
                         return resultCode;
                     }
-                    // The terminator is looked for in the new chunk. The chunk is appended first
-                    // so that the value can span earlier buffered data.
-                    if (balanceinput.IndexOf(LF.ToString() + CR.ToString()) >= 0)
+                    // The terminator is looked for in the buffer and the new chunk. The chunk is
+                    // appended first so that the value can span earlier buffered data.
+                    if ((receiveBuffer + balanceinput).IndexOf(LF.ToString() + CR.ToString()) >= 0)
                     {
                         receiveBuffer += balanceinput;
                         startIndex = receiveBuffer.IndexOf(LF.ToString() + CR.ToString());
-                        // 8 characters are needed after the first LF CR in the buffer, or
-                        // Substring throws.
+                        // 8 characters are needed after the first LF CR in the buffer; until
+                        // then the call waits for more data.
+                        if (receiveBuffer.Length - startIndex - 2 < 8)
+                        {
+                            return resultCode;
+                        }
                         getString = receiveBuffer.Substring(startIndex + 2, 8);
                         Log4NetService.NotesToFile3("               getString=" + getString, scaleSetting.ElecComLog);
                         if (!decimal.TryParse(getString, out resultW))
@@ -1171,9 +1182,10 @@ namespace ElecGetWeight.BaseGetWeight
                     {
                         receiveBuffer += balanceinput;
                         // The first 4 characters of the buffer are taken as the value, so the
-                        // buffer must start at a frame boundary. A parse failure leaves the buffer
-                        // uncleared.
+                        // buffer must start at a frame boundary. The buffer is cleared once the
+                        // value is read, whether or not it parses.
                         getString = receiveBuffer.Substring(0, 4);
+                        receiveBuffer = "";
                         Log4NetService.NotesToFile2("               getString=" + getString);
                         if (!decimal.TryParse(getString, out resultW))
                         {
@@ -1199,6 +1211,7 @@ namespace ElecGetWeight.BaseGetWeight
                         receiveBuffer += balanceinput;
                         // Same as PhoenixAtoB1, with a 5-character value.
                         getString = receiveBuffer.Substring(0, 5);
+                        receiveBuffer = "";
                         Log4NetService.NotesToFile2("               getString=" + getString);
                         if (!decimal.TryParse(getString, out resultW))
                         {
@@ -1251,12 +1264,12 @@ namespace ElecGetWeight.BaseGetWeight
                         break;
                     }
                     getString = balanceinput.Substring(startIndex);
-                    if (string.IsNullOrWhiteSpace(getString))
+                    if (string.IsNullOrWhiteSpace(getString) || getString.Length < 14)
                     {
                         break;
                     }
-                    // The value is the 8 characters at offset 6 from the CR or marker. At least 14
-                    // characters must remain from that point, or Substring throws.
+                    // The value is the 8 characters at offset 6 from the CR or marker. A chunk
+                    // with fewer than 14 characters from that point is skipped.
                     getString = getString.Substring(6, 8);
                     Log4NetService.NotesToFile2("               getString=" + getString);
                     if (getString.Length != 8 || !decimal.TryParse(getString, out resultW))
@@ -1553,7 +1566,7 @@ namespace ElecGetWeight.BaseGetWeight
                     if (startIndex >= 0)
                     {
                         receiveBuffer += balanceinput;
-                        getString = receiveBuffer.Substring(6, 5);
+                        getString = receiveBuffer.Length >= 11 ? receiveBuffer.Substring(6, 5) : "";
                         Log4NetService.NotesToFile3("               getString=" + getString, scaleSetting.ElecComLog);
                         if (decimal.TryParse(getString, out resultW))
                         {
@@ -1574,7 +1587,7 @@ namespace ElecGetWeight.BaseGetWeight
                     if (startIndex >= 0)
                     {
                         receiveBuffer += balanceinput;
-                        getString = receiveBuffer.Substring(6, 5);
+                        getString = receiveBuffer.Length >= 11 ? receiveBuffer.Substring(6, 5) : "";
                         Log4NetService.NotesToFile3("               getString=" + getString, scaleSetting.ElecComLog);
                         if (decimal.TryParse(getString, out resultW))
                         {
@@ -1595,7 +1608,7 @@ namespace ElecGetWeight.BaseGetWeight
                         receiveBuffer += balanceinput;
                         // A value is read only when character 4 of the chunk is '0'. Otherwise the
                         // frame is dropped without a reading.
-                        if (balanceinput.Substring(4, 1) == "0")
+                        if (balanceinput.Length >= 5 && receiveBuffer.Length >= 11 && balanceinput.Substring(4, 1) == "0")
                         {
                             getString = receiveBuffer.Substring(6, 5);
                             Log4NetService.NotesToFile2("               getString=" + getString);
