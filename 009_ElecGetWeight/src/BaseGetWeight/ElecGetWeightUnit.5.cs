@@ -529,7 +529,7 @@ namespace ElecGetWeight.BaseGetWeight
                         break;
                     }
                     endIndex = receiveBuffer.IndexOf(charS);
-                    if (receiveBuffer.Length >= 10)
+                    if (receiveBuffer.Length >= 10 && receiveBuffer.Length - endIndex >= 8)
                     {
                         // Takes 7 characters right after the first 'S' and divides by 1000.
                         getString = receiveBuffer.Substring(endIndex + 1, 7);
