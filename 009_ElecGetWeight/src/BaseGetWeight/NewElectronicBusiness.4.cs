@@ -1174,7 +1174,7 @@ namespace ElecGetWeight.BaseGetWeight
                         if (p11 >= 0)
                         {
                             receiveBuffer += balanceinput;
-                            weighttype = receiveBuffer.Substring(6, 5);
+                            weighttype = receiveBuffer.Length >= 11 ? receiveBuffer.Substring(6, 5) : "";
                             Log4NetService.NotesToFile3("艾冉谱2-" + weighttype, electronicParam.ElecComLog);
                             if (decimal.TryParse(weighttype, out tempweight))
                             {
