@@ -89,6 +89,21 @@ namespace Enterprise.Tests.ElecGetWeight
             Assert.Contains(expectedLog.Replace("{file}", logpath).Replace("{name}", Path.GetFileName(logpath)), standIn.Log);
         }
 
+        [Fact]
+        public void DownToRongDaRLS1000_Hotkeys_CarryTheProductCodes()
+        {
+            string logpath = Path.Combine(standIn.Dir, "plu.txt");
+            var unit = new ElecGetWeightUnit(ScaleStandIn.Param("电子秤", "COM1", ""));
+            var scales = Scales(logpath, "192.0.2.10");
+            scales[0].downhotkey = true;
+            unit.DownProductsList = ExportTests.Products();
+
+            var ret = unit.DownToRongDaRLS1000(scales);
+
+            Assert.True(ret.DownloadSuccess, ret.DownloadRetStr);
+            Assert.Contains("rtscaledrv HOTKEY 192.0.2.10 table=0 keys=2 first=1001", standIn.Log);
+        }
+
         [Theory]
         [InlineData("DownToRongDaRLS1000", "192.0.2.10,")]
         [InlineData("DownToDingJian_NewAclasSDK", "192.0.2.10下发计量标签信息失败！")]

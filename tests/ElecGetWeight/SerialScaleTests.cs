@@ -84,6 +84,18 @@ namespace Enterprise.Tests.ElecGetWeight
             Assert.Equal(1.50m, w);
         }
 
+        [Fact]
+        public void DaHongHui4_FrameSplitOverChunks_IsKeptAndParsed()
+        {
+            var unit = TextParser("DaHongHui4");
+            decimal w;
+            Assert.Equal(0, unit.GetBalWeight("0\r\n1234", out w));
+            Assert.Equal(0, unit.GetBalWeight("5", out w));
+            // the buffered frame is parsed when the next chunk arrives
+            Assert.Equal(1, unit.GetBalWeight("0", out w));
+            Assert.Equal(12.345m, w);
+        }
+
         private static string LiHengFrame(int grams, bool negative, bool badBcc)
         {
             byte[] f = { 0x01, 0x01, 0x07, 0x82, 0x00, (byte)(negative ? 1 : 0), (byte)(grams >> 16), (byte)(grams >> 8), (byte)grams, 0 };
@@ -125,6 +137,16 @@ namespace Enterprise.Tests.ElecGetWeight
             Assert.Equal(0, unit.GetPackBalWeight(hex.Substring(0, 10), new byte[5], out w));
             Assert.Equal(1, unit.GetPackBalWeight(hex.Substring(10), new byte[5], out w));
             Assert.Equal(2.5m, w);
+        }
+
+        [Fact]
+        public void DingJian_WeightDigitsAfterHeader_AreParsed()
+        {
+            var unit = new ElecGetWeightUnit(ScaleStandIn.Param("电子秤", "COM1", "顶尖电子计价"));
+            string hex = "02000F" + "30312E3235";     // 02 00 0F, then "01.25"
+            decimal w;
+            Assert.Equal(1, unit.GetPackBalWeight(hex, new byte[hex.Length / 2], out w));
+            Assert.Equal(1.25m, w);
         }
     }
 }
