@@ -297,9 +297,9 @@ namespace ElecGetWeight.BaseGetWeight
                     successCount++;
                 }
             }
-            // Only scales with a non-empty IP that finish every step are counted. Any blank IP in
-            // the list makes the result false.
-            if (successCount == DownElecList.Count)
+            // Only scales with a non-empty IP that finish every step are counted, and they are
+            // compared with the scales that have an IP. A list with none is a failure.
+            if (successCount > 0 && successCount == DownElecList.Count(x => !string.IsNullOrEmpty(x.ipaddress)))
             {
                 // On full success the caller gets the relative path of the config file instead of
                 // messages.
@@ -550,8 +550,8 @@ namespace ElecGetWeight.BaseGetWeight
                     successCount++;
                 }
             }
-            // Scales with a blank IP are never counted, so any of them makes the result false.
-            if (successCount == DownElecList.Count)
+            // Scales with a blank IP are never counted, so only the scales with an IP are compared.
+            if (successCount > 0 && successCount == DownElecList.Count(x => !string.IsNullOrEmpty(x.ipaddress)))
             {
                 retResult.DownloadRetStr = "ArmLog\\DJLFZK.DB";
                 retResult.DownloadSuccess = true;
