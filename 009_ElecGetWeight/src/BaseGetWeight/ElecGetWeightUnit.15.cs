@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.IO;
+using System.Linq;
 using System.Text;
 using ElecGetWeight.IBaseGetWeight;
 using Models.DBModels;
@@ -230,7 +231,7 @@ namespace ElecGetWeight.BaseGetWeight
                     }
                 }
             }
-            downRes.DownloadSuccess = rightBackNum == DownElecList.Count;
+            downRes.DownloadSuccess = rightBackNum > 0 && rightBackNum == DownElecList.Count(x => !string.IsNullOrEmpty(x.ipaddress));
             downRes.DownloadRetStr = downRes.DownloadSuccess ? "下载成功！" : falseMsg;
             return downRes;
         }
@@ -304,7 +305,7 @@ namespace ElecGetWeight.BaseGetWeight
             }
             SDK_Finalize();
             aElecDownloadRet.DownloadRetStr = sAclasSDK_Info;
-            aElecDownloadRet.DownloadSuccess = DownElecList.Count == configSuccessElecCount;
+            aElecDownloadRet.DownloadSuccess = configSuccessElecCount > 0 && DownElecList.Count(x => !string.IsNullOrEmpty(x.ipaddress)) == configSuccessElecCount;
             return aElecDownloadRet;
         }
         #endregion
