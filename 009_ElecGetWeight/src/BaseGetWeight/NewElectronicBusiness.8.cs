@@ -224,7 +224,7 @@ namespace ElecGetWeight.BaseGetWeight
         /// <summary>
         /// Sends the label file to each device, and also the hotkey file if downhotkey is set,
         /// waiting for each task in turn. An empty list throws at index 0. Success requires the
-        /// counter to equal the list count plus the hotkey devices, as a hotkey send adds a second
+        /// counter to equal the devices with an IP plus those with hotkeys, as a hotkey send adds a second
         /// increment. For example, with 2 devices where one has hotkeys and both connect, the count
         /// is 3, which matches 2 + 1, so the result is reported as successful.
         /// </summary>
@@ -292,9 +292,9 @@ namespace ElecGetWeight.BaseGetWeight
             }
             AclasSDK_Finalize();
 
-            // Empty IP addresses are skipped without adding to the count, so any blank entry makes
-            // the result false.
-            if (DownElecList.Count + DownElecList.Count(x => x.downhotkey) == configSuccessElecCount)
+            // Empty IP addresses are skipped without adding to the count, so only entries with an IP
+            // are compared. A list with none is a failure.
+            if (configSuccessElecCount > 0 && DownElecList.Count(x => !string.IsNullOrEmpty(x.ipaddress)) + DownElecList.Count(x => x.downhotkey && !string.IsNullOrEmpty(x.ipaddress)) == configSuccessElecCount)
             {
                 aElecDownloadRet.DownloadRetStr = sAclasSDK_Info;
                 aElecDownloadRet.DownloadSuccess = true;
@@ -349,7 +349,7 @@ namespace ElecGetWeight.BaseGetWeight
             }
             AclasSDK30_Finalize();
 
-            if (DownElecList.Count == configSuccessElecCount)
+            if (configSuccessElecCount > 0 && DownElecList.Count(x => !string.IsNullOrEmpty(x.ipaddress)) == configSuccessElecCount)
             {
                 aElecDownloadRet.DownloadRetStr = sAclasSDK_Info;
                 aElecDownloadRet.DownloadSuccess = true;
