@@ -159,7 +159,7 @@ namespace SeviceLayer.InterfaceService
             }
             if (!string.IsNullOrWhiteSpace(strCMD))
             {
-                sp.Write(strCMD);
+                sp.Write(strCMD.Select(c => (byte)c).ToArray(), 0, strCMD.Length);
             }
         }
 
@@ -230,7 +230,7 @@ namespace SeviceLayer.InterfaceService
             }
             if (!string.IsNullOrWhiteSpace(strCMD))
             {
-                sp.Write(strCMD);
+                sp.Write(strCMD.Select(c => (byte)c).ToArray(), 0, strCMD.Length);
             }
         }
 
