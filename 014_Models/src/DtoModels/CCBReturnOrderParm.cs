@@ -21,6 +21,10 @@ namespace Models.DtoModels
             {
                 // Only the point is removed before padding to 12 digits, so "12.50" gives
                 // "000000001250". A null value throws.
+                if (value.IndexOf('.') < 0)
+                {
+                    value += ".00";
+                }
                 _amount = value.Replace(".", "").PadLeft(12, '0');
             }
         }
