@@ -88,6 +88,22 @@ namespace Enterprise.Tests.Models
             };
             Assert.Equal(expected, product.showmprice1);
         }
+
+        [Fact]
+        public void GrossRate_WithoutPurchasePrice_IsZero()
+        {
+            var product = new t_bi_product_Model { sellprice = 12m, inprice = null };
+            Assert.Equal(0m, product.grossrate);
+        }
+    }
+
+    public class CCBPayParmTests
+    {
+        [Fact]
+        public void Amount_WholeYuan_IsSentInFen()
+        {
+            Assert.Equal("000000001200", new global::Models.DtoModels.CCBPayParmDto { amount = "12" }.amount);
+        }
     }
 
     public class KcModifyMasterTests

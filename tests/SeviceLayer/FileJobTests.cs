@@ -63,6 +63,27 @@ namespace Enterprise.Tests.SeviceLayer
             }
         }
 
+        [Fact]
+        public void ImportXls_HeaderStartingInColumnB_KeepsValuesUnderTheirHeaders()
+        {
+            string file = Path.Combine(dir, "shifted.xls");
+            var book = new global::NPOI.HSSF.UserModel.HSSFWorkbook();
+            ISheet sheet = book.CreateSheet("Sheet1");
+            IRow header = sheet.CreateRow(0);
+            header.CreateCell(1).SetCellValue("PLU");
+            header.CreateCell(2).SetCellValue("品名");
+            IRow row = sheet.CreateRow(1);
+            row.CreateCell(1).SetCellValue("1001");
+            row.CreateCell(2).SetCellValue("苹果");
+            using (var fs = File.Create(file))
+            {
+                book.Write(fs);
+            }
+
+            DataTable imported = ExcelService.ExcelToDataTableHelper(file, null);
+            Assert.Equal(new object[] { "1001", "苹果" }, imported.Rows[0].ItemArray);
+        }
+
         [Theory]
         [InlineData("missing.xls")]
         [InlineData("plu.xlsx")]
