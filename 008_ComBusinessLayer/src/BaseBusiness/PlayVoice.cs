@@ -775,7 +775,9 @@ namespace ComBusinessLayer.BaseBusiness
                     for (int i = 0; i < sPlayStr.Length; i++)
                     {
                         string playMoney = sPlayStr.Substring(i, 1);
-                        BYPlayerInfo player = loadPlayerList.FirstOrDefault(c => c.name.Equals(playMoney));
+                        BYPlayerInfo player;
+                        lock (loadPlayerList)
+                        player = loadPlayerList.FirstOrDefault(c => c.name.Equals(playMoney));
                         if (player != null)
                         {
                             try
@@ -822,7 +824,9 @@ namespace ComBusinessLayer.BaseBusiness
                         playPaywayName = AppDomain.CurrentDomain.BaseDirectory + "Sound\\VipPayEnd.wav";
                         if (System.IO.File.Exists(playPaywayName))
                         {
-                            BYPlayerInfo player = loadPlayerList.FirstOrDefault(c => c.name.Equals(playPaywayName));
+                            BYPlayerInfo player;
+                            lock (loadPlayerList)
+                            player = loadPlayerList.FirstOrDefault(c => c.name.Equals(playPaywayName));
                             if (player != null)
                             {
                                 try
@@ -869,7 +873,9 @@ namespace ComBusinessLayer.BaseBusiness
                         for (int i = 0; i < sEconomyPlayStr.Length; i++)
                         {
                             string playMoney = sEconomyPlayStr.Substring(i, 1);
-                            BYPlayerInfo player = loadPlayerList.FirstOrDefault(c => c.name.Equals(playMoney));
+                            BYPlayerInfo player;
+                            lock (loadPlayerList)
+                            player = loadPlayerList.FirstOrDefault(c => c.name.Equals(playMoney));
                             if (player != null)
                             {
                                 try
@@ -1303,7 +1309,9 @@ namespace ComBusinessLayer.BaseBusiness
 
                 PlayVoiceName = AppDomain.CurrentDomain.BaseDirectory + "Sound\\pay_success.wav";
 
-                BYPlayerInfo player = loadPlayerList.FirstOrDefault(c => c.name.Equals(playPaywayName));
+                BYPlayerInfo player;
+                lock (loadPlayerList)
+                player = loadPlayerList.FirstOrDefault(c => c.name.Equals(playPaywayName));
 
                 if (player != null)
                 {
@@ -1405,7 +1413,9 @@ namespace ComBusinessLayer.BaseBusiness
                         //播放：支付成功??
                         playPaywayName = "pay_success";
                         PlayVoiceName = AppDomain.CurrentDomain.BaseDirectory + "Sound\\pay_success.wav";
-                        BYPlayerInfo player = loadPlayerList.FirstOrDefault(c => c.name.Equals(playPaywayName));
+                        BYPlayerInfo player;
+                        lock (loadPlayerList)
+                        player = loadPlayerList.FirstOrDefault(c => c.name.Equals(playPaywayName));
                         if (player != null)
                         {
                             try
@@ -1451,6 +1461,7 @@ namespace ComBusinessLayer.BaseBusiness
                         for (int i = 0; i < sPlayStr.Length; i++)
                         {
                             string playMoney = sPlayStr.Substring(i, 1);
+                            lock (loadPlayerList)
                             player = loadPlayerList.FirstOrDefault(c => c.name.Equals(playMoney));
                             if (player != null)
                             {
@@ -1558,7 +1569,9 @@ namespace ComBusinessLayer.BaseBusiness
                     for (int i = 0; i < sPlayStr.Length; i++)
                     {
                         string playMoney = sPlayStr.Substring(i, 1);
-                        BYPlayerInfo player = loadPlayerList.FirstOrDefault(c => c.name.Equals(playMoney));
+                        BYPlayerInfo player;
+                        lock (loadPlayerList)
+                        player = loadPlayerList.FirstOrDefault(c => c.name.Equals(playMoney));
                         if (player != null)
                         {
                             try
