@@ -161,12 +161,12 @@ namespace ComBusinessLayer.BaseBusiness
                         && pmaster.itemtype == 1)))
             {
 
-                // A cart line counts when its typeid starts with any category code of this offer,
+                // A cart line counts when its type code starts with any category code of this offer,
                 // so a parent code also covers its child categories. Each line is counted once
                 // however many codes it matches.
-                var amount = DetailList.Where(d => d.promotionflag == 1 && PromDetail.Any(c => d.typeid.StartsWith(c.productcode) && c.mbillid == master.billid)).Select(d => new { d.rramt }).Sum(c => c.rramt);
+                var amount = DetailList.Where(d => d.promotionflag == 1 && PromDetail.Any(c => GetTypeCode(d.typeid).StartsWith(c.productcode) && c.mbillid == master.billid)).Select(d => new { d.rramt }).Sum(c => c.rramt);
 
-                var qty = DetailList.Where(d => d.promotionflag == 1 && PromDetail.Any(c => d.typeid.StartsWith(c.productcode) && c.mbillid == master.billid)).Select(d => new { d.qty }).Sum(c => c.qty);
+                var qty = DetailList.Where(d => d.promotionflag == 1 && PromDetail.Any(c => GetTypeCode(d.typeid).StartsWith(c.productcode) && c.mbillid == master.billid)).Select(d => new { d.qty }).Sum(c => c.qty);
 
                 var accQty = (master.fulltype == 5 ? qty : amount);
 
@@ -206,7 +206,7 @@ namespace ComBusinessLayer.BaseBusiness
 
                     this.OKPromotionList.Add(_item);
 
-                    var deLst = DetailList.Where(d => d.promotionflag == 1 && PromDetail.Any(c => d.typeid.StartsWith(c.productcode) && c.mbillid == master.billid)).ToList();
+                    var deLst = DetailList.Where(d => d.promotionflag == 1 && PromDetail.Any(c => GetTypeCode(d.typeid).StartsWith(c.productcode) && c.mbillid == master.billid)).ToList();
                     _item.Full2MoneyDetailList = new List<t_sale_detail_Model>();
                     _item.Full2MoneyDetailList.AddRange(deLst);
                 }
