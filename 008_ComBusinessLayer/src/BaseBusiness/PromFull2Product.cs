@@ -134,19 +134,19 @@ namespace ComBusinessLayer.BaseBusiness
                                        && pmaster.billtype == this.PromBillType && (pmaster.salebound == 1 || (pmaster.salebound == 0 && (pmaster.viptypeid == this.PromVipTypeID || (pmaster.viptypeid == "0" && HasMember))) || (pmaster.salebound == 2 && !HasMember))
                                        && pmaster.itemtype == (int)Enums.FullActiveType.ProductType))
             {
-                // Category match is by prefix: a line with typeid "0102" qualifies for a rule
+                // Category match is by prefix: a line of type code "0102" qualifies for a rule
                 // listing productcode "01". Only lines with promotionflag 1 count, unlike the
                 // product-level rule.
                 decimal calcAmount = (from d in this.DetailList
                                       where
                                       d.promotionflag == 1 &&
-                                      PromDetail.Any(c => d.typeid.StartsWith(c.productcode) && c.mbillid == master.billid)
+                                      PromDetail.Any(c => GetTypeCode(d.typeid).StartsWith(c.productcode) && c.mbillid == master.billid)
                                       select new { rramt = d.rramt } into c
                                       select c.rramt).Sum();
                 decimal calcQty = (from d in this.DetailList
                                    where
                                    d.promotionflag == 1 &&
-                                   PromDetail.Any(c => d.typeid.StartsWith(c.productcode) && c.mbillid == master.billid)
+                                   PromDetail.Any(c => GetTypeCode(d.typeid).StartsWith(c.productcode) && c.mbillid == master.billid)
                                    select new { qty = d.qty } into c
                                    select c.qty).Sum();
 
@@ -175,7 +175,7 @@ namespace ComBusinessLayer.BaseBusiness
                     List<t_sale_detail_Model> list=(from d in DetailList
                      where
                      d.promotionflag == 1 &&
-                     PromDetail.Any(c => d.typeid.StartsWith(c.productcode) && c.mbillid == master.billid)
+                     PromDetail.Any(c => GetTypeCode(d.typeid).StartsWith(c.productcode) && c.mbillid == master.billid)
                      select d).ToList<t_sale_detail_Model>();
                     prom.Full2MoneyDetailList.AddRange(list);
                 }
