@@ -194,6 +194,22 @@ namespace Enterprise.Tests.ComBusiness
             Assert.Equal(15m, (decimal)new PromFull2Money(reached.OKPromotionList[0]).GetResult(200m));
         }
 
+        [Fact]
+        public void FullAmountReduction_ByProduct_LeavesOutLinesClosedToPromotions()
+        {
+            Exec("update t_bi_product set promotionflag = 0 where productid = 'P3'");
+            var master = Offer("M1", 7);
+            master.upmoney = 50m;
+            master.decmoney = 10m;
+            master.fulltype = 1;
+            OfferLine("M1", "P3");
+            t_sale_detail_Model bread = Line("6901234567908", 3);
+
+            PromFull2Money full = new PromFull2Money(null, new List<t_sale_detail_Model> { bread });
+            full.GetPromotion();
+            Assert.Empty(full.OKPromotionList);
+        }
+
         /// <summary>
         /// Tiered price (billtype 3) and whole-multiple tiered price (billtype 9): the highest tier the
         /// cart quantity reaches gives the price; upqtytype tells how much of the quantity the tier covers.
