@@ -67,5 +67,14 @@ namespace Enterprise.Tests.Receipts
             Assert.Equal(new[] { "ProductAmount", "ProductNums" }, left.Select(c => c.sMemo).ToArray());
             Assert.Equal(new int?[] { 1, 2 }, left.Select(c => c.iPrnSortNo).ToArray());
         }
+
+        [Fact]
+        public void SavingALayout_KeepsTheSameNamedLayoutOfAnotherStore()
+        {
+            PrintSettings();
+            Exec("insert into t_print_item_set (sStoreID, sRepName, sItemName, sMemo, iRepType, iAreaSort, iPrnSortNo) values ('999', @rep, '抬头', 'TicketTitle', 3, 1, 1)", P("@rep", Rep));
+            SaveLayout();
+            Assert.Equal(1L, System.Convert.ToInt64(global::SeviceLayer.DbService.DbHelper.ExecuteScalar("select count(1) from t_print_item_set where sStoreID = '999'")));
+        }
     }
 }
