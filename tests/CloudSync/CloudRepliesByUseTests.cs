@@ -10,9 +10,8 @@ using Xunit;
 namespace Enterprise.Tests.CloudSync
 {
     /// <summary>
-    /// Issue 16 (sale, payment and cloud replies, mends found by use): what the member search, the member-payment
-    /// reversal, the scan-code login and the back-office bill saves get from the cloud, and the member row the
-    /// cloud's member reply leaves in the local mirror.
+    /// What the member search, the member-payment reversal, the scan-code login and the back-office bill saves get
+    /// from the cloud, and the member row the cloud's member reply leaves in the local mirror.
     /// </summary>
     public class CloudRepliesByUseTests : CloudDb
     {

@@ -12,7 +12,7 @@ using Xunit;
 namespace Enterprise.Tests.ComBusiness
 {
     /// <summary>
-    /// The IMemberBusiness members cut from MemberBusiness (issue 22), against the cloud stand-in, which keeps the members
+    /// IMemberBusiness through MemberBusiness, against the cloud stand-in, which keeps the members
     /// ("vips") and answers from what it holds; the member is read through GetMemberInfo as the apps read it.
     /// </summary>
     public class MemberWholeTests : CloudDb

@@ -10,8 +10,8 @@ using Xunit;
 namespace Enterprise.Tests.ComBusiness
 {
     /// <summary>
-    /// Issue 16 (sale and payment, mends found by use): a return leaves the sale it returns whole, and the scale
-    /// download queue holds the scale products only, once each.
+    /// A return leaves the sale it returns whole, and the scale download queue holds the scale products only,
+    /// once each.
     /// </summary>
     public class SaleMendsByUseTests : ComBusinessDb
     {

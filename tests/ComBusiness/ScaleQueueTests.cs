@@ -42,7 +42,7 @@ namespace Enterprise.Tests.ComBusiness
         [Fact]
         public void AChangedProductOnPromotion_IsQueuedOnce()
         {
-            // 3,000 changed weighed products, as in the issue: the run spans several milliseconds (ssendflagid)
+            // 3,000 changed weighed products: the run spans several milliseconds (ssendflagid)
             Exec(@"insert into t_bi_product (productid, spid, code, name, sellprice, pricetype, status, updatetime) with recursive n(i) as (select 1 union all select i + 1 from n where i < 2998)
                 select 'W' || i, @spid, 'W' || i, '称重' || i, 1, 2, 1, @t from n", P("@spid", Spid), P("@t", DateTime.Now));
             Exec("update t_bi_product set promotionflag = 1, promotionprice = 25, promotionbegintime = @b, promotionendtime = @e where productid = 'P1'",

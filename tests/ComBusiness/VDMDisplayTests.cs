@@ -5,7 +5,7 @@ using Xunit;
 namespace Enterprise.Tests.ComBusiness
 {
     /// <summary>
-    /// Issue 26 item 2: 004's VDM worker hands each checkout line to CommBusiness.VDMUtilSendInfo, which sends it to the
+    /// 004's VDM worker hands each checkout line to CommBusiness.VDMUtilSendInfo, which sends it to the
     /// VDM display at VDMDevIP:VDMDevPort (here the posdev network stand-in).
     /// </summary>
     public class VDMDisplayTests : ComBusinessDb

@@ -5,7 +5,7 @@ using Xunit;
 namespace Enterprise.Tests.EvdaRenFenneBex
 {
     /// <summary>
-    /// 015's embedded descriptor (FenneBexPublicReflection, as first committed) against the classes generated
+    /// 015's embedded descriptor (FenneBexPublicReflection, as written in its source) against the classes generated
     /// from proto/*.proto at build: it must build over them, and name the service path 010's client calls.
     /// </summary>
     public class FenneBexContractTests

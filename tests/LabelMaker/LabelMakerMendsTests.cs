@@ -20,7 +20,8 @@ using Xunit;
 namespace Enterprise.Tests.LabelMaker
 {
     /// <summary>
-    /// Label maker mends found by use (issue 19).
+    /// The label maker prints on the machine's default printer when no printer is chosen, and its design view
+    /// shows the label name and the drop-down of saved labels inside the window.
     /// </summary>
     public class LabelMakerMendsTests : LabelMakerDb
     {

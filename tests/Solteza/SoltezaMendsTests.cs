@@ -6,7 +6,7 @@ using Xunit;
 namespace Enterprise.Tests.Solteza
 {
     /// <summary>
-    /// SOLTEZA mends found by use (issue 19).
+    /// SOLTEZA's hotkey rows: the last row sends only the indexes it holds.
     /// </summary>
     public partial class SoltezaTests
     {

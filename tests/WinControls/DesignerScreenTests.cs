@@ -9,7 +9,7 @@ using ZXing.Common;
 namespace Enterprise.Tests.WinControls
 {
     /// <summary>
-    /// What the designer shows on the screen (issue 19).
+    /// What the designer shows on the screen.
     /// </summary>
     public class DesignerScreenTests
     {
