@@ -597,7 +597,7 @@ def push_routes(p, f):
     except Exception as e:
         return fail("推送未送达：" + type(e).__name__ + " " + str(e))
     return ok(msg)
-def issue16_routes(p, f):
+def search_login_bill_routes(p, f):
     """The member search by mobile, card or number (/vip/getvipinfo.do with seachkey; searchtype 1 exact, 0 also
     part of the mobile or name; rfcardflag 1 also the card's chip id rfcardid), the reversal of a member payment
     (/vip/unpay.do, /onecard/api/unpay.do: gives back up to what the bill paid through /vip/pay.do), the scan-code
@@ -956,7 +956,7 @@ def handle(path, f):
             return fail("订单不存在")
         o["isprint"] = 1
         return ok()
-    for routes in (uplog_routes, push_routes, issue16_routes, product_routes, member_routes, salebill_routes):
+    for routes in (uplog_routes, push_routes, search_login_bill_routes, product_routes, member_routes, salebill_routes):
         r = routes(p, f)
         if r is not None:
             return r
