@@ -510,15 +510,15 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                     if (sGlobalComRetHexStr.Substring(12, 2) == "01")
                     {
                         CommBusiness.IsPay = true;
-                        bool cccc = true;
-                        string mtmd1 = "状态正常";
-                        CommBusiness.LANNEDEXPayRet = new BusunessResult(cccc, mtmd1, 1);
+                        bool success = true;
+                        string message = "状态正常";
+                        CommBusiness.LANNEDEXPayRet = new BusunessResult(success, message, 1);
                     }
                     else
                     {
-                        bool cccc = false;
-                        string mtmd1 = "状态异常";
-                        CommBusiness.LANNEDEXPayRet = new BusunessResult(cccc, mtmd1, 1);
+                        bool success = false;
+                        string message = "状态异常";
+                        CommBusiness.LANNEDEXPayRet = new BusunessResult(success, message, 1);
                     }
 
                 }
@@ -526,30 +526,30 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                 {
                     if (sGlobalComRetHexStr.Substring(12, 2) == "01")
                     {
-                        bool cccc = true;
-                        string mtmd1 = "扣款成功";
-                        CommBusiness.LANNEDEXPayRet = new BusunessResult(cccc, mtmd1, 1);
+                        bool success = true;
+                        string message = "扣款成功";
+                        CommBusiness.LANNEDEXPayRet = new BusunessResult(success, message, 1);
                     }
                     else
                     {
-                        bool cmd = false;
-                        string mtmd1 = "扣款失败,其他原因消费失败";
-                        CommBusiness.LANNEDEXPayRet = new BusunessResult(cmd, mtmd1, 1);
+                        bool success = false;
+                        string message = "扣款失败,其他原因消费失败";
+                        CommBusiness.LANNEDEXPayRet = new BusunessResult(success, message, 1);
                     }
                 }
                 if (sGlobalComRetHexStr.Length >= 22 && sCTRL.Equals("0003"))//取消消费机消费响应
                 {
                     if (sGlobalComRetHexStr.Substring(12, 2) == "01")
                     {
-                        bool cccc = false;
-                        string mtmd1 = "取消交易成功";
-                        CommBusiness.LANNEDEXPayRet = new BusunessResult(cccc, mtmd1, 1);
+                        bool success = false;
+                        string message = "取消交易成功";
+                        CommBusiness.LANNEDEXPayRet = new BusunessResult(success, message, 1);
                     }
                     else
                     {
-                        bool cccc = false;
-                        string mtmd1 = "取消交易失败";
-                        CommBusiness.LANNEDEXPayRet = new BusunessResult(cccc, mtmd1, 1);
+                        bool success = false;
+                        string message = "取消交易失败";
+                        CommBusiness.LANNEDEXPayRet = new BusunessResult(success, message, 1);
 
                     }
                 }
@@ -573,30 +573,30 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                         j++;
                     }
                     byte chk = CheckByXor(tmp);
-                    string cardNO = sGlobalComRetHexStr.Substring(26, 2);
-                    if (cardNO == "01" && Convert.ToByte(int.Parse(sGlobalComRetHexStr.Substring(28, 2), System.Globalization.NumberStyles.HexNumber)) == chk)
+                    string resultCode = sGlobalComRetHexStr.Substring(26, 2);
+                    if (resultCode == "01" && Convert.ToByte(int.Parse(sGlobalComRetHexStr.Substring(28, 2), System.Globalization.NumberStyles.HexNumber)) == chk)
                     {
-                        bool cccc = true;
-                        string mtmd1 = "扣款成功";
-                        CommBusiness.LANNEDEXPayRet = new BusunessResult(cccc, mtmd1, 1);
+                        bool success = true;
+                        string message = "扣款成功";
+                        CommBusiness.LANNEDEXPayRet = new BusunessResult(success, message, 1);
                     }
-                    else if (cardNO == "02" && Convert.ToByte(int.Parse(sGlobalComRetHexStr.Substring(28, 2), System.Globalization.NumberStyles.HexNumber)) == chk)
+                    else if (resultCode == "02" && Convert.ToByte(int.Parse(sGlobalComRetHexStr.Substring(28, 2), System.Globalization.NumberStyles.HexNumber)) == chk)
                     {
-                        bool cccc = false;
-                        string mtmd1 = "扣款失败,余额不足";
-                        CommBusiness.LANNEDEXPayRet = new BusunessResult(cccc, mtmd1, 1);
+                        bool success = false;
+                        string message = "扣款失败,余额不足";
+                        CommBusiness.LANNEDEXPayRet = new BusunessResult(success, message, 1);
                     }
-                    else if (cardNO == "03" && Convert.ToByte(int.Parse(sGlobalComRetHexStr.Substring(28, 2), System.Globalization.NumberStyles.HexNumber)) == chk)
+                    else if (resultCode == "03" && Convert.ToByte(int.Parse(sGlobalComRetHexStr.Substring(28, 2), System.Globalization.NumberStyles.HexNumber)) == chk)
                     {
-                        bool cccc = false;
-                        string mtmd1 = "扣款失败,其他原因消费失败";
-                        CommBusiness.LANNEDEXPayRet = new BusunessResult(cccc, mtmd1, 1);
+                        bool success = false;
+                        string message = "扣款失败,其他原因消费失败";
+                        CommBusiness.LANNEDEXPayRet = new BusunessResult(success, message, 1);
                     }
                     else
                     {
-                        bool cccc = false;
-                        string mtmd1 = "其他原因消费失败";
-                        CommBusiness.LANNEDEXPayRet = new BusunessResult(cccc, mtmd1, 1);
+                        bool success = false;
+                        string message = "其他原因消费失败";
+                        CommBusiness.LANNEDEXPayRet = new BusunessResult(success, message, 1);
                     }
                 }
                 // A cancel reply is 8 bytes (16 characters). The XOR covers bytes 2 to 6 and is
@@ -614,21 +614,21 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                     byte chk = CheckByXor(tmp);
                     if (sGlobalComRetHexStr.Contains("AA5A0004000255") && Convert.ToByte(int.Parse(sGlobalComRetHexStr.Substring(14, 2), System.Globalization.NumberStyles.HexNumber)) == chk)
                     {
-                        bool cccc = false;
-                        string mtmd1 = "取消交易";
+                        bool success = false;
+                        string message = "取消交易";
                         List<string> listdetail = new List<string>();
                         listdetail.Add("已经发送取消交易指令");
                         listdetail.Add("取消成功");
-                        CommBusiness.LANNEDEXPayRet = new BusunessResult(cccc, mtmd1, 1,listdetail);
+                        CommBusiness.LANNEDEXPayRet = new BusunessResult(success, message, 1,listdetail);
                     }
                     else
                     {
-                        bool cccc = false;
-                        string mtmd1 = "取消交易";
+                        bool success = false;
+                        string message = "取消交易";
                         List<string> listdetail = new List<string>();
                         listdetail.Add("已经发送取消交易指令");
                         listdetail.Add("取消失败,校验位不正确");
-                        CommBusiness.LANNEDEXPayRet = new BusunessResult(cccc, mtmd1, 1, listdetail);
+                        CommBusiness.LANNEDEXPayRet = new BusunessResult(success, message, 1, listdetail);
                     }
                 }
 
