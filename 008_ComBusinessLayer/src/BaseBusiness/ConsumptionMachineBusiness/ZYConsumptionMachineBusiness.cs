@@ -933,8 +933,8 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
             {
                 byte[] bDataBuffer = new byte[CommBusiness.LANNEDEXPosserialPort.BytesToRead];
                 byte[] toDeCrs_1 = null;
-                string ssssss = "";
-                string ssssss01 = "";
+                string sChunkHex = "";
+                string sChunkStr = "";
                 string sTmp01 = "";
                 CommBusiness.LANNEDEXPosserialPort.Read(bDataBuffer, 0, bDataBuffer.Length);
 
@@ -948,8 +948,8 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                 // 显示到输入日志
                 foreach (byte b in bDataBuffer)
                 {
-                    ssssss += b.ToString("X2");
-                    ssssss01 += (char)b;
+                    sChunkHex += b.ToString("X2");
+                    sChunkStr += (char)b;
                 }
                 // Beyond 220 hex characters (110 bytes) the buffer is assumed stale and dropped,
                 // so a frame that never completes cannot grow it without bound.
@@ -962,43 +962,43 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                 // A chunk starting with 0x02 opens a new frame only if the buffer already holds a
                 // complete one, meaning a 0x03 was seen. Otherwise it is appended, because 0x02
                 // can also occur as a data byte. Both inner branches currently do the same thing.
-                if (ssssss.StartsWith("02"))
+                if (sChunkHex.StartsWith("02"))
                 {
                     if (sGlobalStr.Contains((char)0x03))
                     {//存在 标识重新收包
                         if (sGlobalHexStr.Contains("C254") && sGlobalHexStr.Length >= 184)
                         {
                             //正常交易 再收到下一条数据包从头开始收包
-                            sGlobalHexStr = ssssss;
-                            sGlobalStr = ssssss01;
+                            sGlobalHexStr = sChunkHex;
+                            sGlobalStr = sChunkStr;
                         }
                         else
                         {
                             //如果是取消交易指令，但是返回不正常，则重清零
-                            sGlobalHexStr = ssssss;
-                            sGlobalStr = ssssss01;
+                            sGlobalHexStr = sChunkHex;
+                            sGlobalStr = sChunkStr;
                         }
                     }
                     else
                     {
                         //承接之前收到的数据包
-                        sGlobalHexStr = sGlobalHexStr + ssssss;
-                        sGlobalStr = sGlobalStr + ssssss01;
+                        sGlobalHexStr = sGlobalHexStr + sChunkHex;
+                        sGlobalStr = sGlobalStr + sChunkStr;
 
                     }
                 }
                 else
                 {
                     //承接之前收到的数据包
-                    sGlobalHexStr = sGlobalHexStr + ssssss;
-                    sGlobalStr = sGlobalStr + ssssss01;
+                    sGlobalHexStr = sGlobalHexStr + sChunkHex;
+                    sGlobalStr = sGlobalStr + sChunkStr;
                 }
 
                 // 显示到输入日志
 
                 sTmp01 = sGlobalHexStr;
 
-                Log4NetService.NotesToFile("消费机返回十六进制字符串：" + ssssss);
+                Log4NetService.NotesToFile("消费机返回十六进制字符串：" + sChunkHex);
 
 
 
