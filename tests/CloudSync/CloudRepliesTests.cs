@@ -13,9 +13,9 @@ namespace Enterprise.Tests.CloudSync
     /// What the member search, the member-payment reversal, the scan-code login and the back-office bill saves get
     /// from the cloud, and the member row the cloud's member reply leaves in the local mirror.
     /// </summary>
-    public class CloudRepliesByUseTests : CloudDb
+    public class CloudRepliesTests : CloudDb
     {
-        public CloudRepliesByUseTests()
+        public CloudRepliesTests()
         {
             LoginAndLoadSettings();
             Load(new
