@@ -14,7 +14,7 @@ namespace Enterprise.Tests.CloudSync
     /// A scan-to-pay sale as 004's BarcodePay saves it (PayBusiness.OnlinePay, then barcodeSaveBill's reading of
     /// the results) against the payment stand-in, and a member payment whose cloud reply comes late.
     /// </summary>
-    public class SalePaymentMendsTests : CloudDb
+    public class ScanPayAndMemberPayTests : CloudDb
     {
         private readonly StandIn gateway = new StandIn("pay_gateways/pay.py", "--key K7Q2");
 
