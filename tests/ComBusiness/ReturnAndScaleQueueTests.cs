@@ -13,9 +13,9 @@ namespace Enterprise.Tests.ComBusiness
     /// A return leaves the sale it returns whole, and the scale download queue holds the scale products only,
     /// once each.
     /// </summary>
-    public class SaleMendsByUseTests : ComBusinessDb
+    public class ReturnAndScaleQueueTests : ComBusinessDb
     {
-        public SaleMendsByUseTests()
+        public ReturnAndScaleQueueTests()
         {
             Exec("insert into t_bi_payway (spid, code, name, payid, rate, status, stopflag, isort, changeflag, pointflag) values (@spid, '01', '现金', '01', 1, 1, 0, 1, 1, 1)", P("@spid", Spid));
             AddProduct("P1", "1001", "1001", "苹果", 10m, 2);
