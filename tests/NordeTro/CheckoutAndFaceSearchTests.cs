@@ -19,9 +19,9 @@ namespace Enterprise.Tests.NordeTro
     /// lines) and its member face search against a registration in the same face group (Baidu AIP stand-in).
     /// </summary>
     [Collection("DralaLio Baidu AIP")]
-    public class SaleMendsTests : ComBusinessDb
+    public class CheckoutAndFaceSearchTests : ComBusinessDb
     {
-        public SaleMendsTests()
+        public CheckoutAndFaceSearchTests()
         {
             AddProduct("Q1", "400001", "6901234567939", "酸奶", 6.4m);
             AddProduct("Q2", "400002", "6901234567946", "面包", 6m);
