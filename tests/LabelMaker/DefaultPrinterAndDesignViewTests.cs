@@ -23,7 +23,7 @@ namespace Enterprise.Tests.LabelMaker
     /// The label maker prints on the machine's default printer when no printer is chosen, and its design view
     /// shows the label name and the drop-down of saved labels inside the window.
     /// </summary>
-    public class LabelMakerMendsTests : LabelMakerDb
+    public class DefaultPrinterAndDesignViewTests : LabelMakerDb
     {
         [Fact]
         public void FirstStart_PrintsOnTheMachinesDefaultPrinter_WhenNoPrinterIsChosen()
