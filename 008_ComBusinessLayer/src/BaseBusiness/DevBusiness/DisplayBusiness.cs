@@ -137,7 +137,7 @@ namespace ComBusinessLayer.BaseBusiness.DevBusiness
         public void Display(string sDisplayContent, DisplayInfoType iDisplayType)
         {
             // ESC, the prefix of every command sent to the ESC-style display models below.
-            string qsh9 = (char)27 + "";
+            string esc = (char)27 + "";
             if (!string.IsNullOrEmpty(CommBusiness.sysCashBoxScreenParam.DisplayPort)
                 && !"NONE".Equals(CommBusiness.sysCashBoxScreenParam.DisplayPort))
             {
@@ -285,27 +285,27 @@ namespace ComBusinessLayer.BaseBusiness.DevBusiness
                                     // The padded result is discarded, so DIY8N and VPOS-LED8
                                     // receive the content unpadded.
                                     FillStringtoDecimal(sDisplayContent);
-                                    serialPort.Write(qsh9 + "Q" + "A" + sDisplayContent + (char)(13));
-                                    serialPort.Write(qsh9 + "s" + Convert.ToInt32(iDisplayType).ToString());
+                                    serialPort.Write(esc + "Q" + "A" + sDisplayContent + (char)(13));
+                                    serialPort.Write(esc + "s" + Convert.ToInt32(iDisplayType).ToString());
                                 }
                             }
                             else if (CommBusiness.sysCashBoxScreenParam.DisplayModel == "VPOS-LED8")
                             {
-                                serialPort.Write(qsh9 + "(");
+                                serialPort.Write(esc + "(");
 
                                 if (!string.IsNullOrEmpty(sDisplayContent))
                                 {
                                     FillStringtoDecimal(sDisplayContent);
-                                    serialPort.Write(qsh9 + "Q" + "A" + sDisplayContent + (char)(13));
-                                    serialPort.Write(qsh9 + "s" + Convert.ToInt32(iDisplayType).ToString());
+                                    serialPort.Write(esc + "Q" + "A" + sDisplayContent + (char)(13));
+                                    serialPort.Write(esc + "s" + Convert.ToInt32(iDisplayType).ToString());
                                 }
                             }
                             else if (CommBusiness.sysCashBoxScreenParam.DisplayModel == "LED8N")
                             {
                                 // LED8N and the default model send ESC '@' then the type code even
                                 // when the content is empty; only the value line is skipped.
-                                serialPort.Write(qsh9 + '@');
-                                string qsh99 = qsh9 + "s" + Convert.ToInt32(iDisplayType).ToString();
+                                serialPort.Write(esc + '@');
+                                string qsh99 = esc + "s" + Convert.ToInt32(iDisplayType).ToString();
                                 serialPort.Write(qsh99);
                                 if (!string.IsNullOrEmpty(sDisplayContent))
                                 {
@@ -323,13 +323,13 @@ namespace ComBusinessLayer.BaseBusiness.DevBusiness
                                     }
                                     // Only here and in the default branch does the padded value
                                     // reach the display, for example "12" is sent as "12.00".
-                                    serialPort.WriteLine(qsh9 + "Q" + "A" + FillStringtoDecimal(sDisplayContent) + (char)(13));
+                                    serialPort.WriteLine(esc + "Q" + "A" + FillStringtoDecimal(sDisplayContent) + (char)(13));
                                 }
                             }
                             else
                             {
-                                serialPort.Write(qsh9 + '@');
-                                string qsh99 = qsh9 + "s" + Convert.ToInt32(iDisplayType).ToString();
+                                serialPort.Write(esc + '@');
+                                string qsh99 = esc + "s" + Convert.ToInt32(iDisplayType).ToString();
                                 serialPort.Write(qsh99);
 
                                 if (!string.IsNullOrEmpty(sDisplayContent))
@@ -346,7 +346,7 @@ namespace ComBusinessLayer.BaseBusiness.DevBusiness
                                         }
                                         System.Threading.Thread.Sleep(iSendIntevel);
                                     }
-                                    serialPort.WriteLine(qsh9 + "Q" + "A" + FillStringtoDecimal(sDisplayContent) + (char)(13));
+                                    serialPort.WriteLine(esc + "Q" + "A" + FillStringtoDecimal(sDisplayContent) + (char)(13));
                                 }
                             }
                         }
