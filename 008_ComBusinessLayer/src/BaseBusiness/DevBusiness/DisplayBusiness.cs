@@ -305,8 +305,7 @@ namespace ComBusinessLayer.BaseBusiness.DevBusiness
                                 // LED8N and the default model send ESC '@' then the type code even
                                 // when the content is empty; only the value line is skipped.
                                 serialPort.Write(esc + '@');
-                                string qsh99 = esc + "s" + Convert.ToInt32(iDisplayType).ToString();
-                                serialPort.Write(qsh99);
+                                serialPort.Write(esc + "s" + Convert.ToInt32(iDisplayType).ToString());
                                 if (!string.IsNullOrEmpty(sDisplayContent))
                                 {
                                     //2019-10-31：添加发送的Buffer为空字符串的时候，不发送
@@ -329,8 +328,7 @@ namespace ComBusinessLayer.BaseBusiness.DevBusiness
                             else
                             {
                                 serialPort.Write(esc + '@');
-                                string qsh99 = esc + "s" + Convert.ToInt32(iDisplayType).ToString();
-                                serialPort.Write(qsh99);
+                                serialPort.Write(esc + "s" + Convert.ToInt32(iDisplayType).ToString());
 
                                 if (!string.IsNullOrEmpty(sDisplayContent))
                                 {
