@@ -493,7 +493,7 @@ namespace ComBusinessLayer.BaseBusiness
                         {
                             case 1:
                                 parityKey = promProductCode;
-                                inGroup = c => TypeList.Any(type => type.typeid == c.typeid && type.code.StartsWith(promProductCode));
+                                inGroup = c => GetTypeCode(c.typeid).StartsWith(promProductCode);
                                 break;
                             case 2:
                                 parityKey = promProductName;
