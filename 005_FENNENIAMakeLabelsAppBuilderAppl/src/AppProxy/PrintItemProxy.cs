@@ -503,8 +503,6 @@ namespace FENNENIA.MakeLabels.AppBuilder.ApplyFace.MakeLabel.AppProxy
                                      ON Items.Id = e.ItemId ";
         public static string m_itemSQL_search = string.Format(m_itemSQL_format, dtNow.ToString("yyyy-MM-dd"), Convert.ToInt16(dtNow.ToString("HHmm")), (byte)(1 << (((int)dtNow.DayOfWeek))));
         private string m_itemMapping = "";
-
-        private string m_itemSQL = PrintItemProxy.m_itemSQL_search;
         #endregion
         #region 查询itemSQL
         private SQLStatementData GetItemSQL(PrintSetDetailQuery _setDetailQuery, DbConnection _conn)
