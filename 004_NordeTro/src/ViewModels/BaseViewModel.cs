@@ -41,6 +41,10 @@ namespace NordeTro.ViewModels
         /// 语音类型
         /// </summary>
         private EnumSelfPlayVoiceType baseVoiceType = EnumSelfPlayVoiceType.None;
+        /// <summary>
+        /// 最后一次语音提示时间
+        /// </summary>
+        private DateTime baseLastSpeakTime = DateTime.MinValue;
 
         /// <summary>
         /// The m_ color size flag visibility
@@ -331,13 +335,13 @@ namespace NordeTro.ViewModels
                 {
                     if (!timerPauseFlag)
                     {
-                        if ((DateTime.Now - CommBusiness.GetLastOperDateTime()).TotalSeconds > baseOverTimeSpeak)
+                        if ((DateTime.Now - CommBusiness.GetLastOperDateTime()).TotalSeconds > baseOverTimeSpeak && (DateTime.Now - baseLastSpeakTime).TotalSeconds > baseOverTimeSpeak)
                         {
                             PlayVoice.SelfSpeak(baseVoiceType);
-                            // Resetting the idle time spaces prompts at least baseOverTimeSpeak
-                            // seconds apart. It also restarts the idle time the close check
-                            // measures from.
-                            CommBusiness.RefreshLastOperDateTime();
+                            // The prompt time, not the idle time, spaces prompts at least
+                            // baseOverTimeSpeak seconds apart, so the close check still measures
+                            // from the last operation.
+                            baseLastSpeakTime = DateTime.Now;
                         }
                     }
                 }
