@@ -55,7 +55,7 @@ namespace NordeTro.UI
             {
                 // While a query is running, the scan is dropped and both buffers are cleared, so
                 // it cannot run into the next scan.
-                if (vm.BWLeshuaQuery != null && vm.BWLeshuaQuery.IsBusy)
+                if ((vm.BWLeshuaQuery != null && vm.BWLeshuaQuery.IsBusy) || (vm.BWIssueLeshuaQuery != null && vm.BWIssueLeshuaQuery.IsBusy))
                 {
                     Log4NetService.NotesToFile("vm.BWLeshuaQuery.IsBusy,忽略本次扫码,InputCode=" + vm.InputCode);
                     vm.InputCode = "";

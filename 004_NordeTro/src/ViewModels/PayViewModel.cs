@@ -634,11 +634,16 @@ namespace NordeTro.ViewModels
                         LeshuaPayingSecondVisibility = System.Windows.Visibility.Visible;
                         LeshuaQueryCounter = 30;
                         LeshuaQueryTimer.Start();
-                        // The worker exists only when the first constructor wired it (payways
-                        // 03/04/13); for other payways no background polling starts.
+                        // The first constructor wires BWLeshuaQuery (payways 03/04/13) and the
+                        // second BWIssueLeshuaQuery (03/04); for other payways no background
+                        // polling starts.
                         if (BWLeshuaQuery != null)
                         {
                             BWLeshuaQuery.RunWorkerAsync(paymentResult.PaymentNo);
+                        }
+                        else if (BWIssueLeshuaQuery != null)
+                        {
+                            BWIssueLeshuaQuery.RunWorkerAsync(paymentResult.PaymentNo);
                         }
                     }
                 }
