@@ -441,6 +441,8 @@ namespace NordeTro.ViewModels
                                 // {success, lines, master}. barcodeSaveBill reads the lines from
                                 // index 1 and the master from index 2.
                                 Master.payment += Master.Dueinamt;
+                                // Cleared so the polling worker, on finding this order paid, does not save it again.
+                                LeshuaPaying = false;
                                 object[] result1 = new object[3] { true, salepaywaylist, Master };
                                 barcodeSaveBill(result1);
                                 return;
@@ -836,7 +838,8 @@ namespace NordeTro.ViewModels
 
         private void BWLeshuaQuery_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Cancelled)
+            // LeshuaPaying is cleared when cancel has already saved the paid order.
+            if (e.Cancelled || !LeshuaPaying)
             {
                 LeshuaPayingSecondVisibility = System.Windows.Visibility.Collapsed;
                 if (LeshuaPaying)
