@@ -897,24 +897,24 @@ namespace NordeTro.ViewModels
             {
                 mainTopImgList.Clear();
             }
-            if (!string.IsNullOrWhiteSpace(Program.systemParam.SelfMainImg1))
-            {
-                mainTopImgList.Add(new BitmapImage(new Uri(Program.systemParam.SelfMainImg1, UriKind.RelativeOrAbsolute)));
-            }
-            if (!string.IsNullOrWhiteSpace(Program.systemParam.SelfMainImg2))
-            {
-                mainTopImgList.Add(new BitmapImage(new Uri(Program.systemParam.SelfMainImg2, UriKind.RelativeOrAbsolute)));
-            }
-            if (!string.IsNullOrWhiteSpace(Program.systemParam.SelfMainImg3))
-            {
-                mainTopImgList.Add(new BitmapImage(new Uri(Program.systemParam.SelfMainImg3, UriKind.RelativeOrAbsolute)));
-            }
-            if (!string.IsNullOrWhiteSpace(Program.systemParam.SelfMainImg4))
-            {
-                mainTopImgList.Add(new BitmapImage(new Uri(Program.systemParam.SelfMainImg4, UriKind.RelativeOrAbsolute)));
-            }
             try
             {
+                if (!string.IsNullOrWhiteSpace(Program.systemParam.SelfMainImg1))
+                {
+                    mainTopImgList.Add(new BitmapImage(new Uri(Program.systemParam.SelfMainImg1, UriKind.RelativeOrAbsolute)));
+                }
+                if (!string.IsNullOrWhiteSpace(Program.systemParam.SelfMainImg2))
+                {
+                    mainTopImgList.Add(new BitmapImage(new Uri(Program.systemParam.SelfMainImg2, UriKind.RelativeOrAbsolute)));
+                }
+                if (!string.IsNullOrWhiteSpace(Program.systemParam.SelfMainImg3))
+                {
+                    mainTopImgList.Add(new BitmapImage(new Uri(Program.systemParam.SelfMainImg3, UriKind.RelativeOrAbsolute)));
+                }
+                if (!string.IsNullOrWhiteSpace(Program.systemParam.SelfMainImg4))
+                {
+                    mainTopImgList.Add(new BitmapImage(new Uri(Program.systemParam.SelfMainImg4, UriKind.RelativeOrAbsolute)));
+                }
                 if (mainTopImgList.Count() > 0)
                 {
                     bindMainTopImg = mainTopImgList[0];

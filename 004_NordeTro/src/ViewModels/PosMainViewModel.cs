@@ -2044,24 +2044,24 @@ namespace NordeTro.ViewModels
             {
                 posMainTopImgList.Clear();
             }
-            if (!string.IsNullOrWhiteSpace(Program.systemParam.SelfPosMainImg1))
-            {
-                posMainTopImgList.Add(new BitmapImage(new Uri(Program.systemParam.SelfPosMainImg1, UriKind.RelativeOrAbsolute)));
-            }
-            if (!string.IsNullOrWhiteSpace(Program.systemParam.SelfPosMainImg2))
-            {
-                posMainTopImgList.Add(new BitmapImage(new Uri(Program.systemParam.SelfPosMainImg2, UriKind.RelativeOrAbsolute)));
-            }
-            if (!string.IsNullOrWhiteSpace(Program.systemParam.SelfPosMainImg3))
-            {
-                posMainTopImgList.Add(new BitmapImage(new Uri(Program.systemParam.SelfPosMainImg3, UriKind.RelativeOrAbsolute)));
-            }
-            if (!string.IsNullOrWhiteSpace(Program.systemParam.SelfPosMainImg4))
-            {
-                posMainTopImgList.Add(new BitmapImage(new Uri(Program.systemParam.SelfPosMainImg4, UriKind.RelativeOrAbsolute)));
-            }
             try
             {
+                if (!string.IsNullOrWhiteSpace(Program.systemParam.SelfPosMainImg1))
+                {
+                    posMainTopImgList.Add(new BitmapImage(new Uri(Program.systemParam.SelfPosMainImg1, UriKind.RelativeOrAbsolute)));
+                }
+                if (!string.IsNullOrWhiteSpace(Program.systemParam.SelfPosMainImg2))
+                {
+                    posMainTopImgList.Add(new BitmapImage(new Uri(Program.systemParam.SelfPosMainImg2, UriKind.RelativeOrAbsolute)));
+                }
+                if (!string.IsNullOrWhiteSpace(Program.systemParam.SelfPosMainImg3))
+                {
+                    posMainTopImgList.Add(new BitmapImage(new Uri(Program.systemParam.SelfPosMainImg3, UriKind.RelativeOrAbsolute)));
+                }
+                if (!string.IsNullOrWhiteSpace(Program.systemParam.SelfPosMainImg4))
+                {
+                    posMainTopImgList.Add(new BitmapImage(new Uri(Program.systemParam.SelfPosMainImg4, UriKind.RelativeOrAbsolute)));
+                }
                 if (posMainTopImgList.Count() > 0)
                 {
                     bindPosMainTopImg = posMainTopImgList[0];
