@@ -104,6 +104,21 @@ namespace Enterprise.Tests.ElecGetWeight
             Assert.Contains("rtscaledrv HOTKEY 192.0.2.10 table=0 keys=2 first=1001", standIn.Log);
         }
 
+        [Fact]
+        public void AclasSDKPLUInfo_TaskFinishingAtOnce_KeepsTheFinalStatus()
+        {
+            // the stand-in runs the progress callback before ExecTaskA returns
+            string logpath = Path.Combine(standIn.Dir, "plu.txt");
+            var unit = new ElecGetWeightUnit(ScaleStandIn.Param("电子秤", "COM1", ""));
+            var scales = Scales(logpath, "192.0.2.10");
+            Assert.True(unit.ElecExportFile(scales[0], ExportTests.Products(), logpath).DownloadSuccess);
+            var info = new downAclasSDKPLUInfo { ipaddress = "192.0.2.10" };
+
+            info.DownToDingJian_AclasSDK_DO(logpath);
+
+            Assert.Equal(1, info.downStatus);
+        }
+
         [Theory]
         [InlineData("DownToRongDaRLS1000", "192.0.2.10,")]
         [InlineData("DownToDingJian_NewAclasSDK", "192.0.2.10下发计量标签信息失败！")]

@@ -135,11 +135,10 @@ namespace ElecGetWeight.BaseGetWeight
                 TASSDKOnProgressEvent OnProgress = new TASSDKOnProgressEvent(AclasSDK_OnProgressEvent);
                 this.progressCallback = OnProgress;
                 // ExecTaskA is not waited on, so the call returns before the transfer ends.
-                // downStatus is set to 2 here and then changed later by the progress callback.
-                downAclasSDKPLUInfo.AclasSDK_ExecTaskA(DeviceInformation.Addr, DeviceInformation.Port, DeviceInformation.ProtocolType, 0, 0, exportFileName, OnProgress, null);
-                // This runs after the task starts, so a callback that finishes very quickly could
-                // be overwritten back to 2.
+                // downStatus is set to 2 before the task starts, so the progress callback's final
+                // status is not overwritten even when it runs before ExecTaskA returns.
                 this.downStatus = 2;
+                downAclasSDKPLUInfo.AclasSDK_ExecTaskA(DeviceInformation.Addr, DeviceInformation.Port, DeviceInformation.ProtocolType, 0, 0, exportFileName, OnProgress, null);
                 Log4NetService.NotesToFile(this.ipaddress + "上传数据中");
             }
 
