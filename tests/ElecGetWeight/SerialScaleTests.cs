@@ -85,6 +85,17 @@ namespace Enterprise.Tests.ElecGetWeight
         }
 
         [Fact]
+        public void Kuncheng19_StableFrame_DefaultMode_GivesWeight()
+        {
+            var unit = TextParser("Kuncheng19");
+            decimal w;
+            Assert.Equal(0, unit.GetBalWeight("ST,GS,+0001.50 kg\r\n", out w));
+            // the buffered frame is parsed when the next chunk arrives
+            Assert.Equal(1, unit.GetBalWeight("S", out w));
+            Assert.Equal(1.50m, w);
+        }
+
+        [Fact]
         public void DaHongHui4_FrameSplitOverChunks_IsKeptAndParsed()
         {
             var unit = TextParser("DaHongHui4");

@@ -1360,9 +1360,7 @@ namespace ElecGetWeight.BaseGetWeight
                         }
                         else
                         {
-                            // In both modes "US,GS," is required, so frames carrying only "ST,GS,"
-                            // yield no weight here.
-                            endIndexSuTuo1 = receiveBuffer.IndexOf("US,GS,");
+                            endIndexSuTuo1 = receiveBuffer.IndexOf("ST,GS,");
                             if (endIndexSuTuo1 >= 0)
                             {
                                 IsStableW = true;
