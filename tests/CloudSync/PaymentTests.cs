@@ -52,6 +52,13 @@ namespace Enterprise.Tests.CloudSync
             Assert.Equal(expected == "unionpay" ? Constants.PAY_UNIONPAY : expected, new PaymentBusiness().CheckPayWay(code));
         }
 
+        [Fact]
+        public void ReturnPayWay_PlatformCodeOneIsAlipay_ThreeIsWeChat()
+        {
+            Assert.Equal(Constants.PAY_ALIPAY, new PaymentBusiness().GetReturnPayWay("1"));
+            Assert.Equal(Constants.PAY_WECHAT, new PaymentBusiness().GetReturnPayWay("3"));
+        }
+
         [Theory]
         [InlineData(EnumPaymentPlatForm.MLYPay, "MLY")]
         [InlineData(EnumPaymentPlatForm.LTFPay, "LTF")]

@@ -622,14 +622,14 @@ namespace ComBusinessLayer.BaseBusiness
         public string GetReturnPayWay(string payway)
         {
 
-            // This maps "1" to WeChat and "3" to Alipay, which is the reverse of the MLYPay refund
-            // mapping above, where 1 means Alipay and 3 means WeChat.
+            // This maps "1" to Alipay and "3" to WeChat, as the MLYPay refund mapping above and
+            // ConvertPayWay for ShouQianBa do.
             switch (payway)
             {
                 case "1":
-                    return Constants.PAY_WECHAT;
-                case "3":
                     return Constants.PAY_ALIPAY;
+                case "3":
+                    return Constants.PAY_WECHAT;
                 default:
                     return payway;
             }
