@@ -239,5 +239,12 @@ namespace Enterprise.Tests.CloudSync
             Assert.True((bool)back[0], (string)back[1]);
             Assert.Equal(100m, (decimal)State()["vips"].Single()["nowmoney"]);
         }
+
+        [Fact]
+        public void SortingBill_DeleteOneProduct_SendsTheProduct()
+        {
+            new SortingBusiness().DeleteSortingProduct(new t_sorting_bill_master_Model { billid = "B1", billno = "FJ001" }, "P2");
+            Assert.Equal("P2", (string)State()["requests"].Last(r => ((string)r["path"]).EndsWith("/api-sorting/bill/deleteSorting.do"))["form"]["productid"]);
+        }
     }
 }

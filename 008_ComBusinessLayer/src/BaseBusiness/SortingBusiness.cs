@@ -352,8 +352,9 @@ namespace ComBusinessLayer.BaseBusiness
                 Dictionary<string, string> dicHeader = new Dictionary<string, string>();
                 dicHeader.Add("master", JsonConvert.SerializeObject(master));
                 dicHeader.Add("billtype", master.billtype.ToString());
-                // The same deletion endpoint and payload as DeleteSorting are used. Unlike that
-                // method, no local rows are removed.
+                dicHeader.Add("productid", productid);
+                // The same deletion endpoint as DeleteSorting is used, with the product added to
+                // the payload. Unlike that method, no local rows are removed.
                 string strResult = ClientSynBusiness.ZMHttpRequestLoading(Constants.SERVER_URL + "/api-sorting/bill/deleteSorting.do", dicHeader);
                 if (!string.IsNullOrWhiteSpace(strResult))
                 {
