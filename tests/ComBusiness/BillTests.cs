@@ -151,6 +151,27 @@ namespace Enterprise.Tests.ComBusiness
             Assert.Null(new ShopBillBusiness().GetBillKCModifyPrnInfo(master, new List<t_kc_modify_detail_Model>()));
         }
 
+        /// <summary>
+        /// A user who may not see cost prices gets no amount column nor amount total on usage, out and in slips.
+        /// </summary>
+        [Theory]
+        [InlineData(2, 0, "领用数量：3.00")]
+        [InlineData(4, 1, "出库数量：3.00")]
+        [InlineData(4, 2, "入库数量：3.00")]
+        public void StockAdjustSlip_HidesAmountsFromUsersNotAllowedCostPrices(int billtype, int outtype, string total)
+        {
+            CommBusiness.systemParam.SysUserModel.inpriceflag = 0;
+            var master = new t_kc_modify_master_Model { billno = "TZ0002", billtype = billtype, outtype = outtype, createname = "张三", createtime = new DateTime(2026, 1, 2, 9, 30, 0) };
+            var lines = new List<t_kc_modify_detail_Model>
+            {
+                new t_kc_modify_detail_Model { productname = "矿泉水", productunit = "瓶", productcode = "6901234567892", qty = 2, costprice = 2m, amt = 4m },
+                new t_kc_modify_detail_Model { productname = "面包", productunit = "个", productcode = "6901234567908", qty = 1, costprice = 3m, amt = 3m }
+            };
+            List<string> text = Text(new ShopBillBusiness().GetBillKCModifyPrnInfo(master, lines));
+            Assert.Contains(total, text);
+            Assert.DoesNotContain(text, l => l.Contains("金额") || l.Contains("7.00"));
+        }
+
         [Fact]
         public void PriceBillSlip_ListsTheNewPrices()
         {
