@@ -65,6 +65,24 @@ namespace Enterprise.Tests.ComBusiness
         }
 
         [Fact]
+        public void ExtraCodeLookup_TakesThePromotionPriceOnlyWithinItsDates()
+        {
+            Exec("insert into t_bi_product_barcode (sid, spid, code, productid, status) values (@sid, @spid, 'EX0001', 'P2', 1)", P("@sid", Sid), P("@spid", Spid));
+            Exec("update t_bi_product set promotionprice = 1.5, promotionbegintime = @b, promotionendtime = @e where productid = 'P2'",
+                P("@b", System.DateTime.Now.AddDays(-10)), P("@e", System.DateTime.Now.AddDays(-1)));   // the promotion has ended
+            LabelPrintBusiness business = new LabelPrintBusiness();
+            DataGridProdutList ended = business.GetLabelProductByMoreCode("EX0001");
+            Assert.Equal("P2", ended.productid);
+            Assert.Equal(0m, decimal.Parse(ended.promotionprice));
+            Assert.Equal("0", ended.discountrate);
+
+            Exec("update t_bi_product set promotionendtime = @e where productid = 'P2'", P("@e", System.DateTime.Now.AddDays(1)));
+            DataGridProdutList running = business.GetLabelProductByMoreCode("EX0001");
+            Assert.Equal(1.5m, decimal.Parse(running.promotionprice));
+            Assert.Equal("25", running.discountrate);
+        }
+
+        [Fact]
         public void ProductGroup_KeepsItsProducts_AndListsThem()
         {
             LabelProductGroupBusiness groups = new LabelProductGroupBusiness();

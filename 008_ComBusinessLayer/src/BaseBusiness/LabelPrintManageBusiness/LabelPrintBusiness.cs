@@ -1337,8 +1337,7 @@ namespace ComBusinessLayer.BaseBusiness.LabelPrintManageBusiness
 
         /// <summary>
         /// Looks up a product by one of its extra codes in t_bi_product_barcode. The promotion
-        /// price is taken as stored, with no date window check. The promotion stays active here
-        /// until the dates are checked elsewhere.
+        /// price counts only inside its date window, as in the other lookups.
         /// </summary>
         public DataGridProdutList GetLabelProductByMoreCode(string moreCode)
         {
@@ -1357,7 +1356,7 @@ namespace ComBusinessLayer.BaseBusiness.LabelPrintManageBusiness
                 }
             }
             //不分门店
-            string strSql = string.Format(@"select  a.createtime,a.shelves,a.executetag,a.safetystandards,a.washingmethod,a.qualitygrade,a.pfprice1,a.pfprice2,a.pfprice3,a.psprice,a.productid,a.fabric,a.lining,a.component,a.comment, a.vendorid,a.promotionbegintime,a.promotionendtime,  a.promotionprice  as promotionprice,a.pricetype,  a.brandname,a.home,a.vendorname,a.typename,printf('%.2f',a.mprice1) AS mprice1,a.mprice2,a.mprice3, a.validday,  a.id as Id,a.code,a.barcode as productcode, case when {0}!=''  then {0}  else a.barcode end as printProductcode,a.name as productname,a.unit as productunit,", getFields);
+            string strSql = string.Format(@"select  a.createtime,a.shelves,a.executetag,a.safetystandards,a.washingmethod,a.qualitygrade,a.pfprice1,a.pfprice2,a.pfprice3,a.psprice,a.productid,a.fabric,a.lining,a.component,a.comment, a.vendorid,a.promotionbegintime,a.promotionendtime,  case when datetime('now','localtime') >= a.promotionbegintime and  datetime('now','localtime') <= a.promotionendtime then cast(a.promotionprice as float) else 0.00 end as promotionprice,a.pricetype,  a.brandname,a.home,a.vendorname,a.typename,printf('%.2f',a.mprice1) AS mprice1,a.mprice2,a.mprice3, a.validday,  a.id as Id,a.code,a.barcode as productcode, case when {0}!=''  then {0}  else a.barcode end as printProductcode,a.name as productname,a.unit as productunit,", getFields);
             // itemstatus 2 is not excluded here, unlike the other lookups.
             strSql = strSql + string.Format("a.sellprice  as sellprice,a.size as productsize from t_bi_product_barcode b left join t_bi_product a on a.productid=b.productid where  a.status=1  and  b.code='{0}' order by length(a.barcode),length(a.code),length(a.helpcode),length(barcode),length(a.name)  desc", EscapeSql(moreCode));
             //开始查询
