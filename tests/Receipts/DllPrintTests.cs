@@ -80,5 +80,46 @@ namespace Enterprise.Tests.Receipts
             Assert.Contains("\"preprintflag\":\"0\"", job);
             Assert.Contains("\"printbyman\":\"张三\"", job);
         }
+
+        /// <summary>Cup labels by category: a printer that serves two big categories numbers its labels on across both.</summary>
+        [Fact]
+        public void CupLabelsByCategory_NumberOnAcrossThePrintersCategories()
+        {
+            string labelDir = Path.Combine(System.Windows.Forms.Application.StartupPath, "LabelPrint");
+            bool made = !Directory.Exists(labelDir);
+            Directory.CreateDirectory(labelDir);
+            try
+            {
+                SetParam(Sid, "MakeTableNoMode", "餐桌", Constants.SYS_PARAMETER);
+                SetParam(Sid, "PrnLabelSignMode", "1", Constants.SYS_PARAMETER);
+                SetParam(Sid, Constants.PrnDishFlag, "1", "");
+                PrintSettings();
+                Exec("insert into t_bi_print_info (id, sid, name, status, stopflag, printtype, printtimes, sPrnRepName, sPrinterName) values (1, @sid, '杯贴', 1, 0, 2, 1, '杯贴.fr3', 'PDF')", P("@sid", Sid));
+                foreach (string type in new[] { "B1", "B2" })
+                {
+                    Exec("insert into t_bi_type (typeid, spid, code, name, level, status, stopflag) values (@t, @spid, @t, @t, 1, 1, 0)", P("@t", type), P("@spid", Spid));
+                    Exec("insert into t_bi_print_product (sid, printerid, itype, ProductTypeID) values (@sid, 1, 2, @t)", P("@sid", Sid), P("@t", type));
+                }
+                var details = new System.Collections.Generic.List<global::Models.DBModels.t_sale_detail_Model>
+                {
+                    new global::Models.DBModels.t_sale_detail_Model { productid = "P1", productname = "奶茶", qty = 1, rrprice = 10m, rramt = 10m, labelflag = 1, bigtypeid = "B1" },
+                    new global::Models.DBModels.t_sale_detail_Model { productid = "P2", productname = "果茶", qty = 1, rrprice = 12m, rramt = 12m, labelflag = 1, bigtypeid = "B1" },
+                    new global::Models.DBModels.t_sale_detail_Model { productid = "P3", productname = "咖啡", qty = 1, rrprice = 15m, rramt = 15m, labelflag = 1, bigtypeid = "B2" }
+                };
+
+                PrnModelBusiness.PrnGlassInfo(Master(), details, Pays(), null, CommBusiness.sysPrnParam, new PrnSendModel());
+
+                string[] numbers = Directory.GetFiles(Path.Combine(workDir, "spool")).OrderBy(f => f)
+                    .Select(f => File.ReadAllText(f, Encoding.GetEncoding("gb2312")).Split('\n').Single(l => l.StartsWith("prnorderno=")).Trim()).ToArray();
+                Assert.Equal(new[] { "prnorderno=1/3", "prnorderno=2/3", "prnorderno=3/3" }, numbers);
+            }
+            finally
+            {
+                if (made)
+                {
+                    Directory.Delete(labelDir, true);
+                }
+            }
+        }
     }
 }

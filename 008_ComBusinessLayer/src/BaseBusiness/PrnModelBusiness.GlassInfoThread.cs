@@ -219,6 +219,9 @@ namespace ComBusinessLayer.BaseBusiness
                         }
                         
 
+                        // The running number runs on across all of this printer's categories,
+                        // as the total does.
+                        int i = 0;
                         foreach (var detailtype in detailtypelist)
                         {
                             if (PrintProductList9.FindAll(c => c.ProductTypeID == detailtype && c.PrinterID == item.ID).Count > 0)
@@ -226,9 +229,6 @@ namespace ComBusinessLayer.BaseBusiness
                                 List<t_sale_detail_Model> ftypeDetailList = new List<t_sale_detail_Model>();
                                 ftypeDetailList = PrintDetailList8.FindAll(c => c.labelflag == 1 && c.bigtypeid == detailtype);
 
-                                // The running number is set here before each category's labels are
-                                // printed.
-                                int i = 0;
                                 foreach (var item2 in ftypeDetailList)
                                 {
                                     var d = new t_label_Product_Model();
