@@ -93,6 +93,24 @@ namespace Enterprise.Tests.AIEngines
         }
 
         [Fact]
+        public void DetectWhileStudyDataIsImported_EachCallGetsItsOwnReply()
+        {
+            using (var ai = Activated())
+            {
+                Start(ai);
+                ai.Tray = 650;
+                string missing = Path.Combine(Path.GetTempPath(), "sf-none-" + Guid.NewGuid().ToString("N") + ".sfd");
+                var importing = System.Threading.Tasks.Task.Run(() => Enumerable.Range(0, 50).Select(i => Engine.ImportStudyData(missing)).ToList());
+                List<ShiFangAIDectResult> found = Enumerable.Range(0, 50).Select(i => Engine.Detect()).ToList();
+
+                Assert.True(importing.Wait(60000));
+                Assert.All(found, d => Assert.StartsWith("SF", d.requestId));
+                Assert.All(importing.Result, imported => Assert.Equal(0, imported));    // no such file: the import fails
+                BYAIBusiness.Stop();
+            }
+        }
+
+        [Fact]
         public void InactiveDevice_DetectGivesNull_AndOnlyTheRightKeyActivates()
         {
             using (var ai = new EngineStandIn("shifang", "--key GOOD-KEY"))

@@ -41,6 +41,7 @@ namespace ComBusinessLayer.BaseBusiness
         private const int CMD_AIINIT = 100;// 初始AI引擎
 
         public System.Net.Sockets.Socket mySocket;
+        private object Locker = new object();
         private string Version = "";
         private bool stopService = false;
         private string IdentifyID = "";
@@ -157,24 +158,27 @@ namespace ComBusinessLayer.BaseBusiness
             // A dropped connection is torn down and set to null here, so the next loop pass
             // rebuilds it through the branch above. Shutdown or Disconnect may throw on a dead
             // socket, but Close still runs in finally.
-            if (mySocket.Connected == false)
+            lock (Locker)
             {
-                initFlag = false;
-                //断线重连
-                Log4NetService.NotesToFile("ShiFang AI Socket ReConnecting...");
-                try
+                if (mySocket.Connected == false)
                 {
-                    mySocket.Shutdown(SocketShutdown.Both);
-                    mySocket.Disconnect(true);
-                }
-                catch (Exception e)
-                {
-                    Log4NetService.NotesToFile("ShiFang AI Socket ReConnect Ex：" + e.ToString());
-                }
-                finally
-                {
-                    mySocket.Close();
-                    mySocket = null;
+                    initFlag = false;
+                    //断线重连
+                    Log4NetService.NotesToFile("ShiFang AI Socket ReConnecting...");
+                    try
+                    {
+                        mySocket.Shutdown(SocketShutdown.Both);
+                        mySocket.Disconnect(true);
+                    }
+                    catch (Exception e)
+                    {
+                        Log4NetService.NotesToFile("ShiFang AI Socket ReConnect Ex：" + e.ToString());
+                    }
+                    finally
+                    {
+                        mySocket.Close();
+                        mySocket = null;
+                    }
                 }
             }
             // OnlineStatus 2 means connected and 1 means not connected. The same 1 is set by
@@ -245,47 +249,50 @@ namespace ComBusinessLayer.BaseBusiness
 
         public string SendData(Dictionary<object, object> para)
         {
-            // Returns an empty string while there is no connected socket. Every caller treats an
-            // empty or whitespace reply as "no answer", not as an error.
-            if (mySocket == null || mySocket.Connected == false)
+            lock (Locker)
             {
-                return "";
-            }
+                // Returns an empty string while there is no connected socket. Every caller treats an
+                // empty or whitespace reply as "no answer", not as an error.
+                if (mySocket == null || mySocket.Connected == false)
+                {
+                    return "";
+                }
 
-            string ret = "";
-            // Each request is framed as "FEEE_" + JSON + "_EEEF" and followed by two newlines, one
-            // here and one added at 221. The reply is unwrapped at 235 by dropping five characters
-            // from each end, on the assumption that it uses the same 5-character markers.
-            string sendStr = "FEEE_" + JsonConvert.SerializeObject(para) + "_EEEF\n";
-            byte[] recv = new byte[2048];
-            byte[] send = Encoding.GetEncoding("utf-8").GetBytes(sendStr + "\n");
-            if (mySocket.Send(send, send.Length, SocketFlags.None) > 0)
-            {
+                string ret = "";
+                // Each request is framed as "FEEE_" + JSON + "_EEEF" and followed by two newlines, one
+                // here and one added at 221. The reply is unwrapped at 235 by dropping five characters
+                // from each end, on the assumption that it uses the same 5-character markers.
+                string sendStr = "FEEE_" + JsonConvert.SerializeObject(para) + "_EEEF\n";
+                byte[] recv = new byte[2048];
+                byte[] send = Encoding.GetEncoding("utf-8").GetBytes(sendStr + "\n");
+                if (mySocket.Send(send, send.Length, SocketFlags.None) > 0)
+                {
+                    if (BYAIBusiness.WriteLog())
+                    {
+                        Log4NetService.NotesToFile("食方指令 发送 => cmd " + (para.ContainsKey("cmd") ? para["cmd"] : ""));
+                    }
+                }
+                // This is a single Receive into a 2048-byte buffer, so a reply is read in one call of
+                // at most 2048 bytes. With ReceiveTimeout at 15000 it throws a SocketException after
+                // 15 s of silence. Every caller catches that exception.
+                int length = mySocket.Receive(recv, recv.Length, SocketFlags.None);
+                if (length > 0)
+                {
+                    ret = Encoding.GetEncoding("utf-8").GetString(recv, 0, length);
+                    // A reply shorter than 10 characters cannot hold both markers and is returned
+                    // unchanged. For example, "FEEE_{}_EEEF" (12 characters) yields Substring(5, 2) =
+                    // "{}".
+                    if (ret.Length >= 10)
+                    {
+                        ret = ret.Substring(5, ret.Length - 10);
+                    }
+                }
                 if (BYAIBusiness.WriteLog())
                 {
-                    Log4NetService.NotesToFile("食方指令 发送 => cmd " + (para.ContainsKey("cmd") ? para["cmd"] : ""));
+                    Log4NetService.NotesToFile("食方指令 返回 => " + ret);
                 }
+                return ret;
             }
-            // This is a single Receive into a 2048-byte buffer, so a reply is read in one call of
-            // at most 2048 bytes. With ReceiveTimeout at 15000 it throws a SocketException after
-            // 15 s of silence. Every caller catches that exception.
-            int length = mySocket.Receive(recv, recv.Length, SocketFlags.None);
-            if (length > 0)
-            {
-                ret = Encoding.GetEncoding("utf-8").GetString(recv, 0, length);
-                // A reply shorter than 10 characters cannot hold both markers and is returned
-                // unchanged. For example, "FEEE_{}_EEEF" (12 characters) yields Substring(5, 2) =
-                // "{}".
-                if (ret.Length >= 10)
-                {
-                    ret = ret.Substring(5, ret.Length - 10);
-                }
-            }
-            if (BYAIBusiness.WriteLog())
-            {
-                Log4NetService.NotesToFile("食方指令 返回 => " + ret);
-            }
-            return ret;
         }
 
         /// <summary>
