@@ -110,8 +110,8 @@ namespace ComBusinessLayer.BaseBusiness.DevBusiness
         }
 
         /// <summary>
-        /// Both branches return true, so the pay wait loop ends only when the receive handler sets
-        /// iRetValue to 1; the elapsed time is computed but never limits the wait.
+        /// The pay wait loop ends when the receive handler sets iRetValue to 1, or once 2000 * 1000
+        /// ms have passed since lastTicks, as HaiKangWeiShiPosBusiness's pay wait does.
         /// </summary>
         bool isCheckPayRet()
         {
@@ -127,7 +127,7 @@ namespace ComBusinessLayer.BaseBusiness.DevBusiness
             }
             else
             {
-                return true;
+                return tMilliseconds < 2000 * 1000;
             }
         }
         /// <summary>
@@ -136,6 +136,7 @@ namespace ComBusinessLayer.BaseBusiness.DevBusiness
         /// <param name="mAmount"></param>
         private BusunessResult LANNEDEXSendPay(int mAmount)
         {
+            lastTicks = DateTime.Now.Ticks;
             List<string> retList = new List<string>();
             LANNEDEXSendPayCMD(mAmount);
 
@@ -255,7 +256,7 @@ namespace ComBusinessLayer.BaseBusiness.DevBusiness
         //取消扣款限制发送时间，以免消费机阻塞后一直不对；
         bool isCheckPayRetLimitTime()
         {
-            // The elapsed time is measured from lastTicks, which only LANNEDEXSendCancelPay sets, so
+            // The elapsed time is measured from lastTicks, which LANNEDEXSendCancelPay sets, so
             // the cancel wait gives up after about 2 seconds.
             elapsedTicks = DateTime.Now.Ticks - lastTicks;
             TimeSpan elapsedSpan = new TimeSpan(elapsedTicks);
