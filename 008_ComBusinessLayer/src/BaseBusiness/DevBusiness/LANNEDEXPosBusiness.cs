@@ -115,15 +115,15 @@ namespace ComBusinessLayer.BaseBusiness.DevBusiness
         }
         private bool isCheckPayRet()
         {
-            // This works out the time since lastTicks but always returns true. The charge and
-            // refund waits therefore end only when a reply sets iRetValue to 1.
+            // The charge and refund waits end when a reply sets iRetValue to 1, or once 2000 * 1000
+            // ms have passed since lastTicks, as HaiKangWeiShiPosBusiness's pay wait does.
             elapsedTicks = DateTime.Now.Ticks - lastTicks;
 
             TimeSpan elapsedSpan = new TimeSpan(elapsedTicks);
 
             Double elapsedTim = elapsedSpan.TotalMilliseconds;
 
-            return true;
+            return elapsedTim < 2000 * 1000;
         }
         /// <summary>
         /// 发送消费指令
@@ -140,6 +140,7 @@ namespace ComBusinessLayer.BaseBusiness.DevBusiness
             
             //消费机串口发送扣款指令
 
+            lastTicks = DateTime.Now.Ticks;
             this.LANNEDEXSendPayCMD(mAmount);
 
             //等待检测消费机返回
@@ -324,6 +325,7 @@ namespace ComBusinessLayer.BaseBusiness.DevBusiness
             List<string> li = new List<string>();
             //消费机串口发送圈存指令
 
+            lastTicks = DateTime.Now.Ticks;
             this.LANNEDEXSendRetPayCMD(mAmount);
 
             //等待检测消费机返回
