@@ -78,7 +78,8 @@ namespace ComBusinessLayer.BaseBusiness
             {
                 // The same billid can be pushed more than once. Only the first push is queued, and
                 // later pushes for an order already in the list are logged and dropped.
-                var exist = OrderList.FirstOrDefault(c => c.billid == order.billid);
+                t_mall_order_master_Model exist;
+                lock (Locker) exist = OrderList.FirstOrDefault(c => c.billid == order.billid);
                 if (exist == null)
                 {
                     // An out-of-range status is only logged. The order still goes through the
@@ -104,7 +105,7 @@ namespace ComBusinessLayer.BaseBusiness
                     // New orders go to the front, so the list reads newest first. The worker sorts
                     // its own copy by createtime, so this order does not change the order in which
                     // bills are made.
-                    OrderList.Insert(0, order);
+                    lock (Locker) OrderList.Insert(0, order);
                 }
                 else
                 {
@@ -147,7 +148,8 @@ namespace ComBusinessLayer.BaseBusiness
                         // autogenedflag 0 means not yet tried. Orders set to 1 (done) or -1
                         // (failed) are never picked up again, so each order gets at most one
                         // automatic attempt.
-                        var list = OrderList.FindAll(c => c.orderstatus == (int)MallOrderStatus.WaitSure && c.autogenedflag == 0);
+                        List<t_mall_order_master_Model> list;
+                        lock (Locker) list = OrderList.FindAll(c => c.orderstatus == (int)MallOrderStatus.WaitSure && c.autogenedflag == 0);
                         if (list != null && list.Count() > 0)
                         {
                             int num = 0;
@@ -164,7 +166,8 @@ namespace ComBusinessLayer.BaseBusiness
                                     // The order is looked up again by billid, because SynOld or
                                     // Syn may have replaced the list items while AutoGenOrder was
                                     // running.
-                                    var orgOrder = OrderList.FirstOrDefault(c => c.billid == order.billid);
+                                    t_mall_order_master_Model orgOrder;
+                                    lock (Locker) orgOrder = OrderList.FirstOrDefault(c => c.billid == order.billid);
                                     if (orgOrder != null)
                                     {
                                         if (GenNum > 0)
@@ -200,12 +203,13 @@ namespace ComBusinessLayer.BaseBusiness
                                         // billid, for example after a sync. Each untried duplicate
                                         // gets the result and data copied onto it, at most 10
                                         // times, so they are not tried again.
-                                        var orgorderlist = OrderList.FirstOrDefault(c => c.billid == orgOrder.billid && c.autogenedflag == 0);
+                                        t_mall_order_master_Model orgorderlist;
+                                        lock (Locker) orgorderlist = OrderList.FirstOrDefault(c => c.billid == orgOrder.billid && c.autogenedflag == 0);
                                         while (orgorderlist != null && i < 10)
                                         {
                                             orgorderlist.autogenedflag = orgOrder.autogenedflag;
                                             orgorderlist.CopyValue(orgOrder);
-                                            orgorderlist = OrderList.FirstOrDefault(c => c.billid == orgOrder.billid && c.autogenedflag == 0);
+                                            lock (Locker) orgorderlist = OrderList.FirstOrDefault(c => c.billid == orgOrder.billid && c.autogenedflag == 0);
                                             i++;
                                         }
                                     }
@@ -232,7 +236,8 @@ namespace ComBusinessLayer.BaseBusiness
                     {
                         // Refunds that have not been handled yet (flag 0). Any outcome below sets
                         // the flag to 1 or -1, so each refund is handled at most once.
-                        var list = ReturnOKList.FindAll(c => c.autogenedflag == 0);
+                        List<t_mall_order_master_Model> list;
+                        lock (Locker) list = ReturnOKList.FindAll(c => c.autogenedflag == 0);
                         if (list != null && list.Count() > 0)
                         {
                             int num = 0;
@@ -438,12 +443,15 @@ namespace ComBusinessLayer.BaseBusiness
                         {
                             // The list is cleared before parsing. If "list" is empty or missing,
                             // the store is left with no orders.
-                            OrderList.Clear();
-                            if (data["list"] != null && !string.IsNullOrWhiteSpace(data["list"].ToString()))
+                            lock (Locker)
                             {
-                                // This assigns a new list object. Anyone still holding the old
-                                // reference from GetOrderList keeps the emptied list.
-                                OrderList = JsonConvert.DeserializeObject<List<t_mall_order_master_Model>>(data["list"].ToString(), ClientSynBusiness.JsonSeriSetting);
+                                OrderList.Clear();
+                                if (data["list"] != null && !string.IsNullOrWhiteSpace(data["list"].ToString()))
+                                {
+                                    // This assigns a new list object. Anyone still holding the old
+                                    // reference from GetOrderList keeps the emptied list.
+                                    OrderList = JsonConvert.DeserializeObject<List<t_mall_order_master_Model>>(data["list"].ToString(), ClientSynBusiness.JsonSeriSetting);
+                                }
                             }
                         }
                     }
@@ -535,8 +543,11 @@ namespace ComBusinessLayer.BaseBusiness
             // taken from GetOrderList stay valid.
             if (isSuccess)
             {
-                OrderList.Clear();
-                OrderList.AddRange(list);
+                lock (Locker)
+                {
+                    OrderList.Clear();
+                    OrderList.AddRange(list);
+                }
             }
         }
         /// <summary>
@@ -993,14 +1004,17 @@ namespace ComBusinessLayer.BaseBusiness
                     master.returnflag = 1;
             }
             //退单可能已生成，
-            if (ReturnOKList.FirstOrDefault(c => c.billid == order.billid) == null)
+            lock (Locker)
             {
-                //添加到有退款成功集合，主线程去生成退单
-                ReturnOKList.Add(order);
-            }
-            else
-            {
-                Log4NetService.NotesToFile("商城退单:" + order.flownoFormat + "," + order.billno + "，已推送到本地，本次接收不处理");
+                if (ReturnOKList.FirstOrDefault(c => c.billid == order.billid) == null)
+                {
+                    //添加到有退款成功集合，主线程去生成退单
+                    ReturnOKList.Add(order);
+                }
+                else
+                {
+                    Log4NetService.NotesToFile("商城退单:" + order.flownoFormat + "," + order.billno + "，已推送到本地，本次接收不处理");
+                }
             }
         }
         /// <summary>
@@ -1030,14 +1044,17 @@ namespace ComBusinessLayer.BaseBusiness
             var returnOrder = order.DeepClone();
             Log4NetService.NotesToFile("商城退单:" + returnOrder.flownoFormat + "," + returnOrder.billno + "，添加到待生成退单集合");
             //退单可能已生成，
-            if (ReturnOKList.FirstOrDefault(c => c.billid == returnOrder.billid) == null)
+            lock (Locker)
             {
-                //添加到有退款成功集合，主线程去生成退单
-                ReturnOKList.Add(returnOrder);
-            }
-            else
-            {
-                Log4NetService.NotesToFile("商城退单:" + returnOrder.flownoFormat + "," + returnOrder.billno + "，已添加到待生成退单集合，本次添加不处理");
+                if (ReturnOKList.FirstOrDefault(c => c.billid == returnOrder.billid) == null)
+                {
+                    //添加到有退款成功集合，主线程去生成退单
+                    ReturnOKList.Add(returnOrder);
+                }
+                else
+                {
+                    Log4NetService.NotesToFile("商城退单:" + returnOrder.flownoFormat + "," + returnOrder.billno + "，已添加到待生成退单集合，本次添加不处理");
+                }
             }
         }
         /// <summary>
@@ -1126,10 +1143,13 @@ namespace ComBusinessLayer.BaseBusiness
                 return -1;
             }
             // An order that was refunded before it got accepted must not become a sale.
-            if (ReturnOKList != null && ReturnOKList.Any(c => c.billno.Equals(orderMaster.billno)))
+            lock (Locker)
             {
-                Log4NetService.NotesToFile("订单[" + orderMaster.billno + "]\r\n已收到退款成功推送,接单失败");
-                return -2;
+                if (ReturnOKList != null && ReturnOKList.Any(c => c.billno.Equals(orderMaster.billno)))
+                {
+                    Log4NetService.NotesToFile("订单[" + orderMaster.billno + "]\r\n已收到退款成功推送,接单失败");
+                    return -2;
+                }
             }
             PaywayinfoModel CODPayModel = null;
             // For cash-on-delivery orders, the order is accepted without saving a bill here.
