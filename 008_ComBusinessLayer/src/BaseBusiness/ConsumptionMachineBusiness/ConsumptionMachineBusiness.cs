@@ -163,12 +163,14 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
             return CommBusiness.LANNEDEXPayRet;
         }
         /// <summary>
-        /// Blocks the calling thread until the receive handler stores a result with iRetValue 1. No
-        /// timeout applies here, so a terminal that never answers keeps this call waiting.
+        /// Blocks the calling thread until the receive handler stores a result with iRetValue 1, or
+        /// until 2000 * 1000 ms have passed since the charge was sent, as HaiKangWeiShiPosBusiness's
+        /// pay wait does.
         /// </summary>
         private BusunessResult LANNEDEXSendPay(int mAmount)
         {
             List<string> sResultPay = new List<string>();
+            lastTicks = DateTime.Now.Ticks;
             LANNEDEXSendPayCMD(mAmount);
             while (isCheckPayRet())
             {
@@ -363,12 +365,12 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
         }
         private bool isCheckPayRet()
         {
-            // Works out the time since lastTicks but always returns true. The loop in LANNEDEXSendPay
-            // therefore ends only through iRetValue.
+            // True while less than 2000 * 1000 ms have passed since lastTicks, as
+            // HaiKangWeiShiPosBusiness's pay wait; the loop in LANNEDEXSendPay also ends through iRetValue.
             elapsedTicks = DateTime.Now.Ticks - lastTicks;
             TimeSpan span = new TimeSpan(elapsedTicks);
             double ss = span.TotalMilliseconds;
-            return true;
+            return ss < 2000 * 1000;
         }
         /// <summary>
         /// The port is created once with no stop-bit or handshake settings given, and reused on
