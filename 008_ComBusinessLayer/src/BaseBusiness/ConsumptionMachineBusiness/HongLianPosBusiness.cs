@@ -117,11 +117,12 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
         private BusunessResult LANNEDEXSendPay(int mAmount)
         {
             List<string> strList = new List<string>();
-            // Blocks inside LANNEDEXSendPayCMD until CommBusiness.IsPay becomes true, so the polling
-            // loop below normally sees a result that has already been set.
+            // Blocks inside LANNEDEXSendPayCMD until CommBusiness.IsPay becomes true or isCheckPayRet
+            // runs out, so the polling loop below normally sees a result that has already been set.
+            lastTicks = DateTime.Now.Ticks;
             LANNEDEXSendPayCMD(mAmount);
             CommBusiness.IsYKSPayExcept = false;//扣款异常状态
-            // isCheckPayRet always returns true, so only iRetValue equal to 1 ends this loop.
+            // Ends when iRetValue is 1, or once 2000 * 1000 ms have passed since lastTicks.
             while (isCheckPayRet() && CommBusiness.LANNEDEXPayRet.iRetValue != 1)
             {
                 //轮询3:00  避免超时无响应还发卡也被扣款
@@ -191,13 +192,13 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                     ParamBusiness paramBus = new ParamBusiness();
                     paramBus.UpdateParameter(tmpConsumeParamEntity);
                 }
-                // Polls once per second with no timeout. Only the receive handler or a cancel sets
-                // IsPay to true; this method never resets it to false, so a leftover true ends the
-                // wait immediately.
+                // Polls once per second until isCheckPayRet runs out. Only the receive handler or a
+                // cancel sets IsPay to true; this method never resets it to false, so a leftover true
+                // ends the wait immediately.
                 do//如果没有扣款成功前不往下走
                 {
                     Thread.Sleep(1000);
-                } while (CommBusiness.IsPay == false);
+                } while (CommBusiness.IsPay == false && isCheckPayRet());
                 return;
             }
         }
@@ -311,7 +312,8 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
         }
 
         /// <summary>
-        /// Both branches return true.
+        /// True until 2000 * 1000 ms have passed since lastTicks, as HaiKangWeiShiPosBusiness's pay
+        /// wait.
         /// </summary>
         private bool isCheckPayRet()//用系统毫秒数检查，防止死循环
         {
@@ -323,7 +325,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
             }
             else
             {
-                return true;
+                return elapsedSpan.TotalMilliseconds < 2000 * 1000;
             }
         }
         #endregion
