@@ -131,6 +131,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
         {
 
             List<string> msg = new List<string>();
+            lastTicks = System.DateTime.Now.Ticks;
             LANNEDEXSendPayCMD(mAmount);
             CommBusiness.IsYKSPayExcept = false;
             do
@@ -214,11 +215,11 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                     }
                 }
                 // Blocks until DataReceived sets IsPay on a charge reply, whether it succeeded or
-                // failed. PayQry does not reset IsPay in this class.
+                // failed, or until isCheckPayRet runs out. PayQry does not reset IsPay in this class.
                 do
                 {
                     System.Threading.Thread.Sleep(1000);
-                } while (!CommBusiness.IsPay);
+                } while (!CommBusiness.IsPay && isCheckPayRet());
                 return;
             }
         }
@@ -375,9 +376,10 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
         }
         private bool isCheckPayRet()
         {
+            // True until 2000 * 1000 ms have passed since lastTicks, as HaiKangWeiShiPosBusiness's pay wait.
             this.elapsedTicks = System.DateTime.Now.Ticks - this.lastTicks;//与锁定的时间比较当小于2秒时运行查询
             TimeSpan elapsedSpan = new TimeSpan(this.elapsedTicks);
-            return true;
+            return elapsedSpan.TotalMilliseconds < 2000 * 1000;
         }
         //CRC效验
         private byte[] CheckByCRC(byte[] tmp)
