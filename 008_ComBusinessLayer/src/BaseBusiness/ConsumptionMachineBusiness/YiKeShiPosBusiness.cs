@@ -191,7 +191,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
             CommBusiness.IsPay = false;
             CommBusiness.LANNEDEXPayRet = new BusunessResult(bScuccess, msg, -1, ltRetdata);
             // This is reached only after LANNEDEXSendPayCMD has returned, when the receive handler has
-            // already stored the final result. The reassignment returns that same object.
+            // already stored the final result or the wait has run out. The reassignment returns that same object.
             CommBusiness.LANNEDEXPayRet = LANNEDEXSendPay(mAmount);
             return CommBusiness.LANNEDEXPayRet;
         }
@@ -205,6 +205,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
         {
             List<string> ltRetdata = new List<string>();
 
+            lastTicks = System.DateTime.Now.Ticks;
             LANNEDEXSendPayCMD(mAmount);
             CommBusiness.IsYKSPayExcept = false;
             while (isCheckPayRet() && CommBusiness.LANNEDEXPayRet.iRetValue != 1)
@@ -296,11 +297,11 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                     {
                         PayQry();
                     }
-                } while (!CommBusiness.IsPay);
+                } while (!CommBusiness.IsPay && isCheckPayRet());
 
 
-                // The bill number moves on only after the terminal has answered or the payment was
-                // cancelled, so the polls in PayQry carry the same number as the charge.
+                // The bill number moves on only after the terminal has answered, the payment was
+                // cancelled or the wait ran out, so the polls in PayQry carry the same number as the charge.
                 iSendDataBillNo++;
 
             }
@@ -476,9 +477,10 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
 
         private bool isCheckPayRet()
         {
+            // True until 2000 * 1000 ms have passed since lastTicks, as HaiKangWeiShiPosBusiness's pay wait.
             elapsedTicks = System.DateTime.Now.Ticks - lastTicks;
             TimeSpan t1 = new TimeSpan(elapsedTicks);
-            return true;
+            return t1.TotalMilliseconds < 2000 * 1000;
 
         }
         /// <summary>
