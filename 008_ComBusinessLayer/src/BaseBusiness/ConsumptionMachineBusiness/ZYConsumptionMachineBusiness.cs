@@ -64,8 +64,8 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
         private long elapsedTicks = 0;
 
         /// <summary>
-        /// Start of the current cancel or refund wait, which isCheckPayRetLimitTime measures
-        /// against.
+        /// Start of the current charge, cancel or refund wait, which isCheckPayRet and
+        /// isCheckPayRetLimitTime measure against.
         /// </summary>
         private long lastTicks = 0;
 
@@ -260,8 +260,9 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
         }
 
         /// <summary>
-        /// Blocks the caller until the charge outcome arrives. LANNEDEXSendPayCMD itself does not
-        /// return until CommBusiness.IsPay is set or a result with value 1 arrives.
+        /// Blocks the caller until the charge outcome arrives or isCheckPayRet runs out.
+        /// LANNEDEXSendPayCMD itself does not return until CommBusiness.IsPay is set, a result with
+        /// value 1 arrives or isCheckPayRet runs out.
         /// </summary>
         private BusunessResult LANNEDEXSendPay(int mAmount)
         {
@@ -270,10 +271,11 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
             String BaseSWarn = "";
             List<String> BaseoRetValue = new List<string>();
 
+            lastTicks = DateTime.Now.Ticks;
             LANNEDEXSendPayCMD(mAmount);
 
-            // isCheckPayRet always returns true, so this loop has no time limit. It spins until
-            // the receive handler stores a result whose iRetValue is 1.
+            // Spins until the receive handler stores a result whose iRetValue is 1, or until
+            // 2000 * 1000 ms have passed since lastTicks.
             do
             {
             } while (this.isCheckPayRet() && CommBusiness.LANNEDEXPayRet.iRetValue != 1);
@@ -425,8 +427,8 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
             //循环查询是否支付成功
             int iQryCount = 0;
             // Sends a C2 query every second until the receive handler or a cancel or refund sets
-            // CommBusiness.IsPay, or a refusal stores a result with value 1. There is no overall
-            // timeout, so the calling thread stays here until one of those happens.
+            // CommBusiness.IsPay, or a refusal stores a result with value 1, or isCheckPayRet runs
+            // out.
             do
             {
                 Thread.Sleep(1000);
@@ -444,7 +446,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                 }
 
             }
-            while (!CommBusiness.IsPay && CommBusiness.LANNEDEXPayRet.iRetValue != 1);
+            while (!CommBusiness.IsPay && CommBusiness.LANNEDEXPayRet.iRetValue != 1 && this.isCheckPayRet());
 
         }
 
@@ -846,8 +848,8 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
         }
 
         /// <summary>
-        /// Always returns true, so the charge wait in LANNEDEXSendPay is bounded only by the
-        /// iRetValue check.
+        /// True until 2000 * 1000 ms have passed since lastTicks, as HaiKangWeiShiPosBusiness's pay
+        /// wait, so the charge wait in LANNEDEXSendPay ends then if no result has arrived.
         /// </summary>
         private bool isCheckPayRet()
         {
@@ -855,7 +857,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
 
             TimeSpan elapsedSpan = new TimeSpan(elapsedTicks);
 
-            return true;
+            return elapsedSpan.TotalMilliseconds < 2000 * 1000;
         }
 
         /// <summary>
