@@ -103,8 +103,8 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
         /// <returns>扣款结果</returns>
         public BusunessResult LANNEDEXPosPay(int mAmount, string billno = "")
         {
-            // iRetValue -1 marks a pending result. The wait loop in LANNEDEXSendPay ends only once a
-            // handler or a cancel sets iRetValue to 1.
+            // iRetValue -1 marks a pending result. The wait loop in LANNEDEXSendPay ends once a
+            // handler or a cancel sets iRetValue to 1, or once isCheckPayRet runs out.
             BusunessResult posRet = new BusunessResult(false, "", -1, new List<string>());
             CommBusiness.LANNEDEXPayRet = posRet;
             //开始执行指令
@@ -124,6 +124,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
             // Clears any earlier cancel. Otherwise a cancel left from the last sale would stop
             // this one before it sends anything.
             CommBusiness.Canceldeal = false;
+            lastTicks = System.DateTime.Now.Ticks;
             LANNEDEXSendPayCMD(mAmount);
             do
             {
@@ -185,10 +186,10 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                 iCounter = 0;
                 if (CommBusiness.LANNEDEXPosserialPort != null)
                 {
-                    // Loops until the charge reply sets Success, or until CancelLANNEDEXPosPay sets
-                    // Canceldeal. Each pass polls the state, then the balance, then sends the
-                    // charge.
-                    while ((!CommBusiness.LANNEDEXPayRet.Success)&&(!CommBusiness.Canceldeal))
+                    // Loops until the charge reply sets Success, until CancelLANNEDEXPosPay sets
+                    // Canceldeal, or until isCheckPayRet runs out. Each pass polls the state, then the
+                    // balance, then sends the charge.
+                    while ((!CommBusiness.LANNEDEXPayRet.Success)&&(!CommBusiness.Canceldeal)&&isCheckPayRet())
                     {
                         // The short sleep gives DataReceived time to set consumerMachineState
                         // before it is tested.
@@ -220,8 +221,8 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                             Log4NetService.NotesToFile("取消付款");
                             break;
                         }
-                        // The charge is written again on each pass until a reply sets Success or a
-                        // cancel arrives, with one second between sends.
+                        // The charge is written again on each pass until a reply sets Success, a
+                        // cancel arrives or isCheckPayRet runs out, with one second between sends.
                         CommBusiness.LANNEDEXPosserialPort.Write(tmp, 0, tmp.Length);
                         string strHexTemp = "";
                         foreach (byte item in tmp)
@@ -490,11 +491,11 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
         //判断交易是否超时
         private bool isCheckPayRet()
         {
-            // The wait loop in LANNEDEXSendPay ends only through iRetValue, because this check returns
-            // true in every case.
+            // True until 2000 * 1000 ms have passed since lastTicks, as HaiKangWeiShiPosBusiness's pay
+            // wait; the wait loop in LANNEDEXSendPay also ends through iRetValue.
             this.elapsedTicks = System.DateTime.Now.Ticks - this.lastTicks;//与锁定的时间比较当小于2秒时运行查询
             TimeSpan elapsedSpan = new TimeSpan(this.elapsedTicks);
-            return true;
+            return elapsedSpan.TotalMilliseconds < 2000 * 1000;
         }
         #endregion
     }
