@@ -191,6 +191,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
             // Cleared before sending so a cancel flag left by an earlier card error does not end
             // the new resend loop at once.
             CommBusiness.Canceldeal = false;
+            this.lastTicks = DateTime.Now.Ticks;
             LANNEDEXSendPayCMD(mAmount, billno);
 
             do
@@ -317,12 +318,12 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
 
                 if (CommBusiness.LANNEDEXPosserialPort != null)
                 {
-                    // Rewrites the same frame once a second. Only the receive handler ends this
-                    // loop, by setting LANNEDEXPayRet.Success or Canceldeal, so the calling thread
-                    // stays here until a reply is parsed.
+                    // Rewrites the same frame once a second. The receive handler ends this loop by
+                    // setting LANNEDEXPayRet.Success or Canceldeal; otherwise the calling thread
+                    // stays here until a reply is parsed or isCheckPayRet runs out.
                     while (true)
                     {
-                        if (CommBusiness.LANNEDEXPayRet.Success || CommBusiness.Canceldeal == true)
+                        if (CommBusiness.LANNEDEXPayRet.Success || CommBusiness.Canceldeal == true || !isCheckPayRet())
                         {
                             break;
                         }
@@ -595,7 +596,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
             }
             else
             {
-                return false;
+                return ts.TotalMilliseconds < 2000 * 1000;
             }
         }
         /// <summary>
