@@ -101,6 +101,18 @@ namespace Enterprise.Tests.LabelMaker
         }
 
         [Fact]
+        public void CachedLabelNoLongerInTheDatabase_LeavesThePrintWindowShown()
+        {
+            using (FrmMain frm = OpenPrintWindow())
+            {
+                var select = typeof(FrmMain).GetMethod("SelectData_Label", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                Assert.Null(select.Invoke(frm, new object[] { TemplateId + 99 }));
+                Assert.True(frm.Visible);
+                frm.Close();
+            }
+        }
+
+        [Fact]
         public void ClosingThePrintWindow_KeepsTheEditedMarginsInTheTemplate()
         {
             using (FrmMain frm = OpenPrintWindow())

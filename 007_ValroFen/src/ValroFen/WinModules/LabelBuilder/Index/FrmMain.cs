@@ -264,9 +264,8 @@ namespace ValroFen.WinModules.LabelBuilder.Index
 
                 if (null == model)
                 {
-                    // When the label is not found, the whole window is hidden, even though this
-                    // runs during a cache lookup.
-                    this.Visible = false;
+                    // When the label is not found, null is returned and the caller clears the
+                    // stale label id from the cached settings; the window stays as it is.
                     return null;
                 }
 
