@@ -66,11 +66,12 @@ namespace AlviTra
                     isStopAIMatch = false;
                     ListenAiProcess(vendorCode, vendorKey);
 
-                    // Busy-waits with no timeout until the supervisor thread sees the channel
-                    // reach Ready. If the service never connects, this call never returns.
+                    // Waits until the supervisor thread sees the channel reach Ready, at most 30 s
+                    // as ConnectGrpcChannel does. If the service does not connect in that time, this
+                    // call returns and the client stays null, so calls report not connected.
                     // channelState is volatile so that writes from the supervisor thread are seen
                     // here.
-                    while (channelState != ChannelState.Ready)
+                    for (int i = 0; i < 30 * 1000 && channelState != ChannelState.Ready; i += 50)
                     {
                         Thread.Sleep(50);
                         continue;

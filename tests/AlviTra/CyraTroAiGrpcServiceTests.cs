@@ -261,5 +261,23 @@ namespace Enterprise.Tests.AlviTra
             Assert.InRange(watch.Elapsed.TotalSeconds, 29, 45);
             Assert.Equal("通讯管道未连接", service.GetVersion().Message);
         }
+
+        [Fact]
+        public void RunProcess_ServiceMissing_ReturnsAfterTimeout()
+        {
+            var service = new CyraTroAiGrpcService();
+            string workPath = Path.Combine(Path.GetTempPath(), "yutooaisdk-" + Guid.NewGuid().ToString("N")) + "/";
+            try
+            {
+                var run = new System.Threading.Thread(() => service.RunProcess("V001", "K001", workPath, new YOYOAIDelegateFunc())) { IsBackground = true };
+                run.Start();
+                Assert.True(run.Join(TimeSpan.FromSeconds(60)), "RunProcess did not return");
+                Assert.Equal("通讯管道未连接", service.Init().Message);
+            }
+            finally
+            {
+                service.UnInit();
+            }
+        }
     }
 }

@@ -33,7 +33,7 @@ namespace ComBusinessLayer.BaseBusiness
         /// </summary>
         public BusunessResult AIInit()
         {
-            // RunProcess 等到通讯管道就绪才返回，识别程序不存在时不启动
+            // RunProcess 等到通讯管道就绪才返回（最多等30s），识别程序不存在时不启动
             if (!File.Exists(GetAIEXEFilePath()))
             {
                 Log4NetService.NotesToFile("识别程序不存在：" + GetAIEXEFilePath());
