@@ -179,6 +179,21 @@ namespace Enterprise.Tests.Models
     public class ModelJobsTests
     {
         [Fact]
+        public void StoreModel_EverySetterThatNotifies_NamesItsProperty()
+        {
+            var store = new sys_store_Model();
+            var raised = new List<string>();
+            store.PropertyChanged += (s, e) => raised.Add(e.PropertyName);
+            foreach (var p in typeof(sys_store_Model).GetProperties().Where(p => p.CanWrite))
+            {
+                raised.Clear();
+                object value = p.PropertyType == typeof(string) ? "x" : p.PropertyType.IsValueType ? System.Activator.CreateInstance(p.PropertyType) : null;
+                p.SetValue(store, value);
+                Assert.True(raised.Count == 0 || raised.Contains(p.Name), p.Name + " raised " + string.Join(",", raised));
+            }
+        }
+
+        [Fact]
         public void ParameterHelperInit_CopiesAmountHandling()
         {
             var param = new SystemParam { ProductAmountHandleType = "2" };

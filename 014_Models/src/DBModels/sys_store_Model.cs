@@ -20,7 +20,7 @@ namespace Models.DBModels
            get {return _id; }
            // Each setter in this class announces a change only after the field is stored, so a
            // listener that reads the property back already sees the new value.
-           set { _id = value;RaisePropertyChanged("_id"); }
+           set { _id = value;RaisePropertyChanged("id"); }
        }    
 
             /// <summary>
@@ -30,7 +30,7 @@ namespace Models.DBModels
        public int spid
        {
            get {return _spid; }
-           set { _spid = value;RaisePropertyChanged("_spid"); }
+           set { _spid = value;RaisePropertyChanged("spid"); }
        }    
 
             /// <summary>
@@ -40,7 +40,7 @@ namespace Models.DBModels
        public int dbid
        {
            get {return _dbid; }
-           set { _dbid = value;RaisePropertyChanged("_dbid"); }
+           set { _dbid = value;RaisePropertyChanged("dbid"); }
        }    
 
             /// <summary>
@@ -50,7 +50,7 @@ namespace Models.DBModels
        public string dbname
        {
            get {return _dbname; }
-           set { _dbname = value;RaisePropertyChanged("_dbname"); }
+           set { _dbname = value;RaisePropertyChanged("dbname"); }
        }    
 
             /// <summary>
@@ -62,7 +62,7 @@ namespace Models.DBModels
            get {return _account; }
            // Also announces accountandcode, because that value is computed from account and code
            // and a bound screen would otherwise keep showing the old pair.
-           set { _account = value;RaisePropertyChanged("_account");RaisePropertyChanged("accountandcode"); }
+           set { _account = value;RaisePropertyChanged("account");RaisePropertyChanged("accountandcode"); }
        }    
 
             /// <summary>
@@ -74,7 +74,7 @@ namespace Models.DBModels
            get {return _code; }
            // Also announces accountandcode, for the same reason as account: the combined value
            // depends on this field.
-           set { _code = value;RaisePropertyChanged("_code");RaisePropertyChanged("accountandcode"); }
+           set { _code = value;RaisePropertyChanged("code");RaisePropertyChanged("accountandcode"); }
        }
 
        /// <summary>
@@ -90,7 +90,7 @@ namespace Models.DBModels
            // treats a null part as empty here: account "A01" with code null gives "A01". The
            // setter's value is never what this getter returns.
            get { return account + code; }
-           set { _accountandcode = value;RaisePropertyChanged("_accountandcode"); }
+           set { _accountandcode = value;RaisePropertyChanged("accountandcode"); }
        }
 
         /// <summary>
@@ -100,7 +100,7 @@ namespace Models.DBModels
        public string name
        {
            get {return _name; }
-           set { _name = value;RaisePropertyChanged("_name"); }
+           set { _name = value;RaisePropertyChanged("name"); }
        }    
 
             /// <summary>
@@ -110,7 +110,7 @@ namespace Models.DBModels
        public string daprovince
        {
            get {return _daprovince; }
-           set { _daprovince = value;RaisePropertyChanged("_daprovince"); }
+           set { _daprovince = value;RaisePropertyChanged("daprovince"); }
        }    
 
             /// <summary>
@@ -120,7 +120,7 @@ namespace Models.DBModels
        public string dacity
        {
            get {return _dacity; }
-           set { _dacity = value;RaisePropertyChanged("_dacity"); }
+           set { _dacity = value;RaisePropertyChanged("dacity"); }
        }    
 
             /// <summary>
@@ -130,7 +130,7 @@ namespace Models.DBModels
        public string dacounty
        {
            get {return _dacounty; }
-           set { _dacounty = value;RaisePropertyChanged("_dacounty"); }
+           set { _dacounty = value;RaisePropertyChanged("dacounty"); }
        }    
 
             /// <summary>
@@ -140,7 +140,7 @@ namespace Models.DBModels
        public string areaid
        {
            get {return _areaid; }
-           set { _areaid = value;RaisePropertyChanged("_areaid"); }
+           set { _areaid = value;RaisePropertyChanged("areaid"); }
        }    
 
             /// <summary>
@@ -150,7 +150,7 @@ namespace Models.DBModels
        public string linkman
        {
            get {return _linkman; }
-           set { _linkman = value;RaisePropertyChanged("_linkman"); }
+           set { _linkman = value;RaisePropertyChanged("linkman"); }
        }    
 
             /// <summary>
@@ -160,7 +160,7 @@ namespace Models.DBModels
        public string linkaddr
        {
            get {return _linkaddr; }
-           set { _linkaddr = value;RaisePropertyChanged("_linkaddr"); }
+           set { _linkaddr = value;RaisePropertyChanged("linkaddr"); }
        }    
 
             /// <summary>
@@ -170,7 +170,7 @@ namespace Models.DBModels
        public string linkmobile
        {
            get {return _linkmobile; }
-           set { _linkmobile = value;RaisePropertyChanged("_linkmobile"); }
+           set { _linkmobile = value;RaisePropertyChanged("linkmobile"); }
        }    
 
             /// <summary>
@@ -180,7 +180,7 @@ namespace Models.DBModels
        public int distprice
        {
            get {return _distprice; }
-           set { _distprice = value;RaisePropertyChanged("_distprice"); }
+           set { _distprice = value;RaisePropertyChanged("distprice"); }
        }    
 
             /// <summary>
@@ -191,7 +191,7 @@ namespace Models.DBModels
        {
            // This is a percentage, so 5 means five percent, not 0.05.
            get {return _distpricerate; }
-           set { _distpricerate = value;RaisePropertyChanged("_distpricerate"); }
+           set { _distpricerate = value;RaisePropertyChanged("distpricerate"); }
        }    
 
             /// <summary>
@@ -201,7 +201,7 @@ namespace Models.DBModels
        public int mobilepay
        {
            get {return _mobilepay; }
-           set { _mobilepay = value;RaisePropertyChanged("_mobilepay"); }
+           set { _mobilepay = value;RaisePropertyChanged("mobilepay"); }
        }    
 
             /// <summary>
@@ -215,7 +215,7 @@ namespace Models.DBModels
        public int paytype
        {
            get {return _paytype; }
-           set { _paytype = value;RaisePropertyChanged("_paytype"); }
+           set { _paytype = value;RaisePropertyChanged("paytype"); }
        }    
 
             /// <summary>
@@ -225,7 +225,7 @@ namespace Models.DBModels
        public string vendorcode
        {
            get {return _vendorcode; }
-           set { _vendorcode = value;RaisePropertyChanged("_vendorcode"); }
+           set { _vendorcode = value;RaisePropertyChanged("vendorcode"); }
        }    
 
             /// <summary>
@@ -238,7 +238,7 @@ namespace Models.DBModels
        public int acctype
        {
            get {return _acctype; }
-           set { _acctype = value;RaisePropertyChanged("_acctype"); }
+           set { _acctype = value;RaisePropertyChanged("acctype"); }
        }    
 
             /// <summary>
@@ -248,7 +248,7 @@ namespace Models.DBModels
        public string terminalsn
        {
            get {return _terminalsn; }
-           set { _terminalsn = value;RaisePropertyChanged("_terminalsn"); }
+           set { _terminalsn = value;RaisePropertyChanged("terminalsn"); }
        }    
 
             /// <summary>
@@ -258,7 +258,7 @@ namespace Models.DBModels
        public string terminalkey
        {
            get {return _terminalkey; }
-           set { _terminalkey = value;RaisePropertyChanged("_terminalkey"); }
+           set { _terminalkey = value;RaisePropertyChanged("terminalkey"); }
        }    
 
             /// <summary>
@@ -268,7 +268,7 @@ namespace Models.DBModels
        public int stopflag
        {
            get {return _stopflag; }
-           set { _stopflag = value;RaisePropertyChanged("_stopflag"); }
+           set { _stopflag = value;RaisePropertyChanged("stopflag"); }
        }    
 
             /// <summary>
@@ -281,7 +281,7 @@ namespace Models.DBModels
        public int vertype
        {
            get {return _vertype; }
-           set { _vertype = value;RaisePropertyChanged("_vertype"); }
+           set { _vertype = value;RaisePropertyChanged("vertype"); }
        }    
 
             /// <summary>
@@ -291,7 +291,7 @@ namespace Models.DBModels
        public DateTime registtime
        {
            get {return _registtime; }
-           set { _registtime = value;RaisePropertyChanged("_registtime"); }
+           set { _registtime = value;RaisePropertyChanged("registtime"); }
        }    
 
             /// <summary>
@@ -305,7 +305,7 @@ namespace Models.DBModels
        public DateTime validtime
        {
            get {return _validtime; }
-           set { _validtime = value;RaisePropertyChanged("_validtime"); }
+           set { _validtime = value;RaisePropertyChanged("validtime"); }
        }    
 
             /// <summary>
@@ -315,7 +315,7 @@ namespace Models.DBModels
        public int priceflag
        {
            get {return _priceflag; }
-           set { _priceflag = value;RaisePropertyChanged("_priceflag"); }
+           set { _priceflag = value;RaisePropertyChanged("priceflag"); }
        }    
 
             /// <summary>
@@ -325,7 +325,7 @@ namespace Models.DBModels
        public int joinflag
        {
            get {return _joinflag; }
-           set { _joinflag = value;RaisePropertyChanged("_joinflag"); }
+           set { _joinflag = value;RaisePropertyChanged("joinflag"); }
        }    
 
             /// <summary>
@@ -335,7 +335,7 @@ namespace Models.DBModels
        public int vipflag
        {
            get {return _vipflag; }
-           set { _vipflag = value;RaisePropertyChanged("_vipflag"); }
+           set { _vipflag = value;RaisePropertyChanged("vipflag"); }
        }    
 
             /// <summary>
@@ -345,7 +345,7 @@ namespace Models.DBModels
        public int invitecode
        {
            get {return _invitecode; }
-           set { _invitecode = value;RaisePropertyChanged("_invitecode"); }
+           set { _invitecode = value;RaisePropertyChanged("invitecode"); }
        }    
 
             /// <summary>
@@ -355,7 +355,7 @@ namespace Models.DBModels
        public string advertid
        {
            get {return _advertid; }
-           set { _advertid = value;RaisePropertyChanged("_advertid"); }
+           set { _advertid = value;RaisePropertyChanged("advertid"); }
        }    
 
             /// <summary>
@@ -365,7 +365,7 @@ namespace Models.DBModels
        public string trade
        {
            get {return _trade; }
-           set { _trade = value;RaisePropertyChanged("_trade"); }
+           set { _trade = value;RaisePropertyChanged("trade"); }
        }    
 
             /// <summary>
@@ -375,7 +375,7 @@ namespace Models.DBModels
        public string fax
        {
            get {return _fax; }
-           set { _fax = value;RaisePropertyChanged("_fax"); }
+           set { _fax = value;RaisePropertyChanged("fax"); }
        }    
 
             /// <summary>
@@ -385,7 +385,7 @@ namespace Models.DBModels
        public string email
        {
            get {return _email; }
-           set { _email = value;RaisePropertyChanged("_email"); }
+           set { _email = value;RaisePropertyChanged("email"); }
        }    
 
             /// <summary>
@@ -398,7 +398,7 @@ namespace Models.DBModels
        public int status
        {
            get {return _status; }
-           set { _status = value;RaisePropertyChanged("_status"); }
+           set { _status = value;RaisePropertyChanged("status"); }
        }    
 
             /// <summary>
@@ -408,7 +408,7 @@ namespace Models.DBModels
        public DateTime createtime
        {
            get {return _createtime; }
-           set { _createtime = value;RaisePropertyChanged("_createtime"); }
+           set { _createtime = value;RaisePropertyChanged("createtime"); }
        }    
 
             /// <summary>
@@ -418,7 +418,7 @@ namespace Models.DBModels
        public DateTime updatetime
        {
            get {return _updatetime; }
-           set { _updatetime = value;RaisePropertyChanged("_updatetime"); }
+           set { _updatetime = value;RaisePropertyChanged("updatetime"); }
        }    
 
             /// <summary>
@@ -428,7 +428,7 @@ namespace Models.DBModels
        public string operid
        {
            get {return _operid; }
-           set { _operid = value;RaisePropertyChanged("_operid"); }
+           set { _operid = value;RaisePropertyChanged("operid"); }
        }    
 
             /// <summary>
@@ -438,7 +438,7 @@ namespace Models.DBModels
        public string opername
        {
            get {return _opername; }
-           set { _opername = value;RaisePropertyChanged("_opername"); }
+           set { _opername = value;RaisePropertyChanged("opername"); }
        }    
 
             /// <summary>
@@ -451,7 +451,7 @@ namespace Models.DBModels
        public int accept
        {
            get {return _accept; }
-           set { _accept = value;RaisePropertyChanged("_accept"); }
+           set { _accept = value;RaisePropertyChanged("accept"); }
        }    
 
             /// <summary>
@@ -465,7 +465,7 @@ namespace Models.DBModels
        public string AppID
        {
            get {return _appid; }
-           set { _appid = value;RaisePropertyChanged("_appid"); }
+           set { _appid = value;RaisePropertyChanged("AppID"); }
        }    
 
             /// <summary>
@@ -479,21 +479,21 @@ namespace Models.DBModels
        public string faceappid
        {
            get {return _faceappid; }
-           set { _faceappid = value;RaisePropertyChanged("_faceappid"); }
+           set { _faceappid = value;RaisePropertyChanged("faceappid"); }
        }    
 
        private string _faceapikey="";
        public string faceapikey
        {
            get {return _faceapikey; }
-           set { _faceapikey = value;RaisePropertyChanged("_faceapikey"); }
+           set { _faceapikey = value;RaisePropertyChanged("faceapikey"); }
        }    
 
        private string _facesecretkey="";
        public string facesecretkey
        {
            get {return _facesecretkey; }
-           set { _facesecretkey = value;RaisePropertyChanged("_facesecretkey"); }
+           set { _facesecretkey = value;RaisePropertyChanged("facesecretkey"); }
        }    
 
        private DateTime _faceenddate;
@@ -504,7 +504,7 @@ namespace Models.DBModels
        public DateTime faceenddate
        {
            get {return _faceenddate; }
-           set { _faceenddate = value;RaisePropertyChanged("_faceenddate"); }
+           set { _faceenddate = value;RaisePropertyChanged("faceenddate"); }
        }    
 
             /// <summary>
@@ -514,7 +514,7 @@ namespace Models.DBModels
        public string wxfacespno
        {
            get {return _wxfacespno; }
-           set { _wxfacespno = value;RaisePropertyChanged("_wxfacespno"); }
+           set { _wxfacespno = value;RaisePropertyChanged("wxfacespno"); }
        }    
 
             /// <summary>
@@ -524,7 +524,7 @@ namespace Models.DBModels
        public string wxfacespappid
        {
            get {return _wxfacespappid; }
-           set { _wxfacespappid = value;RaisePropertyChanged("_wxfacespappid"); }
+           set { _wxfacespappid = value;RaisePropertyChanged("wxfacespappid"); }
        }    
 
             /// <summary>
@@ -534,7 +534,7 @@ namespace Models.DBModels
        public string wxfacespappkey
        {
            get {return _wxfacespappkey; }
-           set { _wxfacespappkey = value;RaisePropertyChanged("_wxfacespappkey"); }
+           set { _wxfacespappkey = value;RaisePropertyChanged("wxfacespappkey"); }
        }    
 
             /// <summary>
@@ -544,7 +544,7 @@ namespace Models.DBModels
        public string wxfaceaccount
        {
            get {return _wxfaceaccount; }
-           set { _wxfaceaccount = value;RaisePropertyChanged("_wxfaceaccount"); }
+           set { _wxfaceaccount = value;RaisePropertyChanged("wxfaceaccount"); }
        }    
 
             /// <summary>
@@ -554,7 +554,7 @@ namespace Models.DBModels
        public string wxfaceappid
        {
            get {return _wxfaceappid; }
-           set { _wxfaceappid = value;RaisePropertyChanged("_wxfaceappid"); }
+           set { _wxfaceappid = value;RaisePropertyChanged("wxfaceappid"); }
        }    
 
             /// <summary>
@@ -564,7 +564,7 @@ namespace Models.DBModels
        public int colorsizeflag
        {
            get {return _colorsizeflag; }
-           set { _colorsizeflag = value;RaisePropertyChanged("_colorsizeflag"); }
+           set { _colorsizeflag = value;RaisePropertyChanged("colorsizeflag"); }
        }    
 
             /// <summary>
@@ -574,7 +574,7 @@ namespace Models.DBModels
        public int batchflag
        {
            get {return _batchflag; }
-           set { _batchflag = value;RaisePropertyChanged("_batchflag"); }
+           set { _batchflag = value;RaisePropertyChanged("batchflag"); }
        }    
 
             /// <summary>
@@ -584,21 +584,21 @@ namespace Models.DBModels
        public DateTime clearalltime
        {
            get {return _clearalltime; }
-           set { _clearalltime = value;RaisePropertyChanged("_clearalltime"); }
+           set { _clearalltime = value;RaisePropertyChanged("clearalltime"); }
        }    
 
        private int _addproductflag;
        public int addproductflag
        {
            get {return _addproductflag; }
-           set { _addproductflag = value;RaisePropertyChanged("_addproductflag"); }
+           set { _addproductflag = value;RaisePropertyChanged("addproductflag"); }
        }    
 
        private int _storestockflag;
        public int storestockflag
        {
            get {return _storestockflag; }
-           set { _storestockflag = value;RaisePropertyChanged("_storestockflag"); }
+           set { _storestockflag = value;RaisePropertyChanged("storestockflag"); }
        }    
 
             /// <summary>
@@ -608,7 +608,7 @@ namespace Models.DBModels
        public decimal batchqty
        {
            get {return _batchqty; }
-           set { _batchqty = value;RaisePropertyChanged("_batchqty"); }
+           set { _batchqty = value;RaisePropertyChanged("batchqty"); }
        }    
 
             /// <summary>
@@ -622,7 +622,7 @@ namespace Models.DBModels
        public string strbatchqty
        {
            get {return _strbatchqty; }
-           set { _strbatchqty = value;RaisePropertyChanged("_strbatchqty"); }
+           set { _strbatchqty = value;RaisePropertyChanged("strbatchqty"); }
        }    
 
             /// <summary>
@@ -636,7 +636,7 @@ namespace Models.DBModels
        public int custflag
        {
            get {return _custflag; }
-           set { _custflag = value;RaisePropertyChanged("_custflag"); }
+           set { _custflag = value;RaisePropertyChanged("custflag"); }
        }    
 
             /// <summary>
@@ -649,7 +649,7 @@ namespace Models.DBModels
        public int supflag
        {
            get {return _supflag; }
-           set { _supflag = value;RaisePropertyChanged("_supflag"); }
+           set { _supflag = value;RaisePropertyChanged("supflag"); }
        }    
 
             /// <summary>
@@ -659,7 +659,7 @@ namespace Models.DBModels
        public int miniverflag
        {
            get {return _miniverflag; }
-           set { _miniverflag = value;RaisePropertyChanged("_miniverflag"); }
+           set { _miniverflag = value;RaisePropertyChanged("miniverflag"); }
        }
 
        /// <summary>
@@ -673,14 +673,14 @@ namespace Models.DBModels
        public int addvipflag
        {
            get { return _addvipflag; }
-           set { _addvipflag = value; RaisePropertyChanged("_addvipflag"); }
+           set { _addvipflag = value; RaisePropertyChanged("addvipflag"); }
        }
 
        private decimal _starvalue;
        public decimal starvalue
        {
            get {return _starvalue; }
-           set { _starvalue = value;RaisePropertyChanged("_starvalue"); }
+           set { _starvalue = value;RaisePropertyChanged("starvalue"); }
        }    
 
             /// <summary>
@@ -694,7 +694,7 @@ namespace Models.DBModels
        public string shopid
        {
            get {return _shopid; }
-           set { _shopid = value;RaisePropertyChanged("_shopid"); }
+           set { _shopid = value;RaisePropertyChanged("shopid"); }
        }
 
             /// <summary>
@@ -704,7 +704,7 @@ namespace Models.DBModels
        public int pointflag
        {
            get {return _pointflag; }
-           set { _pointflag = value;RaisePropertyChanged("_pointflag"); }
+           set { _pointflag = value;RaisePropertyChanged("pointflag"); }
        }     
         
         /// <summary>
@@ -716,7 +716,7 @@ namespace Models.DBModels
         /// notice, but adding to or removing from the current list does not. The list is null until
         /// it is assigned.
         /// </summary>
-        public virtual List<backupParaModel> backUpParaList { get {return _backupParaList; } set { _backupParaList = value;RaisePropertyChanged("_backupParaList"); }}
+        public virtual List<backupParaModel> backUpParaList { get {return _backupParaList; } set { _backupParaList = value;RaisePropertyChanged("backUpParaList"); }}
        
             /// <summary>
             /// 门店收款帐户类型:1门店收款 2总部管理帐户(收款后自动结算给门店)
@@ -743,7 +743,7 @@ namespace Models.DBModels
        public int wholesaleflag
         {
            get { return _wholesaleflag; }
-           set { _wholesaleflag = value; RaisePropertyChanged("_wholesaleflag"); }
+           set { _wholesaleflag = value; RaisePropertyChanged("wholesaleflag"); }
         }
        
             /// <summary>
@@ -763,7 +763,7 @@ namespace Models.DBModels
         public decimal leaveqty
         {
             get { return _leaveqty; }
-            set { _leaveqty = value; RaisePropertyChanged("_leaveqty"); }
+            set { _leaveqty = value; RaisePropertyChanged("leaveqty"); }
         }
 
         /// <summary>
@@ -776,7 +776,7 @@ namespace Models.DBModels
         public int applynewproflag
         {
             get { return _applynewproflag; }
-            set { _applynewproflag = value; RaisePropertyChanged("_applynewproflag"); }
+            set { _applynewproflag = value; RaisePropertyChanged("applynewproflag"); }
         }
 
         /// <summary>
@@ -786,7 +786,7 @@ namespace Models.DBModels
         public int storevipflag
         {
             get { return _storevipflag; }
-            set { _storevipflag = value; RaisePropertyChanged("_storevipflag"); }
+            set { _storevipflag = value; RaisePropertyChanged("storevipflag"); }
         }
         
         /// <summary>
@@ -796,7 +796,7 @@ namespace Models.DBModels
         public int VipPackageflag
         {
             get { return _VipPackageflag; }
-            set { _VipPackageflag = value; RaisePropertyChanged("_VipPackageflag"); }
+            set { _VipPackageflag = value; RaisePropertyChanged("VipPackageflag"); }
         }
 
         /// <summary>
@@ -806,7 +806,7 @@ namespace Models.DBModels
         public int wechatvipstatus
         {
             get { return _wechatvipstatus; }
-            set { _wechatvipstatus = value; RaisePropertyChanged("_wechatvipstatus"); }
+            set { _wechatvipstatus = value; RaisePropertyChanged("wechatvipstatus"); }
         }
        
             /// <summary>
