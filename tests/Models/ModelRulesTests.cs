@@ -193,6 +193,14 @@ namespace Enterprise.Tests.Models
             }
         }
 
+        [Theory]
+        [InlineData(0, "未分拣")]
+        [InlineData(1, "已完成")]
+        public void SortingBillStatusText_ConfirmedReadsAsDone(int status, string expected)
+        {
+            Assert.Equal(expected, new t_sorting_bill_master_Model { status = status }.statusText);
+        }
+
         [Fact]
         public void ParameterHelperInit_CopiesAmountHandling()
         {

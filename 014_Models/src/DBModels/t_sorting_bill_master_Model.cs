@@ -147,12 +147,12 @@ namespace Models.DBModels
         {
             get
             {
-                // Status 1 shows "未完成" and every other value, not only 0, shows "未分拣". The
-                // auto-property raises no change notification, so statusText is not refreshed when
-                // status changes.
+                // Status 1 (confirmed) shows "已完成" and every other value, not only 0, shows
+                // "未分拣". The auto-property raises no change notification, so statusText is not
+                // refreshed when status changes.
                 if (status == 1)
                 {
-                    return "未完成";
+                    return "已完成";
                 }
                 else
                 {
