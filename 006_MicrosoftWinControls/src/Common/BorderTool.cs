@@ -64,6 +64,8 @@ namespace Microsoft.WinControls.Common
             System.Drawing.Drawing2D.GraphicsPath _path = BorderTool.GetArcBorderPath(new Rectangle(_rect.Left, _rect.Top, _rect.Width - 1, _rect.Height - 1), _args);
             Pen _pen = new Pen(_color);
             _g.DrawPath(_pen, _path);
+            _pen.Dispose();
+            _path.Dispose();
 
             _g.SmoothingMode = _preMode;
         }

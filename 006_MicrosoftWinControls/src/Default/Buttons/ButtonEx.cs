@@ -267,6 +267,7 @@ namespace Microsoft.WinControls.Default.Buttons
             // outside the anti-aliased arc.
             Rectangle bgrect = new Rectangle(-2, -2, Width + 2, Height + 2);
             g.FillRectangle(backgroundBursh, bgrect);
+            backgroundBursh.Dispose();
 
             Color _foreColor = this.ForeColor;
             Color _width = this.BackColor;
@@ -295,7 +296,10 @@ namespace Microsoft.WinControls.Default.Buttons
             Rectangle rectBorder = new Rectangle(0, 0, Width - 1, Height - 1);
             ArcArgsData arc = GraphicsTool.ConvertToArcArguments(ArcAnchor, Radius);
             GraphicsPath capsule = BorderTool.GetArcBorderPath(rectBorder, arc);
-            g.FillPath(new SolidBrush(_width), capsule);
+            SolidBrush backBrush = new SolidBrush(_width);
+            g.FillPath(backBrush, capsule);
+            backBrush.Dispose();
+            capsule.Dispose();
             BorderTool.DrawArcBorder(e.Graphics, e.ClipRectangle, _borderColor, arc);
 
             // 圆角高度不够时
@@ -304,6 +308,7 @@ namespace Microsoft.WinControls.Default.Buttons
                 Pen p4Clear = new Pen(Parent.BackColor, 2);
                 e.Graphics.DrawLine(p4Clear, e.ClipRectangle.Left, e.ClipRectangle.Top, e.ClipRectangle.Left, e.ClipRectangle.Height);   // 左边(紧贴圆角)
                 e.Graphics.DrawLine(p4Clear, e.ClipRectangle.Width - 1, e.ClipRectangle.Top, e.ClipRectangle.Width - 1, e.ClipRectangle.Height);   // 右边
+                p4Clear.Dispose();
             }
 
             // 隐藏竖直边
@@ -312,6 +317,7 @@ namespace Microsoft.WinControls.Default.Buttons
                 Pen p4Clear = new Pen(this.BackColor, 1);
                 e.Graphics.DrawLine(p4Clear, e.ClipRectangle.Left, e.ClipRectangle.Top, e.ClipRectangle.Left, e.ClipRectangle.Height);   // 左边(紧贴图形)
                 e.Graphics.DrawLine(p4Clear, e.ClipRectangle.Width - 1, e.ClipRectangle.Top, e.ClipRectangle.Width - 1, e.ClipRectangle.Height);   // 右边
+                p4Clear.Dispose();
             }
 
             #region image
@@ -324,14 +330,24 @@ namespace Microsoft.WinControls.Default.Buttons
 
                 // 禁用时展示黑白图像
                 Bitmap img = Image.Copy() as Bitmap;
+                Bitmap imgCopy = img;
                 // 装载不能放在构造函数中，此时image无初始值
                 img = this.Enabled ? m_img : GraphicsTool.GetDisableImage(img, false, m_imageGrayLevelWhenDisable);
+                imgCopy?.Dispose();
 
                 // 透明色背景
                 if (IsProcessTransparentBackground)
+                {
+                    Bitmap imgSrc = img;
                     img = GraphicsTool.GetTransparentBackgroundImage(img);
+                    if (imgSrc != m_img)
+                        imgSrc.Dispose();
+                }
 
                 e.Graphics.DrawImage(img, imgArea.Left, imgArea.Top);
+                // m_img is the button's own Image and stays; every other bitmap here was made for this paint.
+                if (img != m_img)
+                    img.Dispose();
             }
             #endregion
 
@@ -341,7 +357,10 @@ namespace Microsoft.WinControls.Default.Buttons
             StringFormat stringFormat = GetStringFormat();
 
             e.Graphics.TextRenderingHint = this.TextRenderingHint;
-            e.Graphics.DrawString(this.Text, this.Font, new SolidBrush(_foreColor), strArea, stringFormat);
+            SolidBrush foreBrush = new SolidBrush(_foreColor);
+            e.Graphics.DrawString(this.Text, this.Font, foreBrush, strArea, stringFormat);
+            foreBrush.Dispose();
+            stringFormat.Dispose();
             #endregion
 
             #region Corner tip
@@ -379,7 +398,10 @@ namespace Microsoft.WinControls.Default.Buttons
                 GraphicsPath capsule = BorderTool.GetArcBorderPath(area, arc);
 
                 Color backColor = _cornerTip.BackColor;
-                _g.FillPath(new SolidBrush(backColor), capsule);
+                SolidBrush backBrush = new SolidBrush(backColor);
+                _g.FillPath(backBrush, capsule);
+                backBrush.Dispose();
+                capsule.Dispose();
 
                 SizeF szi = _g.MeasureString(_cornerTip.Value.ToString(), _cornerTip.Font);
                 // Centres the number, then pushes it a quarter of the badge width right, into the
@@ -388,10 +410,12 @@ namespace Microsoft.WinControls.Default.Buttons
                 float _offseX = (_cornerTip.Width - szi.Width) / 2 + _cornerTip.Width / 4 - 1;
                 int _offseY = -2;
                 _offseX = _offseX < 0 ? 0 : _offseX;
+                SolidBrush foreBrush = new SolidBrush(_cornerTip.ForeColor);
                 _g.DrawString(_cornerTip.Value.ToString(),
                    _cornerTip.Font,
-                   new SolidBrush(_cornerTip.ForeColor),
+                   foreBrush,
                    new PointF(x + _offseX + _cornerTip.OffseX, y + _offseY + _cornerTip.OffsetY));
+                foreBrush.Dispose();
             }
         }
         /// <summary>
