@@ -152,15 +152,10 @@ namespace ComBusinessLayer.BaseBusiness
                 case 2:
                     // Requisition and other stock-in/out headers hide the amount column when
                     // inpriceflag is 0, which matches the test used for the item rows.
-                    if (CommBusiness.systemParam.SysUserModel.inpriceflag == 0)
-                        tital.sPrnLineStr = "品名/条码".SubStringByCharRight(width - 22, " ")
-                                            + "库存数".SubStringByCharRight(8, " ")
-                                            + "领用数".SubStringByCharCenter(14, " ");
-                    else
-                        tital.sPrnLineStr = "品名/条码".SubStringByCharRight(width - 22, " ")
-                                            + "库存数".SubStringByCharRight(8, " ")
-                                            + "领用数".SubStringByCharCenter(6, " ")
-                                            + "领用金额".SubStringByCharLeft(8, " ");
+                    tital.sPrnLineStr = "品名/条码".SubStringByCharRight(width - 22, " ")
+                                        + "库存数".SubStringByCharRight(8, " ")
+                                        + (CommBusiness.systemParam.SysUserModel.inpriceflag == 0 ? "领用数".SubStringByCharCenter(14, " ")
+                                        : "领用数".SubStringByCharCenter(6, " ") + "领用金额".SubStringByCharLeft(8, " "));
                     break;
                 case 3:
                     // Stock adjustments hide the amount column only when inpriceflag is 0, which
@@ -177,25 +172,15 @@ namespace ComBusinessLayer.BaseBusiness
                     break;
                 case 4:
                     if (info.outtype == 1)
-                        if (CommBusiness.systemParam.SysUserModel.inpriceflag == 0)
-                            tital.sPrnLineStr = "品名/条码".SubStringByCharRight(width - 22, " ")
-                                                + "库存数".SubStringByCharRight(8, " ")
-                                                + "出库数".SubStringByCharCenter(14, " ");
-                        else
-                            tital.sPrnLineStr = "品名/条码".SubStringByCharRight(width - 22, " ")
-                                                + "库存数".SubStringByCharRight(8, " ")
-                                                + "出库数".SubStringByCharCenter(6, " ")
-                                                + "出库金额".SubStringByCharLeft(8, " ");
+                        tital.sPrnLineStr = "品名/条码".SubStringByCharRight(width - 22, " ")
+                                            + "库存数".SubStringByCharRight(8, " ")
+                                            + (CommBusiness.systemParam.SysUserModel.inpriceflag == 0 ? "出库数".SubStringByCharCenter(14, " ")
+                                            : "出库数".SubStringByCharCenter(6, " ") + "出库金额".SubStringByCharLeft(8, " "));
                     else
-                        if (CommBusiness.systemParam.SysUserModel.inpriceflag == 0)
-                            tital.sPrnLineStr = "品名/条码".SubStringByCharRight(width - 22, " ")
-                                                + "库存数".SubStringByCharRight(8, " ")
-                                                + "入库数".SubStringByCharCenter(14, " ");
-                        else
-                            tital.sPrnLineStr = "品名/条码".SubStringByCharRight(width - 22, " ")
-                                                + "库存数".SubStringByCharRight(8, " ")
-                                                + "入库数".SubStringByCharCenter(6, " ")
-                                                + "入库金额".SubStringByCharLeft(8, " ");
+                        tital.sPrnLineStr = "品名/条码".SubStringByCharRight(width - 22, " ")
+                                            + "库存数".SubStringByCharRight(8, " ")
+                                            + (CommBusiness.systemParam.SysUserModel.inpriceflag == 0 ? "入库数".SubStringByCharCenter(14, " ")
+                                            : "入库数".SubStringByCharCenter(6, " ") + "入库金额".SubStringByCharLeft(8, " "));
                     break;
                 default:
                     if (CommBusiness.systemParam.SysUserModel.newinpriceflag != 1 ||
@@ -409,28 +394,18 @@ namespace ComBusinessLayer.BaseBusiness
                         }
                     break;
                 case 2:
-                    if (CommBusiness.systemParam.SysUserModel.inpriceflag == 0)
-                        if (list.Any(i => (i.pricetype == 2 || i.pricetype == 4 || i.pricetype == 6)))
-                        {
-                            tl.sPrnLineStr = "领用数量：" + list.Sum(a => a.qty).ToString("0.000");
-                        }
-                        else
-                        {
-                            tl.sPrnLineStr = "领用数量：" + list.Sum(a => a.qty).ToString("0.00");
-                        }
+                    if (list.Any(i => (i.pricetype == 2 || i.pricetype == 4 || i.pricetype == 6)))
+                    {
+                        tl.sPrnLineStr = "领用数量：" + list.Sum(a => a.qty).ToString("0.000") +
+                                     (CommBusiness.systemParam.SysUserModel.inpriceflag == 0 ? "" : "  领用金额：" +
+                                     list.Sum(a => a.amt).ToString("0.00"));
+                    }
                     else
-                        if (list.Any(i => (i.pricetype == 2 || i.pricetype == 4 || i.pricetype == 6)))
-                        {
-                            tl.sPrnLineStr = "领用数量：" + list.Sum(a => a.qty).ToString("0.000") +
-                                         "  领用金额：" +
-                                         list.Sum(a => a.amt).ToString("0.00");
-                        }
-                        else
-                        {
-                            tl.sPrnLineStr = "领用数量：" + list.Sum(a => a.qty).ToString("0.00") +
-                                         "  领用金额：" +
-                                         list.Sum(a => a.amt).ToString("0.00");
-                        }
+                    {
+                        tl.sPrnLineStr = "领用数量：" + list.Sum(a => a.qty).ToString("0.00") +
+                                     (CommBusiness.systemParam.SysUserModel.inpriceflag == 0 ? "" : "  领用金额：" +
+                                     list.Sum(a => a.amt).ToString("0.00"));
+                    }
                     break;
                 case 3:
                     if (CommBusiness.systemParam.SysUserModel.inpriceflag == 0)
@@ -459,52 +434,32 @@ namespace ComBusinessLayer.BaseBusiness
                     break;
                 case 4:
                     if (info.outtype == 1)
-                        if (CommBusiness.systemParam.SysUserModel.inpriceflag == 0)
-                            if (list.Any(i => (i.pricetype == 2 || i.pricetype == 4 || i.pricetype == 6)))
-                            {
-                                tl.sPrnLineStr = "出库数量：" + list.Sum(a => a.qty).ToString("0.000");
-                            }
-                            else
-                            {
-                                tl.sPrnLineStr = "出库数量：" + list.Sum(a => a.qty).ToString("0.00");
-                            }
+                        if (list.Any(i => (i.pricetype == 2 || i.pricetype == 4 || i.pricetype == 6)))
+                        {
+                            tl.sPrnLineStr = "出库数量：" + list.Sum(a => a.qty).ToString("0.000") +
+                                         (CommBusiness.systemParam.SysUserModel.inpriceflag == 0 ? "" : "  出库金额：" +
+                                         list.Sum(a => a.amt).ToString("0.00"));
+                        }
                         else
-                            if (list.Any(i => (i.pricetype == 2 || i.pricetype == 4 || i.pricetype == 6)))
-                            {
-                                tl.sPrnLineStr = "出库数量：" + list.Sum(a => a.qty).ToString("0.000") +
-                                             "  出库金额：" +
-                                             list.Sum(a => a.amt).ToString("0.00");
-                            }
-                            else
-                            {
-                                tl.sPrnLineStr = "出库数量：" + list.Sum(a => a.qty).ToString("0.00") +
-                                             "  出库金额：" +
-                                             list.Sum(a => a.amt).ToString("0.00");
-                            }
+                        {
+                            tl.sPrnLineStr = "出库数量：" + list.Sum(a => a.qty).ToString("0.00") +
+                                         (CommBusiness.systemParam.SysUserModel.inpriceflag == 0 ? "" : "  出库金额：" +
+                                         list.Sum(a => a.amt).ToString("0.00"));
+                        }
                         
                     else
-                        if (CommBusiness.systemParam.SysUserModel.inpriceflag == 0)
-                            if (list.Any(i => (i.pricetype == 2 || i.pricetype == 4 || i.pricetype == 6)))
-                            {
-                                tl.sPrnLineStr = "入库数量：" + list.Sum(a => a.qty).ToString("0.000");
-                            }
-                            else
-                            {
-                                tl.sPrnLineStr = "入库数量：" + list.Sum(a => a.qty).ToString("0.00");
-                            }
+                        if (list.Any(i => (i.pricetype == 2 || i.pricetype == 4 || i.pricetype == 6)))
+                        {
+                            tl.sPrnLineStr = "入库数量：" + list.Sum(a => a.qty).ToString("0.000") +
+                                         (CommBusiness.systemParam.SysUserModel.inpriceflag == 0 ? "" : "  入库金额：" +
+                                         list.Sum(a => a.amt).ToString("0.00"));
+                        }
                         else
-                            if (list.Any(i => (i.pricetype == 2 || i.pricetype == 4 || i.pricetype == 6)))
-                            {
-                                tl.sPrnLineStr = "入库数量：" + list.Sum(a => a.qty).ToString("0.000") +
-                                             "  入库金额：" +
-                                             list.Sum(a => a.amt).ToString("0.00");
-                            }
-                            else
-                            {
-                                tl.sPrnLineStr = "入库数量：" + list.Sum(a => a.qty).ToString("0.00") +
-                                             "  入库金额：" +
-                                             list.Sum(a => a.amt).ToString("0.00");
-                            }
+                        {
+                            tl.sPrnLineStr = "入库数量：" + list.Sum(a => a.qty).ToString("0.00") +
+                                         (CommBusiness.systemParam.SysUserModel.inpriceflag == 0 ? "" : "  入库金额：" +
+                                         list.Sum(a => a.amt).ToString("0.00"));
+                        }
                     break;
                 default:
                     if (CommBusiness.systemParam.SysUserModel.newinpriceflag != 1 ||
