@@ -159,5 +159,21 @@ namespace Enterprise.Tests.ElecGetWeight
             Assert.Equal(1, unit.GetPackBalWeight(hex, new byte[hex.Length / 2], out w));
             Assert.Equal(1.25m, w);
         }
+
+        [Theory]
+        [InlineData("双星I型", "303030303030303030303030303055|000600")]     // header split over two reads
+        [InlineData("上向", "303030303030303030303030303030" + "55AA46" + "30")]
+        [InlineData("凯贝宣", "303030303030303030303030303030" + "2E202020")]
+        public void HeaderTooNearBufferEnd_GivesNoReading(string protocol, string chunks)
+        {
+            var unit = new ElecGetWeightUnit(ScaleStandIn.Param("电子秤", "COM1", protocol));
+            decimal w;
+            foreach (string chunk in chunks.Split('|'))
+            {
+                // not a zero weight marked usable: the caller waits for more data
+                Assert.Equal(0, unit.GetPackBalWeight(chunk, new byte[chunk.Length / 2], out w));
+            }
+        }
+
     }
 }

@@ -593,7 +593,7 @@ namespace ElecGetWeight.BaseGetWeight
                         {
                             iswend = false;
                         }
-                        if (ReceiveHexBuffer.Length >= 62 && packbtchindex >= 0)
+                        if (ReceiveHexBuffer.Length >= packbtchindex + 36 && packbtchindex >= 0)
                         {
                             try
                             {
@@ -774,7 +774,7 @@ namespace ElecGetWeight.BaseGetWeight
                             weight = 0;
                             IsReceiveSuccess = 1;
                         }
-                        else if (ReceiveHexBuffer.Length >= 36)
+                        else if (ReceiveHexBuffer.Length >= packdataindex + 28)
                         {
                             try
                             {
@@ -962,7 +962,7 @@ namespace ElecGetWeight.BaseGetWeight
                             weight = 0;
                             IsReceiveSuccess = 1;
                         }
-                        else if (ReceiveHexBuffer.Length >= 36)
+                        else if (ReceiveHexBuffer.Length >= packdataindex + 20)
                         {
                             try
                             {
