@@ -351,16 +351,16 @@ namespace ElecGetWeight.BaseGetWeight
                             receiveBuffer = "";
                             break;
                         }
-                        // The search is for " g" (space g). The 9 characters starting at that
-                        // space form the candidate, and the value is divided by 100.
+                        // The search is for " g" (space g). The 7 characters after that
+                        // marker form the candidate, and the value is divided by 100.
                         int startindex2 = receiveBuffer.IndexOf(" g");
                         if (startindex2 >= 0)
                         {
-                            // This length check ensures the 9-character Substring on the next line
-                            // stays inside the buffer.
+                            // This length check ensures the 7-character Substring after the marker
+                            // on the next line stays inside the buffer.
                             if (receiveBuffer.Length - startindex2 - 1 >= 8)
                             {
-                                weighttype = receiveBuffer.Substring(startindex2, 9);
+                                weighttype = receiveBuffer.Substring(startindex2 + 2, 7);
                                 Log4NetService.NotesToFile3("宇环1重量：" + weighttype, electronicParam.ElecComLog);
                                 if (decimal.TryParse(weighttype, out tempweight))
                                 {
