@@ -45,11 +45,11 @@ int EB_SetZero(void) { stub_log("ZQEBSDK EB_SetZero"); return opened; }
 #endif
 
 #ifdef LIB_ELECTRONBALANCE
-int OpenDevice(long port, long baud) { opened = port >= 0; stub_log("ElectronBalance OpenDevice %ld %ld", port, baud); return opened; }
+int OpenDevice(int port, int baud) { opened = port >= 0; stub_log("ElectronBalance OpenDevice %d %d", port, baud); return opened; }
 int CloseDevice(void) { stub_log("ElectronBalance CloseDevice"); opened = 0; return 1; }
-long InitImplement(void) { stub_log("ElectronBalance InitImplement"); return 1; }
-long ForceInitImplement(void) { stub_log("ElectronBalance ForceInitImplement"); return 1; }
-long ReadWeight(double *w, long *light) { *w = atof(stub_weight()); *light = 0; stub_log("ElectronBalance ReadWeight %f", *w); return opened ? 1 : 0; }
+int InitImplement(void) { stub_log("ElectronBalance InitImplement"); return 1; }
+int ForceInitImplement(void) { stub_log("ElectronBalance ForceInitImplement"); return 1; }
+int ReadWeight(double *w, int *light) { *w = atof(stub_weight()); *light = 0; stub_log("ElectronBalance ReadWeight %f", *w); return opened ? 1 : 0; }
 #endif
 
 #ifdef LIB_SCALESSDK
