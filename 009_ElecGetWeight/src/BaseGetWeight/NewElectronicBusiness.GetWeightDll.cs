@@ -190,7 +190,9 @@ namespace ElecGetWeight.BaseGetWeight
                     try
                     {
                         //电子秤取重
-                        isreaderok = read_standard(ref strWeightContent);
+                        StringBuilder buf = new StringBuilder(1024);
+                        isreaderok = read_standard(buf);
+                        strWeightContent = buf.ToString();
 
                         SeviceLayer.Log4NetService.NotesToFile2("爱信诺返回内容：" + strWeightContent);
                         // Any text that parses as a number is accepted as a usable reading with no
@@ -322,7 +324,9 @@ namespace ElecGetWeight.BaseGetWeight
                     try
                     {
                         //电子秤取重
-                        isreaderok = read_standard(ref strWeightContent);
+                        StringBuilder buf = new StringBuilder(1024);
+                        isreaderok = read_standard(buf);
+                        strWeightContent = buf.ToString();
                         SeviceLayer.Log4NetService.NotesToFile2("爱信诺返回内容：" + strWeightContent);
                         Weightg = 0;
 

@@ -103,7 +103,7 @@ namespace ElecGetWeight.BaseGetWeight
 		[DllImport("ZQEBSDK.dll", EntryPoint = "EB_GetWeight")]public static extern int ZhiQiGetWeight(bool bIsAuto, byte[] pstrWeight);
 		[DllImport("pos_th_dll.dll")]public static extern bool OpenADCom(int port, int iBaud);
 		[DllImport("pos_th_dll.dll")]public static extern bool CloseADCom();
-		[DllImport("pos_th_dll.dll")]public static extern int read_standard(ref string buf);
+		[DllImport("pos_th_dll.dll")]public static extern int read_standard(StringBuilder buf);
 		[DllImport("lf_pos_dll.dll", EntryPoint = "send_zero", CallingConvention = CallingConvention.StdCall)]public static extern int LFsend_zero();
 		[DllImport("lf_pos_dll.dll", EntryPoint = "clear_tare", CallingConvention = CallingConvention.StdCall)]public static extern int LFclear_tare(byte[] buf);
 		[DllImport("lf_pos_dll.dll", EntryPoint = "read_standard", CallingConvention = CallingConvention.StdCall)]public static extern int LFread_standard(byte[] buf);
