@@ -78,11 +78,11 @@ namespace ElecGetWeight.BaseGetWeight
 
                             SeviceLayer.Log4NetService.NotesToFile2("电子秤返回重量：" + strWeightContent);
 
-                            // Signs are stripped, so a negative reading such as "-0.120" is
-                            // treated as 0.120.
+                            // A minus sign anywhere in the field is moved to the front, so a
+                            // negative reading such as "-  0.120" or "0.120-" is read as -0.120.
                             if (strWeightContent.IndexOf("-") >= 0)
                             {
-                                strWeightContent = strWeightContent.Replace("-", "");
+                                strWeightContent = "-" + strWeightContent.Replace("-", "").Trim();
                             }
                             if (strWeightContent.IndexOf("+") >= 0)
                             {
@@ -146,7 +146,7 @@ namespace ElecGetWeight.BaseGetWeight
 
                             if (strWeightContent.IndexOf("-") >= 0)
                             {
-                                strWeightContent = strWeightContent.Replace("-", "");
+                                strWeightContent = "-" + strWeightContent.Replace("-", "").Trim();
                             }
                             if (strWeightContent.IndexOf("+") >= 0)
                             {
