@@ -106,5 +106,26 @@ namespace Enterprise.Tests.Receipts
             Assert.Equal(paid, result.Success);
             Assert.Equal(message, result.Message);
         }
+
+        /// <summary>After a T12 charge, the status query asks about that charge's packet number.</summary>
+        [Fact]
+        public void FaceConsumptionMachine_StatusQueryAsksForTheCharge()
+        {
+            terminal = DeviceStandIn.Serial("COM3", " haiputian 5000");
+            PrintSettings();
+            CashBoxSettings("LANNEDEXPosType", "海普天人脸消费机T12");
+            var driver = new global::ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness.ConsumptionMachineBusiness();
+            Assert.True(driver.OpenLANNEDEXPosDev(terminal.Port, "9600"));
+            t_sale_master_Model master = Master();
+            master.Dueinamt = 27.5m;
+            Task<object[]> pay = Task.Run(() => new PayBusiness().LANNEDEXConsumerMachinePay(driver, "consumermachine", master));
+            Assert.True(pay.Wait(5000), "the terminal's reply was not taken: " + terminal.Transcript);
+
+            driver.PayQry();
+
+            string transcript = terminal.WaitFor("<< AA5A00070004");
+            Assert.Contains("<< AA5A000F00020000000100002750000075303E\n", transcript);   // charge, packet 1
+            Assert.Contains("<< AA5A000700040000000102\n", transcript);                  // query, packet 1
+        }
     }
 }

@@ -667,8 +667,9 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
         }
 
         /// <summary>
-        /// Sends the T12 status query, command code 0004, with the packet number as it is currently
-        /// held in memory. Its reply comes back through the receive handler under code 0001.
+        /// Sends the T12 status query, command code 0004, with the packet number of the charge last
+        /// sent: LANNEDEXSendPayCMD leaves that number plus one in memory, so one is taken off, as
+        /// the cancel does. Its reply comes back through the receive handler under code 0001.
         /// </summary>
         public void PayQry()
         {
@@ -678,7 +679,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                 byte[] cmd = new byte[11];
                 byte[] tmp = new byte[9];
                 byte checkByte = 0x00;
-                string mtmp = CommBusiness.iHaiPuTianPackNo.ToString();
+                string mtmp = (CommBusiness.iHaiPuTianPackNo - 1).ToString();
                 int str = mtmp.Length;
                 if (str < 8)
                 {
