@@ -127,5 +127,26 @@ namespace Enterprise.Tests.Receipts
             Assert.Contains("<< AA5A000F00020000000100002750000075303E\n", transcript);   // charge, packet 1
             Assert.Contains("<< AA5A000700040000000102\n", transcript);                  // query, packet 1
         }
+
+        /// <summary>
+        /// The ChenFeng terminal: when the charge frame cannot be written (its port was closed), the pay ends at once
+        /// as a failure instead of waiting for a reply to a frame never sent.
+        /// </summary>
+        [Fact]
+        public void ChenFengTerminal_UnsentChargeFails()
+        {
+            terminal = DeviceStandIn.Serial("COM3");
+            PrintSettings();
+            var driver = new global::ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness.ChenFengConsumptionBusiness();
+            Assert.True(driver.OpenLANNEDEXPosDev(terminal.Port, "9600"));
+            Assert.True(driver.CloseLANNEDEXPosDev());
+            t_sale_master_Model master = Master();
+            master.Dueinamt = 27.5m;
+
+            Task<object[]> pay = Task.Run(() => new PayBusiness().LANNEDEXConsumerMachinePay(driver, "consumermachine", master));
+            Assert.True(pay.Wait(5000), "the pay still waits for a reply to a frame never sent");
+
+            Assert.False(((PaymentResult)pay.Result[0]).Success);
+        }
     }
 }

@@ -239,8 +239,8 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
 
                 // The bill number is padded on the right to 20 characters and packed two
                 // characters per byte into 10 bytes. Only the first 20 characters are used.
-                // Characters outside 0-9 and A-F make byte.Parse throw, the catch only logs, and
-                // no frame is sent.
+                // Characters outside 0-9 and A-F make byte.Parse throw; no frame is sent, and the
+                // catch stores a failed result so the wait in LANNEDEXSendPay ends.
                 sDate = billno.PadRight(20, '0');
                 tmpBuffer[7] = byte.Parse(sDate.Substring(0, 2), System.Globalization.NumberStyles.HexNumber);
                 tmpBuffer[8] = byte.Parse(sDate.Substring(2, 2), System.Globalization.NumberStyles.HexNumber);
@@ -346,6 +346,7 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
             catch (Exception ex)
             {
                 Log4NetService.ErrorLog("ConsumptionMachinePosPay 异常:" + ex.Message);
+                CommBusiness.LANNEDEXPayRet = new BusunessResult(false, "扣款指令发送失败", 1);
             }
         }
         /// <summary>
