@@ -17,6 +17,10 @@
  *   posdev tty <link> <transcript> haiputian <fen> the HaiPuTian T12 face consumption machine: charge frame AA 5A 00 0F
  *                                                 00 02 <packet BCD> <amount BCD> <timeout> XOR, answered with
  *                                                 result 01 (paid) or 02 (balance short).
+ *   posdev tty <link> <transcript> haikang <fen>   the HaiKang consumption machine: a heartbeat (function 10) whenever
+ *                                                 the line is quiet for 200 ms; the charge frame (function 14) is
+ *                                                 answered, in one write, by a heartbeat and the charge result
+ *                                                 (function 21, event 05).
  * Runs until terminated, or until the process that started it ends. */
 #include <arpa/inet.h>
 #include <fcntl.h>
@@ -262,6 +266,49 @@ static void haiputian(int fd, const unsigned char *buf, int n)
     }
 }
 
+/* ---- consumption machine (HaiKang): AA <addr> <len> <seq 2> <function> [event] BB <sum>, len the whole frame in
+ * bytes, sum the two's complement of the byte sum ---- */
+static unsigned char hk_seq;
+
+static int hk_frame(unsigned char *p, unsigned char function, int event)
+{
+    int n = 0;
+    unsigned char sum = 0;
+    p[n++] = 0xAA; p[n++] = 0x01; p[n++] = 0; p[n++] = 0x00; p[n++] = ++hk_seq; p[n++] = function;
+    if (event >= 0) p[n++] = (unsigned char)event;
+    p[n++] = 0xBB;
+    p[2] = (unsigned char)(n + 1);
+    for (int k = 0; k < n; k++) sum += p[k];
+    p[n++] = (unsigned char)(0 - sum);
+    return n;
+}
+
+static void haikang_beat(int fd)
+{
+    unsigned char r[16];
+    write(fd, r, hk_frame(r, 0x10, -1));
+}
+
+static void haikang(int fd, const unsigned char *buf, int n)
+{
+    for (int i = 0; i < n; i++) {
+        if (frame_len == 0 && buf[i] != 0xAA) continue;
+        frame[frame_len++] = buf[i];
+        if (frame_len < 3) continue;
+        if (frame[2] < 8 || frame[2] > sizeof frame) { frame_len = 0; continue; }
+        if (frame_len < frame[2]) continue;
+        hexlog("<< ", frame, frame[2]);
+        if (frame[5] == 0x14) {
+            unsigned char r[32];
+            int m = hk_frame(r, 0x10, -1);
+            m += hk_frame(r + m, 0x21, 0x05);
+            hexlog(">> ", r, m);
+            write(fd, r, m);
+        }
+        frame_len = 0;
+    }
+}
+
 static int listen_loopback(int *port)
 {
     struct sockaddr_in a;
@@ -280,15 +327,16 @@ static int listen_loopback(int *port)
 int main(int argc, char **argv)
 {
     unsigned char buf[4096];
-    int lannedex, juyun_mode, haiputian_mode;
+    int lannedex, juyun_mode, haiputian_mode, haikang_mode;
     if (argc < 4 || (strcmp(argv[1], "net") && strcmp(argv[1], "tty"))) {
-        fprintf(stderr, "usage: posdev net <portfile> <transcript> | posdev tty <link> <transcript> [lannedex|juyun|haiputian <fen>]\n");
+        fprintf(stderr, "usage: posdev net <portfile> <transcript> | posdev tty <link> <transcript> [lannedex|juyun|haiputian|haikang <fen>]\n");
         return 2;
     }
     lannedex = argc > 5 && strcmp(argv[4], "lannedex") == 0;
     juyun_mode = argc > 5 && strcmp(argv[4], "juyun") == 0;
     haiputian_mode = argc > 5 && strcmp(argv[4], "haiputian") == 0;
-    if (lannedex || juyun_mode || haiputian_mode) balance = atol(argv[5]);
+    haikang_mode = argc > 5 && strcmp(argv[4], "haikang") == 0;
+    if (lannedex || juyun_mode || haiputian_mode || haikang_mode) balance = atol(argv[5]);
     out = fopen(argv[3], "a");
     if (!out) { perror(argv[3]); return 1; }
     signal(SIGTERM, on_term);
@@ -330,12 +378,16 @@ int main(int argc, char **argv)
     if (symlink(name, argv[2]) < 0) { perror("symlink"); return 1; }
     while (!stop) {
         struct pollfd p = { master, POLLIN, 0 };
-        if (poll(&p, 1, 200) <= 0) continue;
+        if (poll(&p, 1, 200) <= 0) {
+            if (haikang_mode) haikang_beat(master);
+            continue;
+        }
         int r = read(master, buf, sizeof buf);
         if (r <= 0) { usleep(20000); continue; }
         if (lannedex) terminal(master, buf, r);
         else if (juyun_mode) juyun(master, buf, r);
         else if (haiputian_mode) haiputian(master, buf, r);
+        else if (haikang_mode) haikang(master, buf, r);
         else decode(buf, r);
     }
     if (line_len > 0) end_line();

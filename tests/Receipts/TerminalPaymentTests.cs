@@ -148,5 +148,26 @@ namespace Enterprise.Tests.Receipts
 
             Assert.False(((PaymentResult)pay.Result[0]).Success);
         }
+
+        /// <summary>
+        /// The HaiKang terminal sends its charge result in the same read as a heartbeat: the result is still taken.
+        /// </summary>
+        [Fact]
+        public void HaiKangTerminal_TakesTheResultReadWithAHeartbeat()
+        {
+            terminal = DeviceStandIn.Serial("COM3", " haikang 5000");
+            PrintSettings();
+            var driver = new global::ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness.HaiKangWeiShiPosBusiness();
+            Assert.True(driver.OpenLANNEDEXPosDev(terminal.Port, "9600"));
+            t_sale_master_Model master = Master();
+            master.Dueinamt = 27.5m;
+
+            Task<object[]> pay = Task.Run(() => new PayBusiness().LANNEDEXConsumerMachinePay(driver, "consumermachine", master));
+            Assert.True(pay.Wait(5000), "the charge result was not taken: " + terminal.Transcript);
+
+            var result = (PaymentResult)pay.Result[0];
+            Assert.True(result.Success);
+            Assert.Equal("扣款成功", result.Message);
+        }
     }
 }

@@ -600,9 +600,10 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                 }
 
                 // 16 hex characters means 8 bytes, the shortest frame handled here. Positions are
-                // in hex characters: 8–9 hold the sequence low byte, 10–11 the function code and
-                // 12–13 the event id.
-                if (sGlobalComRetHexStr.StartsWith("AA") && sGlobalComRetHexStr.Length >= 16)
+                // in hex characters: 4–5 hold the frame length in bytes, 8–9 the sequence low byte,
+                // 10–11 the function code and 12–13 the event id. One read can hold several
+                // frames, so each is handled in turn.
+                while (sGlobalComRetHexStr.StartsWith("AA") && sGlobalComRetHexStr.Length >= 16)
                 {
                     string sTmpHexStr = sGlobalComRetHexStr;
                     string redcmd = sTmpHexStr.Substring(10, 2);//指令编码
@@ -679,7 +680,9 @@ namespace ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness
                         default:
                             break;
                     }
-                    sGlobalComRetHexStr = "";
+                    // What follows this frame's length is the next frame of the same read.
+                    int iFrameHexLen = Convert.ToInt32(sTmpHexStr.Substring(4, 2), 16) * 2;
+                    sGlobalComRetHexStr = iFrameHexLen >= 16 && sTmpHexStr.Length > iFrameHexLen ? sTmpHexStr.Substring(iFrameHexLen) : "";
                 }
                 #endregion
             }
