@@ -117,6 +117,21 @@ namespace Enterprise.Tests.CloudSync
         }
 
         [Fact]
+        public void TakeOut_ConfirmFailsAfterLocalBillSaved_ReportsFailure_RetryDoesNotSaveTwice()
+        {
+            TakeOutBusiness takeout = TakeOutAccount("p1");
+            takeout.Syn();
+            t_takeout_order_master_Model order = takeout.GetOrderList().Single();
+            Post("/_stub/drop", "{\"path\": \"/orderConfirm.do\", \"times\": 1}");
+
+            Assert.Equal(-1, takeout.AutoGenOrder(order));
+            Assert.Equal(0, (int)State()["takeout"].Single()["orderstatus"]);
+            Assert.Equal(1, takeout.getLocalBillCount("T26010001"));
+            Assert.Equal(-2, takeout.AutoGenOrder(order));
+            Assert.Equal(1, takeout.getLocalBillCount("T26010001"));
+        }
+
+        [Fact]
         public void TakeOut_WrongPassword_IsRefused()
         {
             BusunessResult status = TakeOutAccount("bad").GetTakeOutStatus();

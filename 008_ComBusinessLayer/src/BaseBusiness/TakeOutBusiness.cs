@@ -1155,13 +1155,17 @@ namespace ComBusinessLayer.BaseBusiness
                 //在线确认接单
                 BusunessResult result = this.ConfirmOrder(orderMaster);
                 // The local bill is already saved at this point. If the confirm fails, the method
-                // still returns 1 and the order keeps its old status, so the worker marks it done
-                // and does not retry.
+                // returns -1 without printing, so the worker marks the order failed; a later run
+                // finds the saved bill and returns -2 instead of saving it twice.
                 if (result.Success)
                 {
                     t_takeout_order_master_Model updModel = (t_takeout_order_master_Model)result.Data;
                     orderMaster.orderstatus = updModel.orderstatus;
                     orderMaster.orderconfirmtime = updModel.orderconfirmtime;
+                }
+                else
+                {
+                    return -1;
                 }
 
                 if (this.GetOrderAutoPrintFlag())
