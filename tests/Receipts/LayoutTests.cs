@@ -55,6 +55,14 @@ namespace Enterprise.Tests.Receipts
                 lines.Skip(first).Take(6).ToArray());
         }
 
+        /// <summary>No chunk is wider than maxLength (a CJK character counts 2): the overflowing character starts the next chunk.</summary>
+        [Fact]
+        public void SplitStringByLength_ChunksStayWithinMaxLength()
+        {
+            Assert.Equal(new[] { "abcde", "fg" }, PrnModelBusiness.SplitStringByLength("abcdefg", 5));
+            Assert.Equal(new[] { "特级", "初榨", "橄榄", "油" }, PrnModelBusiness.SplitStringByLength("特级初榨橄榄油", 5));
+        }
+
         [Fact]
         public void MemberAndDiscountLines()
         {

@@ -327,15 +327,20 @@ namespace ComBusinessLayer.BaseBusiness
             // input returns an empty list.
             for (int i = 0; i < input.Length; i++)
             {
-                num += Regex.IsMatch(input[i].ToString(), pattern) ? 2 : 1;
-                // A chunk ends on the character that pushes the count past maxLength, and it
-                // includes that character. For example, maxLength 5 on "abcdefg" gives "abcdef",
-                // then "g".
-                if (num > maxLength || i == input.Length - 1)
+                int width = Regex.IsMatch(input[i].ToString(), pattern) ? 2 : 1;
+                num += width;
+                // A chunk ends before the character that pushes the count past maxLength, and that
+                // character starts the next chunk. For example, maxLength 5 on "abcdefg" gives
+                // "abcde", then "fg". A single character wider than maxLength stands alone.
+                if (num > maxLength && i > num2)
                 {
-                    list.Add(input.Substring(num2, i - num2 + 1));
-                    num = 0;
-                    num2 = i + 1;
+                    list.Add(input.Substring(num2, i - num2));
+                    num = width;
+                    num2 = i;
+                }
+                if (i == input.Length - 1)
+                {
+                    list.Add(input.Substring(num2));
                 }
             }
             return list;
