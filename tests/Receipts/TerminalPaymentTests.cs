@@ -102,14 +102,14 @@ namespace Enterprise.Tests.Receipts
             Assert.True(pay.Wait(5000), "the terminal's reply was not taken: " + terminal.Transcript);
 
             var result = (PaymentResult)pay.Result[0];
-            Assert.Contains("<< AA5A000F00020000000100002750000075303E\n", terminal.Transcript);   // packet 1, 2750 fen, 30 s
+            Assert.Contains("<< AA5A000F00020000000000002750000075303F\n", terminal.Transcript);   // packet 0, 2750 fen, 30 s
             Assert.Equal(paid, result.Success);
             Assert.Equal(message, result.Message);
         }
 
-        /// <summary>After a T12 charge, the status query asks about that charge's packet number.</summary>
+        /// <summary>After a T12 charge, the status query and the cancel ask about that charge's packet number.</summary>
         [Fact]
-        public void FaceConsumptionMachine_StatusQueryAsksForTheCharge()
+        public void FaceConsumptionMachine_StatusQueryAndCancelAskForTheCharge()
         {
             terminal = DeviceStandIn.Serial("COM3", " haiputian 5000");
             PrintSettings();
@@ -122,10 +122,12 @@ namespace Enterprise.Tests.Receipts
             Assert.True(pay.Wait(5000), "the terminal's reply was not taken: " + terminal.Transcript);
 
             driver.PayQry();
+            driver.CancelLANNEDEXPosPay();
 
-            string transcript = terminal.WaitFor("<< AA5A00070004");
-            Assert.Contains("<< AA5A000F00020000000100002750000075303E\n", transcript);   // charge, packet 1
-            Assert.Contains("<< AA5A000700040000000102\n", transcript);                  // query, packet 1
+            string transcript = terminal.WaitFor("<< AA5A00070003");
+            Assert.Contains("<< AA5A000F00020000000000002750000075303F\n", transcript);   // charge, packet 0
+            Assert.Contains("<< AA5A000700040000000003\n", transcript);                  // query, packet 0
+            Assert.Contains("<< AA5A000700030000000004\n", transcript);                  // cancel, packet 0
         }
 
         /// <summary>

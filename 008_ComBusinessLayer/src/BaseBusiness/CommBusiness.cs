@@ -532,8 +532,6 @@ namespace ComBusinessLayer.BaseBusiness
             {
                 int counter;
                 int.TryParse(GetParamValue(GetSID(), Constants.ConsumeOrderNo, "0"), out counter);
-                counter = counter >= 65535 ? 1 : counter + 1;
-                SetParamValue(GetSID(), Constants.ConsumeOrderNo, counter.ToString(), "0");
                 return counter;
             }
         }
