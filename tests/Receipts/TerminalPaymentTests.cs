@@ -83,7 +83,8 @@ namespace Enterprise.Tests.Receipts
 
         /// <summary>
         /// The HaiPuTian T12 face consumption machine (ConsumptionMachineBusiness, chosen by LANNEDEXPosType): charge
-        /// frame with the store's running packet number and the amount in BCD; the reply's result byte decides.
+        /// frame with the store's running packet number and the amount in BCD; the reply's result byte decides. The status
+        /// query and the cancel that follow name the same packet.
         /// </summary>
         [Theory]
         [InlineData("5000", true, "扣款成功")]
@@ -102,30 +103,14 @@ namespace Enterprise.Tests.Receipts
             Assert.True(pay.Wait(5000), "the terminal's reply was not taken: " + terminal.Transcript);
 
             var result = (PaymentResult)pay.Result[0];
-            Assert.Contains("<< AA5A000F00020000000000002750000075303F\n", terminal.Transcript);   // packet 0, 2750 fen, 30 s
             Assert.Equal(paid, result.Success);
             Assert.Equal(message, result.Message);
-        }
 
-        /// <summary>After a T12 charge, the status query and the cancel ask about that charge's packet number.</summary>
-        [Fact]
-        public void FaceConsumptionMachine_StatusQueryAndCancelAskForTheCharge()
-        {
-            terminal = DeviceStandIn.Serial("COM3", " haiputian 5000");
-            PrintSettings();
-            CashBoxSettings("LANNEDEXPosType", "海普天人脸消费机T12");
-            var driver = new global::ComBusinessLayer.BaseBusiness.ConsumptionMachineBusiness.ConsumptionMachineBusiness();
-            Assert.True(driver.OpenLANNEDEXPosDev(terminal.Port, "9600"));
-            t_sale_master_Model master = Master();
-            master.Dueinamt = 27.5m;
-            Task<object[]> pay = Task.Run(() => new PayBusiness().LANNEDEXConsumerMachinePay(driver, "consumermachine", master));
-            Assert.True(pay.Wait(5000), "the terminal's reply was not taken: " + terminal.Transcript);
-
+            // the status query and the cancel ask about the charge's packet number
             driver.PayQry();
             driver.CancelLANNEDEXPosPay();
-
             string transcript = terminal.WaitFor("<< AA5A00070003");
-            Assert.Contains("<< AA5A000F00020000000000002750000075303F\n", transcript);   // charge, packet 0
+            Assert.Contains("<< AA5A000F00020000000000002750000075303F\n", transcript);   // charge, packet 0, 2750 fen, 30 s
             Assert.Contains("<< AA5A000700040000000003\n", transcript);                  // query, packet 0
             Assert.Contains("<< AA5A000700030000000004\n", transcript);                  // cancel, packet 0
         }
